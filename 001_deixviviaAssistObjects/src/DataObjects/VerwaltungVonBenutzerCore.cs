@@ -1,0 +1,36 @@
+using CsvHelper.Configuration.Attributes;
+using System;
+using System.Collections.Generic;
+
+namespace de.ixvivia.Assist.Objects.DataObjects
+{
+    /// <summary>
+    /// List of users under an owner, with a search term and a display text.
+    /// </summary>
+    public class VerwaltungVonBenutzerCore
+    {
+        [Name("ID")]
+        public int? Id { get; set; }
+
+        [Name("LOID")]
+        public Guid? Loid { get; set; }
+
+        [Name("Erstellt am")]
+        public DateTime? CreatedOn { get; set; }
+
+        [Name("Aktualisiert am")]
+        public DateTime? UpdatedOn { get; set; }
+
+        [Name("Sortierschlüssel")]
+        public int? SortKey { get; set; }
+
+        [Name("Besitzer")]
+        public Guid? Owner { get; set; }
+
+        public string Suchbegriff { get; set; }
+
+        public string Anzeige { get; set; } 
+
+        public IList<Guid> Benutzer { get; set; }
+    }
+}

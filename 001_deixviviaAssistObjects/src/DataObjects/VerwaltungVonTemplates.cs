@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+
+using CsvHelper.Configuration.Attributes;
+
+using de.ixvivia.Charis.Objects.Abstract;
+using de.ixvivia.Assist.Objects.Objects;
+
+
+namespace de.ixvivia.Assist.Objects.DataObjects {
+  /// <summary>
+  /// Row shape for template management; Templates holds the LOIDs of the listed templates, with no
+  /// Name attribute.
+  /// </summary>
+  public class VerwaltungVonTemplates {
+    #region Properties
+
+    [Name ("ID")] public int? Id { get; set; }
+
+    [Name ("LOID")] public Guid? Loid { get; set; }
+
+    [Name ("Erstellt am")] public DateTime? CreatedOn { get; set; }
+
+    [Name ("Aktualisiert am")] public DateTime? UpdatedOn { get; set; }
+
+    [Name ("Sortierschlüssel")] public int? SortKey { get; set; }
+
+    [Name ("Besitzer")] public Guid? Owner { get; set; }
+
+    public IList<Guid> Templates { get; set; }
+    #endregion
+  }
+}

@@ -1,0 +1,15 @@
+using de.ixvivia.Charis.Objects.Abstract;
+using de.ixvivia.Assist.Objects.Names;
+using de.ixvivia.Assist.Objects.Names.Compositions;
+
+namespace de.ixvivia.Assist.Objects.Objects
+{
+    /// <summary>
+    /// Concrete type with no own members.
+    /// </summary>
+    public class DataMigrationTask : DataMigrationTaskBase, IDataMigrationTask
+    {
+        public DataMigrationTask()
+        { }
+    }
+}

@@ -1,0 +1,11 @@
+using de.ixvivia.Charis.Objects.Core.Common;
+
+namespace de.ixvivia.Assist.Objects.Objects
+{
+    /// <summary>
+    /// All behaviour comes from the base class.
+    /// </summary>
+    public class VerwaltungVonBerechtigungenCore : VerwaltungVonBerechtigungenCoreBase, IVerwaltungVonBerechtigungenCore
+    {
+    }
+}

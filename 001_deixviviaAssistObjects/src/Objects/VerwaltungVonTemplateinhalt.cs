@@ -1,0 +1,11 @@
+using de.ixvivia.Charis.Objects.Common;
+
+namespace de.ixvivia.Assist.Objects.Objects
+{
+    /// <summary>
+    /// All behaviour comes from the base class.
+    /// </summary>
+    public class VerwaltungVonTemplateinhalt : VerwaltungVonTemplateinhaltBase, IVerwaltungVonTemplateinhalt
+    {
+    }
+}

@@ -1,0 +1,41 @@
+namespace de.ixvivia.DatabaseManager.Objects.Names.Attributes;
+
+/// <summary>
+/// Field names for a user; Password, PasswordHash and PasswordSalt are three separate fields.
+/// </summary>
+public static class User
+{
+
+    public static string Id => "Id";
+
+    public static string Loid => "Loid";
+
+    public static string CreatedOn => "CreatedOn";
+
+    public static string UpdatedOn => "UpdatedOn";
+
+    public static string SortKey => "SortKey";
+
+    public static string FirstName => "FirstName";
+
+    public static string LastName => "LastName";
+
+    public static string Fullname => "Fullname";
+
+    public static string UserName => "UserName";
+
+    public static string Comment => "Comment";
+
+    public static string Password => "Password";
+
+    public static string PasswordHash => "PasswordHash";
+
+    public static string PasswordSalt => "PasswordSalt";
+
+    public static string Privileges => "Privileges";
+
+    public static string Hidden => "Hidden";
+
+    public static string Language => "Language";
+
+}

@@ -1,0 +1,23 @@
+namespace de.ixvivia.DatabaseManager.Objects.Names.Attributes;
+
+/// <summary>
+/// Link record joining one user to one privilege.
+/// </summary>
+public static class UserPrivilege
+{
+
+    public static string Id => "Id";
+
+    public static string Loid => "Loid";
+
+    public static string CreatedOn => "CreatedOn";
+
+    public static string UpdatedOn => "UpdatedOn";
+
+    public static string SortKey => "SortKey";
+
+    public static string User => "User";
+
+    public static string Privilege => "Privilege";
+
+}

@@ -1,0 +1,12 @@
+using de.ixvivia.DatabaseManager.Interfaces;
+using de.ixvivia.DatabaseManager.Objects.Base;
+
+namespace de.ixvivia.DatabaseManager.Objects.Objects
+{
+    /// <summary>
+    /// Adds no members to its base class.
+    /// </summary>
+    public class Privilege : PrivilegeBase, IPrivilege
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using de.ixvivia.Charis.Objects.Base;
+using de.ixvivia.DatabaseManager.Interfaces;
+using de.ixvivia.DatabaseManager.Objects.Base;
+using System;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+
+namespace de.ixvivia.DatabaseManager.Objects.Objects
+{
+    /// <summary>
+    /// Adds no members to its base class.
+    /// </summary>
+    public class User : UserBase, IUser
+    {
+    }
+}

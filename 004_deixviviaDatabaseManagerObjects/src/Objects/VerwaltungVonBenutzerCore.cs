@@ -1,0 +1,17 @@
+using de.ixvivia.Charis.Conf.Tracing;
+using de.ixvivia.Charis.Objects;
+using de.ixvivia.Charis.Objects.Base;
+using de.ixvivia.DatabaseManager.Interfaces;
+using de.ixvivia.DatabaseManager.Objects.Base;
+using System;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+
+namespace de.ixvivia.DatabaseManager.Objects.Objects
+{
+    /// <summary>
+    /// Adds no members to its base class, VerwaltungVonBenutzerCoreBase, or to its interface.
+    /// </summary>
+    public class VerwaltungVonBenutzerCore : VerwaltungVonBenutzerCoreBase, IVerwaltungVonBenutzerCore
+    {
+    }
+}

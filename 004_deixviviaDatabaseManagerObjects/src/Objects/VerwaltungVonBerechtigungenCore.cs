@@ -1,0 +1,15 @@
+using de.ixvivia.Charis.Conf.Tracing;
+using de.ixvivia.Charis.Objects;
+using de.ixvivia.Charis.Objects.Base;
+using de.ixvivia.DatabaseManager.Interfaces;
+using de.ixvivia.DatabaseManager.Objects.Base;
+
+namespace de.ixvivia.DatabaseManager.Objects.Objects
+{
+    /// <summary>
+    /// Adds no members to its base class or to its interface.
+    /// </summary>
+    public class VerwaltungVonBerechtigungenCore : VerwaltungVonBerechtigungenCoreBase, IVerwaltungVonBerechtigungenCore
+    {
+    }
+}

@@ -1,0 +1,30 @@
+using de.ixvivia.Charis.Objects;
+using System;
+using System.Collections.Generic;
+using de.ixvivia.Charis.Objects.Attributes;
+
+namespace de.ixvivia.FirewallManager.Objects.DataObjects
+{
+	/// <summary>
+	/// Backing object for the list of migration tasks.
+	/// </summary>
+	public class VerwaltungVonDatenmigrationsaufgaben
+	{
+		public int? Id { get; set; }
+
+		public Guid? Loid { get; set; }
+
+		public DateTime? CreatedOn { get; set; }
+
+		public DateTime? UpdatedOn { get; set; }
+
+		public int? SortKey { get; set; }
+		
+		public Guid? Owner { get; set; }
+		
+		/// <summary>
+		/// Holds only task ids.
+		/// </summary>
+		public IList<Guid> Datenmigrationsaufgaben { get; set; }
+	}
+}

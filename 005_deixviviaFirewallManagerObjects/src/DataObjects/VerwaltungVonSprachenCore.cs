@@ -1,0 +1,30 @@
+using de.ixvivia.Charis.Objects;
+using System;
+using System.Collections.Generic;
+using de.ixvivia.Charis.Objects.Attributes;
+
+namespace de.ixvivia.FirewallManager.Objects.DataObjects
+{
+	/// <summary>
+	/// Backing object for the language list view.
+	/// </summary>
+	public class VerwaltungVonSprachenCore
+	{
+		public int? Id { get; set; }
+
+		public Guid? Loid { get; set; }
+
+		public DateTime? CreatedOn { get; set; }
+
+		public DateTime? UpdatedOn { get; set; }
+
+		public int? SortKey { get; set; }
+		
+		public Guid? Owner { get; set; }
+		
+		/// <summary>
+		/// Holds only language ids, not full objects.
+		/// </summary>
+		public IList<Guid> Sprachen { get; set; }
+	}
+}

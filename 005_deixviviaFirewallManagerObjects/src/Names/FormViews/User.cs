@@ -1,0 +1,10 @@
+namespace de.ixvivia.FirewallManager.Objects.Names.FormViews
+{
+	/// <summary>
+	/// The label shown for the form view.
+	/// </summary>
+	public static class User
+	{
+        public static string Benutzer => "Benutzer";
+	}
+}

@@ -1,0 +1,18 @@
+using System.Security.Cryptography;
+using de.ixvivia.Charis.Interfaces;
+using de.ixvivia.Charis.Objects;
+using de.ixvivia.Charis.Objects.DataObjects;
+using de.ixvivia.Charis.Tools.Commands;
+
+namespace de.ixvivia.SolutionManager.Objects.DataMigrationTasks
+{
+    public class StammverzeichnisFürLösungenHostAbhängigMachen  : IMigrationTask
+	{
+		/// <summary>
+		/// Has no effect, so it can run any number of times.
+		/// </summary>
+		public void Run()
+		{
+		}
+	}
+}

@@ -1,0 +1,16 @@
+namespace de.ixvivia.SolutionManager.Objects.Names.Attributes
+{
+    public static class AdministrationOfPrivileges
+    {
+        public static string Id => "Id";
+        public static string Loid => "Loid";
+        public static string CreatedOn => "CreatedOn";
+        public static string UpdatedOn => "UpdatedOn";
+        public static string SortKey => "SortKey";
+        public static string Owner => "Owner";
+        /// <summary>
+        /// The only field beyond the five shared by every record.
+        /// </summary>
+        public static string Berechtigungen => "Berechtigungen";
+    }
+}

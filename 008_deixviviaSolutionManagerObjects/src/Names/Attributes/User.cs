@@ -1,0 +1,25 @@
+namespace de.ixvivia.SolutionManager.Objects.Names.Attributes
+{
+    /// <summary>
+    /// Attribute names for a user; Password, PasswordHash and PasswordSalt are three separate keys.
+    /// </summary>
+    public static class User
+    {
+        public static string Id { get { return "Id"; } }
+        public static string Loid { get { return "Loid"; } }
+        public static string CreatedOn { get { return "CreatedOn"; } }
+        public static string UpdatedOn { get { return "UpdatedOn"; } }
+        public static string SortKey { get { return "SortKey"; } }
+        public static string FirstName { get { return "FirstName"; } }
+        public static string LastName { get { return "LastName"; } }
+        public static string Fullname { get { return "Fullname"; } }
+        public static string UserName { get { return "UserName"; } }
+        public static string Comment { get { return "Comment"; } }
+        public static string Password { get { return "Password"; } }
+        public static string PasswordHash { get { return "PasswordHash"; } }
+        public static string PasswordSalt { get { return "PasswordSalt"; } }
+        public static string Privileges { get { return "Privileges"; } }
+        public static string Hidden { get { return "Hidden"; } }
+        public static string Language { get { return "Language"; } }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using Microsoft.SqlServer.Management.Smo;
+using de.ixvivia.Charis.Conf;
+using de.ixvivia.Charis.Interfaces;
+using de.ixvivia.Charis.Objects.Abstract;
+using de.ixvivia.Charis.Objects.Objects;
+using de.ixvivia.Charis.Repository;
+using de.ixvivia.DatabaseManager.Core;
+using de.ixvivia.DatabaseManager.Sh;
+using Entity = de.ixvivia.Charis.Objects.Objects.Entity;
+using Attribute = de.ixvivia.Charis.Objects.Objects.Attribute;
+using JsonSerializerOptions = System.Text.Json.JsonSerializerOptions;
+using JsonSerializer = System.Text.Json.JsonSerializer;
+using de.ixvivia.SolutionManager.Objects.Names.DatabaseTables;
+using de.ixvivia.Charis.Objects.Exceptions;
+using de.ixvivia.Charis.Objects.Verwalter;
+using de.ixvivia.Charis.Helpers;
+
+namespace de.ixvivia.SolutionManager.Objects.Objects
+{
+    /// <summary>
+    /// Holds no members of its own; everything comes from ColumnConfigurationBase, and this
+    /// partial-free subclass is the place where column-configuration logic would be added by hand.
+    /// </summary>
+    [Serializable]
+    public class ColumnConfiguration : ColumnConfigurationBase, IColumnConfiguration
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// ReSharper disable once CheckNamespace
+namespace de.ixvivia.SolutionManager.Objects.Objects;
+
+/// <inheritdoc />
+public class VerwaltungVonAnwendungstypen : VerwaltungVonAnwendungstypenBase, IVerwaltungVonAnwendungstypen
+{
+}

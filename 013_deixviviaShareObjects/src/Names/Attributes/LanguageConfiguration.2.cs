@@ -1,0 +1,31 @@
+namespace de.ixvivia.Share.Objects.Names.Attributes
+{
+    /// <summary>
+    /// Attribute names for the language configuration; each string equals its property name.
+    /// </summary>
+    public static class LanguageConfiguration
+
+    {
+        public static string Id { get { return "Id"; } }
+
+        public static string Loid { get { return "Loid"; } }
+
+        public static string CreatedOn { get { return "CreatedOn"; } }
+
+        public static string UpdatedOn { get { return "UpdatedOn"; } }
+
+        public static string SortKey { get { return "SortKey"; } }
+
+        public static string Languages { get { return "Languages"; } }
+
+        /// <summary>
+        /// Languages, AllowedLanguages, BaseLanguage and ActiveLanguages are four distinct names.
+        /// </summary>
+        public static string AllowedLanguages { get { return "AllowedLanguages"; } }
+
+        public static string BaseLanguage { get { return "BaseLanguage"; } }
+
+        public static string ActiveLanguages { get { return "ActiveLanguages"; } }
+
+    }
+}

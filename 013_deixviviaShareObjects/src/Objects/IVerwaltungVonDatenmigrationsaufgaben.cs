@@ -1,0 +1,17 @@
+using de.ixvivia.Charis.Interfaces;
+
+namespace de.ixvivia.Share.Objects.Objects
+{
+   /// <summary>
+   /// The method names embed both the item and the list name, so renaming either one means changing
+   /// all five signatures and every implementer.
+   /// </summary>
+   internal interface IVerwaltungVonDatenmigrationsaufgaben
+   {
+      string DatenmigrationsaufgabeAusDatenmigrationsaufgabenÖffnen(IObjectAdministration admin, DataMigrationTask targetObject);
+      string DatenmigrationsaufgabeInDatenmigrationsaufgabenAnlegen(IObjectAdministration admin);
+      string DatenmigrationsaufgabeAusDatenmigrationsaufgabenLöschen(IObjectAdministration admin, DataMigrationTask targetObject);
+      string DatenmigrationsaufgabeAusDatenmigrationsaufgabenNachOben(IObjectAdministration admin, DataMigrationTask targetObject);
+      string DatenmigrationsaufgabeAusDatenmigrationsaufgabenNachUnten(IObjectAdministration admin, DataMigrationTask targetObject);
+   }
+}

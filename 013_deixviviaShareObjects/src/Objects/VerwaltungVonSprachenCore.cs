@@ -1,0 +1,14 @@
+using de.ixvivia.Charis.Conf;
+using de.ixvivia.Charis.Objects;
+using de.ixvivia.Charis.Tools;
+using de.ixvivia.Share.Objects.Objects;
+
+namespace de.ixvivia.Share.Objects.Objects
+{
+    /// <summary>
+    /// Adds no members; all behaviour comes from VerwaltungVonSprachenCoreBase.
+    /// </summary>
+    public class VerwaltungVonSprachenCore : VerwaltungVonSprachenCoreBase, IVerwaltungVonSprachenCore
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace de.ixvivia.Charis.Conf;
+
+public class StatusMonitorSettings
+{
+    public StatusMonitorSettings() { }
+    /// <summary>
+    /// Mutable static, so callers can point it elsewhere at run time.
+    /// </summary>
+    public static string BaseUrl = "https://credentials.example/Prod/API";
+}

@@ -1,0 +1,12 @@
+namespace de.ixvivia.Norbevio.Tools.CodeFiles
+{
+	/// <summary>
+	/// Uses the base behaviour, reading and writing the lowercase version tag.
+	/// </summary>
+	public class NuGetManifestFile : VersionedFileBase
+	{
+		public NuGetManifestFile(string filePath) : base(filePath)
+		{
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace de.ixvivia.Norbevio.Tools.HtmlToPdf
+{
+	/// <summary>
+	/// Inherits the A4 paper type and only switches orientation to landscape.
+	/// </summary>
+	public class PdfDocumentA4Landscape : PdfDocumentA4
+	{
+		public PdfDocumentA4Landscape()
+		{
+			Orientation = Orientation.Landscape;
+		}
+	}
+}

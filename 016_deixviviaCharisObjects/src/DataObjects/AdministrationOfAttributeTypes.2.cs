@@ -1,0 +1,27 @@
+using CsvHelper.Configuration.Attributes;
+
+namespace de.ixvivia.Charis.Objects.DataObjects {
+    /// <summary>
+    /// CSV record for the attribute type list; headers must match the Name attributes.
+    /// </summary>
+    public class AdministrationOfAttributeTypes {
+        [Name("ID")]
+        public int? Id { get; set; }
+        [Name("LOID")]
+        public Guid? Loid { get; set; }
+        [Name("created on")]
+        public DateTime? CreatedOn { get; set; }
+        [Name("updated on")]
+        public DateTime? UpdatedOn { get; set; }
+        [Name("sort key")]
+        public int? SortKey { get; set; }
+        [Name("owner")]
+        public Guid? Owner { get; set; }
+
+        /// <summary>
+        /// The column holds a list of attribute type Loids.
+        /// </summary>
+        [Name("attribute types")]
+        public IList<Guid> AttributeTypes { get; set; }
+    }
+}

@@ -1,0 +1,76 @@
+using CsvHelper.Configuration.Attributes;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text.Json.Serialization;
+
+namespace de.ixvivia.Charis.Objects.DataObjects
+{
+    /// <summary>
+    /// This is the data object for the type Administration of user.
+    /// </summary>
+    public class AdministrationOfUsers
+    {
+
+        #region Properties
+
+        /// <summary>
+        /// Gets or sets the id.
+        /// </summary>
+        	[Name("ID")]
+        [JsonPropertyName("id")]
+        public int? Id { get; set; }
+
+        /// <summary>
+        /// Gets or sets the loid.
+        /// </summary>
+        [Name("LOID")]
+        [JsonPropertyName("loid")]
+        public Guid? Loid { get; set; }
+
+        /// <summary>
+        /// Gets or sets the created on.
+        /// </summary>
+        [Name("created on")]
+        [JsonPropertyName("createdOn")]
+        public DateTime? CreatedOn { get; set; }
+
+        /// <summary>
+        /// Gets or sets the updated on.
+        /// </summary>
+        [Name("updated on")]
+        [JsonPropertyName("updatedOn")]
+        public DateTime? UpdatedOn { get; set; }
+
+        /// <summary>
+        /// Gets or sets the sort key.
+        /// </summary>
+        [Name("sort key")]
+        [JsonPropertyName("sortKey")]
+        public int? SortKey { get; set; }
+
+        /// <summary>
+        /// Gets or sets the owner.
+        /// </summary>
+        [Name("owner")]
+        [JsonPropertyName("owner")]
+        public Guid? Owner { get; set; }
+
+        /// <summary>
+        /// Gets or sets the users.
+        /// </summary>
+        [Name("users")]
+        [JsonPropertyName("users")]
+        public IList<Guid>? Users { get; set; }
+
+        /// <summary>
+        /// Gets or sets the selected user.
+        /// </summary>
+        [Name("selected user")]
+        [JsonPropertyName("selectedUser")]
+        public Guid? SelectedUser { get; set; }
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,68 @@
+using CsvHelper.Configuration.Attributes;
+using System;
+using System.Globalization;
+using System.Text.Json.Serialization;
+
+namespace de.ixvivia.Charis.Objects.DataObjects
+{
+    /// <summary>
+    /// This is the data object for the type Application type reference.
+    /// </summary>
+    public class ApplicationTypeReference
+    {
+
+        #region Properties
+
+        /// <summary>
+        /// Gets or sets the id.
+        /// </summary>
+        	[Name("ID")]
+        [JsonPropertyName("id")]
+        public int? Id { get; set; }
+
+        /// <summary>
+        /// Gets or sets the loid.
+        /// </summary>
+        [Name("LOID")]
+        [JsonPropertyName("loid")]
+        public Guid? Loid { get; set; }
+
+        /// <summary>
+        /// Gets or sets the created on.
+        /// </summary>
+        [Name("created on")]
+        [JsonPropertyName("createdOn")]
+        public DateTime? CreatedOn { get; set; }
+
+        /// <summary>
+        /// Gets or sets the updated on.
+        /// </summary>
+        [Name("updated on")]
+        [JsonPropertyName("updatedOn")]
+        public DateTime? UpdatedOn { get; set; }
+
+        /// <summary>
+        /// Gets or sets the sort key.
+        /// </summary>
+        [Name("sort key")]
+        [JsonPropertyName("sortKey")]
+        public int? SortKey { get; set; }
+
+        /// <summary>
+        /// Gets or sets the code generator settings owner.
+        /// </summary>
+        [Name("code generator settings owner")]
+        [JsonPropertyName("codeGeneratorSettingsOwner")]
+        public Guid? CodeGeneratorSettingsOwner { get; set; }
+
+        /// <summary>
+        /// Gets or sets the application type.
+        /// </summary>
+        [Name("application type")]
+        [JsonPropertyName("applicationType")]
+        public Guid? ApplicationType { get; set; }
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,67 @@
+using System.Text.Json.Serialization;
+
+namespace de.ixvivia.Charis.Objects.DataObjects;
+
+using CsvHelper.Configuration.Attributes;
+
+/// <summary>
+/// Table of languages
+/// </summary>
+public class Language
+{
+    /// <summary>
+    /// ID
+    /// </summary>
+    [NameAttribute("ID")]
+    [JsonPropertyName("id")]
+    public int? Id { get; set; }
+
+    /// <summary>
+    /// LOID
+    /// </summary>
+    [NameAttribute("LOID")]
+    [JsonPropertyName("loid")]
+    public Guid? Loid { get; set; }
+
+    /// <summary>
+    /// created on
+    /// </summary>
+    [NameAttribute("created on")]
+    [JsonPropertyName("createdOn")]
+    public DateTime? CreatedOn { get; set; }
+
+    /// <summary>
+    /// updated on
+    /// </summary>
+    [NameAttribute("updated on")]
+    [JsonPropertyName("updatedOn")]
+    public DateTime? UpdatedOn { get; set; }
+
+    /// <summary>
+    /// sort key
+    /// </summary>
+    [NameAttribute("sort key")]
+    [JsonPropertyName("sortKey")]
+    public int? SortKey { get; set; }
+
+    /// <summary>
+    /// name
+    /// </summary>
+    [NameAttribute("name")]
+    [JsonPropertyName("name")]
+    public string? Name { get; set; }
+    
+    /// <summary>
+    /// ISO code
+    /// </summary>
+    [NameAttribute("ISO code")]
+    [JsonPropertyName("isoCode")]
+    public string? IsoCode { get; set; }
+    
+    /// <summary>
+    /// ISO code suffix
+    /// </summary>
+    [NameAttribute("ISO code suffix")]
+    [JsonPropertyName("isoCodeSuffix")]
+    public string? IsoCodeSuffix { get; set; }
+}

@@ -1,0 +1,40 @@
+using CsvHelper.Configuration.Attributes;
+using System;
+
+namespace de.ixvivia.Charis.Objects.DataObjects
+{                                
+    /// <summary>
+    /// Link row between one entry point and one privilege, both referenced by Guid.
+    /// </summary>
+    public class UserEntryPointPrivilege
+    {
+        #region Properties
+
+        [Name("ID")]
+        public int? Id { get; set; }
+
+        [Name("LOID")]
+        public Guid? Loid { get; set; }
+
+        [Name("created on")]
+        public DateTime? CreatedOn { get; set; }
+
+        [Name("updated on")]
+        public DateTime? UpdatedOn { get; set; }
+
+        [Name("sort key")]
+        public int? SortKey { get; set; }
+
+        [Name("user entry point")]
+        public Guid? UserEntryPoint { get; set; }
+
+        /// <summary>
+        /// No uniqueness of a pair is enforced by this type.
+        /// </summary>
+        [Name("privilege")]
+        public Guid? Privilege { get; set; }
+
+        #endregion Properties
+    }
+
+}

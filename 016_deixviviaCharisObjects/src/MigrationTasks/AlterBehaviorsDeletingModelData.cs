@@ -1,0 +1,33 @@
+using de.ixvivia.Charis.Interfaces;
+using de.ixvivia.Charis.Objects.Abstract;
+using de.ixvivia.Charis.Objects.Names;
+using de.ixvivia.Charis.Objects.Objects;
+using System.Linq;
+
+namespace de.ixvivia.Charis.Objects.MigrationTasks
+{
+	public class AlterBehaviorsDeletingModelData : IMigrationTask
+	{
+		public void Run()
+		{
+			// Only behaviours on widgets of form views whose entity holds model data and whose
+			// implementation mentions admin.DeleteSelectedRow are selected.
+			var behaviors = Object.ObjectsUsingSql<Behavior>($@"select b.* from {TableNames.Behavior} b inner join {TableNames.FormViewWidget} fvw on fvw.Id=b.{Attributes.Behavior.FormViewWidget} inner join {TableNames.FormView} fv on fv.Id=fvw.{Attributes.FormViewWidget.FormView} inner join {TableNames.Entity} e on e.Id=fv.{Attributes.FormView.Entity} where e.{Attributes.Entity.ModelData}=1 and b.{Attributes.Behavior.Implementation} like '%admin.DeleteSelectedRow%'");
+
+			if (behaviors == null || !behaviors.Any())
+				return;
+
+			foreach (var behavior in behaviors)
+			{
+				var implementation = behavior.Implementation;
+
+				// Implementations without the literal "return null;" are skipped, so a replaced
+				// one no longer matches on a later pass.
+				if (string.IsNullOrWhiteSpace(implementation) || !implementation.Contains("return null;"))
+					continue;
+
+				behavior.Implementation = implementation.Replace("return null;", "return \"Bitte verwenden Sie Datenmigrationsaufgaben um Modelldaten in den Zieldatenbanken zu löschen.\";");
+			}
+		}
+	}
+}

@@ -1,0 +1,28 @@
+using de.ixvivia.Charis.Interfaces;
+using de.ixvivia.Charis.Objects.Names;
+using System.Linq;
+
+namespace de.ixvivia.Charis.Objects.MigrationTasks
+{
+    public class AssignDefaultViewBehaviorFromDefaultBehavior : IMigrationTask
+    {
+        public void Run()
+        {
+            // Only widgets with a default behaviour and no default view behaviour are updated, so
+            // a rerun leaves set values alone; the inner joins also skip widgets without form view
+            // or attribute.
+            Database.ExecuteNonQuery($@"update fvw
+set
+	fvw.{Attributes.FormViewWidget.DefaultViewBehavior}=vb.Id,
+	fvw.{CommonAttributes.UpdatedOn}=getdate()
+from
+	{DatabaseTables.FormViewWidget} fvw 
+	inner join {TableNames.FormView} fv on fv.{CommonAttributes.Id} = fvw.{Attributes.FormViewWidget.FormView}
+	inner join {TableNames.Attribute} a on a.id = fvw.{Attributes.FormViewWidget.Attribute}
+	inner join {TableNames.ViewBehavior} vb on vb.{Attributes.ViewBehavior.Behavior}=fvw.{Attributes.FormViewWidget.DefaultBehavior}
+where
+	fvw.{Attributes.FormViewWidget.DefaultBehavior} is not null
+	and fvw.{Attributes.FormViewWidget.DefaultViewBehavior} is null");
+		}
+    }
+}

@@ -1,0 +1,42 @@
+using de.ixvivia.Charis.Interfaces;
+using de.ixvivia.Charis.Objects.Names;
+using de.ixvivia.Charis.Objects.Objects;
+using System;
+using System.Linq;
+
+namespace de.ixvivia.Charis.Objects.MigrationTasks
+{
+    public class AssureWidgetType : IMigrationTask
+    {
+        public void Run()
+        {
+            // Any failure ends the task silently; widgets already written keep their new type.
+            try
+            {
+                // Selects built-in widget classes without widget type; the inner join also drops
+                // widgets that have no attribute type.
+                var defaultAinsForViewWidgetsWithoutWidgetType = FormViewWidgetBase.ObjectsUsingSql($@"select
+	{FormViewWidgetBase.GetColumnNamesAsString("fvw")}
+from
+	{FormViewWidgetBase.TableName} fvw
+	inner join AttributeType at on at.{CommonAttributes.Id}=fvw.{Attributes.FormViewWidget.AttributeType}
+where
+	fvw.{Attributes.FormViewWidget.WidgetType} is null
+	and fvw.{Attributes.FormViewWidget.WidgetClass} like 'de.ixvivia.Charis.Widgets.%'");
+
+                if (defaultAinsForViewWidgetsWithoutWidgetType != null)
+				{
+	                foreach (var fvw in defaultAinsForViewWidgetsWithoutWidgetType)
+	                {
+		                fvw.AssureWidgetType();
+						fvw.WriteToDatabase(true);
+	                }
+				}
+			}
+			catch (Exception)
+            {
+				return;
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using de.ixvivia.Charis.Conf;
+using de.ixvivia.Charis.Interfaces;
+using de.ixvivia.Charis.Objects.Abstract;
+using de.ixvivia.Charis.Objects.Objects;
+
+namespace de.ixvivia.Charis.Objects.MigrationTasks
+{
+    /// <summary>
+    /// Run makes no change to the database in either branch.
+    /// </summary>
+    public class MakeEntityPrivilegeSubclass : IMigrationTask
+    {
+        public void Run()
+        {
+            if (DatabaseSettings.UserIsCore) return;
+        }
+    }
+}

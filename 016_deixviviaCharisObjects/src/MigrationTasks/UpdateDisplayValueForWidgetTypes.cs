@@ -1,0 +1,22 @@
+using de.ixvivia.Charis.Interfaces;
+using de.ixvivia.Charis.Objects.Abstract;
+using de.ixvivia.Charis.Objects.Objects;
+
+namespace de.ixvivia.Charis.Objects.MigrationTasks
+{
+    public class UpdateDisplayValueForWidgetTypes : IMigrationTask
+    {
+        public void Run()
+        {
+            // Recomputes the full name of each widget type and saves it; a null list leaves
+            // nothing to do.
+            var widgetTypes = Object.AllObjects<WidgetType>();
+            if (widgetTypes == null) return;
+            foreach (var widgetType in widgetTypes)
+            {
+                widgetType.UpdateFullname();
+                widgetType.WriteToDatabase();
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using de.ixvivia.Charis.Interfaces;
+using de.ixvivia.Charis.Objects.Abstract;
+using de.ixvivia.Charis.Objects.Objects;
+
+namespace de.ixvivia.Charis.Objects.MigrationTasks
+{
+    public class UpdateViewBehaviors : IMigrationTask
+    {
+        public void Run()
+        {
+            // Each view behaviour takes its properties from its behaviour and is saved; a null
+            // list leaves nothing to do.
+            var viewBehaviors = Object.AllObjects<ViewBehavior>();
+            if (viewBehaviors == null) return;
+            foreach (var viewBehavior in viewBehaviors)
+            {
+                viewBehavior.CopyPropertiesFromBehavior();
+                viewBehavior.WriteToDatabase();
+            }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+// ReSharper disable All
+
+namespace de.ixvivia.Charis.Objects.Names.Attributes
+{
+    /// <summary>
+    /// Only the shared five names plus Name.
+    /// </summary>
+    public static class SortingDirection
+    {
+        public static string Id => "Id";
+        public static string Loid => "Loid";
+        public static string CreatedOn => "CreatedOn";
+        public static string UpdatedOn => "UpdatedOn";
+        public static string SortKey => "SortKey";
+        public static string Name => "Name";
+    }
+}

@@ -1,0 +1,9 @@
+namespace de.ixvivia.Charis.Objects.Names.FormViews;
+
+public static class Privilege
+{
+    /// <summary>
+    /// Trailing underscore keeps the property name distinct from its class name.
+    /// </summary>
+    public static string Privilege_ => "privilege";
+}

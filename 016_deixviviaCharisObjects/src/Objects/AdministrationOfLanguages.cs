@@ -1,0 +1,9 @@
+namespace de.ixvivia.Charis.Objects.Objects
+    {
+    /// <summary>
+    /// Adds no members; all behaviour is inherited from the base class.
+    /// </summary>
+    public  class AdministrationOfLanguages : AdministrationOfLanguagesBase, IAdministrationOfLanguages
+        {
+        }
+    }

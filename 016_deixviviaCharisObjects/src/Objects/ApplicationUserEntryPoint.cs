@@ -1,0 +1,11 @@
+using de.ixvivia.Charis.Objects.Names.Attributes;
+
+namespace de.ixvivia.Charis.Objects.Objects
+{
+    /// <summary>
+    /// Adds no members; all behaviour is inherited from the base class.
+    /// </summary>
+    public class ApplicationUserEntryPoint : ApplicationUserEntryPointBase, IApplicationUserEntryPoint
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using de.ixvivia.Charis.Interfaces.Configuration;
+using de.ixvivia.Charis.Tools;
+
+namespace de.ixvivia.Charis.Objects.Objects
+{
+  /// <summary>
+  /// All behaviour comes from DataMigrationTaskExecutionBase; this type adds nothing.
+  /// </summary>
+  public class DataMigrationTaskExecution : DataMigrationTaskExecutionBase, IDataMigrationTaskExecution
+  {
+  }
+}

@@ -1,0 +1,8 @@
+using de.ixvivia.Charis.Interfaces;
+
+namespace de.ixvivia.Charis.Objects.Objects;
+
+/// <inheritdoc cref="FormViewWidgetReferenceBase" />
+public class FormViewWidgetReference : FormViewWidgetReferenceBase, IFormViewWidgetReference
+{
+}

@@ -1,0 +1,9 @@
+namespace de.ixvivia.Charis.Objects.Objects;
+
+/// <summary>
+/// Change callback for the name of an application type.
+/// </summary>
+internal interface IApplicationType
+{
+    void NameChanged(string? previousValue, string? newValue);
+}

@@ -1,0 +1,9 @@
+namespace de.ixvivia.Charis.Objects.Objects;
+
+/// <summary>
+/// Change hooks for a migration task's name and technical name.
+/// </summary>
+internal interface IMigrationTask {
+    void NameChanged(string previousValue, string newValue);
+    void TechnicalNameChanged(string previousValue, string newValue);
+}

@@ -1,0 +1,12 @@
+using de.ixvivia.Charis.Objects.Abstract;
+using de.ixvivia.Charis.Objects.Generating.Code;
+
+namespace de.ixvivia.Charis.Objects.Objects
+{
+    /// <summary>
+    /// Parameter object carrying a file.
+    /// </summary>
+    public class ParameterForFile : Objects.ParameterForFileBase, Interfaces.IParameterForFile
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using System.ServiceProcess;
+using de.ixvivia.Charis.Objects;
+using de.ixvivia.Charis.Objects.Bootstrap;
+using Serilog.Events;
+
+namespace de.ixvivia.Share.Service
+{
+    public static class Program
+    {
+        public static void Main()
+        {
+            // Logging is configured first so that failures in the database setup below are written
+            // to the log file.
+            Bootstrapper.ConfigureLogger(@"C:\Logs\ixvivia.example\Share\Prod", "de.ixvivia.Share.Service-Prod.log");
+            Bootstrapper.LoggingLevelSwitch.MinimumLevel = LogEventLevel.Debug;
+
+            // The model database settings must be applied before any service is created, because
+            // the service works through those databases.
+            RuntimeSettings.ApplyModelDatabaseSettings(Properties.Resources.modelDatabaseFile);
+            RuntimeSettings.ApplyUserDatabaseSettings(@"Data.Echt@sql.db.example\prod", "dbuser", "<password>");
+
+            var services = new ServiceBase[]
+            {
+                // DO NOT DISABLE ANY SERVICES!
+                new MailsAbrufenService(15, 30)
+            };
+            // Blocks until the Service Control Manager stops the services in the array.
+            ServiceBase.Run(services);
+        }
+    }
+}
