@@ -32,10 +32,9 @@ namespace de.ixvivia.Charis.ServiceBase {
         }
         private void stopThread() {
             stopEvent.Set();
-            // Gives the worker 100 milliseconds to notice the stop event before aborting it.
-            if (!thread.Join(100)) {
-                thread.Abort();
-            }
+            // Gives the worker 100 milliseconds to notice the stop event. This runtime can't abort a
+            // thread: a worker still busy ends at its next check (it is a background thread).
+            thread.Join(100);
         }
         private void doWork() {
             // Without a set initial delay, waits between one and two intervals, e.g. 60 gives 60

@@ -5,10 +5,15 @@ namespace de.ixvivia.Charis.Conf;
 public static class UserEnvironment
 {
     /// <summary>
-    /// Windows identity only. An empty account name falls back to the SID string.
+    /// Windows identity; elsewhere the login name. An empty account name falls back to the SID string.
     /// </summary>
     public static string CurrentUserName()
     {
+        if (!OperatingSystem.IsWindows())
+        {
+            return Environment.UserName;
+        }
+
         var identity = WindowsIdentity.GetCurrent();
 
         var result = identity.Name;

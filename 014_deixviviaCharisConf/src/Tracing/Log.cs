@@ -114,7 +114,7 @@ public static class Log
 
 	public static void DurationInformation(string message, object? details = null) => Serilog.Log.Information(message);
 
-	public static void Warning(Exception e, string message) => Serilog.Log.Warning(message);
+	public static void Warning(Exception e, string message) => Serilog.Log.Warning(e, message);
 	public static void Warning(string message, object? details = null) => Serilog.Log.Warning(message);
 
 	public static void DurationWarning(string message, object? details = null) => Serilog.Log.Warning(message);

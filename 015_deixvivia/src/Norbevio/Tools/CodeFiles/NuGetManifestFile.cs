@@ -1,4 +1,4 @@
-namespace de.ixvivia.Norbevio.Tools.CodeFiles
+namespace de.ixvivia.Charis.Tools.CodeFiles
 {
 	/// <summary>
 	/// Uses the base behaviour, reading and writing the lowercase version tag.

@@ -1,6 +1,6 @@
 using System;
 
-namespace de.ixvivia.Norbevio.Tools.CodeFiles
+namespace de.ixvivia.Charis.Tools.CodeFiles
 {
 	public class PubXmlFile : VersionedFileBase
 	{

@@ -3,7 +3,7 @@ using System.IO;
 using System.Text;
 using System.Web;
 
-namespace de.ixvivia.Norbevio.Tools.CodeFiles
+namespace de.ixvivia.Charis.Tools.CodeFiles
 {
 	public abstract class VersionedFileBase
 	{

@@ -1,4 +1,4 @@
-namespace de.ixvivia.Norbevio.Tools.HtmlToPdf
+namespace de.ixvivia.Charis.Tools.HtmlToPdf
 {
 	/// <summary>
 	/// A4 paper preset; orientation stays whatever the base class defaults to.

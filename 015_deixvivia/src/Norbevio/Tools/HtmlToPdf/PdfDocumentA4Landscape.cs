@@ -1,4 +1,4 @@
-namespace de.ixvivia.Norbevio.Tools.HtmlToPdf
+namespace de.ixvivia.Charis.Tools.HtmlToPdf
 {
 	/// <summary>
 	/// Inherits the A4 paper type and only switches orientation to landscape.
@@ -7,7 +7,7 @@ namespace de.ixvivia.Norbevio.Tools.HtmlToPdf
 	{
 		public PdfDocumentA4Landscape()
 		{
-			Orientation = Orientation.Landscape;
+			Orientation = HtmlToPdf.Orientation.Landscape;
 		}
 	}
 }

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace de.ixvivia.Norbevio.Tools.HtmlToPdf
+namespace de.ixvivia.Charis.Tools.HtmlToPdf
 {
 	/// <summary>
 	/// Holds the destinations a rendered PDF can be sent to.
