@@ -12,5 +12,5 @@ public class CredentialSettings
     /// <summary>
     /// Mutable static, so callers can point it elsewhere at run time.
     /// </summary>
-    public static string BaseUrl = "https://credentials.example/Prod/API";
+    public static string BaseUrl = Environment.GetEnvironmentVariable("CHARIS_CREDENTIALS_URL") ?? "https://credentials.example/Prod/API";
 }
