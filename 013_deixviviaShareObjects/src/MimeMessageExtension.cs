@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using MimeKit;
 using de.ixvivia.Share.Objects.Objects;
+using de.ixvivia.Charis.Tools;
 
 namespace de.ixvivia.Share.Objects
 {

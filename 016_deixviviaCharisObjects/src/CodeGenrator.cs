@@ -1,6 +1,7 @@
 using System.Xml.Linq;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Tools;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.Charis.Objects;
 

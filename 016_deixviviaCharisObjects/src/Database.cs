@@ -106,7 +106,7 @@ public static class Database
             return "[" + columnName + "]" + "=null";
     }
 
-    public static string ToSqlAssignment<T>(this string columnName, ReferenceByIdValue<T>? value) where T: Object.Abstract.Object, new()
+    public static string ToSqlAssignment<T>(this string columnName, ReferenceByIdValue<T>? value) where T: Abstract.Object, new()
     {
         return columnName.ToSqlAssignment(value?.Id);
     }

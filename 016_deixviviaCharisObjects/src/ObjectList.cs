@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 
 namespace de.ixvivia.Charis.Objects;

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Reflection;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Attribute;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 

@@ -9,15 +9,15 @@ using System.Threading;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Bootstrap;
-using de.ixvivia.Charis.Objects.Lists;
 using de.ixvivia.Charis.Objects.Objects;
-using de.ixvivia.Charis.Objects.Repositories;
+using File = System.IO.File;
 using de.ixvivia.Charis.Tools;
 using Environment = System.Environment;
 using Timer = System.Timers.Timer;
 using Conf = de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Conf.Tracing;
 using Newtonsoft.Json;
+using static Serilog.FileLoggerConfigurationExtensions;
 
 namespace de.ixvivia.Charis.Objects;
 

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Xml;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using de.ixvivia.Charis.Objects.Objects;
 using de.ixvivia.Charis.Tools;
 using File = de.ixvivia.Charis.Objects.Objects.File;

@@ -4,6 +4,7 @@ using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
 
 using de.ixvivia.Assist.Objects.Names;
+using Attributes = de.ixvivia.Assist.Objects.Names.Attributes;
 
 namespace de.ixvivia.Assist.Objects.DataMigrationTasks {
   /// <summary>

@@ -30,7 +30,7 @@ namespace de.ixvivia.Assist.Objects.DataObjects
         public DateTime? DatumBis { get; set; }
 
         [Name("Melbetro einbeziehen")]
-        public bool? MelbetroEinbeziehen { get; set; }
+        public bool? ProluxEinbeziehen { get; set; }
 
         public Guid? Organisation { get; set; }
 

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Text;
 using Attributes = de.ixvivia.Assist.Objects.Names.Attributes.Ereignis;
 using Fullname = de.ixvivia.Charis.Tools.MethodBaseExtension;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Assist.Objects.Helper;
 

@@ -2,11 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using de.ixvivia.Assist.Objects.Names.Attributes;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Assist.Objects.Names.Compositions;
 using de.ixvivia.Assist.Objects.Names;
-using de.ixvivia.Charis.Registry;
-using de.ixvivia.Assist.Objects.Names.Compositions;
-using de.ixvivia.Charis.Objects.Attributes;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects;
@@ -14,11 +10,8 @@ using System.Reflection.PortableExecutable;
 using de.ixvivia.Assist.Objects.Names;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Assist.Objects.Names.Attributes;
-using de.ixvivia.Charis.Objects.Enums;
-using Attribute = de.ixvivia.Charis.Objects.Abstract.Attribute;
 using static de.ixvivia.Charis.Objects.Abstract.Object;
 using ClosedXML.Excel;
-using de.ixvivia.Charis.Data.Operations;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

@@ -1,5 +1,4 @@
 using de.ixvivia.Charis.Objects;
-using de.ixvivia.Charis.Registry;
 using System;
 using System.Net.Http.Headers;
 using static de.ixvivia.Charis.Objects.Abstract.Object;

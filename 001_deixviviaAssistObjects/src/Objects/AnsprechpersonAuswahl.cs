@@ -1,11 +1,8 @@
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Registry;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.Charis.Tools.String;
 using de.ixvivia.Assist.Objects.Names;
 using static de.ixvivia.Charis.Objects.Abstract.Object;
-using de.ixvivia.Charis.Tools.Logging;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

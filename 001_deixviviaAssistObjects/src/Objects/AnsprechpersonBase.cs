@@ -9,6 +9,7 @@ using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 // This code was generated from a template.
 //

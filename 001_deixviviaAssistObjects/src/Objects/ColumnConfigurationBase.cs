@@ -9,7 +9,6 @@ using System.Collections;
 using System.Collections.Generic;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects;
-using de.ixvivia.Charis.Objects.Valuespaces;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;

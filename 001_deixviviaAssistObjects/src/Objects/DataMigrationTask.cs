@@ -1,6 +1,5 @@
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Assist.Objects.Names;
-using de.ixvivia.Assist.Objects.Names.Compositions;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

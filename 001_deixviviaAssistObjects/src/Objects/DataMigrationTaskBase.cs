@@ -10,7 +10,6 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.SqlHelper;
-using de.ixvivia.Charis.Objects.XmlSerialization;
 using de.ixvivia.Charis.Tools;
 
 namespace de.ixvivia.Assist.Objects.Objects;

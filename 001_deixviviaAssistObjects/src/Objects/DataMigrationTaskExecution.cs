@@ -1,17 +1,12 @@
 using System;
 using System.Collections.Concurrent;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Registry;
 using static de.ixvivia.Charis.Objects.Abstract.Object;
 using de.ixvivia.Assist.Objects.Names;
-using de.ixvivia.Charis.Objects.Enums;
-using de.ixvivia.Charis.Objects.Attributes;
 using de.ixvivia.Charis.Tools;
 using ClosedXML.Excel;
 using de.ixvivia.Assist.Objects.Names.Attributes;
-using Attribute = de.ixvivia.Charis.Objects.Abstract.Attribute;
 using de.ixvivia.Charis.Conf;
-using de.ixvivia.Charis.Data.Operations;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

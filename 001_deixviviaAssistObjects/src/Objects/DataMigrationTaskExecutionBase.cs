@@ -8,13 +8,9 @@ using System.Reflection;
 using System.Xml;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.DataObjects;
-using de.ixvivia.Charis.Objects.Enums;
-using de.ixvivia.Charis.Objects.IO.Formats;
 using de.ixvivia.Charis.Objects.SqlHelper;
-using de.ixvivia.Charis.Objects.Wrappers;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Conf;
-using de.ixvivia.Charis.Conf.Sql.Dml;
 using de.ixvivia.Charis.Conf.Tracing;
 using AbstractSubClass = de.ixvivia.Charis.Objects.Objects.DataMigrationTaskExecution;
 

@@ -1,12 +1,8 @@
 using System.Runtime.CompilerServices;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Enums;
-using de.ixvivia.Charis.Registry;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.Charis.Tools.Interfaces;
 using de.ixvivia.Assist.Objects.Names;
-using de.ixvivia.Charis.Tools.String;
 using static de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Assist.Objects.Objects

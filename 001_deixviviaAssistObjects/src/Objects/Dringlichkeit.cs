@@ -1,10 +1,6 @@
 using de.ixvivia.Assist.Objects.Names.Attributes;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Assist.Objects.Names.Compositions;
 using de.ixvivia.Assist.Objects.Names;
-using de.ixvivia.Charis.Registry;
-using de.ixvivia.Assist.Objects.Names.Compositions;
-using de.ixvivia.Charis.Objects.Attributes;
 using de.ixvivia.Charis.Tools;
 
 namespace de.ixvivia.Assist.Objects.Objects

@@ -11,6 +11,7 @@ using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Conf.Tracing;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

@@ -12,6 +12,8 @@ using System.Data.Common;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

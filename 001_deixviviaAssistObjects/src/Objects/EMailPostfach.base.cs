@@ -8,24 +8,17 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Globalization;
 using de.ixvivia.Charis.Conf;
-using de.ixvivia.Charis.Conf.I18n;
-using de.ixvivia.Charis.Conf.Reporting;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.SqlHelper;
-using de.ixvivia.Charis.Objects.ValueTypes;
 using de.ixvivia.Charis.Objects.Values;
-using de.ixvivia.Charis.Objects.MemoHelper;
 using de.ixvivia.Charis.Interfaces;
 
 using de.ixvivia.Assist.Objects;
 using de.ixvivia.Assist.Objects.Objects;
 using de.ixvivia.Assist.Objects.DataObjects;
-using de.ixvivia.Assist.Objects.CustomConditions;
-using de.ixvivia.Assist.Objects.Dialogs;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.SqlBuilder;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Assist.Objects.Objects

@@ -6,10 +6,7 @@ using System.Net.Mail;
 using System.Net;
 using de.ixvivia.Assist.Objects.Names.Attributes;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Assist.Objects.Names.Compositions;
 using de.ixvivia.Assist.Objects.Names;
-using de.ixvivia.Charis.Registry;
-using de.ixvivia.Assist.Objects.Names.Compositions;
 using de.ixvivia.Charis.Tools;
 using static de.ixvivia.Charis.Objects.Abstract.Object;
 using MimeKit;
@@ -23,7 +20,6 @@ using MailKit.Net.Smtp;
 using System.Security.Authentication;
 using System.Text.RegularExpressions;
 using MailKit.Net.Imap;
-using de.ixvivia.Charis.Tools.Logging;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

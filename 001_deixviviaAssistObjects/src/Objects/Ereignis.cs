@@ -15,6 +15,8 @@ namespace de.ixvivia.Assist.Objects.Objects {
   using System.Text;
   using System.Text.RegularExpressions;
   using static System.Linq.Enumerable;
+  using Attributes = de.ixvivia.Assist.Objects.Names.Attributes;
+  using FormViews = de.ixvivia.Assist.Objects.Names.FormViews;
 
   /// <summary>
   /// Ereignis

@@ -13,6 +13,7 @@ using de.ixvivia.Charis.Objects.Abstract;
 using System.Reflection;
 using de.ixvivia.Charis.Interfaces;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Reflection;
 using System.Linq;
+using Abstract = de.ixvivia.Charis.Objects.Abstract;
+using Values = de.ixvivia.Charis.Objects.Values;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {
@@ -333,7 +335,7 @@ namespace de.ixvivia.Assist.Objects.Objects
                             // Text that is present but not a Guid makes new Guid throw. The record
                             // is then written at once, before the later child elements are
                             // applied.
-                            Loid = Utils.HasText(innerText) ? new Guid(innerText) : default(Guid?);
+                            Loid = !string.IsNullOrEmpty(innerText) ? new Guid(innerText) : default(Guid?);
                             WriteToDatabase(true);
                             break;
 
@@ -346,13 +348,13 @@ namespace de.ixvivia.Assist.Objects.Objects
                             // set to null, even when the element has a name. With it, a missing
                             // Loid match falls back to matching Kunde.Name against the element
                             // text. A malformed Guid makes Guid.Parse throw.
-                            Kunde = Utils.HasText(loidAttribute) ? ObjectByValue<Kunde>(nameof(Kunde.Loid), Guid.Parse(loidAttribute)) ?? ObjectByValue<Kunde>(nameof(Kunde.Name), innerText) : null;
+                            Kunde = !string.IsNullOrEmpty(loidAttribute) ? ObjectByValue<Kunde>(nameof(Kunde.Loid), Guid.Parse(loidAttribute)) ?? ObjectByValue<Kunde>(nameof(Kunde.Name), innerText) : null;
                             break;
 
                         case "Organisation":
                             // This follows the same rule as Kunde, but the fallback matches
                             // Organisation.Kurzform, not Name, against the element text.
-                            Organisation = Utils.HasText(loidAttribute) ? ObjectByValue<Organisation>(nameof(Organisation.Loid), Guid.Parse(loidAttribute)) ?? ObjectByValue<Organisation>(nameof(Organisation.Kurzform), innerText) : null;
+                            Organisation = !string.IsNullOrEmpty(loidAttribute) ? ObjectByValue<Organisation>(nameof(Organisation.Loid), Guid.Parse(loidAttribute)) ?? ObjectByValue<Organisation>(nameof(Organisation.Kurzform), innerText) : null;
                             break;
 
                         // Tickets are written out by WriteXml but deliberately ignored when

@@ -11,10 +11,8 @@ using de.ixvivia.Charis.Objects.Values;
 using Option = de.ixvivia.Charis.Objects.Values.Option;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using de.ixvivia.Charis.Conf;
-using de.ixvivia.Charis.Conf.Crypt;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.Charis.Objects.Enums;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

@@ -24,7 +24,6 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.TableDefinition;
 
 // charis value classes
 using de.ixvivia.Charis.Objects.Values;

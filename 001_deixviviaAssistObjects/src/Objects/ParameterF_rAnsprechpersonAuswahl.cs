@@ -5,6 +5,9 @@ using de.ixvivia.Charis.Objects.Abstract;
 namespace de.ixvivia.Assist.Objects.Objects {
 
   using de.ixvivia.Charis.Tools;
+  using Attributes = de.ixvivia.Assist.Objects.Names.Attributes;
+  using FormViews = de.ixvivia.Assist.Objects.Names.FormViews;
+  using de.ixvivia.Assist.Objects.Names;
 
   /// <summary>
   /// ParameterFürAnsprechpersonAuswahl

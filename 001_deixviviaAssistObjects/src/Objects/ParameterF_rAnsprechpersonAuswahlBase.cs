@@ -13,6 +13,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 #nullable enable
 namespace de.ixvivia.Assist.Objects.Objects

@@ -10,12 +10,12 @@ using System.Linq;
 using System.Xml;
 using System.Data.Common;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.Charis.Objects.Interfaces;
 using de.ixvivia.Charis.Conf.Tracing;
 using System.Reflection;
 using de.ixvivia.Charis.Interfaces;
 using DO=de.ixvivia.Assist.Objects.DataObjects;
 using de.ixvivia.Charis.Conf;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 // base-object: ParameterFürEMailVersand
 

@@ -1,6 +1,8 @@
 using de.ixvivia.Assist.Objects.Names;
 using de.ixvivia.Charis.Objects.Abstract;
 using System.Text;
+using Attributes = de.ixvivia.Assist.Objects.Names.Attributes;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Assist.Objects.Objects;
 

@@ -10,7 +10,7 @@ using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
-using static de.ixvivia.Charis.Conf.Tracing;
+using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Tools;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 

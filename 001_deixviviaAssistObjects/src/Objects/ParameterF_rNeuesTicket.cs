@@ -3,6 +3,8 @@ using de.ixvivia.Assist.Objects.Names;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Values;
+using Attributes = de.ixvivia.Assist.Objects.Names.Attributes;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Assist.Objects.Objects;
 

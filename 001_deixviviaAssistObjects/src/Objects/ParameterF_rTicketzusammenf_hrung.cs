@@ -3,6 +3,8 @@ using System.Linq;
 using System.Text;
 using de.ixvivia.Assist.Objects.Names;
 using de.ixvivia.Charis.Objects.Abstract;
+using Attributes = de.ixvivia.Assist.Objects.Names.Attributes;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Assist.Objects.Objects;
 

@@ -1,15 +1,13 @@
-using de.ixvivia.Assist.Objects.Helpers;
-using de.ixvivia.Assist.Objects.SqlHelper;
-using de.ixvivia.Assist.Objects.Tools.Helpers;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.Charis.Tools.Helpers;
 using System.Data.Common;
 using System.Xml;
 using static de.ixvivia.Charis.Objects.Abstract.Object;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using de.ixvivia.Charis.Conf;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

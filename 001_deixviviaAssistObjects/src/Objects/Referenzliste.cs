@@ -14,6 +14,7 @@ using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Tools;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Attributes = de.ixvivia.Assist.Objects.Names.Attributes;
 
 namespace de.ixvivia.Assist.Objects.Objects;
 
@@ -205,13 +206,13 @@ public class Referenzliste(): ReferenzlisteBase, IReferenzliste
             
         StringBuilder sb = new StringBuilder(sql);
 
-        // With an organisation set, MelbetroEinbeziehen == true adds that organisation's tickets as
+        // With an organisation set, ProluxEinbeziehen == true adds that organisation's tickets as
         // well.
         if (Organisation is not null)
         {
             sb.Append($" and (t.{Attributes.Referenzliste.Organisation} = {Organisation.Id}");
             
-            if (MelbetroEinbeziehen == true)
+            if (ProluxEinbeziehen == true)
             {
                 sb.Append($" or t.{Attributes.Ticket.Organisation} = {melbetroId}");
             }
@@ -222,7 +223,7 @@ public class Referenzliste(): ReferenzlisteBase, IReferenzliste
         {
             // With no organisation set, only a null flag excludes those tickets; false and true
             // both keep them.
-            if (MelbetroEinbeziehen is null)
+            if (ProluxEinbeziehen is null)
             {
                 sb.Append($" and (t.{Attributes.Ticket.Organisation} != {melbetroId} or t.{Attributes.Ticket.Organisation} is null)");
             }

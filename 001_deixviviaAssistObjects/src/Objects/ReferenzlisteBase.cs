@@ -2,13 +2,11 @@
 
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Attributes;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Interfaces;
-using de.ixvivia.Charis.Properties;
 using de.ixvivia.Charis.Tools;
 using System;
 using System.Collections;
@@ -17,9 +15,10 @@ using System.Data.Common;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
-using de.ixvivia.Charis.Interfaces.Abstract;
 using de.ixvivia.Assist.Objects.DataObjects;
 using System.Runtime.CompilerServices;
+using Abstract = de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

@@ -11,6 +11,8 @@ using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using MimeKit;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Attributes = de.ixvivia.Assist.Objects.Names.Attributes;
+using FormViews = de.ixvivia.Assist.Objects.Names.FormViews;
 
 namespace de.ixvivia.Assist.Objects.Objects;
 

@@ -9,11 +9,11 @@ using System.Xml;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Attributes;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

@@ -8,6 +8,7 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Tools;
+using Language = de.ixvivia.Charis.Objects.Objects.Language;
 
 // AUTOMATICALLY GENERATED CODE. DO NOT EDIT. EVER.
 // System:  Charis

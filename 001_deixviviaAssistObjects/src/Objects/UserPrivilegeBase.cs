@@ -11,7 +11,6 @@ using de.ixvivia.Charis.Objects.SqlHelper;
 using System.Xml;
 using System.Reflection;
 
-using de.ixvivia.Charis.Objects.Schema;
 using de.ixvivia.Assist.Objects;
 using de.ixvivia.Assist.Objects.Objects;
 

@@ -5,12 +5,12 @@ using System.Linq;
 using System.Xml;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Exceptions;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Assist.Objects.DataObjects;
 using Object =de.ixvivia.Charis.Objects.Abstract.Object;
+using de.ixvivia.Charis.Conf;
 namespace de.ixvivia.Assist.Objects.Objects
 {
 	/// <summary>

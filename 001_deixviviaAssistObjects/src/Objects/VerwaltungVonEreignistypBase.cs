@@ -15,6 +15,7 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Assist.Objects.DataObjects;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 
 namespace de.ixvivia.Assist.Objects.Objects
@@ -200,7 +201,7 @@ namespace de.ixvivia.Assist.Objects.Objects
         }
 
         protected override void UpdateObjectFromPersistentValues(
-            IDictionary<string, Object> value
+            IDictionary<string, object> value
         ) {
             base.UpdateObjectFromPersistentValues(value);
             // Owner is assigned quietly and only when the row carries that key, so a partial

@@ -2,6 +2,7 @@ using de.ixvivia.Assist.Objects.Names;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Tools;
 using System.Collections.Generic;
+using Attributes = de.ixvivia.Assist.Objects.Names.Attributes;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

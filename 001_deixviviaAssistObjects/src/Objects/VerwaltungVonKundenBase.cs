@@ -13,7 +13,6 @@ using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Interfaces;
-using de.ixvivia.Charis.Conf.Db;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;

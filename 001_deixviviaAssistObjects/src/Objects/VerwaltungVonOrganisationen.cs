@@ -1,4 +1,3 @@
-using de.ixvivia.Charis.Objects.Common;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

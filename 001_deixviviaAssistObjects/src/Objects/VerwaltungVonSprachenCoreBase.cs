@@ -7,19 +7,16 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Objects.SqlHelper;
-using de.ixvivia.Charis.ObjectAdministration.Legacy;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Delegate;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.Charis.Tools.TickMock;
 using de.ixvivia.Charis.Conf.Tracing;
 using System.Reflection;
 using de.ixvivia.Charis.Interfaces;
 
 using de.ixvivia.Assist.Objects.DataObjects;
-using de.ixvivia.Assist.Objects.Delegate;
 
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Language = de.ixvivia.Charis.Objects.Objects.Language;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

@@ -12,6 +12,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Attributes = de.ixvivia.Assist.Objects.Names.Attributes;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

@@ -5,6 +5,8 @@ using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Tools;
 using System.Collections.Generic;
 using System.Text;
+using Attributes = de.ixvivia.Assist.Objects.Names.Attributes;
+using FormViews = de.ixvivia.Assist.Objects.Names.FormViews;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

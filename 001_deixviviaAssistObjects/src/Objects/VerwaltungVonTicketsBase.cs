@@ -1,5 +1,4 @@
 using de.ixvivia.Assist.Objects.DataObjects;
-using de.ixvivia.Assist.Objects.Sql;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Interfaces;

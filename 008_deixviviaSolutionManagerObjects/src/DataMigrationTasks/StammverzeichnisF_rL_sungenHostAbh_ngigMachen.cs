@@ -2,7 +2,6 @@ using System.Security.Cryptography;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.DataObjects;
-using de.ixvivia.Charis.Tools.Commands;
 
 namespace de.ixvivia.SolutionManager.Objects.DataMigrationTasks
 {

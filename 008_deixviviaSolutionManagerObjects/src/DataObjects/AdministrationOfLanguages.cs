@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using CsvHelper.Configuration.Attributes;
 
 namespace de.ixvivia.SolutionManager.Objects.DataObjects;

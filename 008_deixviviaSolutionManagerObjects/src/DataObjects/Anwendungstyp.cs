@@ -1,3 +1,4 @@
+using System;
 using CsvHelper.Configuration.Attributes;
 
 namespace de.ixvivia.SolutionManager.Objects.DataObjects;

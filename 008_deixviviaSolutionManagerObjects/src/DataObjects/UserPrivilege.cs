@@ -1,4 +1,3 @@
-using de.ixvivia.Charis.Interfaces.DataObjects;
 using CsvHelper.Configuration.Attributes;
 using System;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using de.ixvivia.Charis.Interfaces.DataObjects;
 using CsvHelper.Configuration.Attributes;
 using System;
 

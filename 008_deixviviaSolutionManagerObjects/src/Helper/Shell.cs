@@ -1,3 +1,4 @@
+using System;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Tools;
 using System.ComponentModel;
@@ -11,11 +12,11 @@ namespace de.ixvivia.SolutionManager.Objects.Helper
         /// Runs the command through "cmd.exe /C", so the shell ends after the command; command is
         /// inserted unquoted and parsed by cmd.
         /// </summary>
-        public static void ExecuteCommand(BackgroundWorker worker, string workingDirectory, string command, bool elevated = false)
+        public static void ExecuteCommand(BackgroundWorker worker, string pathToWorkDir, string command, bool elevated = false)
         {
             var startInfo = new ProcessStartInfo
             {
-                WorkingDirectory = workingDirectory,
+                WorkingDirectory = pathToWorkDir,
                 FileName = "cmd.exe",
                 Arguments = $"/C {command}"
             };

@@ -14,6 +14,7 @@ using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.SolutionManager.Objects;
+using de.ixvivia.Charis.Objects.Objects;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.SolutionManager.Objects.Objects

@@ -211,20 +211,17 @@ where
             Shell.ExecuteCommand(
                 worker: backgroundWorker,
                 pathToWorkDir: pathToWorkDir,
-                command: $"rd /s /q {quote(folderName)}",
-                showExitCode: true);
+                command: $"rd /s /q {quote(folderName)}");
             Shell.ExecuteCommand(
                 worker: backgroundWorker,
                 pathToWorkDir: pathToWorkDir,
-                command: $"md {quote(folderName)}",
-                showExitCode: true);
+                command: $"md {quote(folderName)}");
             // xcopy copies into its current directory, which is why the working directory is the
             // application folder itself rather than its parent.
             Shell.ExecuteCommand(
                 worker: backgroundWorker,
                 pathToWorkDir: PfadDerAnwendung,
-                command: $"xcopy /s \"{sourceFolderPath}\\*.*\"",
-                showExitCode: true);
+                command: $"xcopy /s \"{sourceFolderPath}\\*.*\"");
             // The installation time is only recorded once the files have been replaced; if
             // startApplication later fails, the record is still marked as installed.
             AnwendungspaketInstalliertAm = DateTime.Now;
@@ -333,8 +330,7 @@ where
             Shell.ExecuteCommand(
                 worker: backgroundWorker,
                 pathToWorkDir: PfadDerAnwendung,
-                command: command,
-                showExitCode: true);
+                command: command);
             Log.Debug($"{MethodBase.GetCurrentMethod()?.Fullname()}: {NameDesAnwendungspools} started");
         }
 
@@ -350,8 +346,7 @@ where
             Shell.ExecuteCommand(
                 worker: backgroundWorker,
                 pathToWorkDir: PfadDerAnwendung,
-                command: command,
-                showExitCode: true);
+                command: command);
             Log.Debug($"{MethodBase.GetCurrentMethod()?.Fullname()}: {NameDesAnwendungspools} stopped");
         }
 

@@ -12,6 +12,7 @@ using System.Reflection;
 using System.Xml;
 
 using Log = de.ixvivia.Charis.Conf.Tracing.Log;
+using SqlHelper = de.ixvivia.Charis.Objects.SqlHelper;
 
 namespace de.ixvivia.SolutionManager.Objects.Objects
 {

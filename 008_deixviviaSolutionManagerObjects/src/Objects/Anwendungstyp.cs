@@ -1,20 +1,14 @@
 using System;
-using Microsoft.SqlServer.Management.Smo;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Objects;
-using de.ixvivia.Charis.Repository;
 using de.ixvivia.DatabaseManager.Core;
-using de.ixvivia.DatabaseManager.Sh;
 using Entity = de.ixvivia.Charis.Objects.Objects.Entity;
 using Attribute = de.ixvivia.Charis.Objects.Objects.Attribute;
 using JsonSerializerOptions = System.Text.Json.JsonSerializerOptions;
 using JsonSerializer = System.Text.Json.JsonSerializer;
-using de.ixvivia.SolutionManager.Objects.Names.DatabaseTables;
-using de.ixvivia.Charis.Objects.Exceptions;
-using de.ixvivia.Charis.Objects.Verwalter;
-using de.ixvivia.Charis.Helpers;
+using static de.ixvivia.SolutionManager.Objects.Names.DatabaseTables;
 
 namespace de.ixvivia.SolutionManager.Objects.Objects
 {

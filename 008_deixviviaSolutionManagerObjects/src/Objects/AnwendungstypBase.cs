@@ -9,21 +9,14 @@ using System.Linq;
 using System.Xml;
 using System;
 using System.Reflection;
-using de.ixvivia.Charis.BaseClasses.Helpers;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Compositions;
-using de.ixvivia.Charis.Objects.Enums;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.Charis.Tools.CollectionExtension;
-using de.ixvivia.Charis.Tools.ClassExtension;
-using de.ixvivia.Charis.Tools.StringExtension;
-using de.ixvivia.SolutionManager.Objects.Enums;
 using de.ixvivia.SolutionManager.Objects.Objects;
 
 namespace de.ixvivia.SolutionManager.Objects.Objects

@@ -6,15 +6,10 @@ using System.Data.Common;
 using System.Collections.Generic;
 using System.Linq;
 
-using de.ixvivia.Charis.Tools.Abstract;
-using de.ixvivia.Charis.Tools.Extensions;
 using de.ixvivia.Charis.Tools;
 
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
-using de.ixvivia.Charis.Conf.Events;
-using de.ixvivia.Charis.Conf.Enumerations;
-using de.ixvivia.Charis.Conf.Exceptions;
 
 using de.ixvivia.Charis.Objects.Objects;
 

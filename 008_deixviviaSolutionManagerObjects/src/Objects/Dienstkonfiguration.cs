@@ -2,23 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.IO.Compression;
 using System.Linq;
-using Microsoft.SqlServer.Management.Smo;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Objects;
-using de.ixvivia.Charis.Repository;
 using de.ixvivia.DatabaseManager.Core;
-using de.ixvivia.DatabaseManager.Sh;
 using Entity = de.ixvivia.Charis.Objects.Objects.Entity;
 using Attribute = de.ixvivia.Charis.Objects.Objects.Attribute;
 using JsonSerializerOptions = System.Text.Json.JsonSerializerOptions;
 using JsonSerializer = System.Text.Json.JsonSerializer;
-using de.ixvivia.SolutionManager.Objects.Names.DatabaseTables;
-using de.ixvivia.Charis.Interfaces.Repository;
-using Org.BouncyCastle.Cms;
+using static de.ixvivia.SolutionManager.Objects.Names.DatabaseTables;
 using de.ixvivia.SolutionManager.Objects.Names.Attributes;
-using de.ixvivia.SolutionManager.Objects.Verwalter;
 
 namespace de.ixvivia.SolutionManager.Objects.Objects
 {

@@ -13,6 +13,7 @@ using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using Humanizer;
 using de.ixvivia.Charis.Conf;
+using Abstract = de.ixvivia.Charis.Objects.Abstract;
 
 namespace de.ixvivia.SolutionManager.Objects.Objects
 {

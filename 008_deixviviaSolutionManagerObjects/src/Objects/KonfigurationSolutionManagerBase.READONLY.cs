@@ -1,5 +1,4 @@
 using de.ixvivia.Charis.Conf;
-using de.ixvivia.Charis.NyandDb.Core;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using SqlType = System.Data.SqlDbType;
 
@@ -13,8 +12,6 @@ using System.Linq;
 
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.Charis.Objects.Expressions;
-using de.ixvivia.Charis.Objects.Correlators;
 
 #endregion --- using directives ---
 

@@ -1,7 +1,5 @@
 using de.ixvivia.Charis.Conf.Tracing;
-using de.ixvivia.Charis.NyandDb.Core;
 using de.ixvivia.Charis.Objects;
-using de.ixvivia.Charis.Objects.Correlators;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;

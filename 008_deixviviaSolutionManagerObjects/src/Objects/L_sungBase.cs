@@ -756,7 +756,7 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
 		{
 			get
 			{
-				return this.verwendeteLösungen ??= this.ObjectsByValue<Lösungsverweis>("VerweisendeLösung", this.Id, DbSettings);
+				return this.verwendeteLösungen ??= ObjectsByValue<Lösungsverweis>("VerweisendeLösung", this.Id, DbSettings);
 			}
 		}
 
@@ -767,7 +767,7 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
 		{
 			get
 			{
-				return this.entitäten ??= this.ObjectsByValue<Entität>("Lösung", this.Id, DbSettings);
+				return this.entitäten ??= ObjectsByValue<Entität>("Lösung", this.Id, DbSettings);
 			}
 		}
 
@@ -778,7 +778,7 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
 		{
 			get
 			{
-				return this.anwendungsbereitstellungen ??= this.ObjectsByValue<Anwendungsbereitstellung>("Lösung", this.Id, DbSettings);
+				return this.anwendungsbereitstellungen ??= ObjectsByValue<Anwendungsbereitstellung>("Lösung", this.Id, DbSettings);
 			}
 		}
 
@@ -930,7 +930,7 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
 		{
 			get
 			{
-				return this.überwachteDienste ??= this.ObjectsByValue<ÜberwachterDienst>("Lösung", this.Id, DbSettings);
+				return this.überwachteDienste ??= ObjectsByValue<ÜberwachterDienst>("Lösung", this.Id, DbSettings);
 			}
 		}
 

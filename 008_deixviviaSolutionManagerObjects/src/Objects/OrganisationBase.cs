@@ -11,7 +11,6 @@ using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Obdbc;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.SolutionManager.Objects.Objects;
 using de.ixvivia.Charis.Objects.Values;

@@ -11,6 +11,7 @@ using de.ixvivia.Charis.Objects;
 using Humanizer;
 
 using de.ixvivia.Charis.Objects.SqlHelper;
+using de.ixvivia.Charis.Objects.Objects;
 
 
 namespace de.ixvivia.SolutionManager.Objects.Objects

@@ -10,7 +10,6 @@ using System.Xml;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.SqlHelper;
-using de.ixvivia.Charis.Tools.BasicStringExtensions;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Interfaces;
@@ -18,7 +17,6 @@ using TableName = de.ixvivia.SolutionManager.Objects.Objects.Privilege;
 using DataObject = de.ixvivia.SolutionManager.Objects.DataObjects.Privilege;
 using ObjectHistory = de.ixvivia.SolutionManager.Objects.Objects.PrivilegeHistory;
 
-using de.ixvivia.SolutionManager.Objects.Extensions;
 namespace de.ixvivia.SolutionManager.Objects.Objects {
 
 	public abstract class PrivilegeBase : de.ixvivia.Charis.Objects.Objects.Privilege {

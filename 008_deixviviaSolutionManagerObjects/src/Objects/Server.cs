@@ -5,6 +5,7 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.SolutionManager.Objects.Names;
 using de.ixvivia.Charis.Tools;
+using Attributes = de.ixvivia.SolutionManager.Objects.Names.Attributes;
 
 namespace de.ixvivia.SolutionManager.Objects.Objects;
 

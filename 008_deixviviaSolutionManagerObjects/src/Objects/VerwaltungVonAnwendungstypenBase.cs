@@ -10,20 +10,16 @@ using System.Reflection;
 using System.Reflection.Emit;
 using System.Xml;
 using de.ixvivia.Charis.Conf;
-using de.ixvivia.Charis.Conf.Administration;
-using de.ixvivia.Charis.Conf.DbMigrations;
-using de.ixvivia.Charis.Conf.Runtime;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Characteristics;
-using de.ixvivia.Charis.Objects.Event;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.DatabaseManager.Core;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.SolutionManager.Objects.DataObjects;
+using de.ixvivia.Charis.Objects.Objects;
 using Object=de.ixvivia.Charis.Objects.Abstract.Object;
 namespace de.ixvivia.SolutionManager.Objects.Objects {
 public abstract class VerwaltungVonAnwendungstypenBase:Object {

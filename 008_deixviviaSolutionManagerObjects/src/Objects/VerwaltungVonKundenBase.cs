@@ -11,12 +11,11 @@ using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Interfaces;
-using de.ixvivia.Charis.Interfaces.Abstract;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects.SqlHelper;
-using de.ixvivia.Charis.Conf.Shell;
+using de.ixvivia.Charis.Objects.Objects;
 
 namespace de.ixvivia.SolutionManager.Objects.Objects
 {

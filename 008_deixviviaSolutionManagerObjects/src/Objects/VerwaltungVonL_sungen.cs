@@ -10,6 +10,8 @@ using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.DatabaseManager.Core;
 using de.ixvivia.SolutionManager.Objects.Names;
+using de.ixvivia.Charis.Objects.Objects;
+using Attributes = de.ixvivia.SolutionManager.Objects.Names.Attributes;
 
 namespace de.ixvivia.SolutionManager.Objects.Objects;
 

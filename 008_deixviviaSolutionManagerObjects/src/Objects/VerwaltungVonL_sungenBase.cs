@@ -14,6 +14,7 @@ using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Conf.Tracing;
+using de.ixvivia.Charis.Objects.Objects;
 
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.SolutionManager.Objects.Names;
+using Attributes = de.ixvivia.SolutionManager.Objects.Names.Attributes;
 
 namespace de.ixvivia.SolutionManager.Objects.Objects;
 

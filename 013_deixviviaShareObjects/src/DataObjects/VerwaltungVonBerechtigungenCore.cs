@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
 using CsvHelper.Configuration.Attributes;
-using de.ixvivia.Charis.Objects.Interfaces;
 using de.ixvivia.Charis.Tools;
 
 

@@ -11,10 +11,8 @@ using de.ixvivia.Charis.Objects.Objects;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Objects.Values;
-using AppTools = de.ixvivia.Charis.Tools.AppTools;
-using de.ixvivia.Charis.Objects.Interfaces;
-using de.ixvivia.Charis.Objects.Views;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 
 
@@ -133,10 +131,10 @@ public abstract class AdresseBase: Object
 		
     protected AdresseBase()
     {
-        v_Ansprechperson = new ReferenceByIdValue<Ansprechperson>(this, propertyName:"Ansprechperson", autocreate:false, embedded:false);
-        v_Kategorie = new ReferenceByIdValue<Verwendungskategorie>(this, propertyName:"Kategorie", autocreate:false, embedded:false);
-        v_Bemerkung = new StringValue(this, propertyName:"Bemerkung");
-        v_Anzeige = new StringValue(this, propertyName:"Anzeige");
+        v_Ansprechperson = new ReferenceByIdValue<Ansprechperson>(this, "Ansprechperson");
+        v_Kategorie = new ReferenceByIdValue<Verwendungskategorie>(this, "Kategorie");
+        v_Bemerkung = new StringValue(this, "Bemerkung");
+        v_Anzeige = new StringValue(this, "Anzeige");
         
     }
 	
@@ -196,7 +194,7 @@ public abstract class AdresseBase: Object
         {
             if (anschrift == null)
             {
-                anschrift = new ReferenceByIdValue<Anschrift>(this, propertyName:"Anschrift", autocreate:false, embedded:false);
+                anschrift = new ReferenceByIdValue<Anschrift>(this, "Anschrift");
             }
             if (anschrift._Value == null)
             {
@@ -204,7 +202,7 @@ public abstract class AdresseBase: Object
                 // creates a new one linked through its Adresse property. So any read of Anschrift,
                 // including counting, copying, writing and deleting, can create it on first use.
                 var existingAnschrift = ObjectByValueDeleteOthers<Anschrift>("Adresse", Id);
-                anschrift.AssignValueQuietly(existingAnschrift ?? NewComposition<Anschrift> (propertyName:"Adresse"));
+                anschrift.AssignValueQuietly(existingAnschrift ?? NewComposition<Anschrift>("Adresse"));
             }
             anschrift._Value?.AssureUptoDate();
             return anschrift;
@@ -323,19 +321,19 @@ public abstract class AdresseBase: Object
         // other properties unchanged.
         if (value.ContainsKey ("Ansprechperson"))
         {
-            v_Ansprechperson.AssignValueQuietly(value["Ansprechperson"], propertyName:"Ansprechperson");
+            v_Ansprechperson.AssignValueQuietly(value["Ansprechperson"], "Ansprechperson");
         }
         if (value.ContainsKey ("Kategorie"))
         {
-            v_Kategorie.AssignValueQuietly(value["Kategorie"], propertyName:"Kategorie");
+            v_Kategorie.AssignValueQuietly(value["Kategorie"], "Kategorie");
         }
         if (value.ContainsKey ("Bemerkung"))
         {
-            v_Bemerkung.AssignValueQuietly(value["Bemerkung"], propertyName:"Bemerkung");
+            v_Bemerkung.AssignValueQuietly(value["Bemerkung"], "Bemerkung");
         }
         if (value.ContainsKey ("Anzeige"))
         {
-            v_Anzeige.AssignValueQuietly(value["Anzeige"], propertyName:"Anzeige");
+            v_Anzeige.AssignValueQuietly(value["Anzeige"], "Anzeige");
         }
     }
 
@@ -395,7 +393,7 @@ public abstract class AdresseBase: Object
                         // The Anschrift is found through its Adresse column holding this record's
                         // Id, or created. After reading its element, it is linked back and
                         // written.
-                        var el0 = ObjectByValue<Anschrift>(columnName: "Adresse", value: Id) ?? NewComposition<Anschrift>(propertyName:"Adresse");
+                        var el0 = ObjectByValue<Anschrift>(columnName: "Adresse", value: Id) ?? NewComposition<Anschrift>("Adresse");
                         el0.UpdateFromXml(child);
                         el0.Adresse = this as Adresse;
                         el0.UpdateObjectInDatabase();
@@ -426,14 +424,14 @@ public abstract class AdresseBase: Object
     public override void WriteXml(XmlWriter writer)
     {
         base.WriteXml(writer);
-        writer.WriteElement (name:"Ansprechperson", value:Ansprechperson);
+        writer.WriteElement ("Ansprechperson", Ansprechperson);
         // Anschrift is included as a nested element because it is owned, and UpdateFromXml hands
         // that element to Anschrift.UpdateFromXml. Element names here must match the cases read
         // there.
-        writer.IncludeElement (name:"Anschrift", value:Anschrift);
-        writer.WriteElement (name:"Kategorie", value:Kategorie);
-        writer.WriteElement (name:"Bemerkung", value:Bemerkung);
-        writer.WriteElement (name:"Anzeige", value:Anzeige);
+        writer.IncludeElement ("Anschrift", Anschrift);
+        writer.WriteElement ("Kategorie", Kategorie);
+        writer.WriteElement ("Bemerkung", Bemerkung);
+        writer.WriteElement ("Anzeige", Anzeige);
     }
     
 #endregion
@@ -715,7 +713,7 @@ order by
 
     public static string BuildSelectStatement(string columnName, object value)
     {
-        return BuildSelectStatement(typeof(Adresse), new EqualCondition(leftExpression:new EqualColumn(columnName), rightExpression:value));
+        return BuildSelectStatement(typeof(Adresse), new EqualCondition(new EqualColumn(columnName), value));
     }
 
     public static string BuildSelectStatement(SqlCondition condition)

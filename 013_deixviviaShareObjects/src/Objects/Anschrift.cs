@@ -6,6 +6,7 @@ using System.Linq;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Objects;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Attributes = de.ixvivia.Share.Objects.Names.Attributes;
 
 namespace de.ixvivia.Share.Objects.Objects
 {

@@ -3,7 +3,6 @@ namespace de.ixvivia.Share.Objects.Objects;
 using System.Linq;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Share.Objects;
-using de.ixvivia.Share.Objects.Conf;
 using de.ixvivia.Share.Objects.DataObjects;
 
 using System;
@@ -21,6 +20,7 @@ using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using JsonExtension = de.ixvivia.Charis.Objects.JsonExtension;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 public abstract class AnschriftBase: Object
 {
@@ -468,17 +468,17 @@ public abstract class AnschriftBase: Object
    public override void WriteXml(XmlWriter writer)
    {
       base.WriteXml(writer);
-      _ = writer.WriteElement("Organisation", Organisation);
-      _ = writer.WriteElement("Adresse", Adresse);
-      _ = writer.WriteElement("Straße", Straße);
-      _ = writer.WriteElement("Hausnummer", Hausnummer);
-      _ = writer.WriteElement("StraßeUndHausnummer", StraßeUndHausnummer);
-      _ = writer.WriteElement("Postleitzahl", Postleitzahl);
-      _ = writer.WriteElement("Ort", Ort);
-      _ = writer.WriteElement("Land", Land);
-      _ = writer.WriteElement("MehrzeiligerText", MehrzeiligerText);
-      _ = writer.WriteElement("EinzeiligerText", EinzeiligerText);
-      _ = writer.WriteElement("Kunde", Kunde);
+      writer.WriteElement("Organisation", Organisation);
+      writer.WriteElement("Adresse", Adresse);
+      writer.WriteElement("Straße", Straße);
+      writer.WriteElement("Hausnummer", Hausnummer);
+      writer.WriteElement("StraßeUndHausnummer", StraßeUndHausnummer);
+      writer.WriteElement("Postleitzahl", Postleitzahl);
+      writer.WriteElement("Ort", Ort);
+      writer.WriteElement("Land", Land);
+      writer.WriteElement("MehrzeiligerText", MehrzeiligerText);
+      writer.WriteElement("EinzeiligerText", EinzeiligerText);
+      writer.WriteElement("Kunde", Kunde);
    }
    #endregion Import/Export
    #endregion Persistence

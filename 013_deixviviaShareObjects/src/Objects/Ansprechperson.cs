@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
 using de.ixvivia.Charis.Objects;
-using de.ixvivia.Charis.Objects.Ex;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Share.Objects.Names;
+using FormViews = de.ixvivia.Share.Objects.Names.FormViews;
 
 namespace de.ixvivia.Share.Objects.Objects
 {

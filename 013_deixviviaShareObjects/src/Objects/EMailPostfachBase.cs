@@ -17,6 +17,7 @@ using de.ixvivia.Share.Objects.DataObjects;
 using DataObject = de.ixvivia.Share.Objects.DataObjects.EMailPostfach;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using de.ixvivia.Charis.Objects.Objects;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.Share.Objects.Objects;
 

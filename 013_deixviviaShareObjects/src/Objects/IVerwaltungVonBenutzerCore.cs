@@ -1,6 +1,7 @@
 using de.ixvivia.Charis.Interfaces;
 using System.Text.Json;
 using System.Collections.Generic;
+using de.ixvivia.Charis.Objects.Objects;
 
 namespace de.ixvivia.Share.Objects.Objects
 {

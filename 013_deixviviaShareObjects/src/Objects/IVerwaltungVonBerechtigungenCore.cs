@@ -1,4 +1,5 @@
 using de.ixvivia.Charis.Interfaces;
+using de.ixvivia.Charis.Objects.Objects;
 
 namespace de.ixvivia.Share.Objects.Objects
 {

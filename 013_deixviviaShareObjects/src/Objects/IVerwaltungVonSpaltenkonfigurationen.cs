@@ -8,6 +8,7 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Tools;
+using de.ixvivia.Charis.Objects.Objects;
 
 namespace de.ixvivia.Share.Objects.Objects
 {

@@ -6,6 +6,7 @@ using CsvHelper;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Tools;
+using de.ixvivia.Charis.Objects.Objects;
 
 namespace de.ixvivia.Share.Objects.Objects
 {

@@ -87,7 +87,7 @@ namespace de.ixvivia.Share.Objects.Objects
         {
             base.InitializeNewObject();
             Zeitpunkt = DateTime.Now;
-            WriteToDatabase(cleanAfterwards: true);
+            WriteToDatabase(true);
         }
 
         #endregion Properties
@@ -264,7 +264,7 @@ namespace de.ixvivia.Share.Objects.Objects
             {
                 Log.Error(System.Reflection.MethodInfo.GetCurrentMethod()?.Name ?? "", x);
             }
-            ka.WriteToDatabase(cleanAfterwards: true);
+            ka.WriteToDatabase(true);
         }
 
         private string namenErmitteln(MimeKit.MimeEntity attachment)
@@ -323,7 +323,7 @@ namespace de.ixvivia.Share.Objects.Objects
                 kp.Organisation = o;
                 kp.Ansprechperson = ea?.Ansprechperson;
                 kp.EMailAdresse = ea;
-                kp.WriteToDatabase(cleanAfterwards: true);
+                kp.WriteToDatabase(true);
             }
         }
 
@@ -342,7 +342,7 @@ namespace de.ixvivia.Share.Objects.Objects
                 kp.Organisation = o;
                 kp.Ansprechperson = ea?.Ansprechperson;
                 kp.EMailAdresse = ea;
-                kp.WriteToDatabase(cleanAfterwards: true);
+                kp.WriteToDatabase(true);
             }
         }
 
@@ -354,7 +354,7 @@ namespace de.ixvivia.Share.Objects.Objects
             kp.Organisation = o;
             kp.Ansprechperson = ea?.Ansprechperson;
             kp.EMailAdresse = ea;
-            kp.WriteToDatabase(cleanAfterwards: true);
+            kp.WriteToDatabase(true);
         }
 
         #endregion Empfänger, Beobachter

@@ -17,6 +17,7 @@ namespace de.ixvivia.Share.Objects.Objects
 	using de.ixvivia.Charis.Objects.SqlHelper;
 	using de.ixvivia.Charis.Objects.Values;
 	using de.ixvivia.Charis.Tools;
+	using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 	public abstract partial class KommunikationskanalBase
 			: de.ixvivia.Charis.Objects.Abstract.Object

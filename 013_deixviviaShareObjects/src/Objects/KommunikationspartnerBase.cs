@@ -15,6 +15,7 @@ using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Share.Objects.DataObjects;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.Share.Objects.Objects;
 

@@ -15,6 +15,8 @@ using System.Text.Json;
 using System.Xml;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Share.Objects.Names;
+using FormViews = de.ixvivia.Share.Objects.Names.FormViews;
+using Attributes = de.ixvivia.Share.Objects.Names.Attributes;
 
 namespace de.ixvivia.Share.Objects.Objects
 {

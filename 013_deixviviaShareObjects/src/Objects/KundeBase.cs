@@ -84,7 +84,7 @@ namespace de.ixvivia.Share.Objects.Objects {
     }
     protected KundeBase() {
       v_Anzeige=new StringValue(this,"Anzeige");
-      v_Organisation=new ReferenceByIdValue<Organisation>(this,"Organisation",TriggerEvents:false);
+      v_Organisation=new ReferenceByIdValue<Organisation>(this,"Organisation");
       v_Name=new StringValue(this,"Name");
       v_StraßeUndHausnummer=new StringValue(this,"StraßeUndHausnummer");
       v_Ort=new StringValue(this,"Ort");
@@ -120,7 +120,7 @@ namespace de.ixvivia.Share.Objects.Objects {
     /// quietly, and the address is brought up to date on every read.
     /// </summary>
     public ReferenceByIdValue<Anschrift> v_Anschrift { get {
-          if (anschrift==null) anschrift=new(this,"Anschrift",TriggerEvents:false);
+          if (anschrift==null) anschrift=new(this,"Anschrift");
           if (anschrift._Value==null) {
             var value=ObjectByValueDeleteOthers<Anschrift>("Kunde",Id)??NewComposition<Anschrift>("Kunde");
             anschrift.AssignValueQuietly(value);

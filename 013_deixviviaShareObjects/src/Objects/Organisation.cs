@@ -1,12 +1,10 @@
 using de.ixvivia.Charis.Interfaces;
-using de.ixvivia.Charis.Interfaces.Attributes;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.Charis.Tools.Dynamics;
-using de.ixvivia.Charis.Tools.RoutedEvents;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Share.Objects.Objects;
 using de.ixvivia.Share.Objects.Names;
+using FormViews = de.ixvivia.Share.Objects.Names.FormViews;
 
 namespace de.ixvivia.Share.Objects.Objects
 {

@@ -7,6 +7,7 @@ using de.ixvivia.Share.Objects.Names;
 using de.ixvivia.Charis.Tools;
 using System.Collections.Generic;
 using System.Linq;
+using Attributes = de.ixvivia.Share.Objects.Names.Attributes;
 
 
 namespace de.ixvivia.Share.Objects.Objects {

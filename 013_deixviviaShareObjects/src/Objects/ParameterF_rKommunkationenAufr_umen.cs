@@ -2,6 +2,14 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Tools;
+using de.ixvivia.Charis.Objects.Model.Options;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
+using SqlHelper = de.ixvivia.Charis.Objects.SqlHelper;
+using Values = de.ixvivia.Charis.Objects.Values;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Share.Objects.Objects;
 

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text.Json;
 using System.Xml;
+using de.ixvivia.Charis.Objects.Objects;
 using MethodBase = System.Reflection.MethodBase;
 
 namespace de.ixvivia.Share.Objects.Objects

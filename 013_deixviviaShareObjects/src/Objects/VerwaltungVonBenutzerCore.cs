@@ -1,6 +1,5 @@
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
-using de.ixvivia.Charis.Interfaces.Attributes;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Share.Objects.Objects;

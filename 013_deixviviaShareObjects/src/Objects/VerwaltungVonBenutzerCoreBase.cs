@@ -36,7 +36,7 @@ namespace de.ixvivia.Share.Objects.Objects
 			}
 		}
 
-		public virtual string BenutzerAusBenutzerÖffnen(IObjectAdministration admin, Share.Objects.Objects.User targetObject)
+		public virtual string BenutzerAusBenutzerÖffnen(IObjectAdministration admin, User targetObject)
 		{
 			admin.ShowObject(targetObject, Names.FormViews.User.BenutzerCoreBenutzer, new ObjectList<User>(admin, this, Names.Attributes.VerwaltungVonBenutzerCore.Benutzer, Names.Attributes.VerwaltungVonBenutzerCore.SelektierterBenutzerCore, Names.FormViews.User.BenutzerCoreBenutzer));
             return null;
@@ -71,10 +71,10 @@ namespace de.ixvivia.Share.Objects.Objects
 			}
 		}
 
-		public virtual IList<Share.Objects.Objects.User> GetBenutzer()
+		public virtual IList<User> GetBenutzer()
 		{
 			var suchbegriff = Suchbegriff?.ToSqlString();
-			return ObjectsUsingSql<Share.Objects.Objects.User>(string.IsNullOrEmpty(Suchbegriff) ? 
+			return ObjectsUsingSql<User>(string.IsNullOrEmpty(Suchbegriff) ? 
 				$"select x.* from [User] x order by x.FirstName, x.LastName" :
 				$"select x.* from [User] x where x.FirstName like '%{suchbegriff}%' or x.LastName like '%{suchbegriff}%' or x.UserName like '%{suchbegriff}%'" +
 	             "order by x.FirstName, x.LastName", null);
@@ -162,9 +162,9 @@ namespace de.ixvivia.Share.Objects.Objects
 		}
 		protected VerwaltungVonBenutzerCoreBase() : base()
 		{
-			v_Owner = new ReferenceByIdValue<User>(this, "Owner", writeOnChange: false, nullable: false);
-			v_Suchbegriff = new StringValue(this, "Suchbegriff", writeOnChange: false);
-			v_SelektierterBenutzerCore = new ReferenceByIdValue<User>(this, "SelektierterBenutzerCore", writeOnChange: false, nullable: true);
+			v_Owner = new ReferenceByIdValue<User>(this, "Owner");
+			v_Suchbegriff = new StringValue(this, "Suchbegriff");
+			v_SelektierterBenutzerCore = new ReferenceByIdValue<User>(this, "SelektierterBenutzerCore");
 		}
 		public ReferenceByIdValue<User> v_Owner { get; }
 
@@ -189,8 +189,8 @@ namespace de.ixvivia.Share.Objects.Objects
 			}
 		}
 
-		protected IList<Share.Objects.Objects.User> benutzer;
-		public IList<Share.Objects.Objects.User> Benutzer
+		protected IList<User> benutzer;
+		public IList<User> Benutzer
 		{
 			get
 			{

@@ -6,6 +6,9 @@ using de.ixvivia.Charis.Objects;
 using de.ixvivia.Share.Objects.DataObjects;
 using de.ixvivia.Share.Objects.Names;
 using de.ixvivia.Charis.Objects.SqlHelper;
+using de.ixvivia.Charis.Objects.Objects;
+using FormViews = de.ixvivia.Share.Objects.Names.FormViews;
+using Attributes = de.ixvivia.Share.Objects.Names.Attributes;
 
 namespace de.ixvivia.Share.Objects.Objects
 {

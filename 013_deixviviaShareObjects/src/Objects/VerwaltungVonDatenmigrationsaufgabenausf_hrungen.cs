@@ -1,9 +1,6 @@
 using de.ixvivia.Charis.Interfaces;
-using de.ixvivia.Charis.Interfaces.Attributes;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.Charis.Tools.Dynamics;
-using de.ixvivia.Charis.Tools.RoutedEvents;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Share.Objects.Objects;
 

@@ -10,7 +10,6 @@ using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Objects.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Base;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
@@ -18,14 +17,12 @@ using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using System.Data;
 using System.Data.Common;
-using de.ixvivia.Charis.Objects.Values.Specialized;
-using de.ixvivia.Charis.Objects.DynamicValues;
 using de.ixvivia.Share.Objects.Names.FormViews;
 using de.ixvivia.Share.Objects.Names.Attributes;
-using de.ixvivia.Share.Objects.Dialogs;
 using de.ixvivia.Share.Objects.Objects;
 using de.ixvivia.Share.Objects.DataObjects;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using User = de.ixvivia.Charis.Objects.Objects.User;
 
 
 namespace de.ixvivia.Share.Objects.Objects

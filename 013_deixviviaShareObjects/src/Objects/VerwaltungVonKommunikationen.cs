@@ -4,11 +4,12 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using de.ixvivia.Charis.Interfaces;
-using de.ixvivia.Charis.Interfaces.Attributes;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Share.Objects.Names;
 using de.ixvivia.Share.Objects.Objects;
+using FormViews = de.ixvivia.Share.Objects.Names.FormViews;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Share.Objects.Objects
 {

@@ -11,6 +11,7 @@ using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Tools;
 
 using de.ixvivia.Share.Objects.DataObjects;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Share.Objects.Objects {
 	public abstract partial class VerwaltungVonKommunikationenBase {

@@ -19,6 +19,10 @@ using de.ixvivia.Charis.Tools;
 
 using de.ixvivia.Share.Objects.DataObjects;
 using de.ixvivia.Share.Objects.Names;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
+using FormViews = de.ixvivia.Share.Objects.Names.FormViews;
+using Attributes = de.ixvivia.Share.Objects.Names.Attributes;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Share.Objects.Objects {
 	/**

@@ -17,6 +17,9 @@ using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Share.Objects.DataObjects;
 using de.ixvivia.Share.Objects.Names.Attributes;
+using de.ixvivia.Charis.Objects.Objects;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
+using User = de.ixvivia.Charis.Objects.Objects.User;
 
 namespace de.ixvivia.Share.Objects.Objects
 {

@@ -12,7 +12,6 @@ namespace de.ixvivia.Share.Objects.Objects
     using de.ixvivia.Charis.Interfaces;
     using de.ixvivia.Charis.Objects;
     using de.ixvivia.Charis.Objects.Abstract;
-    using de.ixvivia.Charis.Objects.ImportExport;
     using de.ixvivia.Charis.Objects.Model.Options;
     using de.ixvivia.Charis.Objects.Objects;
     using de.ixvivia.Charis.Objects.SqlHelper;

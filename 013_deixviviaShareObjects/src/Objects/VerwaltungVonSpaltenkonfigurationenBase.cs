@@ -17,6 +17,8 @@ using de.ixvivia.Charis.Tools;
 using de.ixvivia.Share.Objects.DataObjects;
 using de.ixvivia.Share.Objects.Names;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using FormViews = de.ixvivia.Share.Objects.Names.FormViews;
+using Attributes = de.ixvivia.Share.Objects.Names.Attributes;
 
 namespace de.ixvivia.Share.Objects.Objects;
 
@@ -175,7 +177,7 @@ order by x.{Attributes.ColumnConfiguration.TableViewName}");
         // becomes "where 1=1 and x.<UserName column>='anna'". Each value passes through
         // ToSqlString before it is placed inside the quotes. Rows come back ordered by user Loid,
         // table Loid and sort key.
-        return ObjectsUsingSql($@"select {ColumnConfigurationBase.GetColumnNamesAsString("x")}
+        return ObjectsUsingSql<ColumnConfiguration>($@"select {ColumnConfigurationBase.GetColumnNamesAsString("x")}
 from {DatabaseTables.ColumnConfiguration} x
 where 1=1{(string.IsNullOrWhiteSpace(UserName) ? null : $" and x.{Attributes.ColumnConfiguration.UserName}='{UserName.ToSqlString()}'")}{(string.IsNullOrWhiteSpace(EntityNameOfTableView) ? null : $" and x.{Attributes.ColumnConfiguration.EntityNameOfTableView}='{EntityNameOfTableView.ToSqlString()}'")}{(string.IsNullOrWhiteSpace(TableViewName) ? null : $" and x.{Attributes.ColumnConfiguration.TableViewName}='{TableViewName.ToSqlString()}'")}
 order by x.{Attributes.ColumnConfiguration.UserLoid}, x.{Attributes.ColumnConfiguration.TableLoid}, x.{Attributes.ColumnConfiguration.SortKey}");

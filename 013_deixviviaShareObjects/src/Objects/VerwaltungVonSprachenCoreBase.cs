@@ -13,10 +13,15 @@ using System.Xml;
 using System.Data.Common;
 
 using static de.ixvivia.Charis.Objects.Abstract.Object;
-using static de.ixvivia.Charis.Objects.SqlHelper.SqlExtensions;
 using static de.ixvivia.Charis.Objects.JsonExtension;
 using System.Text.Json;
 using de.ixvivia.Share.Objects.Names;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using FormViews = de.ixvivia.Share.Objects.Names.FormViews;
+using Attributes = de.ixvivia.Share.Objects.Names.Attributes;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Share.Objects.Objects
 {

@@ -3,7 +3,6 @@ using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Objects;
 using de.ixvivia.Charis.Objects.SqlHelper;
-using de.ixvivia.Charis.Objects.SqlHelper.Optimizing;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Share.Objects.DataObjects;
@@ -17,6 +16,9 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Xml;
 using Attribute = de.ixvivia.Charis.Objects.Objects.Attribute;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
+using FormViews = de.ixvivia.Share.Objects.Names.FormViews;
+using Attributes = de.ixvivia.Share.Objects.Names.Attributes;
 
 namespace de.ixvivia.Share.Objects.Objects
 {
@@ -353,13 +355,13 @@ namespace de.ixvivia.Share.Objects.Objects
         /// instance for optimized query responses.
         /// </summary>
         /// <returns>VerwaltungVonVerwendungskategorien</returns>
-        public VerwaltungVonVerwendungskategorien ToLightWeightDataObjectForFormView(Guid formViewLoid)
+        public DataObjects.VerwaltungVonVerwendungskategorien ToLightWeightDataObjectForFormView(Guid formViewLoid)
         {
             // Forms are looked up in the model database. If the form is not found, only Id, Loid,
             // timestamps and SortKey are filled.
             var form = FormViewBase.ObjectByLoid(formViewLoid, DatabaseSettings.ModelDatabase);
 
-            var dto = new VerwaltungVonVerwendungskategorien
+            var dto = new DataObjects.VerwaltungVonVerwendungskategorien
             {
                 Id = Id,
                 Loid = Loid,
@@ -397,12 +399,12 @@ namespace de.ixvivia.Share.Objects.Objects
         /// </summary>
         /// <param name="tableViewLoid">Loid of a TableView containing the attribute set.</param>
         /// <returns><see cref="VerwaltungVonVerwendungskategorien"/></returns>
-        public VerwaltungVonVerwendungskategorien ToLightWeightDataObjectForTableView(Guid tableViewLoid)
+        public DataObjects.VerwaltungVonVerwendungskategorien ToLightWeightDataObjectForTableView(Guid tableViewLoid)
         {
             // This is the same rule set as the form view version, with a table view as the filter.
             var table = TableViewBase.ObjectByLoid(tableViewLoid, DatabaseSettings.ModelDatabase);
 
-            var dto = new VerwaltungVonVerwendungskategorien
+            var dto = new DataObjects.VerwaltungVonVerwendungskategorien
             {
                 Id = Id,
                 Loid = Loid,
@@ -435,10 +437,10 @@ namespace de.ixvivia.Share.Objects.Objects
         /// Returns a <see cref="VerwaltungVonVerwendungskategorien"/> without attributes.
         /// </summary>
         /// <returns>VerwaltungVonVerwendungskategorien</returns>
-        public VerwaltungVonVerwendungskategorien ToLightWeightDataObject()
+        public DataObjects.VerwaltungVonVerwendungskategorien ToLightWeightDataObject()
         {
             // No references are filled, whatever views exist.
-            return new VerwaltungVonVerwendungskategorien
+            return new DataObjects.VerwaltungVonVerwendungskategorien
             {
                 Id = Id,
                 Loid = Loid,
@@ -451,9 +453,9 @@ namespace de.ixvivia.Share.Objects.Objects
         /// <summary>
         /// Returns a full <see cref="VerwaltungVonVerwendungskategorien"/> of the object.
         /// </summary>
-        public VerwaltungVonVerwendungskategorien ToDataObject()
+        public DataObjects.VerwaltungVonVerwendungskategorien ToDataObject()
         {
-            var dto = new VerwaltungVonVerwendungskategorien
+            var dto = new DataObjects.VerwaltungVonVerwendungskategorien
             {
                 Id = Id,
                 Loid = Loid,
@@ -474,7 +476,7 @@ namespace de.ixvivia.Share.Objects.Objects
         /// <summary>
         /// Controlled update for batch mode.
         /// </summary>
-        public void UpdateFromDataObject(VerwaltungVonVerwendungskategorien from)
+        public void UpdateFromDataObject(DataObjects.VerwaltungVonVerwendungskategorien from)
         {
             // Batch mode is ended in finally, so a failed lookup does not leave the object in
             // batch mode.
@@ -500,7 +502,7 @@ namespace de.ixvivia.Share.Objects.Objects
         /// Deserializes a JSON string into a <see cref="VerwaltungVonVerwendungskategorien"/> object.
         /// </summary>
         /// <returns>VerwaltungVonVerwendungskategorien</returns>
-        public static VerwaltungVonVerwendungskategorien Deserialize(string json)
+        public static DataObjects.VerwaltungVonVerwendungskategorien Deserialize(string json)
         {
             // Null or empty input returns null without logging. Parse errors are logged together
             // with the whole JSON text and also return null, so callers cannot tell the two cases
@@ -512,7 +514,7 @@ namespace de.ixvivia.Share.Objects.Objects
             {
                 using var dom = JsonDocument.Parse(json);
                 var root = dom.RootElement;
-                return new VerwaltungVonVerwendungskategorien
+                return new DataObjects.VerwaltungVonVerwendungskategorien
                 {
                     Loid = root.GetGuidValue("Loid"),
                     CreatedOn = root.GetInstantValue("CreatedOn"),

@@ -11,6 +11,7 @@ using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.Share.Objects.Objects
 {	
@@ -89,7 +90,7 @@ namespace de.ixvivia.Share.Objects.Objects
         StopQuietMode();
 
         // Logged even when loading throws.
-        Logging.LogDuration(MethodBase.GetCurrentMethod(), entry_stamp, ToString());
+        Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), entry_stamp, ToString());
       }
     }
     

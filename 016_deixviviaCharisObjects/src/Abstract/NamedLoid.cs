@@ -28,7 +28,7 @@ namespace de.ixvivia.Charis.Objects.Abstract
                 return false;
             return ReferenceEquals(this, other) || string.Equals(Loid, other.Loid, StringComparison.OrdinalIgnoreCase);
         }
-        public override bool Equals(Object obj) => this.Equals(obj as NamedLoid);
+        public override bool Equals(object obj) => this.Equals(obj as NamedLoid);
        
         /// <summary>
         /// Lowercases first so identifiers differing only in case hash alike, matching Equals.

@@ -3,6 +3,7 @@ using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.MigrationTasks;
 using de.ixvivia.Charis.Objects.Objects;
+using File = System.IO.File;
 using de.ixvivia.Charis.Objects.Properties;
 using de.ixvivia.Charis.Tools;
 using Serilog;

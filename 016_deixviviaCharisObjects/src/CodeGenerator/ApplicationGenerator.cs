@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using de.ixvivia.Charis.Objects.Objects;
+using File = System.IO.File;
 using de.ixvivia.Charis.Tools;
 
 namespace de.ixvivia.Charis.Objects.CodeGenerator

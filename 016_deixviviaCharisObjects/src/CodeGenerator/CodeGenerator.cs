@@ -12,6 +12,7 @@ using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.CodeGenerator.AppGenerator;
 using de.ixvivia.Charis.Objects.Objects;
+using File = System.IO.File;
 using de.ixvivia.Charis.Tools;
 using Humanizer;
 

@@ -6,6 +6,7 @@ using de.ixvivia.Charis.Tools;
 using Humanizer;
 using AbstractObject = de.ixvivia.Charis.Objects.Abstract.Object;
 using Attribute = de.ixvivia.Charis.Objects.Objects.Attribute;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
 
 namespace de.ixvivia.Charis.Objects.CodeGenerator;
 

@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.IO;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects.Objects;
+using File = System.IO.File;
 using de.ixvivia.Charis.Tools;
 
 namespace de.ixvivia.Charis.Objects.CodeGenerator;

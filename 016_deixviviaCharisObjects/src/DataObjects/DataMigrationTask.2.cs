@@ -6,7 +6,7 @@ namespace de.ixvivia.Charis.Objects.DataObjects;
 /// A data migration task row that derives from MigrationTask. Its headers follow the same lowercase
 /// English set as most records.
 /// </summary>
-public class DataMigrationTask:MigrationTask
+public partial class DataMigrationTask:MigrationTask
 {
     [Name("ID")]                                      public int?       Id          { get; set; } 
     [Name("LOID")]                                    public Guid?      Loid        { get; set; } 

@@ -1,9 +1,9 @@
 using System;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
+using IMigrationTask = de.ixvivia.Charis.Interfaces.IMigrationTask;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Names;
-using de.ixvivia.Charis.Objects.Names.AttributeValues;
 using de.ixvivia.Charis.Objects.Names.Attributes;
 using de.ixvivia.Charis.Objects.Objects;
 using Attribute = de.ixvivia.Charis.Objects.Objects.Attribute;

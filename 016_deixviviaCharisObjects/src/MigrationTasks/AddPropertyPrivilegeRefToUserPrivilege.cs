@@ -1,9 +1,11 @@
 using System.Linq;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
-using de.ixvivia.Charis.Objects.Names.AttributeValues;
+using IMigrationTask = de.ixvivia.Charis.Interfaces.IMigrationTask;
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using de.ixvivia.Charis.Objects.Objects;
+using Attribute = de.ixvivia.Charis.Objects.Objects.Attribute;
 
 namespace de.ixvivia.Charis.Objects.MigrationTasks
 {

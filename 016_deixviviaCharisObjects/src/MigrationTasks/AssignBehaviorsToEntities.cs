@@ -1,5 +1,6 @@
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Charis.Objects.MigrationTasks
 {

@@ -1,6 +1,7 @@
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Names;
 using System.Linq;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
 
 namespace de.ixvivia.Charis.Objects.MigrationTasks
 {

@@ -1,7 +1,9 @@
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
+using IMigrationTask = de.ixvivia.Charis.Interfaces.IMigrationTask;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Objects;
+using File = System.IO.File;
 using System;
 using System.IO;
 using System.Text;

@@ -1,12 +1,14 @@
 using System;
 using System.Linq;
 using de.ixvivia.Charis.Interfaces;
+using IMigrationTask = de.ixvivia.Charis.Interfaces.IMigrationTask;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Names;
 using de.ixvivia.Charis.Objects.Objects;
 using DatabaseSettings = de.ixvivia.Charis.Conf.DatabaseSettings;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using Attribute = de.ixvivia.Charis.Objects.Objects.Attribute;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
 
 namespace de.ixvivia.Charis.Objects.MigrationTasks
 {

@@ -1,4 +1,5 @@
 using de.ixvivia.Charis.Interfaces;
+using IMigrationTask = de.ixvivia.Charis.Interfaces.IMigrationTask;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Names;
 using de.ixvivia.Charis.Objects.Objects;
@@ -6,6 +7,7 @@ using System;
 using System.Linq;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using Attribute = de.ixvivia.Charis.Objects.Objects.Attribute;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
 
 namespace de.ixvivia.Charis.Objects.MigrationTasks
 {

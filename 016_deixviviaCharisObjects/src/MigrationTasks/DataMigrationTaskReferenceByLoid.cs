@@ -2,9 +2,13 @@ using System.Collections.Generic;
 using System.Linq;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
+using IMigrationTask = de.ixvivia.Charis.Interfaces.IMigrationTask;
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using de.ixvivia.Charis.Objects.Names;
 using de.ixvivia.Charis.Objects.Objects;
+using Attribute = de.ixvivia.Charis.Objects.Objects.Attribute;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
 
 namespace de.ixvivia.Charis.Objects.MigrationTasks
 {

@@ -1,6 +1,8 @@
 using System.Linq;
 using de.ixvivia.Charis.Interfaces;
+using IMigrationTask = de.ixvivia.Charis.Interfaces.IMigrationTask;
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using Attribute = de.ixvivia.Charis.Objects.Objects.Attribute;
 using de.ixvivia.Charis.Objects.Objects;
 

@@ -3,6 +3,7 @@ using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Names;
 using de.ixvivia.Charis.Tools;
 using Serilog;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
 
 namespace de.ixvivia.Charis.Objects.MigrationTasks
 {

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using de.ixvivia.Charis.Objects.Objects;
+using File = System.IO.File;
 using de.ixvivia.Charis.Interfaces;
+using IMigrationTask = de.ixvivia.Charis.Interfaces.IMigrationTask;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Properties;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;

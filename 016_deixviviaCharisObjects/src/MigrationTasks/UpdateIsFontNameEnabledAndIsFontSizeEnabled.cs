@@ -1,5 +1,6 @@
 using System;
 using de.ixvivia.Charis.Interfaces;
+using IMigrationTask = de.ixvivia.Charis.Interfaces.IMigrationTask;
 using de.ixvivia.Charis.Objects.Objects;
 
 namespace de.ixvivia.Charis.Objects.MigrationTasks

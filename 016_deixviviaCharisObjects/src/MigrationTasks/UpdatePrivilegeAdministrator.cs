@@ -1,5 +1,6 @@
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Names;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
 
 namespace de.ixvivia.Charis.Objects.MigrationTasks
 {

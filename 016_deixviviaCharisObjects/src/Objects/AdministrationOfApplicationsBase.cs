@@ -12,9 +12,10 @@ using de.ixvivia.Charis.Objects.Objects;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Interfaces;
 using de.ixvivia.Charis.Objects.Names;
 using de.ixvivia.Charis.Interfaces;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
+using FormViews = de.ixvivia.Charis.Objects.Names.FormViews;
 
 namespace de.ixvivia.Charis.Objects.Objects
 {

@@ -7,9 +7,7 @@ using de.ixvivia.Charis.Interfaces;
 
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.SqlHelper;
-using de.ixvivia.Charis.Objects.Contexts;
 using de.ixvivia.Charis.Objects.Names;
-using de.ixvivia.Charis.Objects.PresentationHelper;
 using de.ixvivia.Charis.Objects.Values;
 
 using System.Data.Common;
@@ -18,6 +16,7 @@ using de.ixvivia.Charis.Tools;
 
 using System.Text.Json;
 using System.Xml;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
 
 namespace de.ixvivia.Charis.Objects.Objects
 {

@@ -15,6 +15,8 @@ using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
+using FormViews = de.ixvivia.Charis.Objects.Names.FormViews;
 
 namespace de.ixvivia.Charis.Objects.Objects;
 

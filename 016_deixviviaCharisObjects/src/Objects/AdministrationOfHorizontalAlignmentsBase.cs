@@ -11,11 +11,12 @@ using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.DataObjects;
-using de.ixvivia.Charis.Objects.Libraries;
 using de.ixvivia.Charis.Objects.Names;
 using de.ixvivia.Charis.Objects.Objects;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
+using FormViews = de.ixvivia.Charis.Objects.Names.FormViews;
 
 namespace de.ixvivia.Charis.Objects.Objects;
 

@@ -9,15 +9,11 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Attributes;
 using de.ixvivia.Charis.Objects.DataObjects;
-using de.ixvivia.Charis.Objects.EntitySpecific;
 using de.ixvivia.Charis.Objects.SqlHelper;
-using de.ixvivia.Charis.Objects.Updates;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Interfaces;
-using de.ixvivia.Charis.Objects.Interfaces;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Charis.Objects.Objects

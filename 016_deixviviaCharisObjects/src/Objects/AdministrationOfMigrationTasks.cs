@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using MigrationTaskNames = de.ixvivia.Charis.Objects.Names.Attributes.MigrationTask;
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Tools;  
 

@@ -7,14 +7,16 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using de.ixvivia.Charis.Objects.DataObjects;
-using de.ixvivia.Charis.Objects.Exceptions;
 using de.ixvivia.Charis.Objects.Names;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using Io = System.IO;
 using Xml = System.Xml;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
+using FormViews = de.ixvivia.Charis.Objects.Names.FormViews;
 
 namespace de.ixvivia.Charis.Objects.Objects;
 

@@ -6,8 +6,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System;
 using de.ixvivia.Charis.Conf.Tracing;
-using Attribute = de.ixvivia.Charis.Objects.Attribute;
 using static de.ixvivia.Charis.Objects.Abstract.Object;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
+using FormViews = de.ixvivia.Charis.Objects.Names.FormViews;
 
 namespace de.ixvivia.Charis.Objects.Objects;
 

@@ -8,15 +8,12 @@ using System.Xml;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
-using de.ixvivia.Charis.Conf.User;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Names.Attributes;
 using de.ixvivia.Charis.Objects.Names.FormViews;
-using de.ixvivia.Charis.Objects.Sql;
 using de.ixvivia.Charis.Objects.SqlHelper;
-using de.ixvivia.Charis.Objects.FileInterface;
 using de.ixvivia.Charis.Objects.Values;
 
 namespace de.ixvivia.Charis.Objects.Objects

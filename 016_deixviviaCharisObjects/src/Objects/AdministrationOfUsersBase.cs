@@ -6,19 +6,16 @@ using System.Reflection;
 using System.Text.Json;
 using System.Xml;
 using de.ixvivia.Charis.Conf;
-using de.ixvivia.Charis.Conf.AppSettings;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.JsonHelpers;
 using de.ixvivia.Charis.Objects.Names;
 using de.ixvivia.Charis.Objects.Values;
-using de.ixvivia.Charis.Objects.Events;
 using de.ixvivia.Charis.Objects.SqlHelper;
-using de.ixvivia.Charis.Conf.AppObjectLibrary;
-using de.ixvivia.Charis.Interfaces.Extensions;
 using de.ixvivia.Charis.Tools;
-using Event = de.ixvivia.Charis.Objects.Events.Event;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
+using FormViews = de.ixvivia.Charis.Objects.Names.FormViews;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.Charis.Objects.Objects
 {

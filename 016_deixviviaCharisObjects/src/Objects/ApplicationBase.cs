@@ -12,6 +12,7 @@ using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Objects.SqlHelper;
 

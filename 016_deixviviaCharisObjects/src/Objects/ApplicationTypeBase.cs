@@ -3,10 +3,8 @@ using System.Xml;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects.SqlHelper;
-using de.ixvivia.Charis.Interfaces.UI;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Conf;
-using SqlFilterOperator = de.ixvivia.Charis.Conf.SqlGeneration.SqlFilterOperator;
 
 namespace de.ixvivia.Charis.Objects.Objects;
 public abstract class ApplicationTypeBase: de.ixvivia.Charis.Objects.Abstract.Object

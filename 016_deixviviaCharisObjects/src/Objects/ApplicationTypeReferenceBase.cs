@@ -12,8 +12,8 @@ using de.ixvivia.Charis.Objects.DataObjects;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Tools;
-using static de.ixvivia.Charis.Objects.Objects.AutoComplete;
 using System.Text.Json;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.Charis.Objects.Objects
 {

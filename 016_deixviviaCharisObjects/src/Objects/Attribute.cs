@@ -15,6 +15,7 @@ using de.ixvivia.Charis.Objects.Names;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.GermanGrammar;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.Charis.Objects.Objects
 {

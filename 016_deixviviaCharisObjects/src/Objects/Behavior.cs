@@ -1,5 +1,6 @@
 using System.Reflection;
 using System.Text;
+using de.ixvivia.Charis.Tools;
 
 namespace de.ixvivia.Charis.Objects.Objects;
 

@@ -8,17 +8,14 @@ using System.Linq;
 using System.Xml;
 using System.Text.Json;
 using System.Xml.Linq;
-using de.ixvivia.Charis.Objects.Collections;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.DataObjects;
 using de.ixvivia.Charis.Objects.Values;
-using de.ixvivia.Charis.Objects.Events;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
 using System.Reflection;
-using Environment = de.ixvivia.Charis.Tools.Environment;
 using Exception = System.Exception;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 

@@ -1,6 +1,5 @@
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
-using de.ixvivia.Charis.Objects.Interfaces;
 using de.ixvivia.Charis.Objects.Names;
 using Attributes = de.ixvivia.Charis.Objects.Names.Attributes.CodeGeneratorSettings;
 

@@ -9,11 +9,11 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.DataObjects;
-using de.ixvivia.Charis.Objects.DataObjects.Generated.Json;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using Attribute = de.ixvivia.Charis.Objects.Objects.Attribute;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.Charis.Objects.Objects;
 

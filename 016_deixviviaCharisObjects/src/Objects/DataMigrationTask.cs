@@ -1,3 +1,4 @@
+using System.Text;
 using de.ixvivia.Charis.Conf;
 using Attributes = de.ixvivia.Charis.Objects.Names.Attributes.DataMigrationTask;
 

@@ -414,7 +414,7 @@ namespace de.ixvivia.Charis.Objects.Objects
         {
             // A target that is not an Objects.Abstract.Object gives a null id, so the lookup then
             // searches for a null value.
-            int? inverseAttributeTargetId = (inverseAttributeTarget as Objects.Abstract.Object)?.Id;
+            int? inverseAttributeTargetId = (inverseAttributeTarget as Abstract.Object)?.Id;
             var allObjects = string.IsNullOrEmpty(inverseAttributeName) 
                     ? AllObjects() 
                     : ObjectsByValue(inverseAttributeName, 

@@ -1,4 +1,3 @@
-using de.ixvivia.Charis.Interfaces.Configuration;
 using de.ixvivia.Charis.Tools;
 
 namespace de.ixvivia.Charis.Objects.Objects

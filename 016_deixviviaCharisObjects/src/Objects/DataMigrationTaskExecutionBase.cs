@@ -414,10 +414,10 @@ namespace de.ixvivia.Charis.Objects.Objects
         /// attributes, the result carries only the base fields. Reading Message here can load it
         /// from the database.
         /// </summary>
-        public Objects.DataObjects.DataMigrationTaskExecution ToLightWeightDataObjectForFormView(System.Guid formViewLoid)
+        public DataObjects.DataMigrationTaskExecution ToLightWeightDataObjectForFormView(System.Guid formViewLoid)
         {
             var view = FormViewBase.ObjectByLoid(formViewLoid, Conf.DatabaseSettings.ModelDatabase);
-            var result = new Objects.DataObjects.DataMigrationTaskExecution()
+            var result = new DataObjects.DataMigrationTaskExecution()
             {
                 Id = this.Id, 
                 Loid = this.Loid, 
@@ -461,10 +461,10 @@ namespace de.ixvivia.Charis.Objects.Objects
         /// <summary>
         /// Same rules as the form view variant, applied to a table view.
         /// </summary>
-        public Objects.DataObjects.DataMigrationTaskExecution ToLightWeightDataObjectForTableView(System.Guid tableViewLoid)
+        public DataObjects.DataMigrationTaskExecution ToLightWeightDataObjectForTableView(System.Guid tableViewLoid)
         {
             var view = TableViewBase.ObjectByLoid(tableViewLoid, Conf.DatabaseSettings.ModelDatabase);
-            var result = new Objects.DataObjects.DataMigrationTaskExecution()
+            var result = new DataObjects.DataMigrationTaskExecution()
             {
                 Id = this.Id, 
                 Loid = this.Loid, 
@@ -506,9 +506,9 @@ namespace de.ixvivia.Charis.Objects.Objects
         /// <summary>
         /// Holds only the base fields, so it never loads Message from the database.
         /// </summary>
-        public Objects.DataObjects.DataMigrationTaskExecution ToLightWeightDataObject()
+        public DataObjects.DataMigrationTaskExecution ToLightWeightDataObject()
         {
-            var result = new Objects.DataObjects.DataMigrationTaskExecution()
+            var result = new DataObjects.DataMigrationTaskExecution()
             {
                 Id = this.Id, 
                 Loid = this.Loid, 
@@ -524,9 +524,9 @@ namespace de.ixvivia.Charis.Objects.Objects
         /// Carries every field, with the reference reduced to its Loid. Reading Message may load
         /// the row from the database.
         /// </summary>
-        public Objects.DataObjects.DataMigrationTaskExecution ToDataObject()
+        public DataObjects.DataMigrationTaskExecution ToDataObject()
         {
-            return new Objects.DataObjects.DataMigrationTaskExecution()
+            return new DataObjects.DataMigrationTaskExecution()
             {
                 Id = this.Id, 
                 Loid = this.Loid, 
@@ -541,7 +541,7 @@ namespace de.ixvivia.Charis.Objects.Objects
              };
         }
 
-        public void UpdateFromDataObject(Objects.DataObjects.DataMigrationTaskExecution from)
+        public void UpdateFromDataObject(DataObjects.DataMigrationTaskExecution from)
         {
             StartBatchMode();
             try
@@ -563,7 +563,7 @@ namespace de.ixvivia.Charis.Objects.Objects
             }
         }
 
-        public static Objects.DataObjects.DataMigrationTaskExecution Deserialize(string json)
+        public static DataObjects.DataMigrationTaskExecution Deserialize(string json)
         {
             // Null or empty json gives null without logging. Any parse failure is logged with the
             // full json and also gives null, so the result alone does not tell the two cases
@@ -577,7 +577,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 
                     // Id is not read from the json. The reference comes from the key
                     // DataMigrationTaskRefLoid, not DataMigrationTaskRef.
-                    var obj = new Objects.DataObjects.DataMigrationTaskExecution()
+                    var obj = new DataObjects.DataMigrationTaskExecution()
                     {
                         Loid = JsonExtension.GetGuidValue(root, "Loid"),
                         CreatedOn = JsonExtension.GetInstantValue(root, "CreatedOn"),

@@ -512,7 +512,7 @@ namespace de.ixvivia.Charis.Objects.Objects
     {
       // Overwrites any existing file, written as UTF-8, which with Encoding.UTF8 includes a byte
       // order mark.
-      File.WriteAllText(sourceCodePathForInterface(), sourceCodeForInterface(), Encoding.UTF8);
+      System.IO.File.WriteAllText(sourceCodePathForInterface(), sourceCodeForInterface(), Encoding.UTF8);
     }
 
     private string sourceCodePathForInterface()

@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Text;
 using de.ixvivia.Charis.Conf.Tracing;
-using de.ixvivia.Charis.DbAccess;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Names;
 using de.ixvivia.Charis.Objects.Properties;

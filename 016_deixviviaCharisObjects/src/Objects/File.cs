@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using de.ixvivia.Charis.Conf.Tracing;
-using de.ixvivia.Charis.DbAccess;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Properties;

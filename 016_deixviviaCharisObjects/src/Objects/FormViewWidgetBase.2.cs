@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Events;
 using de.ixvivia.Charis.Tools;
 
 namespace de.ixvivia.Charis.Objects.Objects;

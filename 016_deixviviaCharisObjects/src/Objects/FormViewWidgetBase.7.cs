@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 
 namespace de.ixvivia.Charis.Objects.Objects

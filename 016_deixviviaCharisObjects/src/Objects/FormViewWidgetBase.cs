@@ -1,11 +1,13 @@
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
-using de.ixvivia.Charis.Objects.Composition;
 using de.ixvivia.Charis.Objects.Names;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 
 using Newtonsoft.Json;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
+using FormViews = de.ixvivia.Charis.Objects.Names.FormViews;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.Charis.Objects.Objects;
 

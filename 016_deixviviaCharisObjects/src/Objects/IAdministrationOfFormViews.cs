@@ -3,8 +3,6 @@ namespace de.ixvivia.Charis.Objects.Objects
     using System.Collections.Generic;
     using Interfaces;
     #pragma warning disable CS8019 // there is something wrong with needs.cs (=> IDE0005 did not help)
-    using Configuration;
-    using Parameters;
     #pragma warning restore CS8019
 
     /// <summary>

@@ -2,8 +2,6 @@ namespace de.ixvivia.Charis.Objects.Objects
 {
     using Interfaces;
 #pragma warning disable CS8019 // there is something wrong with needs.cs (=> IDE0005 did not help)
-    using Configuration;
-    using Parameters;
 #pragma warning restore CS8019
 
     /// <summary>

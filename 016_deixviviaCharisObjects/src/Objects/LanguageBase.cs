@@ -1,9 +1,11 @@
 using System.Xml;
+using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
+using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
-using TranslationValue=de.ixvivia.Charis.Objects.Values.TranslationValue;
 
 namespace de.ixvivia.Charis.Objects.Objects
 {

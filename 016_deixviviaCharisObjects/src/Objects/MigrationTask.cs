@@ -6,10 +6,6 @@ using System.Xml.Serialization;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Helper;
-using de.ixvivia.Charis.Objects.Objects.Attributes;
-using de.ixvivia.Charis.Objects.Objects.Extensions;
-using de.ixvivia.Charis.Objects.WebHelper;
 using de.ixvivia.Charis.Tools;
 using Newtonsoft.Json;
 
@@ -127,8 +123,8 @@ public class MigrationTask : MigrationTaskBase, IMigrationTask
   {
     // An existing file is never overwritten, so code added to it is kept. A renamed task gets a
     // new file, and the old file stays on disk.
-    if (File.Exists(SourceCodePath())) return;
-    File.WriteAllText(SourceCodePath(), SourceCode(), Encoding.UTF8);
+    if (System.IO.File.Exists(SourceCodePath())) return;
+    System.IO.File.WriteAllText(SourceCodePath(), SourceCode(), Encoding.UTF8);
   } // private void assureFile()
 
   private void updateTechnicalName()

@@ -13,7 +13,6 @@ using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Conf.Tracing;
-using de.ixvivia.Charis.Objects.Gear;
 
 namespace de.ixvivia.Charis.Objects.Objects;
 

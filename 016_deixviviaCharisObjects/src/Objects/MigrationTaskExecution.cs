@@ -1,10 +1,6 @@
 using System.Xml.Serialization;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Helper;
-using de.ixvivia.Charis.Objects.Objects.Attributes;
-using de.ixvivia.Charis.Objects.Objects.Extensions;
-using de.ixvivia.Charis.Objects.WebHelper;
 using Newtonsoft.Json;
 
 namespace de.ixvivia.Charis.Objects.Objects;

@@ -6,13 +6,9 @@ using System.Text.Json;
 using System.Xml;
 
 using de.ixvivia.Charis.Conf;
-using de.ixvivia.Charis.Conf.Properties;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Conf;
-using de.ixvivia.Charis.Objects.Conf.Properties;
-using de.ixvivia.Charis.Objects.Temporary;
 using de.ixvivia.Charis.Objects.Objects;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;

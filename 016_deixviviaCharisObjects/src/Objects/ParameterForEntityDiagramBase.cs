@@ -15,6 +15,7 @@ using de.ixvivia.Charis.Conf;
 using Number = System.Int64;
 using Text = System.String;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 namespace de.ixvivia.Charis.Objects.Objects {
     public abstract partial class ParameterForEntityDiagramBase : de.ixvivia.Charis.Objects.Abstract.Object {
 

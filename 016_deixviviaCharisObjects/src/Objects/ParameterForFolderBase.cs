@@ -9,12 +9,9 @@ using System.Xml;
 using System.Xml.XPath;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
-using de.ixvivia.Charis.Id;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Signals;
 using de.ixvivia.Charis.Objects.SqlHelper;
-using de.ixvivia.Charis.Objects.Tools;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 

@@ -10,7 +10,7 @@ using System.Xml.Linq;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Objects.DataObjects;
-using static de.ixvivia.Charis.Conf.Tracing;
+using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Objects.SqlHelper;

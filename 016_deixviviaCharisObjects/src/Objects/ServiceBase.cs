@@ -16,12 +16,8 @@ using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Objects;
 using de.ixvivia.Charis.Objects.DataObjects;
-using de.ixvivia.Charis.Objects.Interfaces;
-using de.ixvivia.Charis.Objects.Lock;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
-using de.ixvivia.Charis.Objects.XmlHelper;
-using de.ixvivia.Charis.Objects.Helper;
 using de.ixvivia.Charis.Tools;
 using Attribute = de.ixvivia.Charis.Objects.Objects.Attribute;
 

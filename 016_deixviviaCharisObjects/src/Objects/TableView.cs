@@ -6,7 +6,6 @@ using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Names.Attributes;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.Charis.Tools.Html;
 using HtmlAgilityPack;
 
 namespace de.ixvivia.Charis.Objects.Objects;
@@ -73,11 +72,11 @@ public class TableView: TableViewBase, ITableView
         {
             return;
         }
-        if (File.Exists(filePath))
+        if (System.IO.File.Exists(filePath))
         {
-            File.Delete(filePath);
+            System.IO.File.Delete(filePath);
         }
-        File.WriteAllText(filePath, getFlutterDataRowWidgetClass(), fileEncoding);
+        System.IO.File.WriteAllText(filePath, getFlutterDataRowWidgetClass(), fileEncoding);
     }
     
     public void CreateFlutterHeaderWidgetClass(string folderPath, Encoding fileEncoding, bool reGenerateAll)
@@ -91,11 +90,11 @@ public class TableView: TableViewBase, ITableView
         {
             return;
         }
-        if (File.Exists(filePath))
+        if (System.IO.File.Exists(filePath))
         {
-            File.Delete(filePath);
+            System.IO.File.Delete(filePath);
         }
-        File.WriteAllText(filePath, getFlutterHeaderWidgetClass(), fileEncoding);
+        System.IO.File.WriteAllText(filePath, getFlutterHeaderWidgetClass(), fileEncoding);
     }
 
     private string getFlutterDataRowWidgetClass()

@@ -8,17 +8,17 @@ using System.Text.Json;
 using System.Xml;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
-using de.ixvivia.Charis.Interfaces.Gui;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.DataObjects;
-using de.ixvivia.Charis.Objects.Interfaces.Gui;
 using de.ixvivia.Charis.Objects.Names;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.Charis.Tools.Linq;
 using de.ixvivia.GermanGrammar;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
+using FormViews = de.ixvivia.Charis.Objects.Names.FormViews;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.Charis.Objects.Objects;
 

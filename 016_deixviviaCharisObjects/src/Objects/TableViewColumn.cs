@@ -1,5 +1,4 @@
 using de.ixvivia.Charis.Conf;
-using de.ixvivia.Charis.Conf.Contexts;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Tools;

@@ -1,10 +1,6 @@
 using de.ixvivia.Charis.Conf;
-using de.ixvivia.Charis.Conf.Contexts;
 using de.ixvivia.Charis.Conf.Tracing;
-using de.ixvivia.Charis.DataAccess;
-using de.ixvivia.Charis.DataAccess.DmlStatements;
 using de.ixvivia.Charis.Interfaces;
-using de.ixvivia.Charis.Objects.Contexts;
 using de.ixvivia.Charis.Tools;
 using System;
 using System.Collections.Generic;

@@ -14,6 +14,7 @@ using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Objects.DataObjects;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
  
 
 namespace de.ixvivia.Charis.Objects.Objects {

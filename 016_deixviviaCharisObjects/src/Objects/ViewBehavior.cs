@@ -1,5 +1,6 @@
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using de.ixvivia.Charis.Objects.Names;
 using de.ixvivia.Charis.Tools;
 using Humanizer;
@@ -7,6 +8,7 @@ using System.ComponentModel;
 using System.Reflection;
 using Behavior = de.ixvivia.Charis.Objects.Objects.Behavior;
 using Attribute = de.ixvivia.Charis.Objects.Objects.Attribute;
+using Attributes = de.ixvivia.Charis.Objects.Names.Attributes;
 
 namespace de.ixvivia.Charis.Objects.Objects;
 

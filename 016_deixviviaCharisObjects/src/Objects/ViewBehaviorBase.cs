@@ -9,7 +9,6 @@ using System.Text.Json;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Converter;
 using de.ixvivia.Charis.Objects.DataObjects;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Tools;

@@ -9,6 +9,7 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.DataObjects;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 #nullable disable
 

@@ -1,5 +1,6 @@
 using System.Net.Mail;
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Charis.Objects.Values
 {

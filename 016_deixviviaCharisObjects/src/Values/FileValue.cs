@@ -1,5 +1,6 @@
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using de.ixvivia.Charis.Objects.Objects;
 using de.ixvivia.Charis.Tools;
 using Humanizer;

@@ -1,4 +1,5 @@
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using de.ixvivia.Charis.Tools;
 using Microsoft.SqlServer.Types;
 

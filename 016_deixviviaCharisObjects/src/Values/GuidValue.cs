@@ -2,7 +2,8 @@
 namespace de.ixvivia.Charis.Objects.Values;
 
 using System;
-using Objects.Abstract;
+using Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using Tools;
 
 /// <summary>

@@ -3,6 +3,7 @@ namespace de.ixvivia.Charis.Objects.Values;
 
 using System;
 using Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using Conf;
 using Tools;
 

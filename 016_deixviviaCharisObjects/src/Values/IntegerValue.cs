@@ -4,6 +4,7 @@ namespace de.ixvivia.Charis.Objects.Values;
 using System;
 using System.Globalization;
 using Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using Conf;
 using Tools;
 

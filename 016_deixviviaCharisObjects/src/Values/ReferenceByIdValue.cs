@@ -4,7 +4,9 @@ namespace de.ixvivia.Charis.Objects.Values;
 using System;
 using System.Linq;
 using Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using Conf;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 //Value representing a reference from the owner to another
 public class ReferenceByIdValue<T> : Value, // abstraction-subtype Value

@@ -1,7 +1,9 @@
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = System.Object;
 using System;
+using de.ixvivia.Charis.Tools;
 
 namespace de.ixvivia.Charis.Objects.Values
 {

@@ -7,7 +7,9 @@ using Humanizer;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects.Objects;
 using de.ixvivia.Charis.Tools;
+using Process = System.Diagnostics.Process;
 using Application = de.ixvivia.Charis.Objects.Objects.Application;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.Charis.Objects.CodeGenerator.AppGenerator;
 

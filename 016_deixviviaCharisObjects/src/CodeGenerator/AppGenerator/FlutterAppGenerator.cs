@@ -1,7 +1,6 @@
 using de.ixvivia.Charis.Conf;
-using de.ixvivia.Charis.Objects.CodeGenerator.ModelGenerator;
-using de.ixvivia.Charis.Objects.CodeGenerator.ViewGenerator;
 using de.ixvivia.Charis.Objects.Objects;
+using File = de.ixvivia.Charis.Objects.Objects.File;
 using de.ixvivia.Charis.Tools;
 using Humanizer;
 using System.Collections;

@@ -1,0 +1,9 @@
+namespace de.ixvivia.Share.Objects.Objects
+{
+   /// <summary>
+   /// The model gives Land no change handlers or commands, so there is nothing to implement.
+   /// </summary>
+   internal interface ILand
+   {
+   }
+}

@@ -1,0 +1,7 @@
+namespace de.ixvivia.Charis.Objects.Objects;
+
+/// <summary>
+/// ColumnConfiguration has no change hooks, value methods or commands of its own.
+/// </summary>
+internal interface IColumnConfiguration {
+}
