@@ -642,7 +642,7 @@ public static class Database
         return FetchAllRows(DatabaseSettings.UserDatabase?.ConnectionString(), sql);
     }
 
-    public static IList<IDictionary<string, object?>> FetchAllRows(string? connectionString, string sql)
+    public static IList<IDictionary<string, object?>> FetchAllRows(string? connectionString, string sql, DbParameter[]? parameters = null)
     {
         // Also reached when UserDatabase is null in the overload above.
         if(string.IsNullOrWhiteSpace(connectionString))
@@ -662,6 +662,8 @@ public static class Database
                     Log.Verbose($"{MethodBase.GetCurrentMethod()?.Fullname()} on {c.Database}: {sql}");
 
                 using DbCommand? cmd = SqlFactory.CreateCommand(sql, c);
+                if(parameters?.Length > 0)
+                    cmd.Parameters.AddRange(parameters);
                 using DbDataReader? reader = cmd?.ExecuteReader();
 
                 while(reader != null && reader.Read())

@@ -174,7 +174,7 @@ public static partial class RuntimeSettings {
 
     public static string? GetServerLoid()
     {
-        return RegistryProxy.GetSolutionValue("ServerLoid") as string;
+        return RegistryProxy.GetSolutionValue("ServerLoid", null) as string;
     }
 
     public static void SetServerLoid(Guid loid)
@@ -659,7 +659,7 @@ public static partial class RuntimeSettings {
           }
           // Closing brackets are doubled so the name stays inside the bracket quoting, e.g. "a]b"
           // becomes [a]]b].
-          Database.ExecuteNonQuery(DatabaseSettings.UserMasterConnectionString(), "create database [" + dbName?.Replace("]", "]]") + "]");
+          Database.ExecuteNonQuery(DatabaseSettings.UserMasterConnectionString(), "create database [" + dbName?.Replace("]", "]]") + "]", "create database");
         }
         catch ( Exception e ) {
           throw new Exception ( "new database " + dbName + " could not be created", e );

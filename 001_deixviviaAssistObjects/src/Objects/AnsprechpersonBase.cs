@@ -243,12 +243,12 @@ public abstract class AnsprechpersonBase: Object
     /// </summary>
     public Organisation? Organisation
     {
-        get => v_Organisation.Value;
+        get => v_Organisation._Value;
         set
         {
             // Assigning only on a real change keeps an equal reference from marking the value as
             // amended.
-            if (!Equals(v_Organisation.Value, value)) v_Organisation.Value = value;
+            if (!Equals(v_Organisation._Value, value)) v_Organisation._Value = value;
         }
     }
     public ReferenceByIdValue<Organisation> v_Organisation { get; }
@@ -258,10 +258,10 @@ public abstract class AnsprechpersonBase: Object
     /// </summary>
     public string? Vorname
     {
-        get => v_Vorname.Value;
+        get => v_Vorname._Value;
         set
         {
-            v_Vorname.Value = value;
+            v_Vorname._Value = value;
         }
     }
     public StringValue v_Vorname { get; }
@@ -271,10 +271,10 @@ public abstract class AnsprechpersonBase: Object
     /// </summary>
     public string? Nachname
     {
-        get => v_Nachname.Value;
+        get => v_Nachname._Value;
         set
         {
-            v_Nachname.Value = value;
+            v_Nachname._Value = value;
         }
     }
     public StringValue v_Nachname { get; }
@@ -284,10 +284,10 @@ public abstract class AnsprechpersonBase: Object
     /// </summary>
     public string? Titel
     {
-        get => v_Titel.Value;
+        get => v_Titel._Value;
         set
         {
-            v_Titel.Value = value;
+            v_Titel._Value = value;
         }
     }
     public StringValue v_Titel { get; }
@@ -297,10 +297,10 @@ public abstract class AnsprechpersonBase: Object
     /// </summary>
     public string? Anzeige
     {
-        get => v_Anzeige.Value;
+        get => v_Anzeige._Value;
         set
         {
-            v_Anzeige.Value = value;
+            v_Anzeige._Value = value;
         }
     }
     public StringValue v_Anzeige { get; }
@@ -310,11 +310,11 @@ public abstract class AnsprechpersonBase: Object
     /// </summary>
     public AnsprechpersonAuswahl? Auswahl
     {
-        get => v_Auswahl.Value;
+        get => v_Auswahl._Value;
         set
         {
             // The same equality check applies here as for Organisation.
-            if (!Equals(v_Auswahl.Value, value)) v_Auswahl.Value = value;
+            if (!Equals(v_Auswahl._Value, value)) v_Auswahl._Value = value;
         }
     }
     public ReferenceByIdValue<AnsprechpersonAuswahl> v_Auswahl { get; }
@@ -385,12 +385,12 @@ public abstract class AnsprechpersonBase: Object
 
         // Only keys that are present are applied, so a partial dictionary leaves the other values
         // untouched. The assignments are quiet and do not count as amendments.
-        if (value.ContainsKey(nameof(Organisation))) v_Organisation.AssignValueQuietly(value[nameof(Organisation)], attributeName:nameof(Organisation));
-        if (value.ContainsKey(nameof(Vorname))) v_Vorname.AssignValueQuietly(value[nameof(Vorname)], attributeName:nameof(Vorname));
-        if (value.ContainsKey(nameof(Nachname))) v_Nachname.AssignValueQuietly(value[nameof(Nachname)], attributeName:nameof(Nachname));
-        if (value.ContainsKey(nameof(Titel))) v_Titel.AssignValueQuietly(value[nameof(Titel)], attributeName:nameof(Titel));
-        if (value.ContainsKey(nameof(Anzeige))) v_Anzeige.AssignValueQuietly(value[nameof(Anzeige)], attributeName:nameof(Anzeige));
-        if (value.ContainsKey(nameof(Auswahl))) v_Auswahl.AssignValueQuietly(value[nameof(Auswahl)], attributeName:nameof(Auswahl));
+        if (value.ContainsKey(nameof(Organisation))) v_Organisation.AssignValueQuietly(value[nameof(Organisation)], nameof(Organisation));
+        if (value.ContainsKey(nameof(Vorname))) v_Vorname.AssignValueQuietly(value[nameof(Vorname)], nameof(Vorname));
+        if (value.ContainsKey(nameof(Nachname))) v_Nachname.AssignValueQuietly(value[nameof(Nachname)], nameof(Nachname));
+        if (value.ContainsKey(nameof(Titel))) v_Titel.AssignValueQuietly(value[nameof(Titel)], nameof(Titel));
+        if (value.ContainsKey(nameof(Anzeige))) v_Anzeige.AssignValueQuietly(value[nameof(Anzeige)], nameof(Anzeige));
+        if (value.ContainsKey(nameof(Auswahl))) v_Auswahl.AssignValueQuietly(value[nameof(Auswahl)], nameof(Auswahl));
     }
 
     protected override void AddUpdateAssignments(List<string> assignments)

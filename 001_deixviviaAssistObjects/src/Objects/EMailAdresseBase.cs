@@ -118,9 +118,8 @@ namespace de.ixvivia.Assist.Objects.Objects
 
         protected EMailAdresseBase()
         {
-            // The Ansprechperson reference is held by Id, and duplicate checking is switched off
-            // for it.
-            v_Ansprechperson = new ReferenceByIdValue<Ansprechperson>(this, "Ansprechperson", checkDuplicates: false);
+            // The Ansprechperson reference is held by Id.
+            v_Ansprechperson = new ReferenceByIdValue<Ansprechperson>(this, "Ansprechperson", false);
             v_Adresse = new EmailAddressValue(this, "Adresse");
         }
 

@@ -477,7 +477,7 @@ order by
                 typeof(Ereignistyp),
                 condition,
                 orderByColumns,
-                name:null,
+                null,
                 false);
         }
 

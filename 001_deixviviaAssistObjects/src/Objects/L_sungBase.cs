@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Linq;
 using Abstract = de.ixvivia.Charis.Objects.Abstract;
 using Values = de.ixvivia.Charis.Objects.Values;
+using de.ixvivia.Charis.Objects;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {
@@ -386,9 +387,9 @@ namespace de.ixvivia.Assist.Objects.Objects
         /// Converts this Abstract Object into a Data Object (DO, POCO)
         /// </summary>
         /// <returns>The DO</returns>
-        public Lösung ToDataObject()
+        public DataObjects.Lösung ToDataObject()
         {
-            var result = new Lösung
+            var result = new DataObjects.Lösung
             {
                 Id = Id,
                 Loid = Loid,
@@ -405,7 +406,7 @@ namespace de.ixvivia.Assist.Objects.Objects
             return result;
         }
 
-        public void UpdateFromDataObject(Lösung from)
+        public void UpdateFromDataObject(DataObjects.Lösung from)
         {
             // Id, SortKey and the ticket list are not taken from the data object. References are
             // resolved by Loid, so an unknown Loid yields whatever ObjectByLoid returns for it.

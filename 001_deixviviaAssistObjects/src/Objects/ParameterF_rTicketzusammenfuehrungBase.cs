@@ -483,7 +483,7 @@ namespace de.ixvivia.Assist.Objects.Objects
             return BuildSelectStatement(typeof(ParameterFürTicketzusammenführung),
                                         condition,
                                         orderByColumns,
-                                        name: null);
+                                        null);
         }
 
         public static string BuildSelectStatement(
@@ -495,7 +495,7 @@ namespace de.ixvivia.Assist.Objects.Objects
             // ordering.
             return BuildSelectStatement(typeof(ParameterFürTicketzusammenführung),
                                         condition,
-                                        orderByColumns?.Yield().ToArray(),
+                                        orderByColumns == null ? null : new[] { orderByColumns },
                                         name);
         }
 

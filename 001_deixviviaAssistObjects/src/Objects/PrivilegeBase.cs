@@ -405,32 +405,32 @@ order by
         public static string BuildSelectStatementUsingLike(string columnName, object value)
         {
             // A value that is not a string becomes null in the LIKE condition.
-            return BuildSelectStatement(typeof(Privilege), new LikeCondition(columnName, value as string), isInsideOfCompositionStatement: false);
+            return BuildSelectStatement(typeof(Privilege), new LikeCondition(columnName, value as string));
         }
         public static string BuildSelectStatement(string columnName, object value)
         {
-            return BuildSelectStatement(typeof(Privilege), new EqualCondition(new EqualColumn(columnName), value), isInsideOfCompositionStatement: false);
+            return BuildSelectStatement(typeof(Privilege), new EqualCondition(new EqualColumn(columnName), value));
         }
         public static string BuildSelectStatement(SqlCondition condition)
         {
-            return BuildSelectStatement(typeof(Privilege), condition, null, isInsideOfCompositionStatement: false);
+            return BuildSelectStatement(typeof(Privilege), condition);
         }
         public static string BuildSelectStatement(SqlCondition condition, OrderByColumn orderByColumns)
         {
-            return BuildSelectStatement(typeof(Privilege), condition, orderByColumns, null, isInsideOfCompositionStatement: false);
+            return BuildSelectStatement(typeof(Privilege), condition, orderByColumns, null);
         }
         public static string BuildSelectStatement(SqlCondition condition, OrderByColumn orderByColumns, string name)
         {
             // A null single order column is passed as a null list, not as a list holding null.
-            return BuildSelectStatement(typeof(Privilege), condition, orderByColumns == null ? null : new[] { orderByColumns }, name, isInsideOfCompositionStatement: false);
+            return BuildSelectStatement(typeof(Privilege), condition, orderByColumns == null ? null : new[] { orderByColumns }, name);
         }
         public static string BuildSelectStatement(SqlCondition condition, IList<OrderByColumn> orderByColumns)
         {
-            return BuildSelectStatement(typeof(Privilege), condition, orderByColumns, null, isInsideOfCompositionStatement: false);
+            return BuildSelectStatement(typeof(Privilege), condition, orderByColumns, null);
         }
         public static string BuildSelectStatement(SqlCondition condition, IList<OrderByColumn> orderByColumns, string tableNameInSql)
         {
-            return BuildSelectStatement(typeof(Privilege), condition, orderByColumns, tableNameInSql, isInsideOfCompositionStatement: false);
+            return BuildSelectStatement(typeof(Privilege), condition, orderByColumns, tableNameInSql);
         }
 
 

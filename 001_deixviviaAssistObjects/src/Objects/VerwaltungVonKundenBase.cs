@@ -260,7 +260,7 @@ namespace de.ixvivia.Assist.Objects.Objects {
             // The object is written to the database as soon as its Loid element is read, keeping
             // the change flags. Elements after Loid are assigned in memory only, until a later
             // write. A non-empty value that is not a GUID makes the Guid constructor throw.
-            case "Loid": Loid = string.IsNullOrEmpty(value) ? null : new Guid(value); WriteToDatabase(keepChangesFlag: true); break;
+            case "Loid": Loid = string.IsNullOrEmpty(value) ? null : new Guid(value); WriteToDatabase(true); break;
             // Owner is resolved from the Loid attribute of the element, not from its inner text. A
             // missing or empty attribute clears Owner. A malformed attribute makes Guid.Parse
             // throw.

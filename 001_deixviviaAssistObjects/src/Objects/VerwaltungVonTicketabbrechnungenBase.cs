@@ -15,6 +15,7 @@ using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Interfaces;
 
 using de.ixvivia.Assist.Objects.DataObjects;
+using de.ixvivia.Charis.Objects;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {

@@ -20,7 +20,7 @@ namespace de.ixvivia.Charis.Objects.Abstract
     {
         private IDictionary<string, object> persistentValues;
         private bool stored;
-        private bool deleted;
+        private bool isDeleted;
         private int quietModeRequests;
         private int batchModeRequests;
         private bool amendedInBatch;
@@ -443,19 +443,20 @@ namespace de.ixvivia.Charis.Objects.Abstract
         }
 
         /// <summary>
-        /// Deletes the compositions, then the row, and takes the object out of the cache.
+        /// Deletes the compositions, then the row, and takes the object out of the cache. An
+        /// object without a row has no compositions to delete.
         /// </summary>
         public virtual void DeleteInDatabase()
         {
-            if (deleted)
+            if (isDeleted)
             {
                 return;
             }
 
-            deleted = true;
-            DeleteCompositions();
+            isDeleted = true;
             if (stored)
             {
+                DeleteCompositions();
                 var parameters = keyParameters();
                 Database.ExecuteTextCommandNonQuery(settings.ConnectionString(), $"delete from [{DbTableName}] where {keyCondition}", parameters.ToArray(), "delete " + DbTableName);
             }
@@ -714,7 +715,7 @@ namespace de.ixvivia.Charis.Objects.Abstract
             }
 
             stored = true;
-            deleted = false;
+            isDeleted = false;
             FinishedLoading = true;
 
             // New rows are sorted after the existing ones.

@@ -27,7 +27,7 @@ public static class FileContentHelper
     /// </summary>
     public static void ReplaceContent(this string filePath, string stringBefore, string stringAfter, Version newVersion)
     {
-        $"{MethodBase.GetCurrentMethod()?.Fullname()}: {filePath}, {stringBefore}, {stringAfter}, {newVersion}".Verbose();
+        Log.Verbose($"{MethodBase.GetCurrentMethod()?.Fullname()}: {filePath}, {stringBefore}, {stringAfter}, {newVersion}");
         if (!File.Exists(filePath)) return;
         var content = File.ReadAllText(filePath, Encoding.UTF8);
         var buffer = new StringBuilder();
@@ -35,7 +35,7 @@ public static class FileContentHelper
         {
             if (content.Contains(stringBefore))
             {
-                (MethodBase.GetCurrentMethod()?.Fullname() + ": processing " + filePath).Verbose();
+                Log.Verbose(MethodBase.GetCurrentMethod()?.Fullname() + ": processing " + filePath);
                 var index = content.IndexOf(stringBefore, StringComparison.Ordinal) + stringBefore.Length;
                 buffer.Append(content.Substring(0, index));
                 buffer.Append(newVersion);
@@ -44,14 +44,14 @@ public static class FileContentHelper
                 // writing, so the file stays untouched.
                 if (string.IsNullOrEmpty(otherContent) || !char.IsDigit(otherContent[0]))
                 {
-                    (MethodBase.GetCurrentMethod()?.Fullname() + ": not a version after stringBefore").Verbose();
+                    Log.Verbose(MethodBase.GetCurrentMethod()?.Fullname() + ": not a version after stringBefore");
                     return;
                 }
                 index = otherContent.IndexOf(stringAfter, StringComparison.Ordinal);
                 buffer.Append(otherContent.Substring(index));
             } else
             {
-                $"{MethodBase.GetCurrentMethod()?.Fullname()}: {filePath} does not contain \"{stringBefore}\"".Verbose();
+                Log.Verbose($"{MethodBase.GetCurrentMethod()?.Fullname()}: {filePath} does not contain \"{stringBefore}\"");
                 // The file is still rewritten in UTF-8 when stringBefore is absent, but its
                 // content is unchanged.
                 buffer.Append(content);
@@ -66,7 +66,7 @@ public static class FileContentHelper
     /// </summary>
     public static void ReplaceContent(this string filePath, string stringBefore, string stringAfter, string newContent)
     {
-        $"{MethodBase.GetCurrentMethod()?.Fullname()}: {filePath}, {stringBefore}, {stringAfter}, {newContent}".Verbose();
+        Log.Verbose($"{MethodBase.GetCurrentMethod()?.Fullname()}: {filePath}, {stringBefore}, {stringAfter}, {newContent}");
         if (!File.Exists(filePath)) return;
         var content = File.ReadAllText(filePath, Encoding.UTF8);
         var buffer = new StringBuilder();
@@ -74,7 +74,7 @@ public static class FileContentHelper
         {
             if (content.Contains(stringBefore))
             {
-                (MethodBase.GetCurrentMethod()?.Fullname() + ": processing " + filePath).Verbose();
+                Log.Verbose(MethodBase.GetCurrentMethod()?.Fullname() + ": processing " + filePath);
                 var index = content.IndexOf(stringBefore, StringComparison.Ordinal) + stringBefore.Length;
                 buffer.Append(content.Substring(0, index));
                 buffer.Append(newContent);
@@ -83,7 +83,7 @@ public static class FileContentHelper
                 buffer.Append(otherContent.Substring(index));
             } else
             {
-                $"{MethodBase.GetCurrentMethod()?.Fullname()}: {filePath} does not contain \"{stringBefore}\"".Verbose();
+                Log.Verbose($"{MethodBase.GetCurrentMethod()?.Fullname()}: {filePath} does not contain \"{stringBefore}\"");
                 buffer.Append(content);
             } 
         }

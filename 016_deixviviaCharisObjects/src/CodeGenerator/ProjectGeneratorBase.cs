@@ -96,35 +96,35 @@ public abstract class ProjectGeneratorBase
     /// Walks every file in folder and its subfolders. Nothing happens when either text is null or
     /// empty.
     /// </summary>
-    public void AdjustContentInFolder(string folder, string existingContent, string newContent,
+    public void AdjustContentInFolder(string folderPath, string oldContent, string newContent,
         bool ignoreCase = false)
     {
-        if(string.IsNullOrEmpty(existingContent)) return;
+        if(string.IsNullOrEmpty(oldContent)) return;
         if(string.IsNullOrEmpty(newContent)) return;
-        var directory = new DirectoryInfo(folder);
+        var directory = new DirectoryInfo(folderPath);
         foreach (var file in directory.GetFiles())
-            this.AdjustContentInFile(file.FullName, existingContent, newContent, ignoreCase);
+            this.AdjustContentInFile(file.FullName, oldContent, newContent, ignoreCase);
         foreach (var subDirectory in directory.GetDirectories())
-            this.AdjustContentInFolder(subDirectory.FullName, existingContent, newContent, ignoreCase);
+            this.AdjustContentInFolder(subDirectory.FullName, oldContent, newContent, ignoreCase);
     }
 
-    public void AdjustContentInFile(string filePath, string existingContent, string newContent,
+    public void AdjustContentInFile(string filePath, string oldContent, string newContent,
         bool ignoreCase = false)
     {
-        if(string.IsNullOrEmpty(existingContent)) return;
+        if(string.IsNullOrEmpty(oldContent)) return;
         if(string.IsNullOrEmpty(newContent)) return;
         var content = File.ReadAllText(filePath);
         if(string.IsNullOrEmpty(content)) return;
         if (ignoreCase)
         {
-            if (content.IndexOf(existingContent, StringComparison.OrdinalIgnoreCase)<0) return;
+            if (content.IndexOf(oldContent, StringComparison.OrdinalIgnoreCase)<0) return;
         }
         else
         {
-            if (!content.Contains(existingContent)) return;
+            if (!content.Contains(oldContent)) return;
         }
-        // existingContent is used as a regular expression pattern, not as literal text.
-        File.WriteAllText(filePath, Regex.Replace(content, existingContent, newContent, ignoreCase ? RegexOptions.IgnoreCase : RegexOptions.None),
+        // oldContent is used as a regular expression pattern, not as literal text.
+        File.WriteAllText(filePath, Regex.Replace(content, oldContent, newContent, ignoreCase ? RegexOptions.IgnoreCase : RegexOptions.None),
             DefaultFileEncoding);
     }
 

@@ -15,7 +15,7 @@ namespace de.ixvivia.Charis.Objects.MigrationTasks
 		{
 			// Only behaviours on widgets of form views whose entity holds model data and whose
 			// implementation mentions admin.DeleteSelectedRow are selected.
-			var behaviors = Object.ObjectsUsingSql<Behavior>($@"select b.* from {TableNames.Behavior} b inner join {TableNames.FormViewWidget} fvw on fvw.Id=b.{Attributes.Behavior.FormViewWidget} inner join {TableNames.FormView} fv on fv.Id=fvw.{Attributes.FormViewWidget.FormView} inner join {TableNames.Entity} e on e.Id=fv.{Attributes.FormView.Entity} where e.{Attributes.Entity.ModelData}=1 and b.{Attributes.Behavior.Implementation} like '%admin.DeleteSelectedRow%'");
+			var behaviors = Object.ObjectsUsingSql<Behavior>($@"select b.* from {DatabaseTables.Behavior} b inner join {DatabaseTables.FormViewWidget} fvw on fvw.Id=b.{Attributes.Behavior.FormViewWidget} inner join {DatabaseTables.FormView} fv on fv.Id=fvw.{Attributes.FormViewWidget.FormView} inner join {DatabaseTables.Entity} e on e.Id=fv.{Attributes.FormView.Entity} where e.{Attributes.Entity.ModelData}=1 and b.{Attributes.Behavior.Implementation} like '%admin.DeleteSelectedRow%'");
 
 			if (behaviors == null || !behaviors.Any())
 				return;

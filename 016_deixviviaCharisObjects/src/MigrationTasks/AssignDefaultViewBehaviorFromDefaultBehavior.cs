@@ -15,12 +15,12 @@ namespace de.ixvivia.Charis.Objects.MigrationTasks
             Database.ExecuteNonQuery($@"update fvw
 set
 	fvw.{Attributes.FormViewWidget.DefaultViewBehavior}=vb.Id,
-	fvw.{CommonAttributes.UpdatedOn}=getdate()
+	fvw.{Attributes.FormViewWidget.UpdatedOn}=getdate()
 from
 	{DatabaseTables.FormViewWidget} fvw 
-	inner join {TableNames.FormView} fv on fv.{CommonAttributes.Id} = fvw.{Attributes.FormViewWidget.FormView}
-	inner join {TableNames.Attribute} a on a.id = fvw.{Attributes.FormViewWidget.Attribute}
-	inner join {TableNames.ViewBehavior} vb on vb.{Attributes.ViewBehavior.Behavior}=fvw.{Attributes.FormViewWidget.DefaultBehavior}
+	inner join {DatabaseTables.FormView} fv on fv.{Attributes.FormView.Id} = fvw.{Attributes.FormViewWidget.FormView}
+	inner join {DatabaseTables.Attribute} a on a.id = fvw.{Attributes.FormViewWidget.Attribute}
+	inner join {DatabaseTables.ViewBehavior} vb on vb.{Attributes.ViewBehavior.Behavior}=fvw.{Attributes.FormViewWidget.DefaultBehavior}
 where
 	fvw.{Attributes.FormViewWidget.DefaultBehavior} is not null
 	and fvw.{Attributes.FormViewWidget.DefaultViewBehavior} is null");

@@ -21,7 +21,7 @@ namespace de.ixvivia.Charis.Objects.MigrationTasks
 	{FormViewWidgetBase.GetColumnNamesAsString("fvw")}
 from
 	{FormViewWidgetBase.TableName} fvw
-	inner join AttributeType at on at.{CommonAttributes.Id}=fvw.{Attributes.FormViewWidget.AttributeType}
+	inner join AttributeType at on at.{Attributes.AttributeType.Id}=fvw.{Attributes.FormViewWidget.AttributeType}
 where
 	fvw.{Attributes.FormViewWidget.WidgetType} is null
 	and fvw.{Attributes.FormViewWidget.WidgetClass} like 'de.ixvivia.Charis.Widgets.%'");

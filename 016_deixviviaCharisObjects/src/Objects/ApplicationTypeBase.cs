@@ -176,15 +176,15 @@ public abstract class ApplicationTypeBase: de.ixvivia.Charis.Objects.Abstract.Ob
         // value untouched.
         if (value.ContainsKey("Name"))
         {
-            v_Name.AssignValueQuietly(value: value["Name"], columnName: "Name");
+            v_Name.AssignValueQuietly(value["Name"], "Name");
         }
         if (value.ContainsKey("TechnicalName"))
         {
-            v_TechnicalName.AssignValueQuietly(value: value["TechnicalName"], columnName: "TechnicalName");
+            v_TechnicalName.AssignValueQuietly(value["TechnicalName"], "TechnicalName");
         }
         if (value.ContainsKey("TemplateProjectGuid"))
         {
-            v_TemplateProjectGuid.AssignValueQuietly(value: value["TemplateProjectGuid"], columnName: "TemplateProjectGuid");
+            v_TemplateProjectGuid.AssignValueQuietly(value["TemplateProjectGuid"], "TemplateProjectGuid");
         }
     }
     protected override void AddUpdateAssignments(List<string> assignments)
@@ -533,7 +533,7 @@ order by
             entityType: typeof(Objects.ApplicationType),
             condition: new LikeCondition(
                 columnName: columnName,
-                string_: value as string),
+                value: value as string),
             quietMode: false);
     }
     public static string BuildSelectStatement(string columnName, object value)

@@ -95,8 +95,8 @@ namespace de.ixvivia.Charis.Objects.Objects
 		protected ApplicationTypeReferenceBase()
 		{
 			// Neither reference owns its target, and neither allows null.
-			v_CodeGeneratorSettingsOwner = new ReferenceByIdValue<CodeGeneratorSettings>(this, nameof(CodeGeneratorSettingsOwner), isOwner: false, allowsNull: false);
-			v_ApplicationType = new ReferenceByIdValue<ApplicationType>(this, nameof(ApplicationType), isOwner: false, allowsNull: false);
+			v_CodeGeneratorSettingsOwner = new ReferenceByIdValue<CodeGeneratorSettings>(this, nameof(CodeGeneratorSettingsOwner), false, false);
+			v_ApplicationType = new ReferenceByIdValue<ApplicationType>(this, nameof(ApplicationType), false, false);
 		}
 
 

@@ -197,19 +197,19 @@ namespace de.ixvivia.Charis.Objects.Objects {
         protected override void UpdateObjectFromPersistentValues(IDictionary<string, object> value) {
             base.UpdateObjectFromPersistentValues(value);
             if (value.ContainsKey(key: "ShowAdministrationEntities")) {
-                v_ShowAdministrationEntities.AssignValueQuietly(value["ShowAdministrationEntities"], columnName: "ShowAdministrationEntities");
+                v_ShowAdministrationEntities.AssignValueQuietly(value["ShowAdministrationEntities"], "ShowAdministrationEntities");
             }
             if (value.ContainsKey(key: "ShowParameterEntities")) {
-                v_ShowParameterEntities.AssignValueQuietly(value["ShowParameterEntities"], columnName: "ShowParameterEntities");
+                v_ShowParameterEntities.AssignValueQuietly(value["ShowParameterEntities"], "ShowParameterEntities");
             }
             if (value.ContainsKey(key: "ShowAllReferences")) {
-                v_ShowAllReferences.AssignValueQuietly(value["ShowAllReferences"], columnName: "ShowAllReferences");
+                v_ShowAllReferences.AssignValueQuietly(value["ShowAllReferences"], "ShowAllReferences");
             }
             if (value.ContainsKey(key: "ShowSelfReferences")) {
-                v_ShowSelfReferences.AssignValueQuietly(value["ShowSelfReferences"], columnName: "ShowSelfReferences");
+                v_ShowSelfReferences.AssignValueQuietly(value["ShowSelfReferences"], "ShowSelfReferences");
             }
             if (value.ContainsKey(key: "ShowNetworkOfTheSelectedEntityOnly")) {
-                v_ShowNetworkOfTheSelectedEntityOnly.AssignValueQuietly(value["ShowNetworkOfTheSelectedEntityOnly"], columnName: "ShowNetworkOfTheSelectedEntityOnly");
+                v_ShowNetworkOfTheSelectedEntityOnly.AssignValueQuietly(value["ShowNetworkOfTheSelectedEntityOnly"], "ShowNetworkOfTheSelectedEntityOnly");
             }
         }
 

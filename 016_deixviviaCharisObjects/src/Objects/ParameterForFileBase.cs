@@ -550,7 +550,7 @@ order by
 
     public static string BuildSelectStatement(string columnName, object value)
     {
-        return Abstract.Object.BuildSelectStatement(typeof(ParameterForFile), new EqualCondition(new(columnName), value), false);
+        return Abstract.Object.BuildSelectStatement(typeof(ParameterForFile), new EqualCondition(new EqualColumn(columnName), value), false);
     }
 
     public static string BuildSelectStatement(SqlCondition condition)

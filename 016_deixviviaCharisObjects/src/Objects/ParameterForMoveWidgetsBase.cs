@@ -163,10 +163,10 @@ namespace de.ixvivia.Charis.Objects.Objects
         #region Constructor / Destructors
         protected ParameterForMoveWidgetsBase()
         {
-            v_Entity                = new ReferenceByIdValue<Entity>               (this, "Entity"                , isForeignKey: false, generateAlwaysById: false);
-            v_TargetFormView        = new ReferenceByIdValue<FormView>             (this, "TargetFormView"        , isForeignKey: false, generateAlwaysById: false);
-            v_SourceFormView        = new ReferenceByIdValue<FormView>             (this, "SourceFormView"        , isForeignKey: false, generateAlwaysById: false);
-            v_CopyWidgets           = new BooleanValue                             (this, "CopyWidgets"           , isForeignKey: false);
+            v_Entity                = new ReferenceByIdValue<Entity>               (this, "Entity"                , false, false);
+            v_TargetFormView        = new ReferenceByIdValue<FormView>             (this, "TargetFormView"        , false, false);
+            v_SourceFormView        = new ReferenceByIdValue<FormView>             (this, "SourceFormView"        , false, false);
+            v_CopyWidgets           = new BooleanValue                             (this, "CopyWidgets"           , false);
         }
         
         #endregion
