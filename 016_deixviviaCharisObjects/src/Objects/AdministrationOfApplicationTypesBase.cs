@@ -685,7 +685,7 @@ namespace de.ixvivia.Charis.Objects.Objects
         public static string BuildSelectStatement(SqlCondition condition, OrderByColumn orderByColumns, string name)
         {
             // A single order column is wrapped in an array; null stays null.
-            return BuildSelectStatement(typeof(AdministrationOfApplicationTypes), condition: condition, orderByColumns: orderByColumns == null ? null : new[] { orderByColumns }, name: name);
+            return BuildSelectStatement(typeof(AdministrationOfApplicationTypes), condition: condition, orderByColumns: orderByColumns == null ? null : new[] { orderByColumns }, tableNameInSql: name);
         }
         public static string BuildSelectStatement(SqlCondition condition, IList<OrderByColumn> orderByColumns)
         {

@@ -54,7 +54,7 @@ namespace de.ixvivia.Charis.Objects.Objects
             Application newApplication = NewObject<Application>();
             // The new application is selected before it is shown, so the object list opens on it.
             SelectedApplication = newApplication;
-            admin.ShowObject(newApplication, formView: "application", objectList: new ObjectList<Application>(admin, this, Attributes.AdministrationOfApplications.Applications, Attributes.AdministrationOfApplications.SelectedApplication, FormViews.Application.Application_));
+            admin.ShowObject(newApplication, "application", new ObjectList<Application>(admin, this, Attributes.AdministrationOfApplications.Applications, Attributes.AdministrationOfApplications.SelectedApplication, FormViews.Application.Application_));
             return null;
         }
 

@@ -152,11 +152,10 @@ public abstract class AdministrationOfDocumentTemplatesBase: de.ixvivia.Charis.O
 		{
 			StopQuietMode();
             System.Reflection.MethodBase? currentMethod = System.Reflection.MethodBase.GetCurrentMethod();
-            if (currentMethod == null)
+            if (currentMethod != null)
             {
-                return;
+                Log.LogDuration(currentMethod, start, ToString(), null);
             }
-            Log.LogDuration(currentMethod, start, ToString(), null);
 		}
 	}    
     

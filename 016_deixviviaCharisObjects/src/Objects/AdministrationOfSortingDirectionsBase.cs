@@ -342,7 +342,7 @@ public abstract class AdministrationOfSortingDirectionsBase : Abstract.Object
     /// </summary>
     /// <param name="formViewLoid">Loid of the form view for which to populate the lightweight data object.</param>
     /// <returns>Dto.</returns>
-    public AdministrationOfSortingDirections ToLightWeightDataObjectForFormView(Guid formViewLoid)
+    public DataObjects.AdministrationOfSortingDirections ToLightWeightDataObjectForFormView(Guid formViewLoid)
     {
         FormView? view = FormViewBase.ObjectByLoid(formViewLoid, DatabaseSettings.ModelDatabase);
         DataObjects.AdministrationOfSortingDirections dto = new DataObjects.AdministrationOfSortingDirections
@@ -378,7 +378,7 @@ public abstract class AdministrationOfSortingDirectionsBase : Abstract.Object
     /// </summary>
     /// <param name="tableViewLoid">Loid of the table view for which to populate the lightweight data object.</param>
     /// <returns>Dto.</returns>
-    public AdministrationOfSortingDirections ToLightWeightDataObjectForTableView(Guid tableViewLoid)
+    public DataObjects.AdministrationOfSortingDirections ToLightWeightDataObjectForTableView(Guid tableViewLoid)
     {
         TableView? view = TableViewBase.ObjectByLoid(tableViewLoid, DatabaseSettings.ModelDatabase);
         DataObjects.AdministrationOfSortingDirections dto = new DataObjects.AdministrationOfSortingDirections
@@ -409,7 +409,7 @@ public abstract class AdministrationOfSortingDirectionsBase : Abstract.Object
     /// Converts this object to a lightweight transfer object that contains only the basic informations of this object but no values of any attribute.
     /// </summary>
     /// <returns>Complete representation as dto.</returns>
-    public AdministrationOfSortingDirections ToLightWeightDataObject()
+    public DataObjects.AdministrationOfSortingDirections ToLightWeightDataObject()
     {
         return new DataObjects.AdministrationOfSortingDirections
         {
@@ -425,7 +425,7 @@ public abstract class AdministrationOfSortingDirectionsBase : Abstract.Object
     /// Converts this object to a dto object suitable for Json serializaton purposes. All non system values of the object to convert are populated.
     /// </summary>
     /// <returns>Complete representation as dto.</returns>
-    public AdministrationOfSortingDirections ToDataObject()
+    public DataObjects.AdministrationOfSortingDirections ToDataObject()
     {
         var result = new DataObjects.AdministrationOfSortingDirections
         {
@@ -472,7 +472,7 @@ public abstract class AdministrationOfSortingDirectionsBase : Abstract.Object
     /// </summary>
     /// <param name="json">Json to deserialize.</param>
     /// <returns>Dto-object.</returns>
-    public static AdministrationOfSortingDirections Deserialize(string json)
+    public static DataObjects.AdministrationOfSortingDirections Deserialize(string json)
     {
         // Empty or null input returns null. Parse errors are logged with the json and also return
         // null. JSON keys carry a "Loid" suffix ("OwnerLoid", "SelectedSortingDirectionLoid") that

@@ -1283,7 +1283,7 @@ order by
         // A value that is not a string is passed to LikeCondition as null.
         var condition = new LikeCondition(columnName, value as string) {
         };
-        return Object.BuildSelectStatement(typeof(Application), condition: condition, useSkipping: false);
+        return Object.BuildSelectStatement(typeof(Application), condition: condition);
     }
 
     /// <summary>
@@ -1300,7 +1300,7 @@ order by
     /// </returns>
     public static string BuildSelectStatement(string columnName, object? value) {
         var condition = new EqualCondition(new EqualColumn(columnName), value);
-        return Object.BuildSelectStatement(typeof(Application), condition: condition, useSkipping: false);
+        return Object.BuildSelectStatement(typeof(Application), condition: condition);
     }
 
     /// <summary>
@@ -1313,7 +1313,7 @@ order by
     /// Returns the SQL statement for BuildSelectStatement.
     /// </returns>
     public static string BuildSelectStatement(SqlCondition condition) {
-        return Object.BuildSelectStatement(typeof(Application), condition, (OrderByColumn?)null, useSkipping: false);
+        return Object.BuildSelectStatement(typeof(Application), condition, (OrderByColumn?)null);
     }
 
     /// <summary>
@@ -1329,7 +1329,7 @@ order by
     /// Returns the SQL statement for BuildSelectStatement.
     /// </returns>
     public static string BuildSelectStatement(SqlCondition condition, OrderByColumn orderByColumns) {
-        return Object.BuildSelectStatement(typeof(Application), condition, orderByColumns, (string?)null, useSkipping: false);
+        return Object.BuildSelectStatement(typeof(Application), condition, orderByColumns, (string?)null);
     }
 
     /// <summary>
@@ -1349,7 +1349,7 @@ order by
     /// </returns>
     public static string BuildSelectStatement(SqlCondition condition, OrderByColumn orderByColumns, string name) {
         // A null order column is passed on as a null list, not as an empty one.
-        return Object.BuildSelectStatement(typeof(Application), condition, orderByColumns == null ? null : new[] { orderByColumns }, name, useSkipping: false);
+        return Object.BuildSelectStatement(typeof(Application), condition, orderByColumns == null ? null : new[] { orderByColumns }, name);
     }
 
     /// <summary>
@@ -1365,7 +1365,7 @@ order by
     /// Returns the SQL statement for BuildSelectStatement.
     /// </returns>
     public static string BuildSelectStatement(SqlCondition condition, IList<OrderByColumn>? orderByColumns) {
-        return Object.BuildSelectStatement(typeof(Application), condition, orderByColumns, (string?)null, useSkipping: false);
+        return Object.BuildSelectStatement(typeof(Application), condition, orderByColumns, (string?)null);
     }
 
     /// <summary>
@@ -1384,7 +1384,7 @@ order by
     /// Returns the SQL statement for BuildSelectStatement.
     /// </returns>
     public static string BuildSelectStatement(SqlCondition condition, IList<OrderByColumn>? orderByColumns, string tableNameInSql) {
-        return Object.BuildSelectStatement(typeof(Application), condition, orderByColumns, tableNameInSql, useSkipping: false);
+        return Object.BuildSelectStatement(typeof(Application), condition, orderByColumns, tableNameInSql);
     }
 
 

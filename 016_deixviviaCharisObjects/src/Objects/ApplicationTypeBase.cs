@@ -530,62 +530,55 @@ order by
     {
         // A value that is not a string becomes null in the LIKE condition.
         return BuildSelectStatement(
-            entityType: typeof(Objects.ApplicationType),
+            typeof(Objects.ApplicationType),
             condition: new LikeCondition(
                 columnName: columnName,
-                value: value as string),
-            quietMode: false);
+                value: value as string));
     }
     public static string BuildSelectStatement(string columnName, object value)
     {
         return BuildSelectStatement(
-            entityType: typeof(Objects.ApplicationType),
+            typeof(Objects.ApplicationType),
             condition: new EqualCondition(
                 new EqualColumn(columnName: columnName),
-                value: value),
-            quietMode: false);
+                value: value));
     }
     public static string BuildSelectStatement(de.ixvivia.Charis.Objects.SqlHelper.SqlCondition condition)
     {
         return BuildSelectStatement(
-            entityType: typeof(Objects.ApplicationType),
+            typeof(Objects.ApplicationType),
             condition: condition,
-            orderByColumns: null,
-            quietMode: false);
+            orderByColumns: null);
     }
     public static string BuildSelectStatement(de.ixvivia.Charis.Objects.SqlHelper.SqlCondition condition, de.ixvivia.Charis.Objects.SqlHelper.OrderByColumn? orderByColumns)
     {
         return BuildSelectStatement(
-            entityType: typeof(Objects.ApplicationType),
+            typeof(Objects.ApplicationType),
             condition: condition,
             orderByColumns: orderByColumns,
-            name: null,
-            quietMode: false);
+            tableNameInSql: null);
     }
     public static string BuildSelectStatement(de.ixvivia.Charis.Objects.SqlHelper.SqlCondition condition, de.ixvivia.Charis.Objects.SqlHelper.OrderByColumn? orderByColumns, string? name)
     {
         return BuildSelectStatement(
-            entityType: typeof(Objects.ApplicationType),
+            typeof(Objects.ApplicationType),
             condition: condition,
             orderByColumns: orderByColumns == null ? null : new de.ixvivia.Charis.Objects.SqlHelper.OrderByColumn[] {orderByColumns},
-            name: name,
-            quietMode: false);
+            tableNameInSql: name);
     }
     public static string BuildSelectStatement(de.ixvivia.Charis.Objects.SqlHelper.SqlCondition condition, IList<de.ixvivia.Charis.Objects.SqlHelper.OrderByColumn>? orderByColumns)
     {
         return BuildSelectStatement(
-            entityType: typeof(Objects.ApplicationType),
+            typeof(Objects.ApplicationType),
             condition: condition,
-            orderByColumns: orderByColumns,
-            quietMode: false);
+            orderByColumns: orderByColumns);
     }
     public static string BuildSelectStatement(de.ixvivia.Charis.Objects.SqlHelper.SqlCondition condition, IList<de.ixvivia.Charis.Objects.SqlHelper.OrderByColumn>? orderByColumns, string? tableNameInSql)
     {
         return BuildSelectStatement(
-            entityType: typeof(Objects.ApplicationType),
+            typeof(Objects.ApplicationType),
             condition: condition,
             orderByColumns: orderByColumns,
-            tableNameInSql: tableNameInSql,
-            quietMode: false);
+            tableNameInSql: tableNameInSql);
     }
 }

@@ -57,14 +57,14 @@ public class CodeGeneratorSettings : CodeGeneratorSettingsBase, ICodeGeneratorSe
   private void selectAllApplicationTypes()
   {
     // If AllObjects returns null, nothing is selected.
-    foreach (ApplicationType applicationType in ApplicationTypeBase.AllObjects(null) ?? new())
+    foreach (ApplicationType applicationType in ApplicationTypeBase.AllObjects(null) ?? new List<ApplicationType>())
       if (!hasReferenceTo(applicationType))
         createReferenceTo(applicationType);
   }
 
   private bool hasReferenceTo(ApplicationType applicationType)
   {
-    return (ApplicationTypes ?? new()).Any(x => object.Equals(x.ApplicationType, applicationType));
+    return (ApplicationTypes ?? new List<ApplicationTypeReference>()).Any(x => object.Equals(x.ApplicationType, applicationType));
   }
 
   private void createReferenceTo(ApplicationType applicationType)
@@ -77,7 +77,7 @@ public class CodeGeneratorSettings : CodeGeneratorSettingsBase, ICodeGeneratorSe
 
   private void unselectAllApplicationTypes()
   {
-    foreach (var reference in ApplicationTypes ?? new())
+    foreach (var reference in ApplicationTypes ?? new List<ApplicationTypeReference>())
       reference.DeleteInDatabase();
   }
   #endregion

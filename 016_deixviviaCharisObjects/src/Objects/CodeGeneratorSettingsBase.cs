@@ -594,7 +594,7 @@ public abstract class CodeGeneratorSettingsBase : Abstract.Object
                         break;
                     case "Owner":
                         Owner = !string.IsNullOrEmpty(loid)
-                                ? UserBase.ObjectByLoid(Guid.Parse(loid)) ?? UserBase.ObjectByValue("Fullname", value)
+                                ? UserBase.ObjectByLoid(Guid.Parse(loid)) ?? UserBase.ObjectByValue<User>("Fullname", value)
                             : null;
                         break;
                     case "ValidateModel":

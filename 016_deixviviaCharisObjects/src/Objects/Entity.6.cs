@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data.Common;
 using System.Linq;
 using System.Text;
+using System.Xml;
 using de.ixvivia.Charis.Conf.Tracing;
+using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Names;
 using de.ixvivia.Charis.Objects.Properties;
@@ -125,10 +128,10 @@ namespace de.ixvivia.Charis.Objects.Objects
             foreach (var attribute in attributesInGroup)
             {
                 // Hidden attributes, attributes listed in OwnerReferenceAttributes of this
-                // object's Entity, and multi-valued non-composition attributes get no widget. A
-                // null Entity or null list skips nothing.
+                // entity, and multi-valued non-composition attributes get no widget. A null list
+                // skips nothing.
                 if (attribute.Hidden.GetValueOrDefault()) continue;
-                if ((Entity?.OwnerReferenceAttributes?.Contains(attribute)).GetValueOrDefault())
+                if ((OwnerReferenceAttributes?.Contains(attribute)).GetValueOrDefault())
                 {
                     continue;
                 }

@@ -1471,7 +1471,7 @@ SizedBox(height: hSizeMarginInterWidget)";
 		//IFormView
 		
 		public static IList<FormView> GetObjects(string searchString, Entity entity,
-			Privilege privilege)
+			Privilege privilege = null)
 			{
 			// "1=1" lets every optional condition start with "and". Each helper returns null when
 			// its filter is absent, and null adds nothing to the query. The privilege condition
@@ -1805,6 +1805,32 @@ order by
 			{
 			string localFilePath = currentFile.GetLocalCopySync(null);
 			FromXml(localFilePath);
+			}
+		
+		/// <summary>
+		/// Writes the form view under a FormView root element, as ImportFromCharisExport and
+		/// FromXml read it, to a temp file and opens that file.
+		/// </summary>
+		public void OpenXmlFile(BackgroundWorker worker)
+			{
+			string filePath = PathExtension.GetTempFileName(".xml");
+			using (XmlWriter writer = XmlWriter.Create(filePath, new XmlWriterSettings { Indent = true }))
+				{
+				writer.WriteStartElement(nameof(FormView));
+				WriteXml(writer);
+				writer.WriteEndElement();
+				}
+			Process.Start(filePath);
+			}
+		
+		public void FromXml(string filePath)
+			{
+			XmlDocument xmlDocument = new XmlDocument();
+			xmlDocument.Load(filePath);
+			XmlNode node = xmlDocument[nameof(FormView)];
+			if (node == null) return;
+			UpdateFromXml(node);
+			WriteToDatabase();
 			}
 		
 		/// <summary>
@@ -2154,7 +2180,7 @@ end";
 				if (obj == null) return;
 				IObjectAdministration admin =
 					Factories.ObjectAdministration?.FindOrCreateObjectAdministration(this);
-				admin?.ShowObject(obj, name: name);
+				admin?.ShowObject(obj, (IObjectList)null, name);
 				}
 			finally
 				{

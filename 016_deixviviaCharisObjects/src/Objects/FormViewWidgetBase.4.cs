@@ -116,13 +116,13 @@ namespace de.ixvivia.Charis.Objects.Objects
 							AdjacentToPredecessor = string.IsNullOrEmpty(v.innerText) ? null : bool.Parse(v.innerText);
 							break;
 						case "TableView":
-							TableView = string.IsNullOrEmpty(v.loidAttribute) ? null : AvailableTableViews?.FirstOrDefault(o => o.Loid?.ToString() == v.loidAttribute) ?? AvailableTableViews?.FirstOrDefault(o => o.Fullname == v.innerText);
+							TableView = string.IsNullOrEmpty(v.loidAttribute) ? null : AvailableTableViews?.FirstOrDefault(o => o.Loid?.ToString() == v.loidAttribute) ?? AvailableTableViews?.FirstOrDefault(o => o.Name == v.innerText);
 							break;
 						case "AttributeForFocusedRow":
-							AttributeForFocusedRow = string.IsNullOrEmpty(v.loidAttribute) ? null : AllowedValuesForAttributeForFocusedRow?.FirstOrDefault(o => o.Loid?.ToString() == v.loidAttribute) ?? AllowedValuesForAttributeForFocusedRow?.FirstOrDefault(o => o.Fullname == v.innerText);
+							AttributeForFocusedRow = string.IsNullOrEmpty(v.loidAttribute) ? null : AllowedValuesForAttributeForFocusedRow?.FirstOrDefault(o => o.Loid?.ToString() == v.loidAttribute) ?? AllowedValuesForAttributeForFocusedRow?.FirstOrDefault(o => o.Name == v.innerText);
 							break;
 						case "AttributeForFilteredList":
-							AttributeForFilteredList = string.IsNullOrEmpty(v.loidAttribute) ? null : AllowedValuesForAttributeForFilteredList?.FirstOrDefault(o => o.Loid?.ToString() == v.loidAttribute) ?? AllowedValuesForAttributeForFilteredList?.FirstOrDefault(o => o.Fullname == v.innerText);
+							AttributeForFilteredList = string.IsNullOrEmpty(v.loidAttribute) ? null : AllowedValuesForAttributeForFilteredList?.FirstOrDefault(o => o.Loid?.ToString() == v.loidAttribute) ?? AllowedValuesForAttributeForFilteredList?.FirstOrDefault(o => o.Name == v.innerText);
 							break;
 						case "DetailsFormView":
 							DetailsFormView = string.IsNullOrEmpty(v.loidAttribute) ? null : AllowedDetailsFormViews?.FirstOrDefault(o => o.Loid?.ToString() == v.loidAttribute) ?? AllowedDetailsFormViews?.FirstOrDefault(o => o.Fullname == v.innerText);
@@ -199,18 +199,18 @@ namespace de.ixvivia.Charis.Objects.Objects
 							// Resolved against ViewBehaviors as they stand at this point, so this
 							// element has to come after "ViewBehaviors" in the XML to see the
 							// children created or renamed there.
-							DefaultViewBehavior = string.IsNullOrEmpty(v.loidAttribute) ? null :ViewBehaviors?.FirstOrDefault(o => o.Loid?.ToString() == v.loidAttribute) ??  ViewBehaviors?.FirstOrDefault(o => o.Fullname == v.innerText);
+							DefaultViewBehavior = string.IsNullOrEmpty(v.loidAttribute) ? null :ViewBehaviors?.FirstOrDefault(o => o.Loid?.ToString() == v.loidAttribute) ??  ViewBehaviors?.FirstOrDefault(o => o.Name == v.innerText);
 							break;
 						case "DefaultBehavior":
 							// Same ordering rule as DefaultViewBehavior: "Behaviors" must appear
 							// earlier in the XML for this lookup to see the updated set.
-							DefaultBehavior = string.IsNullOrEmpty(v.loidAttribute) ? null :Behaviors?.FirstOrDefault(o => o.Loid?.ToString() == v.loidAttribute) ??  Behaviors?.FirstOrDefault(o => o.Fullname == v.innerText);
+							DefaultBehavior = string.IsNullOrEmpty(v.loidAttribute) ? null :Behaviors?.FirstOrDefault(o => o.Loid?.ToString() == v.loidAttribute) ??  Behaviors?.FirstOrDefault(o => o.Name == v.innerText);
 							break;
 						case "TargetAttribute":
-							TargetAttribute = string.IsNullOrEmpty(v.loidAttribute) ? null : AllowedValuesForTargetAttribute?.FirstOrDefault(o => o.Loid?.ToString() == v.loidAttribute) ?? AllowedValuesForTargetAttribute?.FirstOrDefault(o => o.Fullname == v.innerText);
+							TargetAttribute = string.IsNullOrEmpty(v.loidAttribute) ? null : AllowedValuesForTargetAttribute?.FirstOrDefault(o => o.Loid?.ToString() == v.loidAttribute) ?? AllowedValuesForTargetAttribute?.FirstOrDefault(o => o.Name == v.innerText);
 							break;
 						case "AllowedTargetValues":
-							AllowedTargetValues = string.IsNullOrEmpty(v.loidAttribute) ? null : AllowedValuesForAllowedTargetValues?.FirstOrDefault(o => o.Loid?.ToString() == v.loidAttribute) ?? AllowedValuesForAllowedTargetValues?.FirstOrDefault(o => o.Fullname == v.innerText);
+							AllowedTargetValues = string.IsNullOrEmpty(v.loidAttribute) ? null : AllowedValuesForAllowedTargetValues?.FirstOrDefault(o => o.Loid?.ToString() == v.loidAttribute) ?? AllowedValuesForAllowedTargetValues?.FirstOrDefault(o => o.Name == v.innerText);
 							break;
 						case "ForeColor":
 							ForeColor = v.innerText;

@@ -653,13 +653,13 @@ order by
 
         public static string BuildSelectStatement(SqlCondition condition, OrderByColumn orderByColumns)
         {
-            return BuildSelectStatement(typeof(LanguageConfiguration), condition, orderByColumns, name: null, distinct: false);
+            return BuildSelectStatement(typeof(LanguageConfiguration), condition, orderByColumns, tableNameInSql: null, distinct: false);
         }
 
         public static string BuildSelectStatement(SqlCondition condition, OrderByColumn orderByColumns, string name)
         {
             // A null order column gives no order list rather than a list holding null.
-            return BuildSelectStatement(typeof(LanguageConfiguration), condition, orderByColumns == null ? null : new[]{orderByColumns}, name: name, distinct: false);
+            return BuildSelectStatement(typeof(LanguageConfiguration), condition, orderByColumns == null ? null : new[]{orderByColumns}, tableNameInSql: name, distinct: false);
         }
 
         public static string BuildSelectStatement(SqlCondition condition, IList<OrderByColumn> orderByColumns)

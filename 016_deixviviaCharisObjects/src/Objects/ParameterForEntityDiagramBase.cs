@@ -329,11 +329,11 @@ namespace de.ixvivia.Charis.Objects.Objects {
         /// </summary>
         public override void WriteXml(XmlWriter writer) {
             base.WriteXml(writer: writer);
-            writer.WriteElement(name: "ShowAdministrationEntities", value: this.ShowAdministrationEntities);
-            writer.WriteElement(name: "ShowParameterEntities", value: this.ShowParameterEntities);
-            writer.WriteElement(name: "ShowAllReferences", value: this.ShowAllReferences);
-            writer.WriteElement(name: "ShowSelfReferences", value: this.ShowSelfReferences);
-            writer.WriteElement(name: "ShowNetworkOfTheSelectedEntityOnly", value: this.ShowNetworkOfTheSelectedEntityOnly);
+            writer.WriteElement("ShowAdministrationEntities", value: this.ShowAdministrationEntities);
+            writer.WriteElement("ShowParameterEntities", value: this.ShowParameterEntities);
+            writer.WriteElement("ShowAllReferences", value: this.ShowAllReferences);
+            writer.WriteElement("ShowSelfReferences", value: this.ShowSelfReferences);
+            writer.WriteElement("ShowNetworkOfTheSelectedEntityOnly", value: this.ShowNetworkOfTheSelectedEntityOnly);
         }
 
         /// <summary>

@@ -175,7 +175,7 @@ public abstract class UserBase: global::de.ixvivia.Charis.Objects.Abstract.Objec
 
       destination.DeepCopyFrom(source, progressObserver);
       destination.User = this as User;
-      destination.WriteToDatabase(force: true);
+      destination.WriteToDatabase(true);
     }
   }
 

@@ -574,7 +574,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator.AppGenerator
       return
       [
         .. entities
-          .OrderBy(x => x.Entity?.TechnicalName)
+          .OrderBy(x => x.TechnicalName)
       ];
     }
 
