@@ -29,6 +29,15 @@ public partial class ObjectList<T> : IObjectList, IAwaiter, IFocusable where T :
 	public IObjectAdministration Admin { get; }
 	public bool ReadOnly { get; }
 
+	/// <summary>
+	/// Background work runs through the administration that shows the list.
+	/// </summary>
+	public void Await(IList<VoidBackgroundWorkerMethod> methods) => Admin.Await(methods);
+	public void Await(VoidBackgroundWorkerMethod method) => Admin.Await(method);
+	public void Await(VoidBackgroundWorkerParamMethod method, object param) => Admin.Await(method, param);
+	public void RunAsync(VoidBackgroundWorkerMethod method) => Admin.RunAsync(method);
+	public void RunAsync(VoidBackgroundWorkerParamMethod method, object param) => Admin.RunAsync(method, param);
+
 	public bool Focus()
 	{
 		// Without an administration, focusing counts as successful.

@@ -1,3 +1,5 @@
+using de.ixvivia.Charis.Tools;
+
 namespace de.ixvivia.Charis.Objects;
 
 public static class TypeExtension
@@ -27,6 +29,14 @@ public static class TypeExtension
     public static string[]? GetAllColumnNames(this Type type)
     {
         return type == null ? null : getAllOwnColumnNames(type);
+    }
+
+    /// <summary>
+    /// Runs `dotnet publish` in the objects project folder; a failing run throws with its output.
+    /// </summary>
+    public static void PublishObjectsProject(string projectFolder)
+    {
+        new ConsoleProcess("dotnet", "publish", projectFolder).AssureExecutedSuccessfully();
     }
 
     public static string[]? GetCompositionPropertyNames(this Type type)

@@ -11,11 +11,9 @@ using System;
 using System.Reflection;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using System.Collections.Generic;
-using de.ixvivia.Charis.Objects.ObjectsAbstract;
 using de.ixvivia.Charis.Conf;
 using System.Linq;
 using de.ixvivia.Charis.Interfaces;
-using de.ixvivia.Charis.Tools.Extensions;
 using System.Data.Common;
 
 

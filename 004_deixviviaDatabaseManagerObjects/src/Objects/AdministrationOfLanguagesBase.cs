@@ -9,7 +9,6 @@ using System;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using System.Collections.Generic;
 using System.Collections;
-using de.ixvivia.Charis.Objects.ObjectsAbstract;
 using de.ixvivia.Charis.Conf;
 using System.Linq;
 using de.ixvivia.Charis.Interfaces;

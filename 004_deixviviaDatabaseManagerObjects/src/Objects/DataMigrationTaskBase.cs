@@ -1,8 +1,6 @@
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects;
-using de.ixvivia.Charis.Objects.CommandHelper;
-using de.ixvivia.Charis.Objects.DataHelper.Cache;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Tools;
 using System;

@@ -1,8 +1,6 @@
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects;
-using de.ixvivia.Charis.Objects.CommandHelper;
-using de.ixvivia.Charis.Objects.DataHelper.Cache;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Tools;
 using System;
@@ -13,7 +11,6 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
-using de.ixvivia.Charis.Interfaces.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Abstract;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 namespace de.ixvivia.DatabaseManager.Objects.Objects

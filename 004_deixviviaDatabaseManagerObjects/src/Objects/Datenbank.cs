@@ -4,8 +4,8 @@ using System.Linq;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.DatabaseManager.Objects.Translations;
 using de.ixvivia.DatabaseManager.Objects.Names;
+using Attributes = de.ixvivia.DatabaseManager.Objects.Names.Attributes;
 
 namespace de.ixvivia.DatabaseManager.Objects.Objects;
 

@@ -4,7 +4,6 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects {
     using System.Linq;
     using System.Data.Common;
     using System.Collections.Generic;
-    using Objects.Contracts;
     using de.ixvivia.Charis.Conf;
     using de.ixvivia.Charis.Conf.Tracing;
     using de.ixvivia.Charis.Tools;

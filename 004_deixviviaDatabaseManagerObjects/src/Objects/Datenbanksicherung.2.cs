@@ -1,8 +1,6 @@
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.DatabaseManager.Core;
-using de.ixvivia.DatabaseManager.Interfaces;
-using de.ixvivia.DatabaseManager.Objects.Base;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,7 +14,7 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects;
 /// Scheduled backup entry that writes a bacpac file per due entry and keeps the target folder
 /// within a file-count and megabyte limit.
 /// </summary>
-public class Datenbanksicherung : DatenbanksicherungBase, IDatenbanksicherung
+public partial class Datenbanksicherung : DatenbanksicherungBase, IDatenbanksicherung
 {
     private const string defaultFolderPath = @"C:\Bacpac-Files";
 
@@ -164,7 +162,7 @@ public class Datenbanksicherung : DatenbanksicherungBase, IDatenbanksicherung
         {
             throw new Exception($"keine Zugangsdaten vorhanden");
         }
-        string filename = Datenbankname.GetBacpacFilename(database, includeDate: true, includeTime: true);
+        string filename = Datenbankname.GetBacpacFilename(database, datumAnhängen: true, uhrzeitAnhängen: true);
         if (!string.IsNullOrWhiteSpace(Zielverzeichnis))
         {
             string filePath = Zielverzeichnis;

@@ -11,6 +11,8 @@ using de.ixvivia.Charis.Tools;
 using System.Xml;
 using System.Globalization;
 using de.ixvivia.Charis.Conf.Tracing;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.DatabaseManager.Objects.Objects {
 

@@ -1,6 +1,4 @@
 using de.ixvivia.DatabaseManager.Core;
-using de.ixvivia.DatabaseManager.Interfaces;
-using de.ixvivia.DatabaseManager.Objects.Base;
 using System;
 
 namespace de.ixvivia.DatabaseManager.Objects.Objects;

@@ -10,6 +10,7 @@ using System.Data.Common;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.DatabaseManager.Objects.Objects
 {

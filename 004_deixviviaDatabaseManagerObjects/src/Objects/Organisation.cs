@@ -1,6 +1,4 @@
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.DatabaseManager.Interfaces;
-using de.ixvivia.DatabaseManager.Objects.Base;
 
 namespace de.ixvivia.DatabaseManager.Objects.Objects;
 

@@ -1,6 +1,3 @@
-using de.ixvivia.Charis.Objects.Base;
-using de.ixvivia.DatabaseManager.Interfaces;
-using de.ixvivia.DatabaseManager.Objects.Base;
 using System.Collections.Generic;
 using System.Linq;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;

@@ -1,8 +1,5 @@
-using de.ixvivia.Charis.Objects.Base;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.DatabaseManager.Core;
-using de.ixvivia.DatabaseManager.Interfaces;
-using de.ixvivia.DatabaseManager.Objects.Base;
 using System;
 using System.Collections.Generic;
 using System.IO;

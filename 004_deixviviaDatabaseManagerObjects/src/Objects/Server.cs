@@ -1,7 +1,5 @@
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.DatabaseManager.Interfaces;
-using de.ixvivia.DatabaseManager.Objects.Base;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,6 @@
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
-using de.ixvivia.Charis.Objects.Interfaces;
 using de.ixvivia.Charis.Objects.SqlHelper;
-using de.ixvivia.Charis.Objects.ValueHolder;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.DatabaseManager.Objects.Objects;
 using System;

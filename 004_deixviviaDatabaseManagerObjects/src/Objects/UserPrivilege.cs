@@ -1,5 +1,3 @@
-using de.ixvivia.DatabaseManager.Interfaces;
-using de.ixvivia.DatabaseManager.Objects.Base;
 
 namespace de.ixvivia.DatabaseManager.Objects.Objects
 {

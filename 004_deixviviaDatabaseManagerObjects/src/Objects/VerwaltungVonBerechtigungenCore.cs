@@ -1,8 +1,5 @@
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Objects;
-using de.ixvivia.Charis.Objects.Base;
-using de.ixvivia.DatabaseManager.Interfaces;
-using de.ixvivia.DatabaseManager.Objects.Base;
 
 namespace de.ixvivia.DatabaseManager.Objects.Objects
 {

@@ -1,8 +1,4 @@
 using de.ixvivia.Charis.Conf;
-using de.ixvivia.Charis.Conf.Constants;
-using de.ixvivia.Charis.Conf.DbColumnOption;
-using de.ixvivia.Charis.Conf.Interceptions;
-using de.ixvivia.Charis.Conf.Tools;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
@@ -10,7 +6,6 @@ using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.DatabaseManager.Core.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

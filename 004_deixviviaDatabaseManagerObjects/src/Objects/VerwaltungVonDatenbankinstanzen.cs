@@ -4,7 +4,6 @@ using de.ixvivia.Charis.Objects.Abstract;
 using CsvHelper;
 using CsvHelper.Configuration;
 using System.ComponentModel;
-using static de.ixvivia.Charis.Tools.ExceptionExtension;
 using static System.String;
 using static de.ixvivia.Charis.Tools.ObjectExtension;
 using static de.ixvivia.Charis.Tools.StringExtension;

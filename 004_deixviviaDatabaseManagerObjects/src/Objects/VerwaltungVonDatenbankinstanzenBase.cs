@@ -6,10 +6,8 @@ using System.Data.Common;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
-using de.ixvivia.Charis.Broker;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
-using de.ixvivia.Charis.DatabaseAbstraction;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
@@ -319,8 +317,8 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects {
 		#endregion XML Operations
 
 		#region Data Object Conversion
-		public VerwaltungVonDatenbankinstanzen ToDataObject() {
-			return new VerwaltungVonDatenbankinstanzen {
+		public DataObjects.VerwaltungVonDatenbankinstanzen ToDataObject() {
+			return new DataObjects.VerwaltungVonDatenbankinstanzen {
 				Id = Id,
 				Loid = Loid,
 				CreatedOn = CreatedOn,
@@ -339,7 +337,7 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects {
 		/// Id and SortKey are not taken over, and the derived lists are ignored; references are
 		/// resolved again from their Loids.
 		/// </summary>
-		public void UpdateFromDataObject(VerwaltungVonDatenbankinstanzen from) {
+		public void UpdateFromDataObject(DataObjects.VerwaltungVonDatenbankinstanzen from) {
 			Loid = from.Loid;
 			CreatedOn = from.CreatedOn;
 			UpdatedOn = from.UpdatedOn;

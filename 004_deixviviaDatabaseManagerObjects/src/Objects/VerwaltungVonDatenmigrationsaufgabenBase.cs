@@ -1,9 +1,7 @@
 namespace de.ixvivia.DatabaseManager.Objects.Objects
 {
   using de.ixvivia.DatabaseManager.Objects;
-  using de.ixvivia.DatabaseManager.Objects.Attributes;
   using de.ixvivia.DatabaseManager.Objects.DataObjects;
-  using de.ixvivia.DatabaseManager.Objects.Attributes.UI;
   using System;
   using System.Collections.Generic;
   using System.Data.Common;
@@ -15,13 +13,9 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
   using de.ixvivia.Charis.Conf.Tracing;
   using de.ixvivia.Charis.Objects;
   using de.ixvivia.Charis.Objects.Abstract;
-  using de.ixvivia.Charis.Objects.Sql;
   using de.ixvivia.Charis.Objects.SqlHelper;
   using de.ixvivia.Charis.Objects.Values;
-  using de.ixvivia.Charis.Objects.Xml;
-  using de.ixvivia.Charis.Objects.XmlHelper;
   using de.ixvivia.Charis.Tools;
-  using de.ixvivia.Charis.Watson;
   using de.ixvivia.Charis.Interfaces;
   using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 

@@ -1,7 +1,6 @@
 using de.ixvivia.Charis.Objects;
 using System;
 using de.ixvivia.Charis.Objects.Attributes;
-using de.ixvivia.Charis.Tools.Normalization;
 
 namespace de.ixvivia.FirewallManager.Objects.DataObjects
 {

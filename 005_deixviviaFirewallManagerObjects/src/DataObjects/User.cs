@@ -2,7 +2,6 @@ using de.ixvivia.Charis.Objects;
 using System;
 using System.Collections.Generic;
 using de.ixvivia.Charis.Objects.Attributes;
-using de.ixvivia.Charis.Tools.Normalization;
 
 namespace de.ixvivia.FirewallManager.Objects.DataObjects
 {

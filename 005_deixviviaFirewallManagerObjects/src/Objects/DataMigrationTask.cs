@@ -10,6 +10,8 @@ using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.FirewallManager.Objects.DataObjects;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using SqlHelper = de.ixvivia.Charis.Objects.SqlHelper;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.FirewallManager.Objects.Objects
 {
@@ -119,7 +121,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
 				this.StopQuietMode();
 				// Logging runs in the finally block, so the duration is recorded even when loading
 				// throws.
-				Logging.LogDuration(MethodBase.GetCurrentMethod(), start, this.ToString());
+				Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), start, this.ToString());
 			}
 		}
 

@@ -12,6 +12,8 @@ using de.ixvivia.Charis.Tools;
 using System.Linq;
 using de.ixvivia.FirewallManager.Objects.DataObjects;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using SqlHelper = de.ixvivia.Charis.Objects.SqlHelper;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.FirewallManager.Objects.Objects
 {
@@ -198,7 +200,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
 			{
 				// Reset change triggers.
 				this.StopQuietMode();
-				Logging.LogDuration(MethodBase.GetCurrentMethod(), start, this.ToString());
+				Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), start, this.ToString());
 			}
 		}
 

@@ -10,6 +10,8 @@ using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.FirewallManager.Objects.Names;
+using Attributes = de.ixvivia.FirewallManager.Objects.Names.Attributes;
+using Process = System.Diagnostics.Process;
 
 namespace de.ixvivia.FirewallManager.Objects.Objects {
 	public class Firewallregel : FirewallregelBase, IFirewallregel {

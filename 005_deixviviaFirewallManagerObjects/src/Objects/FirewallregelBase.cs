@@ -7,23 +7,16 @@ using System.Data.Common;
 using System.Linq;
 using System.Globalization;
 using de.ixvivia.Charis.Conf;
-using de.ixvivia.Charis.AdminConsole;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Values;
-using de.ixvivia.Charis.Objects.Process;
 using de.ixvivia.Charis.Objects.DataObjects;
-using de.ixvivia.Charis.Objects.GeneratedCode;
-using de.ixvivia.Charis.Version;
-using de.ixvivia.Charis.UserManagement;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.FirewallManager.Conf;
 using de.ixvivia.FirewallManager.Objects;
-using de.ixvivia.FirewallManager.Interfaces;
-using de.ixvivia.FirewallManager.ExterneSysteme;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.FirewallManager.Objects.Objects
 {
@@ -542,7 +535,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
             {
                 StopQuietMode();
                 // The duration is logged in finally, so failed loads are timed too.
-                Logging.LogDuration(System.Reflection.MethodBase.GetCurrentMethod(), start, ToString());
+                Tracing.Log.LogDuration(System.Reflection.MethodBase.GetCurrentMethod(), start, ToString());
             }
         }
 

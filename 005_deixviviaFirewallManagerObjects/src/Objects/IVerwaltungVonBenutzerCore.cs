@@ -6,6 +6,7 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Values;
+using User = de.ixvivia.Charis.Objects.Objects.User;
 
 /// <summary>
 /// Derived user list with its display text, and open, add and delete operations; unlike the others

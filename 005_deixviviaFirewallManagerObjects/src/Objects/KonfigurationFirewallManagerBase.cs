@@ -7,6 +7,7 @@ using Abstract = de.ixvivia.Charis.Objects.Abstract;
 using Interfaces = de.ixvivia.Charis.Interfaces;
 using SqlHelper = de.ixvivia.Charis.Objects.SqlHelper;
 using Tools = de.ixvivia.Charis.Tools;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.FirewallManager.Objects.Objects
 {
@@ -157,7 +158,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
             finally
             {
                 StopQuietMode();
-                Logging.LogDuration(System.Reflection.MethodInfo.GetCurrentMethod(), start, ToString());
+                Tracing.Log.LogDuration(System.Reflection.MethodInfo.GetCurrentMethod(), start, ToString());
             }
         }
         #endregion

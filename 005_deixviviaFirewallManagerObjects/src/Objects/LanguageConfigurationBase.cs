@@ -20,6 +20,9 @@ using System.Reflection;
 using System.Xml;
 using System.Xml.Serialization;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
+using Language = de.ixvivia.Charis.Objects.Objects.Language;
+using LanguageReference = de.ixvivia.Charis.Objects.Objects.LanguageReference;
 
 /// <summary>
 /// Persistent language configuration: a set of LanguageReference compositions, a base language
@@ -187,7 +190,7 @@ public abstract class LanguageConfigurationBase: Object {
         }
         finally {
             StopQuietMode();
-            Logging.LogDuration(MethodBase.GetCurrentMethod(), startTime, ToString());
+            Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), startTime, ToString());
         }
     }
 

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.FirewallManager.Objects.DataValidations;
 using de.ixvivia.FirewallManager.Objects.Names;
+using Attributes = de.ixvivia.FirewallManager.Objects.Names.Attributes;
 
 namespace de.ixvivia.FirewallManager.Objects.Objects
 {

@@ -10,10 +10,10 @@ using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Objects;
-using de.ixvivia.Charis.Objects.Validations;
 using de.ixvivia.Charis.Tools;
 using System.Data.Common;
 using de.ixvivia.FirewallManager.Objects.DataObjects;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 namespace de.ixvivia.FirewallManager.Objects.Objects
 {
@@ -127,7 +127,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
 			{
 				this.StopQuietMode();
 				// Logged in finally so the duration is recorded even when loading throws.
-				Charis.Conf.Logging.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
+				Charis.Conf.Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
 			}
 		}
 		#region Inits

@@ -4,6 +4,7 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.FirewallManager.Objects.Names;
+using Attributes = de.ixvivia.FirewallManager.Objects.Names.Attributes;
 
 // ReSharper disable once CheckNamespace
 

@@ -10,6 +10,8 @@ using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using SqlHelper = de.ixvivia.Charis.Objects.SqlHelper;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 // ReSharper disable once CheckNamespace
 
@@ -136,7 +138,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
 				StopQuietMode();
 				// The duration is logged even if loading throws, because it sits in the finally
 				// block.
-				Logging.LogDuration(MethodBase.GetCurrentMethod(), started, ToString());
+				Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), started, ToString());
 			}
 		}
 

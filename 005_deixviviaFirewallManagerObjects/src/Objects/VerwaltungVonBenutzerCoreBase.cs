@@ -15,6 +15,8 @@ using de.ixvivia.Charis.Objects;
 using Charis = de.ixvivia.Charis.Objects.Values;
 using ChObjects = de.ixvivia.Charis.Objects.Values;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
+using User = de.ixvivia.Charis.Objects.Objects.User;
 
 namespace de.ixvivia.FirewallManager.Objects.Objects
 {
@@ -328,7 +330,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
             {
                 StopQuietMode();
                 // The duration is logged even when loading fails.
-                Logging.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
+                Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
             }
         }
 

@@ -5,13 +5,13 @@ using System.Linq;
 using System.Xml;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Exceptions;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
-using de.ixvivia.Charis.Objects.Connection;
 using de.ixvivia.Charis.Objects.SqlHelper;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
+using User = de.ixvivia.Charis.Objects.Objects.User;
 
 namespace de.ixvivia.FirewallManager.Objects.Objects
 {
@@ -191,7 +191,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
             finally
             {
                 StopQuietMode();
-                Logging.LogDuration(System.Reflection.MethodInfo.GetCurrentMethod(), start, this.ToString());
+                Tracing.Log.LogDuration(System.Reflection.MethodInfo.GetCurrentMethod(), start, this.ToString());
             }
         }
 

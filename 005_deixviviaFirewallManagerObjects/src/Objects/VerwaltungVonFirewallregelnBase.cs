@@ -13,6 +13,8 @@ using System.Xml;
 using System.Data.Common;
 using Serilog;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
+using User = de.ixvivia.Charis.Objects.Objects.User;
 
 namespace de.ixvivia.FirewallManager.Objects.Objects
 {
@@ -934,7 +936,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
             finally
             {
                 StopQuietMode();
-                Logging.LogDuration(MethodBase.GetCurrentMethod(), startOn, ToString(), null);
+                Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), startOn, ToString(), null);
             }
         }
     }

@@ -13,6 +13,8 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
+using User = de.ixvivia.Charis.Objects.Objects.User;
 
 namespace de.ixvivia.FirewallManager.Objects.Objects
 {
@@ -127,7 +129,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
 			{
 				StopQuietMode();
 				// In finally, so the duration is logged even when loading fails.
-				Charis.Conf.Logging.LogDuration(MethodBase.GetCurrentMethod(), start, ToString(),default);
+				Charis.Conf.Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), start, ToString(),default);
 			}
 		}
 

@@ -15,6 +15,8 @@ using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
+using User = de.ixvivia.Charis.Objects.Objects.User;
 
 /// <summary>
 /// Persistent list entry for server administration: holds a search term, an organisation and an
@@ -202,7 +204,7 @@ public abstract class VerwaltungVonServerBase : de.ixvivia.Charis.Objects.Abstra
         {
             StopQuietMode();
 
-            Logging.LogDuration(MethodInfo.GetCurrentMethod(), start, ToString());
+            Tracing.Log.LogDuration(MethodInfo.GetCurrentMethod(), start, ToString());
         }
     }
 

@@ -12,6 +12,9 @@ using de.ixvivia.Charis.Objects;
 using de.ixvivia.FirewallManager.Objects.DataObjects;
 using System.Data.Common;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Tracing = de.ixvivia.Charis.Conf.Tracing;
+using User = de.ixvivia.Charis.Objects.Objects.User;
+using Language = de.ixvivia.Charis.Objects.Objects.Language;
 
 namespace de.ixvivia.FirewallManager.Objects.Objects
 {
@@ -120,7 +123,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
 					StopQuietMode();
 					// The duration is logged in finally, so it is also written when base.DeepLoad
 					// or the checks throw.
-					Logging.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
+					Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
 				}
 		}
 

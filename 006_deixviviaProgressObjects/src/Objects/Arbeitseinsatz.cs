@@ -2,7 +2,6 @@ using System;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Partials;
 
 namespace de.ixvivia.Progress.Objects.Objects
 {

@@ -4,13 +4,10 @@ using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
-using de.ixvivia.Charis.Tools.Npfc;
-using de.ixvivia.Charis.Tools.SystemExtensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.Common;
-using static de.ixvivia.Charis.Tools.Npfc.ListExtension;
 using de.ixvivia.Charis.Tools;
 
 namespace de.ixvivia.Progress.Objects.Objects

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Conf;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using EMailPostfach = de.ixvivia.Assist.Objects.Objects.EMailPostfach;
 
 namespace de.ixvivia.Progress.Objects.Objects
 {

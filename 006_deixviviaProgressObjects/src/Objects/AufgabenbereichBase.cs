@@ -11,6 +11,7 @@ using System.Linq;
 using System.Reflection;
 using System.Xml;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using SqlHelper = de.ixvivia.Charis.Objects.SqlHelper;
 
 namespace de.ixvivia.Progress.Objects.Objects
 {

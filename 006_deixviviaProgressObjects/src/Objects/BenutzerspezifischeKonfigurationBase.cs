@@ -1,4 +1,5 @@
 using de.ixvivia.Charis.Objects.Abstract;
+using de.ixvivia.Charis.Objects.Objects;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
@@ -10,6 +11,8 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using System.Xml;
+using Abstract = de.ixvivia.Charis.Objects.Abstract;
+using Object = System.Object;
 
 namespace de.ixvivia.Progress.Objects.Objects
 {

@@ -1,3 +1,5 @@
+using de.ixvivia.Charis.Objects.Objects;
+
 namespace de.ixvivia.Progress.Objects.Objects
 {
 
@@ -123,11 +125,23 @@ namespace de.ixvivia.Progress.Objects.Objects
         string Erledigen(Charis.Interfaces.IObjectAdministration admin);
     }
 
+    interface IAufgabenbereich
+    {
+    }
+
+    interface IBenutzerspezifischeKonfiguration
+    {
+    }
+
     interface IEMailPostfach
     {
         void BezeichnungChanged(string previousValue, string newValue);
         void ServernameChanged(string previousValue, string newValue);
         void BenutzernameChanged(string previousValue, string newValue);
+    }
+
+    interface IKonfigurationProgress
+    {
     }
 
     /// <summary>

@@ -4,14 +4,9 @@ using System.Xml;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
-using de.ixvivia.Charis.Objects.Extensions;
-using de.ixvivia.Charis.Objects.Matching;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
-using de.ixvivia.Charis.Objects.Xml;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.Charis.Tools.Extensions;
-using de.ixvivia.Progress.Objects.Attributes;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using XmlWriter = System.Xml.XmlWriter;
 

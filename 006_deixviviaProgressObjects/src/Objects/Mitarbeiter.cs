@@ -2,8 +2,6 @@ using System;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Progress.Objects.Objects;
-using de.ixvivia.Progress.Interfaces;
-using de.ixvivia.Charis.Exceptions;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Objects.SqlHelper;

@@ -10,8 +10,9 @@ using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.Charis.Tools.Utils;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Ansprechperson = de.ixvivia.Share.Objects.Objects.Ansprechperson;
+using Anschrift = de.ixvivia.Share.Objects.Objects.Anschrift;
 
 namespace de.ixvivia.Progress.Objects.Objects
 {

@@ -7,6 +7,7 @@ using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Progress.Objects.Names;
 using Serilog;
+using EMailPostfach = de.ixvivia.Assist.Objects.Objects.EMailPostfach;
 
 namespace de.ixvivia.Progress.Objects.Objects
 {

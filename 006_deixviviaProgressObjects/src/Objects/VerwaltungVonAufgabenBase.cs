@@ -2,6 +2,7 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
+using de.ixvivia.Charis.Objects.Objects;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Tools;

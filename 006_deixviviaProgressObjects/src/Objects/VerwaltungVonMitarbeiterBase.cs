@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using de.ixvivia.Charis.Objects;
+using de.ixvivia.Charis.Objects.Objects;
 using de.ixvivia.Charis.Tools;
 
 namespace de.ixvivia.Progress.Objects.Objects

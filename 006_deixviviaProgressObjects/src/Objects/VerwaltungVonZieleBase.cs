@@ -2,6 +2,7 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
+using de.ixvivia.Charis.Objects.Objects;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using System;
@@ -11,6 +12,7 @@ using System.Linq;
 using System.Reflection;
 using System.Xml;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using SqlHelper = de.ixvivia.Charis.Objects.SqlHelper;
 
 namespace de.ixvivia.Progress.Objects.Objects
 {

@@ -209,7 +209,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
 
     private void addWidgetCore(string? projectName, FormViewWidget widget)
     {
-      widgetsContent.AppendLine($"{SourceCodeSettings.GetIndetation(indentationLevel)}<!-- {widget.AsString} for {widget.Attribute?.TechnicalName} -->");
+      widgetsContent.AppendLine($"{SourceCodeSettings.GetIndetation(indentationLevel)}<!-- {widget} for {widget.Attribute?.TechnicalName} -->");
       widgetsContent.AppendLine(generateWidget(indentationLevel, projectName, widget));
     }
 
@@ -428,7 +428,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
 
     private void addLabel(FormViewWidget widget)
     {
-      widgetsContent.AppendLine($"{SourceCodeSettings.GetIndetation(indentationLevel)}<!-- {widget.AsString} for {widget.Attribute?.TechnicalName} -->");
+      widgetsContent.AppendLine($"{SourceCodeSettings.GetIndetation(indentationLevel)}<!-- {widget} for {widget.Attribute?.TechnicalName} -->");
       // A single-value reference with a details form renders its label as a link that opens the
       // details form for the referenced object. The lambda returns early when the reference is
       // null. The details form id is written in N format, with no hyphens, while widget ids use D

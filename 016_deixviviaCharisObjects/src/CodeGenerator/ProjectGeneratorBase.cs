@@ -93,23 +93,27 @@ public abstract class ProjectGeneratorBase
     }
 
     /// <summary>
-    /// Walks every file in folder and its subfolders. Nothing happens when either text is null or
-    /// empty.
+    /// Walks every file in folder and, unless includeSubFolders is false, its subfolders. Nothing
+    /// happens when either text is null or empty.
     /// </summary>
     public void AdjustContentInFolder(string folderPath, string oldContent, string newContent,
-        bool ignoreCase = false)
+        bool ignoreCase = false, bool includeSubFolders = true)
     {
         if(string.IsNullOrEmpty(oldContent)) return;
         if(string.IsNullOrEmpty(newContent)) return;
         var directory = new DirectoryInfo(folderPath);
         foreach (var file in directory.GetFiles())
             this.AdjustContentInFile(file.FullName, oldContent, newContent, ignoreCase);
+        if (!includeSubFolders) return;
         foreach (var subDirectory in directory.GetDirectories())
             this.AdjustContentInFolder(subDirectory.FullName, oldContent, newContent, ignoreCase);
     }
 
+    /// <summary>
+    /// includeSubFolders mirrors AdjustContentInFolder for callers naming it; a file has none.
+    /// </summary>
     public void AdjustContentInFile(string filePath, string oldContent, string newContent,
-        bool ignoreCase = false)
+        bool ignoreCase = false, bool includeSubFolders = false)
     {
         if(string.IsNullOrEmpty(oldContent)) return;
         if(string.IsNullOrEmpty(newContent)) return;

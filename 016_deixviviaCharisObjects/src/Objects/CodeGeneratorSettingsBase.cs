@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Xml;
 using de.ixvivia.Charis.Conf;
+using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.DataObjects;

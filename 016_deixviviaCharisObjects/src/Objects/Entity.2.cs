@@ -43,6 +43,15 @@ namespace de.ixvivia.Charis.Objects.Objects
 			result.AppendLine("}");
 			return result.ToString();
 		}
+		/// <summary>
+		/// The data object derives from the data object of the super class: SuperClass
+		/// "de.ixvivia.Charis.Objects.Objects.User" gives "de.ixvivia.Charis.Objects.DataObjects.User".
+		/// </summary>
+		private string getDataObjectSuperClass()
+		{
+			return SuperClass.Replace(".Objects.Objects.", ".Objects.DataObjects.");
+		}
+
 		private string sourceCodeForPocoProperties()
 		{
 			var result = new StringBuilder();

@@ -123,7 +123,7 @@ namespace de.ixvivia.Charis.Objects.Objects
     /// Blank values are dropped. A line break goes only between entries, never before the first
     /// one, and each level indents two spaces, so level 2 gives four spaces.
     /// </summary>
-    private void append(StringBuilder sb, string value, int indentationLevel)
+    private void append(StringBuilder sb, string value, int indentationLevel = 0)
     {
       if(string.IsNullOrWhiteSpace(value)) return;
       if (sb.Length > 0) sb.AppendLine();
@@ -360,6 +360,20 @@ namespace de.ixvivia.Charis.Objects.Objects
       return baseList.Where(x => x.Transient == true)
                      .Where(x => x.IsSingleValue())
                      .OrderBy(x => x.SortKey).ToList();
+    }
+
+    /// <summary>
+    /// The attributes a checkbox group sets when it creates an object of this entity: the owner
+    /// reference (the inverse of the widget's list attribute) and the target attribute.
+    /// </summary>
+    private IList<Attribute>? getCheckboxGroupAttributes()
+    {
+      return FormViewWidget.AllCheckboxGroupWidgetsForSource(this)?
+        .SelectMany(x => new[] { x.Attribute?.InverseAttribute, x.TargetAttribute })
+        .Where(x => x != null)
+        .Cast<Attribute>()
+        .Distinct()
+        .ToList();
     }
 
     private IList<Attribute>? getAllAttributes()

@@ -330,5 +330,321 @@ namespace de.ixvivia.Charis.Objects.Objects
             attribute.WriteToDatabase();
             return attribute;
         }
+
+        #region callbacks
+
+        /// <summary>
+        /// The technical name follows the name until it is given by hand, as for attributes.
+        /// </summary>
+        public void NameChanged(string previousValue, string newValue)
+        {
+            TechnicalName = TechnicalName.TechnicalName(previousValue, newValue);
+        }
+
+        /// <summary>
+        /// The plural name is display text only; nothing is derived from it.
+        /// </summary>
+        public void NameForPluralChanged(string previousValue, string newValue)
+        {
+        }
+
+        /// <summary>
+        /// A technical name cleared to empty is rebuilt from Name. The table name follows the
+        /// technical name while it is empty or still equal to the previous technical name.
+        /// </summary>
+        public void TechnicalNameChanged(string previousValue, string newValue)
+        {
+            if (string.IsNullOrEmpty(newValue)) TechnicalName = Name?.TechnicalName();
+            if (string.IsNullOrEmpty(DatabaseTableName) || DatabaseTableName == previousValue) DatabaseTableName = TechnicalName;
+        }
+
+        /// <summary>
+        /// Only model data is copied into the user databases, so copying follows the flag.
+        /// </summary>
+        public void ModelDataChanged(bool? previousValue, bool? newValue)
+        {
+            CopyModelData = newValue;
+        }
+
+        /// <summary>
+        /// Mirrors SortKey like the views do, so hidden entities sort after the others, and greys
+        /// the entity out.
+        /// </summary>
+        public void HiddenChanged(bool? previousValue, bool? newValue)
+        {
+            SortKey = SortKey == null ? null : int.MaxValue - SortKey;
+            UpdateColor();
+        }
+
+        /// <summary>
+        /// The filtered lists and their display strings are computed again on the next read.
+        /// </summary>
+        public void AttributeSearchStringChanged(string previousValue, string newValue)
+        {
+            RefreshDynamicValues();
+        }
+
+        /// <summary>
+        /// Hidden entities are grey; an entity with an invalid attribute is white on red, like the
+        /// attribute itself.
+        /// </summary>
+        public void UpdateColor()
+        {
+            if (Hidden == true)
+            {
+                ForeColor = "DarkGray";
+                BackColor = null;
+            }
+            else if (Attributes?.Any(x => x.IsInvalid()) == true)
+            {
+                ForeColor = "White";
+                BackColor = "Red";
+            }
+            else
+            {
+                ForeColor = null;
+                BackColor = null;
+            }
+        }
+
+        #endregion
+
+        #region lists
+
+        /// <summary>
+        /// A search string keeps the attributes whose name or technical name contains it.
+        /// </summary>
+        public override IList<Attribute> GetFilteredAttributes()
+        {
+            var searchString = AttributeSearchString;
+            return Attributes?.Where(x => string.IsNullOrWhiteSpace(searchString) || contains(x.Name, searchString) || contains(x.TechnicalName, searchString)).ToList();
+        }
+
+        public override string GetFilteredAttributesDisplayString()
+        {
+            return FilteredAttributes?.Count.ToDisplayStringEn();
+        }
+
+        /// <summary>
+        /// Behaviors with an implementation are left out unless IncludeBehaviorsWithImplementation
+        /// is set; a search string works as for attributes.
+        /// </summary>
+        public override IList<Behavior> GetFilteredBehaviors()
+        {
+            var searchString = BehaviorSearchString;
+            return Behaviors?.Where(x => IncludeBehaviorsWithImplementation == true || string.IsNullOrWhiteSpace(x.Implementation))
+                .Where(x => string.IsNullOrWhiteSpace(searchString) || contains(x.Name, searchString) || contains(x.TechnicalName, searchString)).ToList();
+        }
+
+        public override string GetFilteredBehaviorsDisplayString()
+        {
+            return FilteredBehaviors?.Count.ToDisplayStringEn();
+        }
+
+        private static bool contains(string text, string searchString)
+        {
+            return text?.Contains(searchString, StringComparison.CurrentCultureIgnoreCase) == true;
+        }
+
+        /// <summary>
+        /// The identifying attribute gives the object's text, so it must hold a single value.
+        /// </summary>
+        public override IList<Attribute> GetAllowedValuesForIdentifyingAttribute()
+        {
+            return Attributes?.Where(x => x.IsSingleValue()).ToList();
+        }
+
+        public IList<Attribute> StringAttributes => Attributes?.Where(x => Equals(x.AttributeType, AttributeTypeBase.String)).ToList();
+        public IList<Attribute> ReferenceAttributes => Attributes?.Where(x => x.IsReference == true).ToList();
+        public IList<Attribute> SingleValueReferenceAttributes => Attributes?.Where(x => x.IsSingleValueReference()).ToList();
+
+        /// <summary>
+        /// The back references of a composed child to its owner.
+        /// </summary>
+        public IList<Attribute> OwnerReferenceAttributes => Attributes?.Where(x => x.IsOwnerReference()).ToList();
+
+        #endregion
+
+        /// <summary>
+        /// Two entities with one technical name would give two classes and files of one name.
+        /// </summary>
+        public override string GetErrorMessageForTechnicalName()
+        {
+            if (string.IsNullOrEmpty(TechnicalName)) return null;
+            return ObjectsByValue<Entity>("TechnicalName", TechnicalName, DbSettings).Any(x => !Equals(x, this))
+                ? "This technical name has already been used for another entity."
+                : null;
+        }
+
+        public static bool ExistsWithTechnicalName(string technicalName)
+        {
+            return !string.IsNullOrEmpty(technicalName) && ObjectByValue<Entity>("TechnicalName", technicalName) != null;
+        }
+
+        /// <summary>
+        /// The class of this entity in the objects assembly of the database holding the entity.
+        /// </summary>
+        public Type CodeType => TechnicalName?.CodeType(DbName);
+
+        /// <summary>
+        /// Objects of user entities belong to a user through an Owner attribute referencing User;
+        /// OwnObject and UserObject look them up by it.
+        /// </summary>
+        public bool IsUserObject()
+        {
+            return Attributes?.Any(x => x.TechnicalName == "Owner" && x.ReferencedEntity?.TechnicalName == "User") == true;
+        }
+
+        /// <summary>
+        /// An entity is usable once it can be shown: it has a form view and a table view.
+        /// </summary>
+        public override string AssureUsable(IObjectAdministration admin)
+        {
+            AssureFormView();
+            AssureTableView();
+            RefreshDynamicValues();
+            return null;
+        }
+
+        /// <summary>
+        /// Like AssureFormView: the stored table view is reused, a new one gets the columns of
+        /// the attributes.
+        /// </summary>
+        public TableView AssureTableView()
+        {
+            var tableView = ObjectByValue<TableView>("Entity", Id);
+            if (tableView != null) return tableView;
+            tableView = NewObject<TableView>();
+            tableView.Entity = this;
+            tableView.Hidden = Hidden;
+            tableView.WriteToDatabase();
+            tableView.GenerateColumns();
+            return tableView;
+        }
+
+        #region html template
+
+        /// <summary>
+        /// Writes the XSLT template to the temp folder as TechnicalName.xslt and returns its path.
+        /// The rows are indented to sit inside the template's table.
+        /// </summary>
+        public string GenerateHtmlTemplateFile()
+        {
+            var path = (TechnicalName + ".xslt").GetTempFileFromFileNameWithExtension();
+            System.IO.File.WriteAllBytes(path, generateHtmlTemplate("          "));
+            return path;
+        }
+
+        /// <summary>
+        /// An embedded reference of ownerEntity shown as a table of this entity's values, one row
+        /// per object: a multi-valued reference's element holds one child element per object.
+        /// Back references to the owner are left out.
+        /// </summary>
+        public string GenerateHtmlTemplateHorizontalTable(Entity ownerEntity, string attributeName)
+        {
+            var attribute = ownerEntity?.Attributes?.FirstOrDefault(x => x.TechnicalName == attributeName);
+            var rows = attribute?.IsSingleValue() == true ? attributeName : attributeName + "/*";
+            var columns = Attributes?.Where(x => !x.IsIncomplete() && !x.IsInherited() && !x.IsOwnerReference()).ToList() ?? new List<Attribute>();
+            var header = string.Concat(columns.Select(x => $"<th>{x.Name}</th>"));
+            var cells = string.Concat(columns.Select(x => $"<td><xsl:value-of select=\"{x.TechnicalName}\"/></td>"));
+            return $"<table><tr>{header}</tr><xsl:for-each select=\"{rows}\"><tr>{cells}</tr></xsl:for-each></table>";
+        }
+
+        /// <summary>
+        /// Entities whose template is missing or older than one of their attributes.
+        /// </summary>
+        public static IList<Entity> GetWithOutdatedHtmlTemplate()
+        {
+            return AllObjects<Entity>().Where(x => !x.IsIncomplete())
+                .Where(x => x.HtmlTemplate == null || x.Attributes?.Any(y => y.UpdatedOn > x.HtmlTemplate.UpdatedOn) == true).ToList();
+        }
+
+        public void AssureHtmlTemplate(int step, int max, BackgroundWorker worker)
+        {
+            worker?.ReportProgress(step.PercentageFrom(max), $"HTML template for {this}");
+            HtmlTemplate_AsFilePath = GenerateHtmlTemplateFile();
+            WriteToDatabase();
+        }
+
+        #endregion
+
+        #region xml
+
+        /// <summary>
+        /// Writes the entity to the model folder as TechnicalName.xml, in the form
+        /// AdministrationOfEntities exports and imports.
+        /// </summary>
+        public override string ExportAsXml(IObjectAdministration admin)
+        {
+            message = null;
+            admin.Await(exportAsXml);
+            return message;
+        }
+
+        private void exportAsXml(BackgroundWorker worker)
+        {
+            var path = System.IO.Path.Combine(SourceCodeSettings.ModelFolder, TechnicalName + ".xml");
+            System.IO.Directory.CreateDirectory(SourceCodeSettings.ModelFolder);
+            using (var writer = XmlWriter.Create(path, new XmlWriterSettings { Indent = true, Encoding = new UTF8Encoding(false) }))
+            {
+                writer.WriteStartElement(nameof(Entity));
+                WriteXml(writer);
+                writer.WriteEndElement();
+            }
+            message = $"exported to {path}";
+        }
+
+        /// <summary>
+        /// Reads an entity file as ExportAsXml writes it, the entity being the root element.
+        /// </summary>
+        public override string UpdateFromXml(IObjectAdministration admin, ParameterForFile parameter)
+        {
+            currentFile = parameter?.File;
+            if (currentFile == null) return "no file selected";
+            admin.Await(updateFromXml);
+            RefreshDynamicValues();
+            return null;
+        }
+
+        private void updateFromXml(BackgroundWorker worker)
+        {
+            var document = new XmlDocument();
+            document.Load(currentFile.GetLocalCopySync());
+            UpdateFromXml(document.DocumentElement);
+            WriteToDatabase(true);
+        }
+
+        /// <summary>
+        /// Adds the attributes of an entity file in the legacy model format as new attributes.
+        /// </summary>
+        public override string AddAttributesFromXml(IObjectAdministration admin, ParameterForFile parameter)
+        {
+            currentFile = parameter?.File;
+            if (currentFile == null) return "no file selected";
+            message = null;
+            admin.Await(addAttributesFromXml);
+            RefreshDynamicValues();
+            return message;
+        }
+
+        /// <summary>
+        /// Elements that only name a referenced attribute by its Loid carry no TechnicalName and
+        /// are skipped.
+        /// </summary>
+        private void addAttributesFromXml(BackgroundWorker worker)
+        {
+            var document = new XmlDocument();
+            document.Load(currentFile.GetLocalCopySync());
+            var count = 0;
+            foreach (XmlNode node in document.GetElementsByTagName("Attribute"))
+            {
+                if (node.GetChildNodeValue("TechnicalName") == null) continue;
+                NewComposition<Attribute>("Entity").UpdateFromCanotisBosAttributeNode(node);
+                count++;
+            }
+            message = $"{count} attributes added";
+        }
+
+        #endregion
     }
 }

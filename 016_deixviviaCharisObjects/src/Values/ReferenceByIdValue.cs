@@ -6,6 +6,7 @@ using System.Linq;
 using Abstract;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using Conf;
+using de.ixvivia.Charis.Tools;
 using Tracing = de.ixvivia.Charis.Conf.Tracing;
 
 //Value representing a reference from the owner to another

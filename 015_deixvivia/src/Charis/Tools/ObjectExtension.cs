@@ -133,5 +133,27 @@ namespace de.ixvivia.Charis.Tools
 
             return obj1.Equals(obj2);
         }
+
+        /// <summary>
+        /// The value itself, for callers that know it is set; null throws.
+        /// </summary>
+        public static T AsNotNull<T>(this T value) where T : class
+        {
+            return value ?? throw new ArgumentNullException(nameof(value));
+        }
+
+        public static List<T> ToSingleEntryList<T>(this T value)
+        {
+            return new List<T> { value };
+        }
+
+        /// <summary>
+        /// Formats a time of day with a DateTime format such as "HH:mm", which TimeSpan.ToString
+        /// does not accept.
+        /// </summary>
+        public static string AsString(this TimeSpan value, string format)
+        {
+            return DateTime.MinValue.Add(value).ToString(format);
+        }
     }
 }
