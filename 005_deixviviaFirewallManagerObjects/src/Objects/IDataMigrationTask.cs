@@ -1,0 +1,8 @@
+namespace de.ixvivia.FirewallManager.Objects.Objects;
+
+/// <summary>
+/// DataMigrationTask has no change hooks, value methods or commands of its own.
+/// </summary>
+internal interface IDataMigrationTask
+{
+}
