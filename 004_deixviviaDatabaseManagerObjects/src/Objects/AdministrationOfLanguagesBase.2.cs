@@ -78,7 +78,7 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
         public virtual string SpracheInSprachenAnlegen(IObjectAdministration admin)
         {
             // Returns null so the screen shows no message after adding.
-            admin.AddRow("Sprachen", attention: true);
+            admin.AddRow("Sprachen", activate: true);
             return null;
         }
 

@@ -2,6 +2,7 @@ using System.Data.Common;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Tools;
+using de.ixvivia.DatabaseManager.Objects.Translations;
 
 namespace de.ixvivia.DatabaseManager.Objects.Objects;
 

@@ -7,8 +7,6 @@ using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.DatabaseManager.Objects.DataObjects;
-using SqlHelper = de.ixvivia.Charis.Objects.SqlHelper;
-using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.DatabaseManager.Objects.Objects;
 
@@ -329,9 +327,9 @@ public abstract class ColumnConfigurationBase : Object
         XmlWriterExtension.WriteElement(writer, "TableViewName", TableViewName);
     }
 
-    public DataObjects.ColumnConfiguration ToDataObject()
+    public ColumnConfiguration ToDataObject()
     {
-        return new DataObjects.ColumnConfiguration
+        return new ColumnConfiguration
         {
             Id = Id,
             Loid = Loid,
@@ -348,7 +346,7 @@ public abstract class ColumnConfigurationBase : Object
         };
     }
 
-    public void UpdateFromDataObject(DataObjects.ColumnConfiguration from)
+    public void UpdateFromDataObject(ColumnConfiguration from)
     {
         // Id and SortKey are not taken from the data record, unlike ToDataObject which copies them
         // out, so a round trip keeps this object's own Id and SortKey.

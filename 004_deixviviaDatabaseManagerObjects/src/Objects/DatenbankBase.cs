@@ -569,38 +569,38 @@ order by
         /// </summary>
         public static string BuildSelectStatementUsingLike(string columnName, object value)
         {
-            return BuildSelectStatement(typeof(Datenbank), new LikeCondition(columnName, value as string), useOuterJoins: false);
+            return BuildSelectStatement(typeof(Datenbank), new LikeCondition(columnName, value as string), distinct: false);
         }
 
         public static string BuildSelectStatement(string columnName, object value)
         {
-            return BuildSelectStatement(typeof(Datenbank), new EqualCondition(new EqualColumn(columnName), value), useOuterJoins: false);
+            return BuildSelectStatement(typeof(Datenbank), new EqualCondition(new EqualColumn(columnName), value), distinct: false);
         }
 
         public static string BuildSelectStatement(SqlCondition condition)
         {
-            return BuildSelectStatement(typeof(Datenbank), condition, (OrderByColumn)null, useOuterJoins: false);
+            return BuildSelectStatement(typeof(Datenbank), condition, (OrderByColumn)null, distinct: false);
         }
 
         public static string BuildSelectStatement(SqlCondition condition, OrderByColumn orderByColumns)
         {
-            return BuildSelectStatement(typeof(Datenbank), condition, orderByColumns, null, useOuterJoins: false);
+            return BuildSelectStatement(typeof(Datenbank), condition, orderByColumns, null, distinct: false);
         }
 
         public static string BuildSelectStatement(SqlCondition condition, OrderByColumn orderByColumns, string name)
         {
-            return BuildSelectStatement(typeof(Datenbank), condition, orderByColumns == null ? null : new[] { orderByColumns }, name, useOuterJoins: false);
+            return BuildSelectStatement(typeof(Datenbank), condition, orderByColumns == null ? null : new[] { orderByColumns }, name, distinct: false);
         }
 
         public static string BuildSelectStatement(SqlCondition condition, IList<OrderByColumn> orderByColumns)
         {
-            return BuildSelectStatement(typeof(Datenbank), condition, orderByColumns, null, useOuterJoins: false);
+            return BuildSelectStatement(typeof(Datenbank), condition, orderByColumns, null, distinct: false);
         }
 
 
         public static string BuildSelectStatement(SqlCondition condition, IList<OrderByColumn> orderByColumns, string tableNameInSql)
         {
-            return BuildSelectStatement(typeof(Datenbank), condition, orderByColumns, tableNameInSql, useOuterJoins: false);
+            return BuildSelectStatement(typeof(Datenbank), condition, orderByColumns, tableNameInSql, distinct: false);
         }
 
         #endregion Query Statements

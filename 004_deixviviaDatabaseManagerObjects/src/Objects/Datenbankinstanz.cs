@@ -189,7 +189,7 @@ public class Datenbankinstanz : DatenbankinstanzBase, IDatenbankinstanz
         // Await finishes.
         userMessage = restoredUserRoles == null || !restoredUserRoles.Any()
             ? null
-            : "The following user access rights have been restored:" + Environment.NewLine + restoredUserRoles.ToSeparatedString(", ");
+            : "The following user access rights have been restored:" + Environment.NewLine + restoredUserRoles.Select(x => x.ToString()).ToSeparatedString(", ");
     }
 
     private void sicherungErstellen(BackgroundWorker worker, object obj)

@@ -822,13 +822,13 @@ order by
         /// <summary>Generates a sql select statement for selecting all Datenbankinstanz objects filtered and ordered using SqlCondition and OrderByColumn </summary> 
         public static string BuildSelectStatement(SqlCondition condition, OrderByColumn orderByColumns)
         {
-            return BuildSelectStatement(typeof(Datenbankinstanz), condition, orderByColumns, null, null);
+            return BuildSelectStatement(typeof(Datenbankinstanz), condition, orderByColumns, null, false);
         }
 
         /// <summary>Generates a sql select statement for selecting all Datenbankinstanz objects filtered and ordered using SqlCondition and OrderByColumn </summary> 
         public static string BuildSelectStatement(SqlCondition condition, OrderByColumn orderByColumns, String name)
         {
-            return BuildSelectStatement(typeof(Datenbankinstanz), condition, orderByColumns: orderByColumns == null ? null : new[]{orderByColumns}, name: name);
+            return BuildSelectStatement(typeof(Datenbankinstanz), condition, orderByColumns: orderByColumns == null ? null : new[]{orderByColumns}, tableNameInSql: name);
         }
         
         /// <summary>Generates a sql select statement for selecting all Datenbankinstanz objects filtered by a given column with equal and its value. A null value leads to IS NULL statement. </summary> 

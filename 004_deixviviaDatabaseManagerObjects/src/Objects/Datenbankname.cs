@@ -101,7 +101,7 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
             Database.ImportBacPacAndRestoreUserRoles(parameter.Zugangsdaten?.CreateDatabaseConnection(server, instanceName), parameter.Zieldatenbankname, parameter.Dateiname, out var restoredUserRoles);
             userMessage = restoredUserRoles == null || !restoredUserRoles.Any()
                 ? null
-                : "The following user access rights have been restored:" + Environment.NewLine + restoredUserRoles.ToSeparatedString(", ");
+                : "The following user access rights have been restored:" + Environment.NewLine + restoredUserRoles.Select(x => x.ToString()).ToSeparatedString(", ");
         }
 
         private void sicherungErstellen(BackgroundWorker worker, object obj)

@@ -170,13 +170,10 @@ public partial class Datenbanksicherung : DatenbanksicherungBase, IDatenbanksich
         }
         else
         {
-            // In this branch the file name is passed without a folder, unlike the other two
-            // branches.
             string? filePath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
             if (!string.IsNullOrEmpty(filePath))
             {
-                Log.Information($"{MethodBase.GetCurrentMethod()?.Fullname()}, {ToFullString()}: {filename}");
-                Database.CreateBacPac(sourceCon, database, filename);
+                createBacPac(sourceCon, filePath, database, filename);
             }
             else
             {

@@ -333,8 +333,8 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects {
 			base.WriteSingleValueCompositions();
 			// Writes only the compositions' own rows here; their nested compositions are left to
 			// their own write cycle.
-			this.Wiederholungsintervall?.WriteToDatabase(includingCompositions: false);
-			this.Zugangsdaten?.WriteToDatabase(includingCompositions: false);
+			this.Wiederholungsintervall?.WriteToDatabase(useComposition: false);
+			this.Zugangsdaten?.WriteToDatabase(useComposition: false);
 		}
 
 		protected override void DeleteCompositions() {
@@ -652,31 +652,31 @@ order by
 		/// A value that is not a string is passed on as null.
 		/// </summary>
 		public static string BuildSelectStatementUsingLike(string columnName, object? value) {
-			return BuildSelectStatement(typeof(Datenbanksicherung), new LikeCondition(columnName, value as string), allowAnyOrder: false);
+			return BuildSelectStatement(typeof(Datenbanksicherung), new LikeCondition(columnName, value as string), distinct: false);
 		}
 		
 		public static string BuildSelectStatement(string columnName, object? value) {
-			return BuildSelectStatement(typeof(Datenbanksicherung), new EqualCondition(new EqualColumn(columnName), value), allowAnyOrder: false);
+			return BuildSelectStatement(typeof(Datenbanksicherung), new EqualCondition(new EqualColumn(columnName), value), distinct: false);
 		}
 		
 		public static string BuildSelectStatement(SqlCondition condition) {
-			return BuildSelectStatement(typeof(Datenbanksicherung), condition, orderByColumns: null, allowAnyOrder: false);
+			return BuildSelectStatement(typeof(Datenbanksicherung), condition, orderByColumns: null, distinct: false);
 		}
 		
 		public static string BuildSelectStatement(SqlCondition condition, OrderByColumn? orderByColumns) {
-			return BuildSelectStatement(typeof(Datenbanksicherung), condition, orderByColumns, tableNameInSql: null, allowAnyOrder: false);
+			return BuildSelectStatement(typeof(Datenbanksicherung), condition, orderByColumns, tableNameInSql: null, distinct: false);
 		}
 
 		public static string BuildSelectStatement(SqlCondition condition, OrderByColumn? orderByColumns, string? name) {
-			return BuildSelectStatement(typeof(Datenbanksicherung), condition, orderByColumns == null ? null : new [] {orderByColumns}, name, allowAnyOrder: false);
+			return BuildSelectStatement(typeof(Datenbanksicherung), condition, orderByColumns == null ? null : new [] {orderByColumns}, name, distinct: false);
 		}
 		
 		public static string BuildSelectStatement(SqlCondition condition, IList<OrderByColumn>? orderByColumns) {
-			return BuildSelectStatement(typeof(Datenbanksicherung), condition, orderByColumns, tableNameInSql: null, allowAnyOrder: false);
+			return BuildSelectStatement(typeof(Datenbanksicherung), condition, orderByColumns, tableNameInSql: null, distinct: false);
 		}
 
 		public static string BuildSelectStatement(SqlCondition condition, IList<OrderByColumn>? orderByColumns, string tableNameInSql) {
-			return BuildSelectStatement(typeof(Datenbanksicherung), condition, orderByColumns, tableNameInSql, allowAnyOrder: false);
+			return BuildSelectStatement(typeof(Datenbanksicherung), condition, orderByColumns, tableNameInSql, distinct: false);
 		}
 		#endregion
 	}

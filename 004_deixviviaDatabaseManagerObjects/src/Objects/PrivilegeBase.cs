@@ -256,6 +256,13 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
 		/// </summary>
 		public static IDictionary<string, int> KeyIdMap(string inverseAttributeName = null, object inverseAttributeTarget = null) => ObjectsByParentConditionally(inverseAttributeName, (inverseAttributeTarget as Object)?.Id).Where(x => x.Id != null).ToDictionary(x => $"{x} {x.v_Id.ToTechnicalString()}", x => x.Id ?? 0);
 
+		/// <summary>
+		/// All objects when no parent attribute is named, else those whose parent attribute holds the
+		/// parent's Id.
+		/// </summary>
+		private static IList<Privilege> ObjectsByParentConditionally(string parentAttributeName, int? parentId) =>
+			string.IsNullOrEmpty(parentAttributeName) ? AllObjects<Privilege>() : ObjectsByValue<Privilege>(parentAttributeName, parentId);
+
 		public static IList<Privilege> AllObjects(Charis.Conf.DatabaseSettings settings = null) => AllObjects<Privilege>(settings);
 
 		/// <summary>

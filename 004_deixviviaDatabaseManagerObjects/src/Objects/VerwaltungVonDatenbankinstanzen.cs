@@ -7,6 +7,7 @@ using System.ComponentModel;
 using static System.String;
 using static de.ixvivia.Charis.Tools.ObjectExtension;
 using static de.ixvivia.Charis.Tools.StringExtension;
+using static de.ixvivia.Charis.Tools.IntegerExtension;
 
 namespace de.ixvivia.DatabaseManager.Objects.Objects;
 

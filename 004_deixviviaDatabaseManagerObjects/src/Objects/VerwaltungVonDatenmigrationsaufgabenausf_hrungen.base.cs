@@ -141,8 +141,8 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
 
         protected VerwaltungVonDatenmigrationsaufgabenausführungenBase()
         {
-            // valueRequired false lets Owner stay null when saving.
-            this.v_Owner = new ReferenceByIdValue<User>(this, nameof (Owner), valueRequired: false);
+            // Owner is a plain reference, not a composition.
+            this.v_Owner = new ReferenceByIdValue<User>(this, nameof (Owner), isComposition: false);
         }
 
         public User Owner

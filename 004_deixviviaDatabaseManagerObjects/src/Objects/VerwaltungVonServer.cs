@@ -3,6 +3,7 @@ using CsvHelper;
 using CsvHelper.Configuration;
 using de.ixvivia.Charis.Objects.Abstract;
 using static de.ixvivia.Charis.Tools.StringExtension;
+using static de.ixvivia.Charis.Tools.IntegerExtension;
 
 namespace de.ixvivia.DatabaseManager.Objects.Objects;
 

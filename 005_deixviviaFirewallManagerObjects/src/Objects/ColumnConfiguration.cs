@@ -1,6 +1,7 @@
 //COMPLETE-FILE:COMPLETE means that a complete file gets generated which can be adapted
 //Subsequent generations will not overwrite existing files.
 
+using de.ixvivia.Charis.Objects.Interfaces;
 
 namespace de.ixvivia.FirewallManager.Objects.Objects
 {

@@ -11,8 +11,7 @@ using System.Reflection;
 using System.Xml;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects;
-using SqlHelper = de.ixvivia.Charis.Objects.SqlHelper;
-using Tracing = de.ixvivia.Charis.Conf.Tracing;
+using de.ixvivia.Charis.Objects.Interfaces;
 
 //COMPLETE-FILE:COMPLETE, CUSTOM and NEW gets replaced by GEN.
 //GEN: begin of file generated. if you dont want this file being updated anymore by history remove above key-word.
@@ -115,7 +114,7 @@ public abstract class ColumnConfigurationBase : de.ixvivia.Charis.Objects.Abstra
 		{
 			// Quiet mode ends before the duration is logged, whether or not the block above threw.
 			StopQuietMode();
-			Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), startTime, ToString());
+			Logging.LogDuration(MethodBase.GetCurrentMethod(), startTime, ToString());
 		}
 	}
 

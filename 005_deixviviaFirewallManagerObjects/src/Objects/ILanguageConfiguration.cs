@@ -5,7 +5,6 @@ using de.ixvivia.FirewallManager.Objects.DataObjects;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Values;
-using Language = de.ixvivia.Charis.Objects.Objects.Language;
 
 /// <summary>
 /// Two lists: the languages allowed and those currently active.

@@ -20,9 +20,6 @@ using System.Reflection;
 using System.Xml;
 using System.Xml.Serialization;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
-using Tracing = de.ixvivia.Charis.Conf.Tracing;
-using Language = de.ixvivia.Charis.Objects.Objects.Language;
-using LanguageReference = de.ixvivia.Charis.Objects.Objects.LanguageReference;
 
 /// <summary>
 /// Persistent language configuration: a set of LanguageReference compositions, a base language
@@ -190,7 +187,7 @@ public abstract class LanguageConfigurationBase: Object {
         }
         finally {
             StopQuietMode();
-            Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), startTime, ToString());
+            Logging.LogDuration(MethodBase.GetCurrentMethod(), startTime, ToString());
         }
     }
 

@@ -1,6 +1,7 @@
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
+using de.ixvivia.Charis.Objects.Errors;
 using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
@@ -12,9 +13,6 @@ using System.Linq;
 using System.Xml;
 using Conf = de.ixvivia.Charis.Conf;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
-using Tracing = de.ixvivia.Charis.Conf.Tracing;
-using User = de.ixvivia.Charis.Objects.Objects.User;
-using Privilege = de.ixvivia.Charis.Objects.Objects.Privilege;
 
 namespace de.ixvivia.FirewallManager.Objects.Objects
 {
@@ -99,7 +97,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
             {
                 StopQuietMode();
                 // Logged in finally, so the duration is recorded even when loading fails.
-                Conf.Tracing.Log.LogDuration(System.Reflection.MethodBase.GetCurrentMethod(), startTimestamp, this.ToString());
+                Conf.Logging.LogDuration(System.Reflection.MethodBase.GetCurrentMethod(), startTimestamp, this.ToString());
             }
         }
         

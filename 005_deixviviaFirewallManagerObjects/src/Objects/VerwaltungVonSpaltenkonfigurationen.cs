@@ -4,6 +4,7 @@ using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Values;
+using de.ixvivia.FirewallManager.Objects.Validations;
 
 namespace de.ixvivia.FirewallManager.Objects.Objects
 {

@@ -15,6 +15,7 @@ using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using Tracing = de.ixvivia.Charis.Conf.Tracing;
 using User = de.ixvivia.Charis.Objects.Objects.User;
 using Language = de.ixvivia.Charis.Objects.Objects.Language;
+using LanguageBase = de.ixvivia.Charis.Objects.Objects.LanguageBase;
 
 namespace de.ixvivia.FirewallManager.Objects.Objects
 {

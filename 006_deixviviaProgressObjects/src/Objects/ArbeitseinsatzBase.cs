@@ -141,7 +141,7 @@ namespace de.ixvivia.Progress.Objects.Objects
             {
                 StopQuietMode();
                 // Logging sits in finally, so the duration is written even when loading throws.
-                Charis.Conf.Logging.LogDuration(
+                Charis.Conf.Tracing.Log.LogDuration(
                     System.Reflection.MethodInfo.GetCurrentMethod(),
                     start, ToString());
             }

@@ -23,7 +23,7 @@ namespace de.ixvivia.Progress.Objects.Objects
 			// The date phrase in the body comes from getFälligSeit, which yields null when
 			// ZuErledigenBis is unset, so the sentence then lacks its date part.
 			MailMessage mailMessage = MailUtils.CreateMailMessage(Object.AssureObject<KonfigurationProgress>(), "[" + Product.Name + "] Fällige Aufgabe", "Hallo " + ZugewiesenAn?.Vorname + ",\r\n" + "\r\n" + "die dir zugewiesene Aufgabe \"" + Titel + "\" ist " + getFälligSeit() + " fällig." + "\r\n" + "\r\n" + "Viele Grüße" + "\r\n" + Product.Name, ZugewiesenAn?.EMailAdresse, ErstelltVon?.EMailAdresse);
-			string resultString = postfach.Send(mailMessage);
+			string resultString = postfach.Send(mailMessage, null);
 			// A non-empty result from Send is treated as the error text; the sent date is then
 			// left unset so the reminder can go out again.
 			if (!string.IsNullOrEmpty(resultString))

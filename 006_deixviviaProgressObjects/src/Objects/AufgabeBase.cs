@@ -311,7 +311,7 @@ namespace de.ixvivia.Progress.Objects.Objects
             {
                 StopQuietMode();
                 // The duration is logged in finally, so it is recorded even when loading fails.
-                Logging.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
+                Charis.Conf.Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
             }
         }
 

@@ -86,7 +86,7 @@ namespace de.ixvivia.Progress.Objects.Objects
             {
                 // Runs even on failure. ToString here reads Bezeichnung.
                 StopQuietMode();
-                Logging.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
+                Charis.Conf.Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
             }
         }
 

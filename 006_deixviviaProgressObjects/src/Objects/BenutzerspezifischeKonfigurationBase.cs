@@ -1,3 +1,4 @@
+using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Objects;
 using de.ixvivia.Charis.Objects.SqlHelper;
@@ -103,7 +104,7 @@ namespace de.ixvivia.Progress.Objects.Objects
               StopQuietMode();
               // The duration is logged in the finally block, so it is also written when loading
               // fails.
-              Logging.LogDuration(System.Reflection.MethodBase.GetCurrentMethod(), start, this.ToString());
+              Charis.Conf.Tracing.Log.LogDuration(System.Reflection.MethodBase.GetCurrentMethod(), start, this.ToString());
             }
         }
         #endregion

@@ -83,7 +83,7 @@ namespace de.ixvivia.Progress.Objects.Objects
 			{
 				StopQuietMode();
 				// This runs in finally, so the duration is logged even when loading fails.
-				Logging.LogDuration(MethodBase.GetCurrentMethod(), startTime, ToString());
+				Charis.Conf.Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), startTime, ToString());
 			}
 		}
 

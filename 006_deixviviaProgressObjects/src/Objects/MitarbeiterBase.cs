@@ -110,7 +110,7 @@ namespace de.ixvivia.Progress.Objects.Objects
 			}
 			finally {
 				StopQuietMode();
-				Logging.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
+				Charis.Conf.Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
 			}
 		}
 

@@ -138,7 +138,7 @@ namespace de.ixvivia.Progress.Objects.Objects
             {
                 var newComp = NewComposition<Ansprechperson>("Organisation");
                 newComp.DeepCopyFrom(comp, progressObserver);
-                newComp.Organisation = this as Organisation;
+                newComp.v_Organisation.Id = Id;
                 newComp.WriteToDatabase(true);
             }
         }
@@ -178,7 +178,7 @@ namespace de.ixvivia.Progress.Objects.Objects
             finally
             {
                 StopQuietMode();
-                Logging.LogDuration(MethodBase.GetCurrentMethod(), started, ToString());
+                Charis.Conf.Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), started, ToString());
             }
         }
 
@@ -480,7 +480,7 @@ namespace de.ixvivia.Progress.Objects.Objects
                             // removing it does nothing.
                             toDelete.Remove(comp);
                             comp.UpdateFromXml(childComp);
-                            comp.Organisation = this as Organisation;
+                            comp.v_Organisation.Id = Id;
                             comp.WriteToDatabase(true);
                         }
                         foreach ( var comp in toDelete )

@@ -6,6 +6,7 @@ using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Progress.Objects.Names;
+using Attributes = de.ixvivia.Progress.Objects.Names.Attributes;
 using Serilog;
 using EMailPostfach = de.ixvivia.Assist.Objects.Objects.EMailPostfach;
 

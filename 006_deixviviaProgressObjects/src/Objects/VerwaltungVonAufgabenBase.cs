@@ -281,7 +281,7 @@ namespace de.ixvivia.Progress.Objects.Objects
 			finally
 			{
 				StopQuietMode();
-				LogDuration(MethodBase.GetCurrentMethod(), sysTime1, ToString());
+				Charis.Conf.Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), sysTime1, ToString());
 			}
 		}
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Progress.Objects.Names;
+using Attributes = de.ixvivia.Progress.Objects.Names.Attributes;
 
 namespace de.ixvivia.Progress.Objects.Objects
 {

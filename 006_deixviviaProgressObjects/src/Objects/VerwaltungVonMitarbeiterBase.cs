@@ -157,7 +157,7 @@ namespace de.ixvivia.Progress.Objects.Objects
             {
                 this.StopQuietMode();
 
-                de.ixvivia.Charis.Conf.Logging.LogDuration(System.Reflection.MethodInfo.GetCurrentMethod(), watch, this.ToString());
+                de.ixvivia.Charis.Conf.Tracing.Log.LogDuration(System.Reflection.MethodInfo.GetCurrentMethod(), watch, this.ToString());
             }
         }
 

@@ -111,7 +111,7 @@ namespace de.ixvivia.Progress.Objects.Objects
             {
                 // Quiet mode is ended and the duration is logged even when loading throws.
                 StopQuietMode();
-                Logging.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
+                Charis.Conf.Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
             }
         }
 

@@ -70,7 +70,7 @@ namespace de.ixvivia.Progress.Objects.Objects
             finally
             {
                 StopQuietMode();
-                Logging.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
+                Charis.Conf.Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
             }
         }
 

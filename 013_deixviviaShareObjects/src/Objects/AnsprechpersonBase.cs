@@ -1349,12 +1349,12 @@ namespace de.ixvivia.Share.Objects.Objects
         /// Builds an SQL SELECT statement for all objects of the class where the column with the name specified
         /// contains the value specified using the <c>like</c> operator.
         /// </summary>
-        public static string BuildSelectStatementUsingLike(string columnName, object value) => Object.BuildSelectStatement(typeof(Ansprechperson), new LikeCondition(columnName, value as string), default);
+        public static string BuildSelectStatementUsingLike(string columnName, object value) => Object.BuildSelectStatement(typeof(Ansprechperson), new LikeCondition(columnName, value as string));
         /// <summary>
         /// Builds an SQL SELECT statement for all objects of the class where the column with the name specified
         /// contains the value specified.
         /// </summary>
-        public static string BuildSelectStatement(string columnName, object value) => Object.BuildSelectStatement(typeof(Ansprechperson), new EqualCondition(new EqualColumn(columnName), value), default);
+        public static string BuildSelectStatement(string columnName, object value) => Object.BuildSelectStatement(typeof(Ansprechperson), new EqualCondition(new EqualColumn(columnName), value));
         /// <summary>
         /// Builds SQL SELECT statement from criteria.
         /// </summary>

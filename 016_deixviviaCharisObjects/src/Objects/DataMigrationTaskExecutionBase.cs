@@ -149,6 +149,7 @@ namespace de.ixvivia.Charis.Objects.Objects
             // references
             //
             v_DataMigrationTaskRef = new ReferenceByLoidValue<DataMigrationTask>(this, "DataMigrationTaskRef", false, false);
+            v_DataMigrationTask = new ReferenceByIdValue<DataMigrationTask>(this, "DataMigrationTask", false, false);
 
 
             //
@@ -185,6 +186,14 @@ namespace de.ixvivia.Charis.Objects.Objects
         }
  
         public ReferenceByLoidValue<DataMigrationTask> v_DataMigrationTaskRef { get; } 
+
+        public Objects.DataMigrationTask DataMigrationTask
+        {
+            get { return v_DataMigrationTask._Value; }
+            set { if (!object.Equals(v_DataMigrationTask._Value, value)) v_DataMigrationTask._Value = value; }
+        }
+
+        public ReferenceByIdValue<DataMigrationTask> v_DataMigrationTask { get; }
 
 
         public System.DateTime? ExecutionStartedOn
@@ -275,6 +284,7 @@ namespace de.ixvivia.Charis.Objects.Objects
             // would not be reported.
             if (base.IsAmended()) return true;
             if (v_DataMigrationTaskRef.IsAmended()) return true;
+            if (v_DataMigrationTask.IsAmended()) return true;
             if (v_ExecutionStartedOn.IsAmended()) return true;
             if (v_ExecutionFinishedOn.IsAmended()) return true;
             if (v_Message.IsAmended()) return true;
@@ -285,6 +295,7 @@ namespace de.ixvivia.Charis.Objects.Objects
         {
             base.ReinitValues();
             v_DataMigrationTaskRef.Reinit();
+            v_DataMigrationTask.Reinit();
             v_ExecutionStartedOn.Reinit();
             v_ExecutionFinishedOn.Reinit();
             v_Message.Reinit();
@@ -319,6 +330,7 @@ namespace de.ixvivia.Charis.Objects.Objects
             // Keys absent from value leave the field unchanged. Assignment is quiet, unlike the
             // property setters.
             if (value.ContainsKey("DataMigrationTaskRef")) v_DataMigrationTaskRef.AssignValueQuietly(value["DataMigrationTaskRef"], "DataMigrationTaskRef");
+            if (value.ContainsKey("DataMigrationTask")) v_DataMigrationTask.AssignValueQuietly(value["DataMigrationTask"], "DataMigrationTask");
             if (value.ContainsKey("ExecutionStartedOn")) v_ExecutionStartedOn.AssignValueQuietly(value["ExecutionStartedOn"], "ExecutionStartedOn");
             if (value.ContainsKey("ExecutionFinishedOn")) v_ExecutionFinishedOn.AssignValueQuietly(value["ExecutionFinishedOn"], "ExecutionFinishedOn");
             if (value.ContainsKey("Message")) v_Message.AssignValueQuietly(value["Message"], "Message");
@@ -328,6 +340,7 @@ namespace de.ixvivia.Charis.Objects.Objects
         {
             base.AddUpdateAssignments(assignments);
             AddUpdateAssignment(assignments, "DataMigrationTaskRef"); 
+            AddUpdateAssignment(assignments, "DataMigrationTask");
             AddUpdateAssignment(assignments, "ExecutionStartedOn"); 
             AddUpdateAssignment(assignments, "ExecutionFinishedOn"); 
             AddUpdateAssignment(assignments, "Message"); 
@@ -337,6 +350,7 @@ namespace de.ixvivia.Charis.Objects.Objects
         {
             base.AddUpdateCommandParameters(parameters);
             AddDbParameter(parameters, "DataMigrationTaskRef", v_DataMigrationTaskRef.Loid);
+            AddDbParameter(parameters, "DataMigrationTask", v_DataMigrationTask.Id);
             AddDbParameter(parameters, "ExecutionStartedOn", ExecutionStartedOn);
             AddDbParameter(parameters, "ExecutionFinishedOn", ExecutionFinishedOn);
             // Going through the property rather than v_Message loads Message first when it was
@@ -635,8 +649,8 @@ namespace de.ixvivia.Charis.Objects.Objects
         /// ColumnNames differs from AllColumnNames only by Message, which standard reads skip and
         /// the Message getter loads on demand.
         /// </summary>
-        public static readonly string[] ColumnNames = new string[] { "Id", "Loid", "CreatedOn", "UpdatedOn", "SortKey", "DataMigrationTaskRef", "ExecutionStartedOn", "ExecutionFinishedOn" };
-        public static readonly string[] AllColumnNames = new string[] { "Id", "Loid", "CreatedOn", "UpdatedOn", "SortKey", "DataMigrationTaskRef", "ExecutionStartedOn", "ExecutionFinishedOn", "Message" };
+        public static readonly string[] ColumnNames = new string[] { "Id", "Loid", "CreatedOn", "UpdatedOn", "SortKey", "DataMigrationTaskRef", "DataMigrationTask", "ExecutionStartedOn", "ExecutionFinishedOn" };
+        public static readonly string[] AllColumnNames = new string[] { "Id", "Loid", "CreatedOn", "UpdatedOn", "SortKey", "DataMigrationTaskRef", "DataMigrationTask", "ExecutionStartedOn", "ExecutionFinishedOn", "Message" };
         public static readonly string[] CompositionPropertyNames = new string[] {  };
 
         public static readonly string IdentifyingAttributeName = "";
