@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using de.ixvivia.Charis.Conf;
+using de.ixvivia.Charis.Objects;
+using de.ixvivia.Charis.Objects.Bootstrap;
+
+namespace de.ixvivia.Tests.CharisObjects
+{
+    /// <summary>
+    /// Charis pointed at its own model database (016's Model/charis-model.sql, built and embedded by
+    /// ModelDatabase.targets as a service embeds its model) and at a new SQLite user database, both
+    /// in a temp folder of their own, which Dispose deletes. The settings are static: a test class
+    /// using this belongs to [Collection("CharisConf")].
+    /// </summary>
+    public sealed class CharisDatabase : IDisposable
+    {
+        public const string ProductName = "de.ixvivia.Charis";
+
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "charis-" + Guid.NewGuid().ToString("N"));
+
+        /// <summary>
+        /// With bootstrap the user database is brought in line with the model
+        /// (Bootstrapper.CheckUserDatabase), else it is left empty.
+        /// </summary>
+        public CharisDatabase(bool bootstrap = true)
+        {
+            Directory.CreateDirectory(Folder);
+            Product.Name = ProductName;
+            var model = Path.Combine(Folder, ProductName + ".sqlite3");
+            File.WriteAllBytes(model, ModelDatabaseFile);
+            RuntimeSettings.ApplyModelDatabaseSettings(ProductName, model);
+            RuntimeSettings.ApplyUserDatabaseSettings(new DatabaseSettings(UserDatabaseFile));
+            if (bootstrap)
+            {
+                Bootstrapper.CheckUserDatabase();
+            }
+        }
+
+        /// <summary>The SQLite model database as embedded (a fresh copy on each call).</summary>
+        public static byte[] ModelDatabaseFile
+        {
+            get
+            {
+                using var stream = typeof(CharisDatabase).Assembly.GetManifestResourceStream("modelDatabaseFile");
+                using var bytes = new MemoryStream();
+                stream.CopyTo(bytes);
+                return bytes.ToArray();
+            }
+        }
+
+        public string UserDatabaseFile => Path.Combine(Folder, "user.sqlite3");
+
+        public DatabaseSettings Model => DatabaseSettings.ModelDatabase;
+
+        public DatabaseSettings User => DatabaseSettings.UserDatabase;
+
+        public void Dispose()
+        {
+            DatabaseSettings.InitDatabases((DatabaseSettings)null, null);
+            Product.Name = null;
+            Directory.Delete(Folder, true);
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System.Linq;
+using de.ixvivia.Charis.Objects.Abstract;
+using de.ixvivia.Charis.Objects.Objects;
+using Xunit;
+
+namespace de.ixvivia.Tests.CharisObjects
+{
+    [Collection("CharisConf")]
+    public class PersistentObjectTests
+    {
+        [Fact]
+        public void UserIsSavedLoadedUpdatedAndDeletedWithItsPrivileges()
+        {
+            using var db = new CharisDatabase();
+            var user = User.NewObject();
+            user.FirstName = "Ada";
+            user.UserName = "ada";
+            user.WriteToDatabase();
+            Assert.NotNull(user.Id);
+            Assert.Equal("Ada (ada)", user.Fullname);
+
+            var privilege = user.NewComposition<UserPrivilege>("User");
+            privilege.PrivilegeRef = Privilege.Administrator;
+            privilege.WriteToDatabase();
+
+            // a second user database connection sees the rows: the cache is bypassed by a fresh type
+            Assert.Equal(user.Loid, User.ObjectById(user.Id).Loid);
+            Assert.Equal(user.Id, User.ObjectByLoid(user.Loid).Id);
+            Assert.Equal(user.Id, Object.ObjectByValue<User>("UserName", "ada").Id);
+            Assert.Equal(user.Id, User.ObjectsUsingSql("select x.* from [User] x where x.[FirstName]='Ada'").Single().Id);
+            Assert.Equal("Administrator", UserPrivilege.ObjectsByValue<UserPrivilege>("User", user.Id).Single().PrivilegeRef.Name);
+
+            user.LastName = "Lovelace";
+            user.WriteToDatabase();
+            Assert.Equal("Lovelace", Object.ObjectsByValue<User>("LastName", "Lovelace").Single().LastName);
+
+            user.DeleteInDatabase();
+            Assert.Null(Object.ObjectByValue<User>("UserName", "ada"));
+            Assert.Empty(Object.AllObjects<UserPrivilege>());
+        }
+    }
+}
