@@ -16,7 +16,6 @@ namespace de.ixvivia.Share.Service
 
 		protected override void Run()
 		{
-			base.Run();
 			// Mail is fetched before all communications are refreshed, so the newly fetched mails
 			// are included in the same pass.
 			VerwaltungVonEMailPostfächer.EmailsAbrufen((BackgroundWorker)null);

@@ -26,7 +26,7 @@ namespace de.ixvivia.Tests.CharisObjects
         {
             Directory.CreateDirectory(Folder);
             Product.Name = ProductName;
-            var model = Path.Combine(Folder, ProductName + ".sqlite3");
+            var model = Path.Combine(Folder, "model.sqlite3");
             File.WriteAllBytes(model, ModelDatabaseFile);
             RuntimeSettings.ApplyModelDatabaseSettings(ProductName, model);
             RuntimeSettings.ApplyUserDatabaseSettings(new DatabaseSettings(UserDatabaseFile));
@@ -48,7 +48,8 @@ namespace de.ixvivia.Tests.CharisObjects
             }
         }
 
-        public string UserDatabaseFile => Path.Combine(Folder, "user.sqlite3");
+        /// <summary>Named after the solution, as SourceCodeSettings.SolutionName reads it.</summary>
+        public string UserDatabaseFile => Path.Combine(Folder, ProductName + ".sqlite3");
 
         public DatabaseSettings Model => DatabaseSettings.ModelDatabase;
 

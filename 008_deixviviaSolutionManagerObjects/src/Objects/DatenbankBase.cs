@@ -71,7 +71,7 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
 			// The owner reference is set first and the write uses assure so the credentials row is
 			// stored with its owner index now; without it the overwrite mechanism would not yet
 			// find the object.
-			Zugangsdaten.WriteToDatabase(assure: true); // Assure = true muss hier gesetzt werden, da wir gerade den OwnerIndex einfuegen wir das Objekt sonst für den OverWriteMechanismus noch nicht gefunden wird
+			Zugangsdaten.WriteToDatabase(true); // Assure = true muss hier gesetzt werden, da wir gerade den OwnerIndex einfuegen wir das Objekt sonst für den OverWriteMechanismus noch nicht gefunden wird
 		}
 
 		public override void DeepLoad()

@@ -603,10 +603,12 @@ namespace de.ixvivia.SolutionManager.Objects.Objects {
         public static readonly string TableName = "Datenbankzugangsdaten";
 
         /// <summary>
-        /// The two derived values have no column, so they appear in neither list. Each name must
+        /// The derived value has no column, so it appears in neither list. Each name must
         /// match a key read in UpdateObjectFromPersistentValues and an assignment in
         /// AddUpdateAssignments.
         /// </summary>
+        public static readonly string[] ColumnNames = { "Id", "Loid", "CreatedOn", "UpdatedOn", "SortKey", "ModelldatenbankLösung", "UserdatenbankLösung", "Umzugsquelle", "Umzugsziel", "ModellInKonfigurationSolutionManager", "UserInModellInKonfigurationSolutionManager", "Servername", "Instanzname", "IntegrierteSicherheit", "Benutzername", "Passwort", "Datenbankname", "Datenbank" };
+        public static readonly string[] AllColumnNames = { "Id", "Loid", "CreatedOn", "UpdatedOn", "SortKey", "ModelldatenbankLösung", "UserdatenbankLösung", "Umzugsquelle", "Umzugsziel", "ModellInKonfigurationSolutionManager", "UserInModellInKonfigurationSolutionManager", "Servername", "Instanzname", "IntegrierteSicherheit", "Benutzername", "Passwort", "Datenbankname", "Datenbank" };
         public static readonly string[] CompositionPropertyNames = { };
 
         public static string GetColumnNamesAsString(string prefix) {

@@ -143,8 +143,7 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
 
         protected VerwaltungVonDatenmigrationsaufgabenausführungenBase()
         {
-            // valueRequired false lets Owner stay null when saving.
-            this.v_Owner = new ReferenceByIdValue<User>(this, nameof (Owner), valueRequired: false);
+            this.v_Owner = new ReferenceByIdValue<User>(this, nameof (Owner));
         }
 
         public User Owner

@@ -9,6 +9,7 @@ using System.Xml;
 using de.ixvivia.SolutionManager.Objects.Objects;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Tools;
@@ -504,8 +505,7 @@ order by
     {
         return Object.BuildSelectStatement(
             typeof(VerwaltungVonKunden), 
-            new LikeCondition(columnName, value as string),
-            includeSoftDeleted: false
+            new LikeCondition(columnName, value as string)
         );
     }
 
@@ -513,8 +513,7 @@ order by
     {
         return Object.BuildSelectStatement(
             typeof(VerwaltungVonKunden), 
-            new EqualCondition(new EqualColumn(columnName), value), 
-            includeSoftDeleted: false
+            new EqualCondition(new EqualColumn(columnName), value)
         );
     }
 
@@ -525,8 +524,7 @@ order by
         return Object.BuildSelectStatement(
             typeof(VerwaltungVonKunden), 
             condition, 
-            null as OrderByColumn, 
-            includeSoftDeleted: false
+            null as OrderByColumn
         );   
     }
 
@@ -539,8 +537,7 @@ order by
             typeof(VerwaltungVonKunden), 
             condition, 
             orderByColumns, 
-            null as string, 
-            includeSoftDeleted: false
+            null as string
         );   
     }
 
@@ -554,8 +551,7 @@ order by
             typeof(VerwaltungVonKunden), 
             condition, 
             orderByColumns == null ? null : new OrderByColumn[] { orderByColumns }, 
-            name,
-            includeSoftDeleted: false
+            name
         );   
     }
 
@@ -568,8 +564,7 @@ order by
             typeof(VerwaltungVonKunden), 
             condition, 
             orderByColumns, 
-            null as string,
-            includeSoftDeleted: false
+            null as string
         );   
     }
 
@@ -583,8 +578,7 @@ order by
             typeof(VerwaltungVonKunden), 
             condition, 
             orderByColumns, 
-            tableNameInSql: tableNameInSql,
-            includeSoftDeleted: false
+            tableNameInSql: tableNameInSql
         );  
     }
 

@@ -179,7 +179,7 @@ order by x.{Attributes.ColumnConfiguration.TableViewName}");
         // becomes "where 1=1 and x.<UserName column>='anna'". Each value passes through
         // ToSqlString before it is placed inside the quotes. Rows come back ordered by user Loid,
         // table Loid and sort key.
-        return ObjectsUsingSql($@"select {ColumnConfigurationBase.GetColumnNamesAsString("x")}
+        return ObjectsUsingSql<ColumnConfiguration>($@"select {ColumnConfigurationBase.GetColumnNamesAsString("x")}
 from {DatabaseTables.ColumnConfiguration} x
 where 1=1{(string.IsNullOrWhiteSpace(UserName) ? null : $" and x.{Attributes.ColumnConfiguration.UserName}='{UserName.ToSqlString()}'")}{(string.IsNullOrWhiteSpace(EntityNameOfTableView) ? null : $" and x.{Attributes.ColumnConfiguration.EntityNameOfTableView}='{EntityNameOfTableView.ToSqlString()}'")}{(string.IsNullOrWhiteSpace(TableViewName) ? null : $" and x.{Attributes.ColumnConfiguration.TableViewName}='{TableViewName.ToSqlString()}'")}
 order by x.{Attributes.ColumnConfiguration.UserLoid}, x.{Attributes.ColumnConfiguration.TableLoid}, x.{Attributes.ColumnConfiguration.SortKey}");

@@ -428,11 +428,7 @@ namespace de.ixvivia.Charis.Objects.Abstract
                     return instance;
                 }
 
-                if (instance.IsAmended())
-                {
-                    return instance;
-                }
-
+                // A new instance with a virtual (negative) Id, such as an Attribute, takes the values.
                 if (instance.Id >= 0)
                 {
                     if (instance.IsAmended())

@@ -60,7 +60,7 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
 		}
 
 		/// <summary>
-		/// Throws when there is no user database or it is not SQL Server. The table cache is reset
+		/// Throws when there is no user database. The table cache is reset
 		/// so that the checks read the current schema. The versions are written only after all
 		/// steps finish without throwing, so a failed run is repeated on the next start.
 		/// </summary>
@@ -96,7 +96,7 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
 			Logging.OutputTemplate = "{Timestamp:HH:mm:ss.fff} [{Level}] {Message:lj}{NewLine}{Exception}";
 			Serilog.Log.Logger = new LoggerConfiguration()
 			   .MinimumLevel.ControlledBy(LoggingLevelSwitch)
-			   .WriteTo.File($"{Logging.RootDirectory}\\{Logging.Filename}", outputTemplate: Logging.OutputTemplate, fileSizeLimitBytes: 1024 * 1024 * 1024, rollingInterval: RollingInterval.Day, encoding: Encoding.UTF8)
+			   .WriteTo.File(Path.Combine(Logging.RootDirectory, Logging.Filename), outputTemplate: Logging.OutputTemplate, fileSizeLimitBytes: 1024 * 1024 * 1024, rollingInterval: RollingInterval.Day, encoding: Encoding.UTF8)
 			   .CreateLogger();
 			Logging.LogStart();
 
@@ -428,8 +428,7 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
 		}
 
 		/// <summary>
-		/// Throws rather than returning false, so CheckUserDatabase fails on a database that is
-		/// missing or is not SQL Server.
+		/// Throws rather than returning false, so CheckUserDatabase fails on a missing database.
 		/// </summary>
 		private static bool isValidated()
 		{
@@ -438,11 +437,6 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
 			if (userDatabaseSettings == null)
 			{
 				throw new Exception("no settings found for user database");
-			}
-
-			if (!userDatabaseSettings.IsSqlServer)
-			{
-				throw new Exception("user database validation is supported for SQL-Server only");
 			}
 
 			IList<Assembly> objectsAssemblies = getObjectsAssemblies();

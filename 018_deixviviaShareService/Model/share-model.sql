@@ -1,0 +1,1 @@
+-- Model database of de.ixvivia.Share (after charis-model.sql).
