@@ -51,7 +51,8 @@ insert into [Entity] ([Id], [SortKey], [Loid], [Name], [NameForPlural], [Technic
   (6, 6, '85353df7-b3c9-589b-aff0-df1091a1af8d', 'BenutzerBerechtigung (Core)', 'BenutzerBerechtigungen (Core)', 'UserPrivilege', 'UserPrivilege', 0, 0, 0),
   (7, 7, '9cdb86c0-f5f4-410d-831e-6dce24cda6a9', 'Datenmigrationsaufgabe', 'Datenmigrationsaufgaben', 'DataMigrationTask', 'DataMigrationTask', 1, 1, 1),
   (8, 8, '42829a49-9e49-4a0c-8b31-300123d46c78', 'Ausführung Datenmigrationsaufgabe', 'Ausführungen Datenmigrationsaufgaben', 'DataMigrationTaskExecution', 'DataMigrationTaskExecution', 0, 0, 0),
-  (9, 9, 'c4536093-82dc-44d9-ba9a-046387bd9c88', 'Migrationsaufgabe', 'Migrationsaufgaben', 'MigrationTask', 'MigrationTask', 1, 0, 0);
+  (9, 9, 'c4536093-82dc-44d9-ba9a-046387bd9c88', 'Migrationsaufgabe', 'Migrationsaufgaben', 'MigrationTask', 'MigrationTask', 1, 0, 0),
+  (10, 10, '7e31ea19-05e7-48dd-8a32-1ca0a9d5d9eb', 'Verwaltung von Entitäten', 'Verwaltungen von Entitäten', 'AdministrationOfEntities', 'AdministrationOfEntities', 0, 0, 0);
 
 -- MaximumCardinality 1 gets a column; a composition (InverseAttribute without
 -- InverseAttributeTarget), a transient or a computed (RunCodeForValue) attribute gets none.
@@ -90,7 +91,9 @@ insert into [Attribute] ([Id], [SortKey], [Loid], [Entity], [Name], [TechnicalNa
   (32, 32, 'bc65b495-3425-4b37-bf62-f574738fa590', 9, 'Name', 'Name', 1, 0, 1, 0, null, null, null, null),
   (33, 33, '2ffb219f-76a0-4283-b4da-e17f080e2c81', 9, 'Technischer Name', 'TechnicalName', 1, 0, 1, 0, null, null, null, null),
   (34, 34, '279d5187-f614-4066-9ff5-ebada7057318', 9, 'Klassenname', 'ClassName', 1, 0, 1, 0, null, null, null, null),
-  (35, 35, '9961b8d2-918a-4e62-b16c-081f44a5a73e', 9, 'Beschreibung', 'Description', 1, 0, 1, 0, null, null, null, null);
+  (35, 35, '9961b8d2-918a-4e62-b16c-081f44a5a73e', 9, 'Beschreibung', 'Description', 1, 0, 1, 0, null, null, null, null),
+  (36, 36, 'd7d58944-11e8-44d8-a65f-be9d0adec5c5', 10, 'Besitzer', 'Owner', 10, 0, 1, 1, 4, null, null, null),
+  (37, 37, 'a690c70a-9ab1-480e-aa84-01c57c30a069', 10, 'Suchtext', 'SearchString', 1, 0, 1, 0, null, null, null, null);
 
 -- Tables of the model data entities, with their rows.
 create table [Language] ([Id] integer primary key, [Loid] uniqueidentifier not null, [CreatedOn] datetime not null default '2025-01-01 00:00:00.000', [UpdatedOn] datetime not null default '2025-01-01 00:00:00.000', [SortKey] int,

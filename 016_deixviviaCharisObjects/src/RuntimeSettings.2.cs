@@ -310,6 +310,8 @@ public static partial class RuntimeSettings {
         // For example, host "srv01" with instance "SQL" gives "srv01\SQL". An empty instance keeps
         // the plain host name.
         var dbHost = string.IsNullOrEmpty(inst) ? host : host + @"\" + inst;
+        // Without a host the database is the SQLite file named by Database.
+        if (string.IsNullOrEmpty(dbHost)) return new DatabaseSettings(db);
 
         var  integrated = credentials.Integrated;
         var user = credentials.User;

@@ -42,6 +42,8 @@ namespace System.ServiceProcess
         }
     }
 
+    public enum ServiceControllerStatus { Stopped = 1, Running = 4 }
+
     public class ServiceController
     {
         /// <summary>
@@ -49,18 +51,29 @@ namespace System.ServiceProcess
         /// </summary>
         public static List<InstalledService> InstalledServices { get; } = new List<InstalledService>();
 
-        private readonly string name;
+        public ServiceController() { }
 
         public ServiceController(string name)
         {
-            this.name = name;
+            ServiceName = name;
         }
 
-        public void Start()
+        public string ServiceName { get; set; }
+
+        private InstalledService service => InstalledServices.LastOrDefault(s => s.ServiceName == ServiceName)
+                                            ?? throw new InvalidOperationException($"Service {ServiceName} was not found on computer '.'.");
+
+        public ServiceControllerStatus Status => service.Started ? ServiceControllerStatus.Running : ServiceControllerStatus.Stopped;
+
+        public void Start() => service.Started = true;
+
+        public void Stop() => service.Started = false;
+
+        /// <summary>The stand-in changes state at once, so there is nothing to wait for.</summary>
+        public void WaitForStatus(ServiceControllerStatus desiredStatus, TimeSpan timeout)
         {
-            var service = InstalledServices.LastOrDefault(s => s.ServiceName == name)
-                          ?? throw new InvalidOperationException($"Service {name} was not found on computer '.'.");
-            service.Started = true;
+            if (Status != desiredStatus)
+                throw new System.TimeoutException($"Service {ServiceName} did not reach {desiredStatus}.");
         }
     }
 

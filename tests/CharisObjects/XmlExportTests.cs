@@ -55,10 +55,7 @@ namespace de.ixvivia.Tests.CharisObjects
             var entities = Abstract_Object_New();
             var administration = de.ixvivia.Charis.Objects.Abstract.Object.NewObject<AdministrationOfEntities>();
             SourceCodeSettings.SolutionFolder = Path.Combine(db.Folder, "solution");
-            var atts = de.ixvivia.Charis.Objects.Abstract.Object.ObjectsByValue<Attribute>("Entity", 1);
-            foreach (var a in atts) Console.WriteLine($"{a.Id} {a.Loid} {a.Name} {a.PersistentValues?.Count} {string.Join(";", a.PersistentValues?.Select(kv => kv.Key + "=" + kv.Value) ?? new string[0])}");
             Console.WriteLine(administration.ExportAsXml(admin));
-            Console.WriteLine(File.ReadAllText(Path.Combine(SourceCodeSettings.ModelFolder, "Language.xml")));
             var language = Entity.ObjectByValue<Entity>("TechnicalName", "Language");
             language.Name = "changed";
             language.Attributes.First().DeleteInDatabase();
@@ -66,7 +63,7 @@ namespace de.ixvivia.Tests.CharisObjects
             Console.WriteLine(administration.ImportFromFolder(admin, new ParameterForFolder { Folder = SourceCodeSettings.ModelFolder }));
             var again = Entity.ObjectsUsingSql<Entity>("select * from Entity where TechnicalName='Language'").Single();
             Console.WriteLine(again.Name + " " + string.Join(",", again.Attributes.Select(a => a.TechnicalName)));
-            Console.WriteLine(Database.ExecuteScalarInt(db.User.ConnectionString(), "select count(*) from Attribute", null));
+            foreach (var r in Database.FetchAllRows(db.User.ConnectionString(), "select Entity, Id, TechnicalName, Loid from Attribute order by Entity, Id")) Console.WriteLine(string.Join(" ", r.Values));
         }
 
         private static int Abstract_Object_New() => 0;

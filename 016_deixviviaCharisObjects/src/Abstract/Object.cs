@@ -164,6 +164,13 @@ namespace de.ixvivia.Charis.Objects.Abstract
             }
 
             amendedInBatch = false;
+            // Within a batch of RuntimeSettings the announcement waits for that batch's end.
+            if (RuntimeSettings.BatchMode)
+            {
+                RuntimeSettings.RegisterAmendedObject(this);
+                return;
+            }
+
             OnAmended();
         }
 
@@ -415,13 +422,15 @@ namespace de.ixvivia.Charis.Objects.Abstract
         }
 
         /// <summary>
-        /// Writes every column of a stored object; an object without a row is left alone.
+        /// Writes every column of a stored object; an object without a row is inserted, as the XML
+        /// imports write new compositions and the key of a new object this way.
         /// </summary>
         public bool UpdateObjectInDatabase()
         {
             if (!stored)
             {
-                return false;
+                insert(false);
+                return true;
             }
 
             update();

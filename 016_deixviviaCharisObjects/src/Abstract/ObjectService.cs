@@ -470,7 +470,7 @@ namespace de.ixvivia.Charis.Objects.Abstract
             instance = new T { DbSettings = dbSettings };
 
             // The new instance is registered even when update checks are off, unlike assureObject.
-            objectsByLoid.TryAdd(loid, new WeakReference(instance));
+            objectsByLoid[loid] = new WeakReference(instance);
             return instance;
         }
 
@@ -500,8 +500,8 @@ namespace de.ixvivia.Charis.Objects.Abstract
             // objects that were loaded by id.
             WeakReference instanceReference = new(instance);
 
-            objectsById.TryAdd(id, instanceReference);
-            objectsByLoid.TryAdd(loid, instanceReference);
+            objectsById[id] = instanceReference;
+            objectsByLoid[loid] = instanceReference;
 
             return instance;
         }
