@@ -13,7 +13,8 @@
 #   folders     /var/lib/mail-servers/
 #     smtp/received/*.eml       mails received over SMTP, one file each (raw message; the envelope is
 #                               prepended as X-Envelope-From / X-Envelope-To headers)
-#     imap/mailtest/Maildir/    the IMAP mailbox: INBOX, and Sent (special-use \Sent), Drafts, Trash
+#     imap/mailtest/Maildir/    the IMAP mailbox: INBOX (new/, cur/), Sent (special-use \Sent) in .Sent/;
+#                               Drafts and Trash are made on first use
 #     tls/ca.crt                the local CA
 #     crl/ca.crl                its revocation list, served on http://127.0.0.1:2580/ca.crl by the SMTP
 #                               process (.NET fetches it to check the certificate)
@@ -55,11 +56,12 @@ chmod 700 $D/tls
 
 # Local CA, server certificate and the CA's (empty) revocation list, made once. The certificate
 # names the list's URL: .NET checks revocation and refuses a certificate whose list it can't get.
+# The CA's name is new each time, so a list that .NET cached for an earlier CA is not taken.
 if [ ! -s $D/crl/ca.crl ]; then
   stop_servers
   (
     cd $D/tls
-    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=mail-servers local CA" \
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=mail-servers local CA $(date +%s)" \
       -addext basicConstraints=critical,CA:TRUE -addext keyUsage=critical,keyCertSign,cRLSign \
       -keyout ca.key -out ca.crt 2>/dev/null
     openssl req -newkey rsa:2048 -nodes -subj "/CN=localhost" -keyout server.key -out server.csr 2>/dev/null
@@ -134,12 +136,12 @@ service imap-login {
 }
 EOF
 mkdir -p $D/dovecot-state
-# Sent etc. exist on disk from the start, not only after the first login.
-doveadm -c "$CONF" mailbox create -u $USER_NAME -s Sent Drafts Trash 2>/dev/null || true
 if ! listening 993; then
   doveadm -c "$CONF" stop 2>/dev/null || true
   dovecot -c "$CONF" 9>&-
 fi
+# Sent exists on disk (Maildir/.Sent) from the start, not only after the first login.
+doveadm -c "$CONF" mailbox create -u $USER_NAME -s Sent 2>/dev/null || true
 
 # SMTP: aiosmtpd, saving each mail as an .eml file.
 cat > $D/smtp_server.py <<EOF

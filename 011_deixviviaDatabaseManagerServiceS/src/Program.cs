@@ -13,9 +13,9 @@ public class Program
     {
         Product.Name = "de.ixvivia.DatabaseManager";
         // Product name and runtime settings are set before the host is built, so the worker never
-        // runs without them.
-        RuntimeSettings.SmartInit("cce5ea81-ecbe-4a91-be8e-9620dc5a091d");
+        // runs without them. The model database comes first: SmartInit bootstraps the user database from it.
         RuntimeSettings.ApplyModelDatabaseSettings(Resources.modelDatabaseFile);
+        RuntimeSettings.SmartInit("cce5ea81-ecbe-4a91-be8e-9620dc5a091d");
 
         var host = Host.CreateDefaultBuilder(args)
                        .UseWindowsService(options => { options.ServiceName = "de.ixvivia.DatabaseManager.Service.Sichern"; })

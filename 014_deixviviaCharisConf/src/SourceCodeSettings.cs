@@ -73,25 +73,25 @@ public static class SourceCodeSettings
     public static string NamespaceObjects => $@"{Namespace}.Objects";
 
     /// <summary>
-    /// Uses a backslash separator. With SolutionFolder unset the path starts with "\".
+    /// With SolutionFolder unset the path starts with the directory separator.
     /// </summary>
-    public static string ProjectFolder => SolutionFolder + @"\" + Namespace;
-    public static string ProjectFile => $@"{ProjectFolder}\{Namespace}.csproj";
+    public static string ProjectFolder => SolutionFolder + Path.DirectorySeparatorChar + Namespace;
+    public static string ProjectFile => Path.Combine(ProjectFolder, $"{Namespace}.csproj");
 
-    public static string MigrationTasksFolder => $@"{ProjectFolder}\MigrationTasks";
-    public static string DataMigrationTasksFolder => $@"{ProjectFolder}\DataMigrationTasks";
+    public static string MigrationTasksFolder => Path.Combine(ProjectFolder, "MigrationTasks");
+    public static string DataMigrationTasksFolder => Path.Combine(ProjectFolder, "DataMigrationTasks");
 
-    public static string NamesFolder => $@"{ProjectFolder}\Names";
-    public static string DataObjectsFolder => $@"{ProjectFolder}\DataObjects";
-    public static string DocumentTemplateNamesFolder => $@"{NamesFolder}\DocumentTemplates";
-    public static string AttributeNamesFolder => $@"{NamesFolder}\Attributes";
-    public static string FormViewNamesFolder => $@"{NamesFolder}\FormViews";
-    public static string ObjectsFolder => $@"{ProjectFolder}\Objects";
-    public static string BehaviorFolder => $@"{ObjectsFolder}\Behavior";
-    public static string InterfaceFolder => $@"{ObjectsFolder}\Interface";
-    public static string BaseFolder => $@"{ObjectsFolder}\Base";
-    public static string ModelFolder => $@"{ObjectsFolder}\Model";
-    public static string ServiceFolder => $@"{ObjectsFolder}\Service";
+    public static string NamesFolder => Path.Combine(ProjectFolder, "Names");
+    public static string DataObjectsFolder => Path.Combine(ProjectFolder, "DataObjects");
+    public static string DocumentTemplateNamesFolder => Path.Combine(NamesFolder, "DocumentTemplates");
+    public static string AttributeNamesFolder => Path.Combine(NamesFolder, "Attributes");
+    public static string FormViewNamesFolder => Path.Combine(NamesFolder, "FormViews");
+    public static string ObjectsFolder => Path.Combine(ProjectFolder, "Objects");
+    public static string BehaviorFolder => Path.Combine(ObjectsFolder, "Behavior");
+    public static string InterfaceFolder => Path.Combine(ObjectsFolder, "Interface");
+    public static string BaseFolder => Path.Combine(ObjectsFolder, "Base");
+    public static string ModelFolder => Path.Combine(ObjectsFolder, "Model");
+    public static string ServiceFolder => Path.Combine(ObjectsFolder, "Service");
 
     /// <summary>
     /// Mirrors the absolute folders without the ProjectFolder prefix, and must be kept in step with

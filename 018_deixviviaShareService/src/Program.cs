@@ -1,4 +1,6 @@
+using System;
 using System.ServiceProcess;
+using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Bootstrap;
 using Serilog.Events;
@@ -11,13 +13,22 @@ namespace de.ixvivia.Share.Service
         {
             // Logging is configured first so that failures in the database setup below are written
             // to the log file.
-            Bootstrapper.ConfigureLogger(@"C:\Logs\ixvivia.example\Share\Prod", "de.ixvivia.Share.Service-Prod.log");
+            // SHARE_LOG_FOLDER and SHARE_USER_DATABASE (a SQLite file, bootstrapped here) point the
+            // service at a machine without the folder and the database server below.
+            Bootstrapper.ConfigureLogger(Environment.GetEnvironmentVariable("SHARE_LOG_FOLDER") ?? @"C:\Logs\ixvivia.example\Share\Prod", "de.ixvivia.Share.Service-Prod.log");
             Bootstrapper.LoggingLevelSwitch.MinimumLevel = LogEventLevel.Debug;
 
             // The model database settings must be applied before any service is created, because
             // the service works through those databases.
             RuntimeSettings.ApplyModelDatabaseSettings(Properties.Resources.modelDatabaseFile);
-            RuntimeSettings.ApplyUserDatabaseSettings(@"Data.Echt@sql.db.example\prod", "dbuser", "<password>");
+            var userDatabase = Environment.GetEnvironmentVariable("SHARE_USER_DATABASE");
+            if (userDatabase == null)
+                RuntimeSettings.ApplyUserDatabaseSettings(@"Data.Echt@sql.db.example\prod", "dbuser", "<password>");
+            else
+            {
+                RuntimeSettings.ApplyUserDatabaseSettings(new DatabaseSettings(userDatabase));
+                Bootstrapper.CheckUserDatabase();
+            }
 
             var services = new ServiceBase[]
             {

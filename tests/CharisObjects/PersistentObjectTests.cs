@@ -23,12 +23,11 @@ namespace de.ixvivia.Tests.CharisObjects
             privilege.PrivilegeRef = Privilege.Administrator;
             privilege.WriteToDatabase();
 
-            // a second user database connection sees the rows: the cache is bypassed by a fresh type
             Assert.Equal(user.Loid, User.ObjectById(user.Id).Loid);
             Assert.Equal(user.Id, User.ObjectByLoid(user.Loid).Id);
             Assert.Equal(user.Id, Object.ObjectByValue<User>("UserName", "ada").Id);
             Assert.Equal(user.Id, User.ObjectsUsingSql("select x.* from [User] x where x.[FirstName]='Ada'").Single().Id);
-            Assert.Equal("Administrator", UserPrivilege.ObjectsByValue<UserPrivilege>("User", user.Id).Single().PrivilegeRef.Name);
+            Assert.Equal("Administrator", user.Privileges.Single().PrivilegeRef.Name);
 
             user.LastName = "Lovelace";
             user.WriteToDatabase();

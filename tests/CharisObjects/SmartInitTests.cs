@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects;
-using de.ixvivia.Charis.Objects.Bootstrap;
 using Xunit;
 using File = System.IO.File;
 
@@ -19,6 +18,7 @@ namespace de.ixvivia.Tests.CharisObjects
             try
             {
                 RuntimeSettings.ApplyModelDatabaseSettings(CharisDatabase.ModelDatabaseFile);
+                Assert.False(File.Exists(server.UserDatabaseFile));
                 RuntimeSettings.SmartInit(CredentialServerProcess.ApplicationKey);
 
                 Assert.Equal(server.UserDatabaseFile, DatabaseSettings.UserDatabase.File);
@@ -30,9 +30,8 @@ namespace de.ixvivia.Tests.CharisObjects
                 RuntimeSettings.SmartInit(CredentialServerProcess.ApplicationKey);
                 Assert.DoesNotContain("User", Database.ExistingTables(DatabaseSettings.UserDatabase));
 
-                // an application the server doesn't know gets no team password
-                var exception = Assert.Throws<Exception>(() => RuntimeSettings.SmartInit(Guid.NewGuid().ToString()));
-                Assert.StartsWith("runtime environment cannot be initialized - user database not configured", exception.Message);
+                var exception = Assert.Throws<Exception>(() => RuntimeSettings.SmartInit(CredentialServerProcess.WrongTeamPasswordApplicationKey));
+                Assert.Equal("runtime environment cannot be initialized - error while retrieving credentials (more details in log; invalid team password?) - try updating team password by invoking main application", exception.Message);
             }
             finally
             {

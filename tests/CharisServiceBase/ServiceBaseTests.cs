@@ -1,9 +1,12 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
+using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.ServiceBase;
+using de.ixvivia.Tests.CharisObjects;
 using Xunit;
 
 // Not "...Tests.CharisServiceBase": a namespace of that name would hide the class for every test.
@@ -50,6 +53,8 @@ namespace de.ixvivia.Tests.CharisServiceBaseTests
         }
     }
 
+    // The stand-in server and the monitor id are static settings shared with the CharisObjects tests.
+    [Collection("CharisConf")]
     public class WorkerTests
     {
         private class CountingWorker : WorkerBase
@@ -61,15 +66,33 @@ namespace de.ixvivia.Tests.CharisServiceBaseTests
         }
 
         [Fact]
-        public async Task RunsAfterTheInitialWait()
+        public async Task RunsAfterTheInitialWaitAndReportsItsStatus()
         {
-            var worker = new CountingWorker();
-            var watch = Stopwatch.StartNew();
-            await worker.StartAsync(CancellationToken.None);
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            using var server = new CredentialServerProcess(folder);
+            RuntimeSettings.ServiceMonitorLoid = Guid.NewGuid();
+            try
+            {
+                var worker = new CountingWorker();
+                var watch = Stopwatch.StartNew();
+                await worker.StartAsync(CancellationToken.None);
 
-            Assert.True(await worker.Ran.WaitAsync(5000));
-            Assert.True(watch.ElapsedMilliseconds >= 900);
-            await worker.StopAsync(CancellationToken.None);
+                Assert.True(await worker.Ran.WaitAsync(5000));
+                Assert.True(watch.ElapsedMilliseconds >= 900);
+                // the report is sent after the run without being awaited
+                var loid = RuntimeSettings.ServiceMonitorLoid.Value.ToString("D");
+                for (var i = 0; i < 50 && !(File.Exists(server.StatusReportFile) && File.ReadAllText(server.StatusReportFile).Contains(loid)); i++)
+                {
+                    await Task.Delay(100);
+                }
+                Assert.Contains(loid, File.ReadAllText(server.StatusReportFile));
+                await worker.StopAsync(CancellationToken.None);
+            }
+            finally
+            {
+                RuntimeSettings.ServiceMonitorLoid = null;
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

@@ -5,13 +5,14 @@ using de.ixvivia.Charis.Interfaces;
 namespace de.ixvivia.Tests.Progress
 {
     /// <summary>
-    /// The caller's part (the GUI that hands IObjectAdministration in): the few members the library
-    /// calls. Await runs the method at once; SelectedRow answers from Rows; Close is counted.
+    /// The caller's part (the GUI that hands IObjectAdministration in), for the few members the
+    /// library calls: Await runs the method at once, SelectedRow answers from Rows, and every call
+    /// is noted in Calls as "Name(first argument)".
     /// </summary>
     public class Gui : DispatchProxy
     {
         public readonly Dictionary<string, object> Rows = new();
-        public int Closed;
+        public readonly List<string> Calls = new();
 
         public static (IObjectAdministration Admin, Gui Gui) Create()
         {
@@ -21,18 +22,13 @@ namespace de.ixvivia.Tests.Progress
 
         protected override object Invoke(MethodInfo method, object[] args)
         {
-            switch (method.Name)
+            Calls.Add($"{method.Name}({(args.Length > 0 ? args[0] : null)})");
+            if (method.Name == nameof(IAwaiter.Await) && args[0] is VoidBackgroundWorkerMethod run)
             {
-                case nameof(IAwaiter.Await) when args[0] is VoidBackgroundWorkerMethod run:
-                    run(null);
-                    return null;
-                case nameof(IObjectAdministration.SelectedRow):
-                    return Rows.GetValueOrDefault((string)args[0]);
-                case nameof(IObjectAdministration.Close):
-                    Closed++;
-                    return null;
+                run(null);
             }
-            throw new System.NotSupportedException(method.Name);
+            return method.Name == nameof(IObjectAdministration.SelectedRow) ? Rows.GetValueOrDefault((string)args[0])
+                : method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? System.Activator.CreateInstance(method.ReturnType) : null;
         }
     }
 }

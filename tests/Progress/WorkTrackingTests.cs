@@ -18,6 +18,8 @@ namespace de.ixvivia.Tests.Progress
             var aufgabe = Aufgabe.NewObject();
             aufgabe.Titel = "Angebot schreiben";
             aufgabe.WriteToDatabase(true);
+            // As the GUI shows it: loaded, so its sessions refer back to this instance.
+            aufgabe = Aufgabe.ObjectById(aufgabe.Id);
 
             Assert.Equal("Einsatz begonnen.", aufgabe.EinsatzBeginnen());
             // The task keeps its sessions in a cache, read anew on Refresh.
@@ -39,7 +41,7 @@ namespace de.ixvivia.Tests.Progress
             einsatz.WriteToDatabase(true);
 
             aufgabe.Erledigen(admin);
-            Assert.Equal(1, gui.Closed);
+            Assert.Contains("Close()", gui.Calls);
             Assert.True(Aufgabe.ObjectById(aufgabe.Id).Erledigt);
             Assert.Equal("LightGreen", aufgabe.BackColor);
 

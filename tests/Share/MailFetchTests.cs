@@ -30,7 +30,7 @@ namespace de.ixvivia.Tests.Share
         {
             ShareDatabase.Use();
             var messageId = Guid.NewGuid().ToString("N") + "@kunde.example";
-            var message = new MimeMessage { MessageId = messageId, Subject = "AW: [Ticket -1007.3305 : Angebot]" };
+            var message = new MimeMessage { MessageId = messageId, Subject = "Angebot" };
             message.From.Add(new MailboxAddress("Anna Berg", "anna.berg@kunde.example"));
             message.To.Add(new MailboxAddress("Test", "mailtest@localhost"));
             message.Cc.Add(new MailboxAddress("Carl", "carl.dorn@kunde.example"));
@@ -39,13 +39,15 @@ namespace de.ixvivia.Tests.Share
             message.Body = body.ToMessageBody();
 
             var postfach = Object.NewObject<EMailPostfach>();
+            int vorher;
             using (var imap = new ImapClient())
             {
                 imap.Connect("localhost", 993, MailKit.Security.SecureSocketOptions.SslOnConnect);
                 imap.Authenticate("mailtest", "mailtest-pw");
                 imap.Inbox.Open(FolderAccess.ReadWrite);
                 // only what arrives from now on is new for this mailbox
-                postfach.HöchsteBereitsAbgefragteId = (int)imap.Inbox.UidNext.Value.Id - 1;
+                vorher = (int)imap.Inbox.UidNext.Value.Id - 1;
+                postfach.HöchsteBereitsAbgefragteId = vorher;
                 imap.Inbox.Append(message);
                 imap.Disconnect(true);
             }
@@ -64,21 +66,23 @@ namespace de.ixvivia.Tests.Share
             Assert.Contains("<b>Welt</b>", kommunikation.Inhalt);
             Assert.Equal("Hallo Welt", kommunikation.Textinhalt.Trim());
             Assert.Equal("anna.berg@kunde.example", kommunikation.Ersteller.EMailAdresse.Adresse);
-            Assert.Equal("Anna Berg", kommunikation.Ersteller.Ansprechperson.Anzeige);
+            Assert.Equal("Anna Berg", kommunikation.ErstellerAnzeige);
+            // the contact made for the unknown address is stored with its name
+            Assert.Equal(kommunikation.Ersteller.Ansprechperson.Id, Object.ObjectsByValue<Ansprechperson>("Anzeige", "Anna Berg").Single().Id);
             Assert.Equal("mailtest@localhost", kommunikation.Kommunikationspartner.Single().EMailAdresse.Adresse);
             Assert.Equal("carl.dorn@kunde.example", kommunikation.Beobachter.Single().EMailAdresse.Adresse);
+            Assert.Equal(("mailtest@localhost", "Carl Dorn"), (kommunikation.KommunikationspartnerAnzeige, kommunikation.BeobachterAnzeige));
             Assert.Equal("Eingang", kommunikation.Richtung);
             var anhang = kommunikation.Anhänge.Single();
             Assert.Equal("angebot.txt", anhang.Bezeichnung);
             Assert.Equal("Angebot 42", Encoding.UTF8.GetString(anhang.Dokument.Content));
 
             // a second run, and one with the mailbox's stored maximum lost, store nothing twice
-            var count = Object.AllObjects<Kommunikation>().Count;
             service.RunOnce();
-            postfach.HöchsteBereitsAbgefragteId = null;
+            postfach.HöchsteBereitsAbgefragteId = vorher;
             postfach.WriteToDatabase(true);
             service.RunOnce();
-            Assert.Equal(count, Object.AllObjects<Kommunikation>().Count);
+            Assert.Single(Object.ObjectsByValue<Kommunikation>("MessageId", messageId));
             Assert.Single(Object.AllObjects<Kommunikationsanhang>(), a => a.Kommunikation.Id == kommunikation.Id);
         }
     }

@@ -50,8 +50,8 @@ namespace de.ixvivia.Tests.Share
                 eigene.WriteToDatabase(true);
                 var konfiguration = KonfigurationShare.Singleton;
                 konfiguration.KanalFürEMail = kanal;
-                konfiguration.TicketnummerPräfix = "[Ticket ";
-                konfiguration.TicketnummerSuffix = " :";
+                konfiguration.TicketnummerPräfix = "Ticket ";
+                konfiguration.TicketnummerSuffix = ":";
                 konfiguration.CSSFürUnformatierteEMails = "body { font-family: sans-serif; }";
                 konfiguration.EigeneOrganisation = eigene;
                 konfiguration.WriteToDatabase(true);

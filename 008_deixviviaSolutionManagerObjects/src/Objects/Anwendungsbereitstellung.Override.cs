@@ -355,11 +355,9 @@ where
             Log.Debug($"{MethodBase.GetCurrentMethod()?.Fullname()} for {ToFullString()} started...");
             backgroundWorker?.ReportProgress((step++).PercentageFrom(maxSteps), MethodBase.GetCurrentMethod()?.Name.Humanize());
             using var writeStream = File.Create(targetFilePath);
-            // Chunks are concatenated in the order Directory.GetFiles returns them; the
-            // zero-padded suffixes ".000", ".001" written by cutFileIntoChunks sort correctly by
-            // name, but GetFiles does not promise any order, so reassembly relies on the file
-            // system listing them by name.
-            foreach (var chunkFilePath in Directory.GetFiles(targetFolderPath))
+            // Chunks are concatenated in their name order; the zero-padded suffixes ".000",
+            // ".001" written by cutFileIntoChunks sort correctly by name.
+            foreach (var chunkFilePath in Directory.GetFiles(targetFolderPath).OrderBy(x => x, StringComparer.Ordinal))
             {
                 using var chunkReadStream = File.OpenRead(chunkFilePath);
                 chunkReadStream.CopyTo(writeStream);

@@ -14,6 +14,9 @@ namespace de.ixvivia.Share.Objects.Objects
         {
             base.ExecuteSubsequentTasks();
             Ansprechperson?.UpdateEMailAdresse();
+            // The contact takes its address, name and display from here: stored, or a contact
+            // created by the mail intake keeps none of them.
+            Ansprechperson?.WriteToDatabase();
         }
         /// <summary>
         /// Nur benutzt beim InitialImport, sonst ist nicht bekannt, ob es sich um Empfänger oder Absender handelt.

@@ -62,6 +62,10 @@ namespace de.ixvivia.Share.Objects.Objects
             empfängerSetzen(message.To?.ToString());
             beobachterSetzen(message.Cc?.ToString());
             anhängeSetzen(message.Attachments);
+            // The partner lists were read while the partners were not stored yet.
+            RefreshDynamicValues();
+            UpdateKommunikationspartnerAnzeige();
+            UpdateBeobachterAnzeige();
             updateRichtung();
             updateAusgeblendet();
         }
@@ -338,7 +342,7 @@ namespace de.ixvivia.Share.Objects.Objects
             {
                 EMailAdresse ea = EMailAdresse.AssureByEMailAdresse(t);
                 Organisation o = ea?.Ansprechperson?.Organisation;
-                Kommunikationspartner kp = NewComposition<Kommunikationspartner>(nameof(Kommunikationspartner));
+                Kommunikationspartner kp = NewComposition<Kommunikationspartner>("Gesprächspartner");
                 kp.Organisation = o;
                 kp.Ansprechperson = ea?.Ansprechperson;
                 kp.EMailAdresse = ea;

@@ -161,7 +161,7 @@ namespace de.ixvivia.Share.Objects.Objects
                 $"            {KommunikationBase.TableName} x \r\n" +
                 $"            left outer join Kommunikationspartner ersteller on ersteller.Ersteller=x.Id \r\n" +
                 $"            left outer join Ansprechperson erstellerAp on erstellerAp.Id=ersteller.Ansprechperson \r\n" +
-                $"            left outer join Kommunikationspartner partner on partner.Kommunikationspartner=x.Id \r\n" +
+                $"            left outer join Kommunikationspartner partner on partner.Gesprächspartner=x.Id \r\n" +
                 $"            left outer join Ansprechperson partnerAp on partnerAp.Id=partner.Ansprechperson \r\n" +
                 $"            left outer join Kommunikationspartner beobachter on beobachter.Beobachter=x.Id \r\n" +
                 $"            left outer join Ansprechperson beobachterAp on beobachterAp.Id=beobachter.Ansprechperson \r\n" +

@@ -495,6 +495,12 @@ namespace de.ixvivia.Charis.Objects.Abstract
                 return;
             }
 
+            // A lazy load fills in what was not read: a value changed in memory keeps its change.
+            foreach (var amended in row.Keys.Where(x => GetType().GetProperties().Where(p => p.Name == "v_" + x).Select(p => p.GetValue(this)).OfType<Value>().Any(v => v.IsAmended())).ToList())
+            {
+                row.Remove(amended);
+            }
+
             PersistentValues = row;
         }
 
@@ -593,9 +599,8 @@ namespace de.ixvivia.Charis.Objects.Abstract
                 WriteToDatabase();
             }
 
-            var composition = NewObject<T>(DbSettings);
-            composition.SetProperty(inverseAttributeName, this);
-            return composition;
+            // The inverse is set before InitializeNewObject, which may read it (an event its ticket).
+            return NewObject<T>(DbSettings, composition => composition.SetProperty(inverseAttributeName, this));
         }
 
         protected T CompositionByValue<T>(string inverseAttributeName, string columnName, object value, DatabaseSettings settings = null) where T : Object, new()

@@ -16,12 +16,13 @@ namespace de.ixvivia.Charis.Objects.Abstract
         /// <summary>
         /// A new object that has no row yet; WriteToDatabase inserts it.
         /// </summary>
-        public static T NewObject<T>(DatabaseSettings settings = null) where T : Object, new()
+        public static T NewObject<T>(DatabaseSettings settings = null, Action<T> beforeInitializing = null) where T : Object, new()
         {
             var obj = new T { DbSettings = settingsOrDefault(settings) };
             obj.Initializing = true;
             try
             {
+                beforeInitializing?.Invoke(obj);
                 obj.InitializeNewObject();
             }
             finally

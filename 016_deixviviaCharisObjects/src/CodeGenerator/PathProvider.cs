@@ -5,10 +5,10 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator;
 public static class PathProvider
 {
     /// <summary>
-    /// Paths use backslashes. FileSuffix is appended as is, so "X" and ".cs" give "X\Entities.cs".
+    /// The relative paths use backslashes, as the project file does. FileSuffix is appended as is.
     /// </summary>
-    public static string EntityNamesFile => SourceCodeSettings.NamesFolder + @"\Entities" + SourceCodeSettings.FileSuffix;
+    public static string EntityNamesFile => Path.Combine(SourceCodeSettings.NamesFolder, "Entities" + SourceCodeSettings.FileSuffix);
     public static string EntityNamesFileRelative => SourceCodeSettings.RelativeNamesFolder + @"\Entities" + SourceCodeSettings.FileSuffix;
-    public static string DatabaseTableNamesFile => SourceCodeSettings.NamesFolder + @"\DatabaseTables" + SourceCodeSettings.FileSuffix;
+    public static string DatabaseTableNamesFile => Path.Combine(SourceCodeSettings.NamesFolder, "DatabaseTables" + SourceCodeSettings.FileSuffix);
     public static string DatabaseTableNamesFileRelative => SourceCodeSettings.RelativeNamesFolder + @"\DatabaseTables" + SourceCodeSettings.FileSuffix;
 }

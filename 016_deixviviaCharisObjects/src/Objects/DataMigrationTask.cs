@@ -25,7 +25,7 @@ public class DataMigrationTask : DataMigrationTaskBase, IDataMigrationTask
 
   protected override string SourceCodePath()
   {
-    return SourceCodeSettings.DataMigrationTasksFolder + "\\" + TechnicalName + SourceCodeSettings.FileSuffix;
+    return Path.Combine(SourceCodeSettings.DataMigrationTasksFolder, TechnicalName + SourceCodeSettings.FileSuffix);
   }
 
   /// <summary>

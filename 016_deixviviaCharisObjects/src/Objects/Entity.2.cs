@@ -90,7 +90,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 		private string sourceCodePathForDataObject()
 		{
 			// The path is joined with a backslash rather than Path.Combine.
-			return SourceCodeSettings.DataObjectsFolder + "\\" + TechnicalName + SourceCodeSettings.FileSuffix;
+			return Path.Combine(SourceCodeSettings.DataObjectsFolder, TechnicalName + SourceCodeSettings.FileSuffix);
 		}
 		public string GetFlutterFolderName()
 		{

@@ -533,7 +533,7 @@ namespace de.ixvivia.Charis.Objects.Objects
     {
       // The separator is a backslash. Example: folder Gen, entity Order and suffix .cs give
       // Gen\IOrder.cs.
-      return $"{SourceCodeSettings.InterfaceFolder}\\I{TechnicalName}{SourceCodeSettings.FileSuffix}";
+      return Path.Combine(SourceCodeSettings.InterfaceFolder, $"I{TechnicalName}{SourceCodeSettings.FileSuffix}");
     }
   }
 }

@@ -521,7 +521,7 @@ namespace de.ixvivia.Charis.Objects.Objects
         {
             // Parts are joined with a backslash. For example, folder "Gen", entity "Order" and
             // FileSuffix ".cs" give "Gen\OrderBase.cs".
-            return SourceCodeSettings.BaseFolder + @"\" + TechnicalName + "Base" + SourceCodeSettings.FileSuffix;
+            return Path.Combine(SourceCodeSettings.BaseFolder, TechnicalName + "Base" + SourceCodeSettings.FileSuffix);
         }
 
         private string sourceCodeForBehavior()
@@ -552,7 +552,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 
         private string sourceCodePathForBehavior()
         {
-            return SourceCodeSettings.BehaviorFolder + @"\" + TechnicalName + SourceCodeSettings.FileSuffix;
+            return Path.Combine(SourceCodeSettings.BehaviorFolder, TechnicalName + SourceCodeSettings.FileSuffix);
         }
 
         private void writeModelFile()
@@ -562,7 +562,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 
         private string sourceCodePathForModel()
         {
-            return SourceCodeSettings.ModelFolder + @"\" + TechnicalName + "Base" + SourceCodeSettings.FileSuffix;
+            return Path.Combine(SourceCodeSettings.ModelFolder, TechnicalName + "Base" + SourceCodeSettings.FileSuffix);
         }
 
         /// <summary>
@@ -704,7 +704,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 
         private string sourceCodePathForService()
         {
-            return SourceCodeSettings.ServiceFolder + @"\" + TechnicalName + "Base" + SourceCodeSettings.FileSuffix;
+            return Path.Combine(SourceCodeSettings.ServiceFolder, TechnicalName + "Base" + SourceCodeSettings.FileSuffix);
         }
 
         /// <summary>
@@ -1260,17 +1260,17 @@ namespace de.ixvivia.Charis.Objects.Objects
 
         private string sourceCodePathForDocumentTemplateNames()
         {
-            return SourceCodeSettings.DocumentTemplateNamesFolder + @"\" + TechnicalName + SourceCodeSettings.FileSuffix;
+            return Path.Combine(SourceCodeSettings.DocumentTemplateNamesFolder, TechnicalName + SourceCodeSettings.FileSuffix);
         }
 
         private string sourceCodePathForAttributeNames()
         {
-            return SourceCodeSettings.AttributeNamesFolder + @"\" + TechnicalName + SourceCodeSettings.FileSuffix;
+            return Path.Combine(SourceCodeSettings.AttributeNamesFolder, TechnicalName + SourceCodeSettings.FileSuffix);
         }
 
         private string sourceCodePathForFormViewNames()
         {
-            return SourceCodeSettings.FormViewNamesFolder + @"\" + TechnicalName + SourceCodeSettings.FileSuffix;
+            return Path.Combine(SourceCodeSettings.FormViewNamesFolder, TechnicalName + SourceCodeSettings.FileSuffix);
         }
     }
 }

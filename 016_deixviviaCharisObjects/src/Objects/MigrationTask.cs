@@ -79,7 +79,7 @@ public class MigrationTask : MigrationTaskBase, IMigrationTask
   {
     // For example, TechnicalName "MoveData" gives MigrationTasksFolder\MoveData followed by
     // FileSuffix.
-    return $"{SourceCodeSettings.MigrationTasksFolder}\\{TechnicalName}{SourceCodeSettings.FileSuffix}";
+    return Path.Combine(SourceCodeSettings.MigrationTasksFolder, $"{TechnicalName}{SourceCodeSettings.FileSuffix}");
   } // protected virtual string SourceCodePath()
 
   protected virtual string SourceCode()
