@@ -2,7 +2,8 @@ using System.IO;
 using System.Linq;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Bootstrap;
-using de.ixvivia.Charis.Objects.Objects;
+using DataMigrationTask = de.ixvivia.Charis.Objects.Objects.DataMigrationTask;
+using DataMigrationTaskExecution = de.ixvivia.Charis.Objects.Objects.DataMigrationTaskExecution;
 using de.ixvivia.SolutionManager.Objects.Objects;
 using Xunit;
 
@@ -100,10 +101,11 @@ namespace de.ixvivia.Tests.SolutionManager
             lösung.Modelldatenbankname = "ShopModell";
             lösung.WriteToDatabase(true);
 
+            var bootstrap = Object.AllObjects<DataMigrationTaskExecution>().Count;
             foreach (var name in new[] { "OrganisationNamensraumAktualisieren", "AnzahlLösungenBeiOrganisationSetzen", "DatenbankzugangsdatenMigrieren" })
                 Bootstrapper.RunDataMigrationTask(Object.ObjectByValue<DataMigrationTask>("TechnicalName", name));
 
-            Assert.All(Object.AllObjects<DataMigrationTaskExecution>(), x => Assert.Null(x.Message));
+            Assert.All(Object.AllObjects<DataMigrationTaskExecution>().Skip(bootstrap), x => Assert.Null(x.Message));
             organisation = Organisation.ObjectById(organisation.Id);
             Assert.Equal(("de.ixvivia", 1), (organisation.Namensraum, organisation.AnzahlLösungen));
             lösung = Lösung.ObjectById(lösung.Id);

@@ -203,7 +203,7 @@ namespace de.ixvivia.Assist.Objects.Objects
                 var messageId = message.MessageId;
 
                 // Sicherstellen, dass die E-Mail nicht schon in Assist vorhanden ist.
-                var ereignis = ObjectByValue<Ereignis>(Names.Attributes.Ereignis.NachrichtenId, messageId);
+                var ereignis = ObjectByValue<Ereignis>(Names.Attributes.Ereignis.EMailMessageId, messageId);
                 // A Message-ID already stored on an event means this mail was imported before; it
                 // is skipped without raising the high-water mark.
                 if (ereignis != null) continue;

@@ -184,9 +184,10 @@ namespace de.ixvivia.Assist.Objects.Objects {
       if(string.IsNullOrEmpty(email))
         return null;
 
-      string sql = $@"select *
+      string sql = $@"select a.*
 from {DatabaseTables.Ansprechperson} a
-where a.EMailAdresse = '{email.Replace("'", "''")}'";
+inner join {DatabaseTables.EMailAdresse} e on e.Ansprechperson = a.Id
+where e.Adresse = '{email.Replace("'", "''")}'";
 
       var person = ObjectsUsingSql<Ansprechperson>(sql);
 

@@ -77,7 +77,7 @@ public partial class Datenbanksicherung : DatenbanksicherungBase, IDatenbanksich
         {
             folderPath = defaultFolderPath;
         }
-        DirectoryInfo directory = new(folderPath);
+        DirectoryInfo directory = Directory.CreateDirectory(folderPath);
         // Integer division rounds down, so 1.9 MB of files counts as 1 MB.
         long bytes = SumOfFileSizeInMegabytes(directory, "*.bacpac");
         while (bytes > MaximaleAnzahlMegabytesImZielverzeichnis.Value)
@@ -113,7 +113,7 @@ public partial class Datenbanksicherung : DatenbanksicherungBase, IDatenbanksich
         {
             folderPath = defaultFolderPath;
         }
-        DirectoryInfo directory = new(folderPath);
+        DirectoryInfo directory = Directory.CreateDirectory(folderPath);
         if (directory.GetFiles("*.bacpac", SearchOption.TopDirectoryOnly).Length <= MaximaleAnzahlDateienImZielverzeichnis.Value)
         {
             return;

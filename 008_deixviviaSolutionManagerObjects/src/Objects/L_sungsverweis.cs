@@ -16,7 +16,7 @@ public class Lösungsverweis : LösungsverweisBase, ILösungsverweis
     public override IList<Lösung> GetMöglicheLösungen()
     {
         return AllObjects<Lösung>(DbSettings)
-            .Where(x => !Equals(x, VerweisendeLösung))
+            .Where(x => x.Id != VerweisendeLösung?.Id)
             .OrderBy(x => x.VollständigerName)
             .ToList();
     }
