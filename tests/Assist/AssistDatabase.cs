@@ -16,9 +16,9 @@ namespace de.ixvivia.Tests.Assist
     /// static and other tests change them: each test calls Use() first and belongs to
     /// [Collection("CharisConf")]. One database, because KonfigurationAssist.Singleton is loaded
     /// once per process. Configured as the administration would: one mailbox of the test mail
-    /// servers (.ci/mail-servers.sh) for intake and sending, the CSS of text-only mails. Every ticket write runs the T-SQL
-    /// "set UpdatedOn = getdate()" (VerwaltungVonTickets.TouchAll): the tests play SQL Server's
-    /// getdate() on the SQLite user database.
+    /// servers (.ci/mail-servers.sh) for intake and sending, the CSS of text-only mails. Every
+    /// ticket write runs the T-SQL "set UpdatedOn = getdate()" (VerwaltungVonTickets.TouchAll):
+    /// the tests play SQL Server's getdate() on the SQLite user database.
     /// </summary>
     public static class AssistDatabase
     {
@@ -40,6 +40,11 @@ namespace de.ixvivia.Tests.Assist
                 // (every 6.5 s) waits instead of rereading an object while a job edits it.
                 ObjectService.StartBehaviorExecution();
                 Directory.CreateDirectory(Folder);
+                // The desktop that opens the folders of exports: this xdg-open notes the folder.
+                var xdgOpen = Path.Combine(Directory.CreateDirectory(Path.Combine(Folder, "bin")).FullName, "xdg-open");
+                File.WriteAllText(xdgOpen, $"#!/bin/sh\necho \"$1\" > {Path.Combine(Folder, "opened")}\n");
+                File.SetUnixFileMode(xdgOpen, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+                Environment.SetEnvironmentVariable("PATH", Path.GetDirectoryName(xdgOpen) + ":" + Environment.GetEnvironmentVariable("PATH"));
                 File.WriteAllBytes(model, de.ixvivia.Assist.Service.EMailsVersenden.Properties.Resources.modelDatabaseFile);
                 AppDomain.CurrentDomain.ProcessExit += (_, _) => Directory.Delete(Folder, true);
             }
@@ -66,6 +71,19 @@ namespace de.ixvivia.Tests.Assist
                 konfiguration.WriteToDatabase(true);
             }
             return KonfigurationAssist.Singleton;
+        }
+
+        /// <summary>The folder opened last (xdg-open), waited for up to five seconds.</summary>
+        public static string Opened()
+        {
+            var opened = Path.Combine(Folder, "opened");
+            for (var i = 0; i < 50 && !File.Exists(opened); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            var folder = File.ReadAllText(opened).Trim();
+            File.Delete(opened);
+            return folder;
         }
 
         [SQLiteFunction(Name = "getdate", Arguments = 0, FuncType = FunctionType.Scalar)]

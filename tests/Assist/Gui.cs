@@ -18,6 +18,7 @@ namespace de.ixvivia.Tests.Assist
     public class Gui : DispatchProxy
     {
         public readonly List<string> Calls = new();
+        public Object Added;
         private Object shown;
 
         public static (IObjectAdministration Admin, Gui Gui) Create(Object shown = null)
@@ -50,7 +51,7 @@ namespace de.ixvivia.Tests.Assist
             }
             if (method.Name == nameof(IObjectAdministration.AddRow))
             {
-                return shown.AddObjectFor((string)args[0]);
+                return Added = shown.AddObjectFor((string)args[0]);
             }
             return method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? System.Activator.CreateInstance(method.ReturnType) : null;
         }

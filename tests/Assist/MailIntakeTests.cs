@@ -59,7 +59,8 @@ namespace de.ixvivia.Tests.Assist
                 konfiguration.NeueEMailsAbrufen(Gui.Create().Admin);
             }
 
-            Assert.Equal(vorher + 3, postfach.HöchsteBereitsAbgefragteIdAssist);
+            // others may append to the test mailbox meanwhile
+            Assert.True(postfach.HöchsteBereitsAbgefragteIdAssist >= vorher + 3);
             var eingang = Object.ObjectsByValue<Ticket>("Titel", neu).Single().Ereignisse.Single();
             Assert.Same(Ereignistyp.TicketEingegangen, eingang.Typ);
             Assert.Equal(("carl@kunde.example", "Er druckt nicht."), (eingang.EMailVon, eingang.Inhalt.Trim()));

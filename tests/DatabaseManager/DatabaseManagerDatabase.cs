@@ -3,6 +3,7 @@ using System.IO;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Bootstrap;
+using de.ixvivia.DatabaseManager.Objects.Objects;
 
 namespace de.ixvivia.Tests.DatabaseManager
 {
@@ -26,6 +27,26 @@ namespace de.ixvivia.Tests.DatabaseManager
             RuntimeSettings.ApplyModelDatabaseSettings(ProductName, model);
             RuntimeSettings.ApplyUserDatabaseSettings(new DatabaseSettings(Path.Combine(Folder, "user.sqlite3")));
             Bootstrapper.CheckUserDatabase();
+        }
+
+        public Datenbankinstanz Instanz(string servername, string instanzname, string benutzername, string passwort)
+        {
+            var instanz = Datenbankinstanz.NewObject();
+            instanz.Servername = servername;
+            instanz.Instanzname = instanzname;
+            instanz.Benutzername = benutzername;
+            instanz.Passwort = passwort;
+            instanz.WriteToDatabase(true);
+            return instanz;
+        }
+
+        public Datenbankname Name(Datenbankinstanz instanz, string name)
+        {
+            var datenbankname = Datenbankname.NewObject();
+            datenbankname.Datenbankinstanz = instanz;
+            datenbankname.Name = name;
+            datenbankname.WriteToDatabase(true);
+            return datenbankname;
         }
 
         public void Dispose()

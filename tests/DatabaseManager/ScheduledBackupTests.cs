@@ -53,7 +53,9 @@ namespace de.ixvivia.Tests.DatabaseManager
             job.WriteToDatabase(true);
             job.Wiederholungsintervall.Tage = tage;
             job.Zugangsdaten.Benutzername = "sa";
-            job.Zugangsdaten.Passwort = "secret";
+            // No SQL Server here, and DacFx retries an unreachable one for minutes: a password the
+            // connection string can't hold makes the export fail at once.
+            job.Zugangsdaten.Passwort = "se;cret";
             job.WriteToDatabase(true);
             return job;
         }
@@ -68,7 +70,6 @@ namespace de.ixvivia.Tests.DatabaseManager
             var otherServer = Server.NewObject();
             otherServer.Hostname = "other-host";
             otherServer.WriteToDatabase(true);
-            // No SQL Server answers here: the export through DacFx fails.
             var instanz = Datenbankinstanz.NewObject();
             instanz.Servername = "127.0.0.1";
             instanz.Instanzname = "SQLEXPRESS";
@@ -78,6 +79,8 @@ namespace de.ixvivia.Tests.DatabaseManager
             datenbank.Name = "Kunden";
             datenbank.WriteToDatabase(true);
             var due = job(datenbank, server, folderWithOldBackups(db, "due"));
+            // A target folder that doesn't exist yet is made by the first run.
+            var fresh = job(datenbank, server, Path.Combine(db.Folder, "fresh"));
             var notDue = job(datenbank, server, folderWithOldBackups(db, "notDue"), DateTime.Now.AddHours(-1), tage: 1);
             var elsewhere = job(datenbank, otherServer, folderWithOldBackups(db, "elsewhere"));
 
@@ -86,7 +89,8 @@ namespace de.ixvivia.Tests.DatabaseManager
             Assert.Equal(new[] { "old2.bacpac", "old3.bacpac" }, files(due.Zielverzeichnis));
             Assert.Matches(@"Kunden_\d{4}-\d\d-\d\d_\d{6}\.bacpac", log);
             Assert.Contains(Path.Combine(due.Zielverzeichnis, "Kunden_"), log);
-            Assert.Contains("[Error] error while creating backup of", log);
+            Assert.Contains(Path.Combine(fresh.Zielverzeichnis, "Kunden_"), log);
+            Assert.Equal(2, log.Split("[Error] error while creating backup of").Length - 1);
             Assert.Null(Database.Fetch1Row(DatabaseSettings.UserDatabase.ConnectionString(), $"select LetzteAutomatischeSicherungAm from Datenbanksicherung where Id={due.Id}")["LetzteAutomatischeSicherungAm"]);
             Assert.Equal(3, files(notDue.Zielverzeichnis).Length);
             Assert.Equal(3, files(elsewhere.Zielverzeichnis).Length);

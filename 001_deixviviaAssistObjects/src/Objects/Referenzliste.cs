@@ -56,6 +56,8 @@ public class Referenzliste(): ReferenzlisteBase, IReferenzliste
         int max = tickets.Count;
         int i = 0;
         
+        // Code page 1252 comes from the code pages provider on .NET.
+        Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
         // The file is named after today's date, so a second export on the same day would go into a
         // new folder, not the same file.
         using var writer = new StreamWriter(
@@ -104,7 +106,7 @@ public class Referenzliste(): ReferenzlisteBase, IReferenzliste
             // checks below.
             string? path = parameter.PfadZurDatei?.Replace("\"", string.Empty);
             if (path is not null
-                && path.Contains('\\') 
+                && path.Contains(Path.DirectorySeparatorChar) 
                 && path.Contains(".xlsx") 
                 && !path.Contains("..")) // exploit-Protection: keine relativen Pfade erlauben
             {
@@ -150,7 +152,7 @@ public class Referenzliste(): ReferenzlisteBase, IReferenzliste
                     CreateFolder();
 
                     worker.ReportProgress(0, "Saving File...");
-                    workbook.SaveAs(targetFolder + @"\" + "TicketNumbers.xlsx");
+                    workbook.SaveAs(Path.Combine(targetFolder, "TicketNumbers.xlsx"));
                 });
                 
                 Process.Start(targetFolder);

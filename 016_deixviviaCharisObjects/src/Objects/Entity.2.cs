@@ -89,7 +89,6 @@ namespace de.ixvivia.Charis.Objects.Objects
 
 		private string sourceCodePathForDataObject()
 		{
-			// The path is joined with a backslash rather than Path.Combine.
 			return Path.Combine(SourceCodeSettings.DataObjectsFolder, TechnicalName + SourceCodeSettings.FileSuffix);
 		}
 		public string GetFlutterFolderName()

@@ -531,8 +531,6 @@ namespace de.ixvivia.Charis.Objects.Objects
 
     private string sourceCodePathForInterface()
     {
-      // The separator is a backslash. Example: folder Gen, entity Order and suffix .cs give
-      // Gen\IOrder.cs.
       return Path.Combine(SourceCodeSettings.InterfaceFolder, $"I{TechnicalName}{SourceCodeSettings.FileSuffix}");
     }
   }

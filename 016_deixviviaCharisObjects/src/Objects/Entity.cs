@@ -519,8 +519,6 @@ namespace de.ixvivia.Charis.Objects.Objects
 
         private string sourceCodePathForBase()
         {
-            // Parts are joined with a backslash. For example, folder "Gen", entity "Order" and
-            // FileSuffix ".cs" give "Gen\OrderBase.cs".
             return Path.Combine(SourceCodeSettings.BaseFolder, TechnicalName + "Base" + SourceCodeSettings.FileSuffix);
         }
 
