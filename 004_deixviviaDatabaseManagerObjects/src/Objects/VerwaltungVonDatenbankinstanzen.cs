@@ -155,7 +155,7 @@ public class VerwaltungVonDatenbankinstanzen : VerwaltungVonDatenbankinstanzenBa
     
     /// <summary>
     /// Creates an instance for access data only when none has the same server and instance name,
-    /// ignoring case; a blank name matches only another blank.
+    /// ignoring case and surrounding blanks; a blank name matches only another blank.
     /// </summary>
     private void assureDatenbankinstanz(DatenbankzugangsdatenBase source)
     {
@@ -163,8 +163,8 @@ public class VerwaltungVonDatenbankinstanzen : VerwaltungVonDatenbankinstanzenBa
         //  Prüfen, ob die Datenbankinstanz bereits existiert ...
         //
         IList<Datenbankinstanz>? instanzen = AllObjects<Datenbankinstanz>();
-        if (instanzen?.Any(x => EqualsIgnoreCase(x.Servername,    source.Servername)
-                             && EqualsIgnoreCase(x.Instanzname, source.Instanzname)) == true)
+        if (instanzen?.Any(x => EqualsIgnoreCase(x.Servername,    source.Servername?.Trim())
+                             && EqualsIgnoreCase(x.Instanzname, source.Instanzname?.Trim())) == true)
         {
             return;
         }
