@@ -40,13 +40,13 @@ namespace de.ixvivia.Tests.DatabaseManager
 
         private static string[] files(string folder) => Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(x => x).ToArray();
 
-        private static Datenbanksicherung job(Datenbankname datenbank, Server server, string folder, DateTime? last = null, int? tage = null)
+        private static Datenbanksicherung job(Datenbankname datenbank, Server server, string folder, DateTime? last = null, int? tage = null, TimeSpan? nach = null)
         {
             var job = Datenbanksicherung.NewObject();
             job.OwnerDatenbankname = datenbank;
             job.AufServer = server;
             job.Aktiv = true;
-            job.Nach = TimeSpan.Zero;
+            job.Nach = nach ?? TimeSpan.Zero;
             job.Zielverzeichnis = folder;
             job.MaximaleAnzahlDateienImZielverzeichnis = 2;
             job.LetzteAutomatischeSicherungAm = last;
@@ -82,6 +82,8 @@ namespace de.ixvivia.Tests.DatabaseManager
             // A target folder that doesn't exist yet is made by the first run.
             var fresh = job(datenbank, server, Path.Combine(db.Folder, "fresh"));
             var notDue = job(datenbank, server, folderWithOldBackups(db, "notDue"), DateTime.Now.AddHours(-1), tage: 1);
+            // Its interval has passed, but it is due only from the time of day Nach on.
+            var late = job(datenbank, server, folderWithOldBackups(db, "late"), DateTime.Now.AddDays(-1), tage: 1, nach: new TimeSpan(23, 59, 59));
             var elsewhere = job(datenbank, otherServer, folderWithOldBackups(db, "elsewhere"));
 
             var log = Logged(Datenbanksicherung.FälligeSichern);
@@ -94,6 +96,7 @@ namespace de.ixvivia.Tests.DatabaseManager
             Assert.Null(Database.Fetch1Row(DatabaseSettings.UserDatabase.ConnectionString(), $"select LetzteAutomatischeSicherungAm from Datenbanksicherung where Id={due.Id}")["LetzteAutomatischeSicherungAm"]);
             Assert.Equal(3, files(notDue.Zielverzeichnis).Length);
             Assert.Equal(3, files(elsewhere.Zielverzeichnis).Length);
+            Assert.Equal(3, files(late.Zielverzeichnis).Length);
         }
     }
 }

@@ -8,7 +8,7 @@ using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Values;
-using LanguageConfiguration = de.ixvivia.Charis.Objects.Objects.LanguageConfiguration;
+using Option = de.ixvivia.Charis.Objects.Values.Option;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
