@@ -14,7 +14,7 @@ namespace de.ixvivia.Tests.DatabaseManager
     public class ScheduledBackupTests
     {
         // What was logged while act ran, through a file sink as the bootstrapper configures it.
-        internal static string Logged(Action act)
+        private static string logged(Action act)
         {
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".log");
             Serilog.Log.Logger = new LoggerConfiguration().MinimumLevel.Verbose()
@@ -70,14 +70,7 @@ namespace de.ixvivia.Tests.DatabaseManager
             var otherServer = Server.NewObject();
             otherServer.Hostname = "other-host";
             otherServer.WriteToDatabase(true);
-            var instanz = Datenbankinstanz.NewObject();
-            instanz.Servername = "127.0.0.1";
-            instanz.Instanzname = "SQLEXPRESS";
-            instanz.WriteToDatabase(true);
-            var datenbank = Datenbankname.NewObject();
-            datenbank.Datenbankinstanz = instanz;
-            datenbank.Name = "Kunden";
-            datenbank.WriteToDatabase(true);
+            var datenbank = db.Name(db.Instanz("127.0.0.1", "SQLEXPRESS", null, null), "Kunden");
             var due = job(datenbank, server, folderWithOldBackups(db, "due"));
             // A target folder that doesn't exist yet is made by the first run.
             var fresh = job(datenbank, server, Path.Combine(db.Folder, "fresh"));
@@ -86,7 +79,7 @@ namespace de.ixvivia.Tests.DatabaseManager
             var late = job(datenbank, server, folderWithOldBackups(db, "late"), DateTime.Now.AddDays(-1), tage: 1, nach: new TimeSpan(23, 59, 59));
             var elsewhere = job(datenbank, otherServer, folderWithOldBackups(db, "elsewhere"));
 
-            var log = Logged(Datenbanksicherung.FälligeSichern);
+            var log = logged(Datenbanksicherung.FälligeSichern);
 
             Assert.Equal(new[] { "old2.bacpac", "old3.bacpac" }, files(due.Zielverzeichnis));
             Assert.Matches(@"Kunden_\d{4}-\d\d-\d\d_\d{6}\.bacpac", log);
