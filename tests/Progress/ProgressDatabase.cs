@@ -1,38 +1,16 @@
-using System;
-using System.IO;
-using de.ixvivia.Charis.Conf;
-using de.ixvivia.Charis.Objects;
-using de.ixvivia.Charis.Objects.Bootstrap;
+using de.ixvivia.Tests.CharisObjects;
 
 namespace de.ixvivia.Tests.Progress
 {
     /// <summary>
-    /// A new Progress user database (SQLite, temp folder, deleted by Dispose), bootstrapped from the
+    /// A new Progress user database (CharisDatabase), bootstrapped from the
     /// service's model database (007 Properties.Resources.modelDatabaseFile). The settings are
     /// static: a test class using this belongs to [Collection("CharisConf")].
     /// </summary>
-    public sealed class ProgressDatabase : IDisposable
+    public sealed class ProgressDatabase : CharisDatabase
     {
-        public const string ProductName = "de.ixvivia.Progress";
-
-        public readonly string Folder = Path.Combine(Path.GetTempPath(), "progress-" + Guid.NewGuid().ToString("N"));
-
-        public ProgressDatabase()
+        public ProgressDatabase() : base("de.ixvivia.Progress", de.ixvivia.Progress.Service.ErinnerungVersenden.Properties.Resources.modelDatabaseFile)
         {
-            Directory.CreateDirectory(Folder);
-            Product.Name = ProductName;
-            var model = Path.Combine(Folder, ProductName + ".sqlite3");
-            File.WriteAllBytes(model, de.ixvivia.Progress.Service.ErinnerungVersenden.Properties.Resources.modelDatabaseFile);
-            RuntimeSettings.ApplyModelDatabaseSettings(ProductName, model);
-            RuntimeSettings.ApplyUserDatabaseSettings(new DatabaseSettings(Path.Combine(Folder, "user.sqlite3")));
-            Bootstrapper.CheckUserDatabase();
-        }
-
-        public void Dispose()
-        {
-            DatabaseSettings.InitDatabases((DatabaseSettings)null, null);
-            Product.Name = null;
-            Directory.Delete(Folder, true);
         }
     }
 }
