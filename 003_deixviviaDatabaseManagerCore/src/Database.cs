@@ -298,7 +298,7 @@ namespace de.ixvivia.DatabaseManager.Core
 
         public static string AssureBacPacFolder()
         {
-            var foldername = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "Bacpac-Files");
+            var foldername = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments, Environment.SpecialFolderOption.Create), "Bacpac-Files");
             Directory.CreateDirectory(foldername);
             return foldername;
         }

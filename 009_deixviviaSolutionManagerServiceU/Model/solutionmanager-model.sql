@@ -6,7 +6,7 @@
 
 insert into [Entity] ([Id], [SortKey], [Loid], [Name], [NameForPlural], [TechnicalName], [DatabaseTableName], [ModelData], [CopyModelData], [ReferencedByLOID]) values
   (4001, 4001, '840d4add-fe22-5f73-82fa-e973b6a64a84', 'Anwendungsbereitstellung', 'Anwendungsbereitstellungen', 'Anwendungsbereitstellung', 'Anwendungsbereitstellung', 0, 0, 0),
-  (4002, 4002, '51e5a2fb-51f8-51e3-b818-2259d41c826d', 'Anwendungstyp', 'Anwendungstypen', 'Anwendungstyp', 'Anwendungstyp', 1, 1, 1),
+  (4002, 4002, '51e5a2fb-51f8-51e3-b818-2259d41c826d', 'Anwendungstyp', 'Anwendungstypen', 'Anwendungstyp', 'Anwendungstyp', 1, 1, 0),
   (4003, 4003, 'df9cd7ae-0466-567d-8ae2-26cd3da28469', 'Datenbank', 'Datenbanken', 'Datenbank', 'Datenbank', 0, 0, 0),
   (4004, 4004, 'd7c57888-d146-59d8-b198-9c370e7d617b', 'Datenbankzugangsdaten', 'Datenbankzugangsdaten', 'Datenbankzugangsdaten', 'Datenbankzugangsdaten', 0, 0, 0),
   (4005, 4005, '7b0620aa-1f95-5ce7-8cf7-bd06046432db', 'Dienstkonfiguration', 'Dienstkonfigurationen', 'Dienstkonfiguration', 'Dienstkonfiguration', 0, 0, 0),
@@ -159,8 +159,8 @@ insert into [Attribute] ([Id], [SortKey], [Loid], [Entity], [Name], [TechnicalNa
   (4123, 4123, '552faf7d-30bb-4e15-b15a-36a3793ed77c', 4027, 'EntityNameOfTableView', 'EntityNameOfTableView', 1, 0, 1, 0, null),
   (4124, 4124, 'da370718-050f-4922-bada-7fabb47b0309', 4027, 'TableViewName', 'TableViewName', 1, 0, 1, 0, null);
 
--- Anwendungstyp is model data copied by Loid; the code reads its two rows by their fixed Loids
--- (AnwendungstypBase.WebAnwendung, .WindowsService).
+-- Anwendungstyp is model data copied with its Ids (Anwendungsbereitstellung references it by Id);
+-- the code reads its two rows by their fixed Loids (AnwendungstypBase.WebAnwendung, .WindowsService).
 create table [Anwendungstyp] ([Id] integer primary key, [Loid] uniqueidentifier not null, [CreatedOn] datetime not null default '2025-01-01 00:00:00.000', [UpdatedOn] datetime not null default '2025-01-01 00:00:00.000', [SortKey] int,
   [Bezeichnung] nvarchar(4000));
 insert into [Anwendungstyp] ([Id], [SortKey], [Loid], [Bezeichnung]) values

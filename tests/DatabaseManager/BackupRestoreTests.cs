@@ -44,6 +44,7 @@ namespace de.ixvivia.Tests.DatabaseManager
             var shop = db.Name(instanz, "Shop");
             db.Name(instanz, "Lager");
             var datei = Path.Combine(Database.AssureBacPacFolder(), $"Test{Guid.NewGuid():N}.bacpac");
+            Assert.StartsWith(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + Path.DirectorySeparatorChar, datei);
             File.WriteAllText(datei, "");
             try
             {

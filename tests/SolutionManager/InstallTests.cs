@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using de.ixvivia.Charis.Objects;
+using de.ixvivia.Charis.Objects.Bootstrap;
 using de.ixvivia.SolutionManager.Objects.Objects;
 using Xunit;
 
@@ -26,6 +28,9 @@ namespace de.ixvivia.Tests.SolutionManager
             anderer.WriteToDatabase(true);
             var shop = bereitstellung(db, hier, "Shop", programm);
             var lager = bereitstellung(db, anderer, "Lager", programm);
+            // A new version bootstraps the database again: the types keep the ids the deployments hold.
+            Database.ExecuteNonQuery("delete from [DatabaseProperty]");
+            Bootstrapper.CheckUserDatabase();
 
             // The service's run installs what waits for this machine only.
             Anwendungsbereitstellung.Aktualisieren();

@@ -331,7 +331,7 @@ where e.Adresse = '{email.Replace("'", "''")}'";
     private void empfangsbestätigungsereignisAnlegen(BackgroundWorker worker, object? obj) {
       Ticket tickerowner = getTicketowner(Ticket);
 
-      if(!kategorisierungErfolgreich.IsTrue()) {
+      if(!KategorisierungErfolgreich.IsTrue()) {
         StringBuilder warnung = new();
         warnung.AppendLine("Empfangsbestätigung kann nicht versenden werden.");
         warnung.AppendLine("Kategorisierung ist nicht vollständig.");
