@@ -22,8 +22,6 @@ namespace de.ixvivia.Tests.Progress
             aufgabe = Aufgabe.ObjectById(aufgabe.Id);
 
             Assert.Equal("Einsatz begonnen.", aufgabe.EinsatzBeginnen());
-            // The task keeps its sessions in a cache, read anew on Refresh.
-            aufgabe.Refresh();
             Assert.Equal("Einsatz ist bereits begonnen.", aufgabe.EinsatzBeginnen());
             Assert.Equal("Es sind noch laufende Einsätze vorhanden.", aufgabe.AlsErledigtMarkieren());
             Assert.Equal("Einsatz beendet.", aufgabe.EinsatzBeenden());

@@ -24,6 +24,7 @@ namespace de.ixvivia.Charis.Objects.Abstract
         private int quietModeRequests;
         private int batchModeRequests;
         private bool amendedInBatch;
+        private Object compositionOwner;
 
         public event EventHandler Amended;
         public event EventHandler Deleted;
@@ -404,6 +405,7 @@ namespace de.ixvivia.Charis.Objects.Abstract
             {
                 insert(false);
                 written = true;
+                compositionOwner?.RefreshDynamicValues();
             }
             else
             {
@@ -590,7 +592,8 @@ namespace de.ixvivia.Charis.Objects.Abstract
 
         /// <summary>
         /// A new child whose inverse attribute points at this object. This object is written
-        /// first if it has no row yet, so the child can refer to its Id.
+        /// first if it has no row yet, so the child can refer to its Id. The child's first write
+        /// refreshes this object's dynamic values, so its composition lists show the child.
         /// </summary>
         public T NewComposition<T>(string inverseAttributeName) where T : Object, new()
         {
@@ -600,7 +603,11 @@ namespace de.ixvivia.Charis.Objects.Abstract
             }
 
             // The inverse is set before InitializeNewObject, which may read it (an event its ticket).
-            return NewObject<T>(DbSettings, composition => composition.SetProperty(inverseAttributeName, this));
+            return NewObject<T>(DbSettings, composition =>
+            {
+                composition.SetProperty(inverseAttributeName, this);
+                composition.compositionOwner = this;
+            });
         }
 
         protected T CompositionByValue<T>(string inverseAttributeName, string columnName, object value, DatabaseSettings settings = null) where T : Object, new()
