@@ -23,6 +23,7 @@ namespace de.ixvivia.Tests.Progress
 
             Assert.Equal("Einsatz begonnen.", aufgabe.EinsatzBeginnen());
             Assert.Equal("Einsatz ist bereits begonnen.", aufgabe.EinsatzBeginnen());
+            Assert.Equal("Gold", aufgabe.BackColor);
             Assert.Equal("Es sind noch laufende Einsätze vorhanden.", aufgabe.AlsErledigtMarkieren());
             Assert.Equal("Einsatz beendet.", aufgabe.EinsatzBeenden());
             Assert.Equal("Es ist kein begonnener Einsatz vorhanden.", aufgabe.EinsatzBeenden());

@@ -219,6 +219,7 @@ namespace de.ixvivia.Progress.Objects.Objects
 			arbeitseinsatz.Mitarbeiter = mitarbeiter;
 			arbeitseinsatz.Beginn = DateTime.Now;
 			arbeitseinsatz.WriteToDatabase(true);
+			Update();
 			WriteToDatabase(true);
 		}
 
