@@ -22,9 +22,8 @@ namespace de.ixvivia.Tests.Progress
             aufgabe = Aufgabe.ObjectById(aufgabe.Id);
 
             Assert.Equal("Einsatz begonnen.", aufgabe.EinsatzBeginnen());
-            // The task keeps its sessions in a cache, read anew on Refresh.
-            aufgabe.Refresh();
             Assert.Equal("Einsatz ist bereits begonnen.", aufgabe.EinsatzBeginnen());
+            Assert.Equal("Gold", aufgabe.BackColor);
             Assert.Equal("Es sind noch laufende Einsätze vorhanden.", aufgabe.AlsErledigtMarkieren());
             Assert.Equal("Einsatz beendet.", aufgabe.EinsatzBeenden());
             Assert.Equal("Es ist kein begonnener Einsatz vorhanden.", aufgabe.EinsatzBeenden());
