@@ -1,8 +1,11 @@
+using System.Data;
+using System.IO;
 using System.Linq;
 using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Bootstrap;
 using de.ixvivia.Charis.Objects.Objects;
+using de.ixvivia.Charis.Tools.CodeFiles;
 using Xunit;
 
 namespace de.ixvivia.Tests.CharisObjects
@@ -42,6 +45,28 @@ namespace de.ixvivia.Tests.CharisObjects
             Assert.Null(executions.Single(x => x.DataMigrationTaskRef.Name == "ok").Message);
             Assert.Contains("NullReferenceException", executions.Single(x => x.DataMigrationTaskRef.Name == "broken").Message);
             Assert.Empty(Bootstrapper.GetNewDataMigrationTasks());
+        }
+
+        [Fact]
+        public void VersionRaiseAppliesAModelChange()
+        {
+            // started once: the user database is validated under the version of the Objects assembly
+            using var db = new CharisDatabase();
+            // the next release: a new data migration task in the model, the database validated under an older version
+            var task = Object.NewObject<DataMigrationTask>(db.Model);
+            task.Name = "next";
+            task.ClassName = typeof(de.ixvivia.Charis.Objects.MigrationTasks.AssignPrivilegeRefUsingPrivilege).FullName;
+            task.ForceCoreInsertIntoDatabase(db.Model);
+            var older = SqlFactory.CreateDbParameter(db.User, "@older", DbType.String);
+            older.Value = "0.9.0.0";
+            Database.ExecuteTextCommandNonQuery(db.User.ConnectionString(), "update [DatabaseProperty] set [Value]=@older", new[] { older }, "older version");
+
+            Bootstrapper.CheckUserDatabase();
+
+            Assert.Equal("next", Object.AllObjects<DataMigrationTaskExecution>().Single().DataMigrationTaskRef.Name);
+            // the database now holds the version the Objects project file gives (the one CsProjFile stamps)
+            var projectFile = Path.Combine(System.AppContext.BaseDirectory, "../../../../016_deixviviaCharisObjects/de.ixvivia.Charis.Objects.csproj");
+            Assert.Equal(new CsProjFile(projectFile).GetVersion(), Database.Fetch1Row(db.User.ConnectionString(), "select [Value] from [DatabaseProperty]")["Value"]);
         }
     }
 }
