@@ -2,10 +2,10 @@
 -- rules, see there): the Progress entities with the attributes that have a column, in the id range
 -- 3001 and up; references to Charis entities point at charis-model.sql's ids (User 4).
 -- EMailPostfach is Assist's (001, the mailbox that sends: Send also files the mail in the IMAP Sent
--- folder). The contact entities come from Share (013): their rows are those of
--- 018's share-model.sql, with the same ids; their references to Share's Organisation point at
--- Progress's Organisation (3008), the one table of that name here (Anschrift's Kunde keeps Share's id
--- 2012, an entity Progress doesn't hold: only its column is needed). Url attributes are stored as String.
+-- folder). The contact entities have the rows of 018's share-model.sql, with the same ids; their
+-- references to the organisation point at Progress's Organisation (3008), and Anschrift has no Kunde
+-- (an entity Progress doesn't hold). Land and Verwendungskategorie are Share's (013) classes, the
+-- others Progress's own. Url attributes are stored as String.
 
 insert into [Entity] ([Id], [SortKey], [Loid], [Name], [NameForPlural], [TechnicalName], [DatabaseTableName], [ModelData], [CopyModelData], [ReferencedByLOID]) values
   (3001, 3001, '9651234a-aa9b-587a-a26a-da64ea879dbd', 'Arbeitseinsatz', 'Arbeitseinsätze', 'Arbeitseinsatz', 'Arbeitseinsatz', 0, 0, 0),
@@ -128,7 +128,6 @@ insert into [Attribute] ([Id], [SortKey], [Loid], [Entity], [Name], [TechnicalNa
   (2013, 2013, '96b54509-eab8-52e4-b066-1a84d6f04c46', 2002, 'Land', 'Land', 10, 0, 1, 1, 2013),
   (2014, 2014, 'ab31dc87-3e46-58c6-96fc-c399d95b45f2', 2002, 'MehrzeiligerText', 'MehrzeiligerText', 1, 0, 1, 0, null),
   (2015, 2015, '70efd439-ea91-5d26-8294-de65cbe03322', 2002, 'EinzeiligerText', 'EinzeiligerText', 1, 0, 1, 0, null),
-  (2016, 2016, '7fd32787-4c30-57cb-8cc9-37d376e9048b', 2002, 'Kunde', 'Kunde', 10, 0, 1, 1, 2012),
   (2017, 2017, '2bc94739-dc70-5f28-8915-5bf009ba1319', 2003, 'Organisation', 'Organisation', 10, 0, 1, 1, 3008),
   (2018, 2018, 'a2b90c7a-8153-5d7f-9e25-e12649f5da89', 2003, 'Anzeige', 'Anzeige', 1, 0, 1, 0, null),
   (2019, 2019, '82699b50-780e-5abb-a7cd-aefdc6d4f374', 2003, 'Vorname', 'Vorname', 1, 0, 1, 0, null),

@@ -10,6 +10,8 @@ using de.ixvivia.Charis.Objects.Values;
 using System.Reflection;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Objects.SqlHelper;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Verwendungskategorie = de.ixvivia.Share.Objects.Objects.Verwendungskategorie;
 
 namespace de.ixvivia.Progress.Objects.Objects
 {
@@ -108,7 +110,7 @@ namespace de.ixvivia.Progress.Objects.Objects
             finally
             {
                 StopQuietMode();
-                Logging.LogDuration(MethodBase.GetCurrentMethod(), t0, ToString());
+                Charis.Conf.Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), t0, ToString());
             }
         }
 
@@ -312,18 +314,12 @@ namespace de.ixvivia.Progress.Objects.Objects
                                               : null);
                         break;
                     case "Anschrift":
-                        foreach (XmlNode grandChildNode in childNode.ChildNodes)
-                        {
-                            {
-                                // Each child element updates the existing Anschrift of this
-                                // Adresse, or a new one if none exists. The result is saved at
-                                // once with its owner set.
-                                var anschrift = ObjectByValue<Anschrift>("Adresse", Id) ?? NewComposition<Anschrift>("Adresse");
-                                anschrift.UpdateFromXml(grandChildNode);
-                                anschrift.Adresse = this as Adresse;
-                                anschrift.WriteToDatabase(true);
-                            }
-                        }
+                        // The element updates the existing Anschrift of this Adresse, or a new
+                        // one if none exists. The result is saved at once with its owner set.
+                        var anschrift = ObjectByValue<Anschrift>("Adresse", Id) ?? NewComposition<Anschrift>("Adresse");
+                        anschrift.UpdateFromXml(childNode);
+                        anschrift.Adresse = this as Adresse;
+                        anschrift.WriteToDatabase(true);
                         break;
                     case "Bemerkung":
                         Bemerkung = value;

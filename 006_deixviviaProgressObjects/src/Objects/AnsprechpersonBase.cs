@@ -248,7 +248,7 @@ namespace de.ixvivia.Progress.Objects.Objects {
 			finally {
 				StopQuietMode();
 				// The duration is logged in finally, so a failed load is still timed.
-				Logging.LogDuration(MethodBase.GetCurrentMethod(), startTime, ToString());
+				Charis.Conf.Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), startTime, ToString());
 			}
 		}
 
@@ -541,11 +541,10 @@ namespace de.ixvivia.Progress.Objects.Objects {
                     childCompsToDelete = Adressen.Cast<de.ixvivia.Charis.Objects.Abstract.Object>().ToList();
                     foreach (XmlNode node2 in childNode.ChildNodes) {
 	                    var loidString2 = node2.GetChildNodeValue("Loid");
-	                    var identifyingAttributeValue = node2.GetChildNodeValue("AsString");
-				        // Find the existing child first by its Loid, then by its AsString value,
-				        // and only then create a new one. Guid.Parse throws if an item node has no
-				        // Loid or an empty one, so exported items must always carry one.
-				        var child = CompositionByValue<Adresse>("Ansprechperson", "Loid", Guid.Parse(loidString2)) ?? CompositionByValue<Adresse>("Ansprechperson", "AsString", identifyingAttributeValue) ?? NewComposition<Adresse>("Ansprechperson");
+				        // Find the existing child by its Loid, and only then create a new one.
+				        // Guid.Parse throws if an item node has no Loid or an empty one, so
+				        // exported items must always carry one.
+				        var child = CompositionByValue<Adresse>("Ansprechperson", "Loid", Guid.Parse(loidString2)) ?? NewComposition<Adresse>("Ansprechperson");
 				        // Whatever child is matched here is kept. Every child still left in this
 				        // list after the loop no longer appears in the XML and is deleted in the
 				        // database, so the import replaces the whole set rather than merging into
@@ -563,8 +562,7 @@ namespace de.ixvivia.Progress.Objects.Objects {
                     childCompsToDelete = EMailAdressen.Cast<de.ixvivia.Charis.Objects.Abstract.Object>().ToList();
                     foreach (XmlNode node2 in childNode.ChildNodes) {
 	                    var loidString2 = node2.GetChildNodeValue("Loid");
-	                    var identifyingAttributeValue = node2.GetChildNodeValue("AsString");
-				        var child = CompositionByValue<EMailAdresse>("Ansprechperson", "Loid", Guid.Parse(loidString2)) ?? CompositionByValue<EMailAdresse>("Ansprechperson", "AsString", identifyingAttributeValue) ?? NewComposition<EMailAdresse>("Ansprechperson");
+				        var child = CompositionByValue<EMailAdresse>("Ansprechperson", "Loid", Guid.Parse(loidString2)) ?? NewComposition<EMailAdresse>("Ansprechperson");
 				        childCompsToDelete.Remove(child);
                            child.UpdateFromXml(node2);
 						   child.Ansprechperson = this as Ansprechperson;
@@ -576,8 +574,7 @@ namespace de.ixvivia.Progress.Objects.Objects {
                     childCompsToDelete = Telefonnummern.Cast<de.ixvivia.Charis.Objects.Abstract.Object>().ToList();
                     foreach (XmlNode node2 in childNode.ChildNodes) {
 	                    var loidString2 = node2.GetChildNodeValue("Loid");
-	                    var identifyingAttributeValue = node2.GetChildNodeValue("AsString");
-				        var child = CompositionByValue<Telefonnummer>("Ansprechperson", "Loid", Guid.Parse(loidString2)) ?? CompositionByValue<Telefonnummer>("Ansprechperson", "AsString", identifyingAttributeValue) ?? NewComposition<Telefonnummer>("Ansprechperson");
+				        var child = CompositionByValue<Telefonnummer>("Ansprechperson", "Loid", Guid.Parse(loidString2)) ?? NewComposition<Telefonnummer>("Ansprechperson");
 				        childCompsToDelete.Remove(child);
                            child.UpdateFromXml(node2);
 						   child.Ansprechperson = this as Ansprechperson;

@@ -2,6 +2,9 @@ using de.ixvivia.Charis.Objects.Objects;
 
 namespace de.ixvivia.Progress.Objects.Objects
 {
+    interface IAdresse
+    {
+    }
 
     /// <summary>
     /// Contract for an address object; each *Changed hook receives the field's value before and
@@ -180,6 +183,10 @@ namespace de.ixvivia.Progress.Objects.Objects
         string AnsprechpersonAusAnsprechpersonenLöschen(Charis.Interfaces.IObjectAdministration admin);
         string AnsprechpersonAusAnsprechpersonenNachOben(Charis.Interfaces.IObjectAdministration admin);
         string AnsprechpersonAusAnsprechpersonenNachUnten(Charis.Interfaces.IObjectAdministration admin);
+    }
+
+    interface ITelefonnummer
+    {
     }
 
     /// <summary>

@@ -11,8 +11,6 @@ using de.ixvivia.Charis.Objects.SqlHelper;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Tools;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
-using Ansprechperson = de.ixvivia.Share.Objects.Objects.Ansprechperson;
-using Anschrift = de.ixvivia.Share.Objects.Objects.Anschrift;
 
 namespace de.ixvivia.Progress.Objects.Objects
 {

@@ -6,20 +6,15 @@ using System.Data.Common;
 using System.Linq;
 using System.Xml;
 using de.ixvivia.Charis.Objects;
-using de.ixvivia.Charis.Objects.Conditions;
-using de.ixvivia.Charis.Objects.Messaging;
 using de.ixvivia.Charis.Objects.SqlHelper;
-using de.ixvivia.Charis.Objects.Validation;
 using de.ixvivia.Charis.Objects.Values;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Tools;
-using de.ixvivia.Charis.Resources;
-using de.ixvivia.Progress.Objects.Enums;
 using Serilog;
 
-using de.ixvivia.Charis.MessageTypes;
 using Object = de.ixvivia.Charis.Objects.Abstract.Object;
+using Verwendungskategorie = de.ixvivia.Share.Objects.Objects.Verwendungskategorie;
 // ReSharper disable UnusedMember.Global
 // ReSharper disable MemberCanBeProtected.Global
 // ReSharper disable ArrangeAccessorOwnerBody
@@ -174,7 +169,7 @@ public abstract class TelefonnummerBase : Object
         {
              StopQuietMode();
              // Logged in finally, so the duration is recorded even when loading fails.
-             Logging.LogDuration(System.Reflection.MethodBase.GetCurrentMethod(), start, ToString());
+             Charis.Conf.Tracing.Log.LogDuration(System.Reflection.MethodBase.GetCurrentMethod(), start, ToString());
         }
     }
     #endregion Deep-Copy

@@ -1,0 +1,6 @@
+namespace de.ixvivia.Progress.Objects.Objects
+{
+    public class EMailAdresse : EMailAdresseBase
+    {
+    }
+}
