@@ -1,10 +1,10 @@
 -- Model database of de.ixvivia.DatabaseManager, run after 016's charis-model.sql (same tables and
 -- column rules, see there): the DatabaseManager entities with the attributes that have a column, in
--- the id range 5001 and up; User, Language and the other Charis entities are charis-model.sql's.
+-- the id range 5001 and up; User, Language, AdministrationOfLanguages and the other Charis entities are
+-- charis-model.sql's.
 -- Url attributes are stored as String.
 
 insert into [Entity] ([Id], [SortKey], [Loid], [Name], [NameForPlural], [TechnicalName], [DatabaseTableName], [ModelData], [CopyModelData], [ReferencedByLOID]) values
-  (5001, 5001, '04944360-48e2-571c-9765-3ac13302ba41', 'AdministrationOfLanguages', 'AdministrationOfLanguages', 'AdministrationOfLanguages', 'AdministrationOfLanguages', 0, 0, 0),
   (5002, 5002, 'dbcc41d8-9422-5f52-8542-e21b1e14a1b4', 'Datenbank', 'Datenbank', 'Datenbank', 'Datenbank', 0, 0, 0),
   (5003, 5003, '0015c07e-ec84-5dfd-b933-ba503e02bd23', 'Datenbankinstanz', 'Datenbankinstanz', 'Datenbankinstanz', 'Datenbankinstanz', 0, 0, 0),
   (5004, 5004, 'a4fc08f6-37fa-544f-b73b-d1252b1c8035', 'Datenbankname', 'Datenbankname', 'Datenbankname', 'Datenbankname', 0, 0, 0),
@@ -26,7 +26,6 @@ insert into [Entity] ([Id], [SortKey], [Loid], [Name], [NameForPlural], [Technic
   (5020, 5020, 'cd7b1a82-7fa5-549b-b5b3-fa5b7485b667', 'Zeitdauer', 'Zeitdauer', 'Zeitdauer', 'Zeitdauer', 0, 0, 0);
 
 insert into [Attribute] ([Id], [SortKey], [Loid], [Entity], [Name], [TechnicalName], [AttributeType], [MinimumCardinality], [MaximumCardinality], [IsReference], [ReferencedEntity]) values
-  (5001, 5001, '46506789-a8d9-535e-85fa-72eefa9d7cfd', 5001, 'Owner', 'Owner', 10, 0, 1, 1, 4),
   (5002, 5002, '23b2e349-d361-57e3-94fa-484cd5fb0684', 5002, 'Organisation', 'Organisation', 10, 0, 1, 1, 5008),
   (5003, 5003, '3abc4c52-4143-5c4e-9b30-b471c2d799cd', 5002, 'Lösung', 'Lösung', 10, 0, 1, 1, 5007),
   (5004, 5004, '567a7c47-2e6e-52c1-8cdf-4ce558acacf8', 5002, 'Verwendungszweck', 'Verwendungszweck', 1, 0, 1, 0, null),

@@ -1,7 +1,16 @@
+using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using de.ixvivia.Charis.Conf;
+using de.ixvivia.Charis.Objects;
+using de.ixvivia.Charis.Objects.Bootstrap;
 using de.ixvivia.Charis.Objects.CodeGenerator;
+using de.ixvivia.Charis.Objects.Objects;
+using Microsoft.CodeAnalysis;
+using Microsoft.CodeAnalysis.CSharp;
 using Xunit;
+using Attribute = de.ixvivia.Charis.Objects.Objects.Attribute;
 using File = System.IO.File;
 
 namespace de.ixvivia.Tests.CharisObjects
@@ -9,14 +18,24 @@ namespace de.ixvivia.Tests.CharisObjects
     [Collection("CharisConf")]
     public class CodeGeneratorTests
     {
+        /// <summary>
+        /// A new solution "Demo", its model a user database that the bootstrap makes from Charis'
+        /// model: two entities, one referencing the other. The code generated for it compiles
+        /// against 016.
+        /// </summary>
         [Fact]
-        public void SourceFilesAreGeneratedForTheEntitiesOfTheModel()
+        public void CodeGeneratedForASmallModelCompiles()
         {
-            using var db = DesignerDatabase.Open();
+            using var db = new CharisDatabase(false);
+            RuntimeSettings.ApplyUserDatabaseSettings(new DatabaseSettings(Path.Combine(db.Folder, "Demo.sqlite3")));
+            Bootstrapper.CheckUserDatabase();
             SourceCodeSettings.SolutionFolder = Path.Combine(db.Folder, "solution");
             // The model validation reads with T-SQL statements (SQL Server only); without it the
             // folders it assures are made here, and the objects project isn't published either.
             SourceCodeSettings.AssureFolders();
+            var customer = newEntity("Customer");
+            newAttribute(customer, "Name", AttributeTypeBase.String);
+            newAttribute(newEntity("Order"), "Customer", AttributeTypeBase.ReferenceByID, customer);
             var generator = new CodeGenerator(DesignerCaller.Create())
             {
                 ValidateModel = false,
@@ -26,10 +45,46 @@ namespace de.ixvivia.Tests.CharisObjects
             };
 
             Assert.StartsWith("code generated", generator.Generate());
-            Assert.Contains("class LanguageBase", File.ReadAllText(Path.Combine(SourceCodeSettings.BaseFolder, "LanguageBase.cs")));
-            Assert.Contains("interface ILanguage", File.ReadAllText(Path.Combine(SourceCodeSettings.InterfaceFolder, "ILanguage.cs")));
-            Assert.Contains("IsoCode", File.ReadAllText(Path.Combine(SourceCodeSettings.AttributeNamesFolder, "Language.cs")));
-            Assert.True(File.Exists(Path.Combine(SourceCodeSettings.SolutionFolder, "de.ixvivia.Charis.sqlite3")));
+            Assert.True(File.Exists(Path.Combine(SourceCodeSettings.SolutionFolder, "Demo.sqlite3")));
+            // The objects project of a solution builds against 016 with the SDK's implicit usings, as 016 does.
+            var files = Directory.GetFiles(SourceCodeSettings.ProjectFolder, "*.cs", SearchOption.AllDirectories);
+            var implicitUsings = "global using System; global using System.Collections.Generic; global using System.IO; global using System.Linq; global using System.Net.Http; global using System.Threading; global using System.Threading.Tasks;";
+            var runtime = Path.GetDirectoryName(typeof(object).Assembly.Location);
+            var charis = typeof(Entity).Assembly;
+            var references = ((string)AppContext.GetData("TRUSTED_PLATFORM_ASSEMBLIES")).Split(Path.PathSeparator).Where(x => x.StartsWith(runtime))
+                .Concat(charis.GetReferencedAssemblies().Select(x => Assembly.Load(x).Location)).Append(charis.Location).Distinct()
+                .Select(x => MetadataReference.CreateFromFile(x));
+            var compilation = CSharpCompilation.Create("Demo.Objects", files.Select(x => File.ReadAllText(x)).Append(implicitUsings).Select(x => CSharpSyntaxTree.ParseText(x)), references,
+                new CSharpCompilationOptions(OutputKind.DynamicallyLinkedLibrary, nullableContextOptions: NullableContextOptions.Enable));
+
+            Assert.Contains(files, x => x.EndsWith(Path.Combine("Model", "OrderBase.cs")));
+            Assert.Empty(compilation.GetDiagnostics().Where(x => x.Severity == DiagnosticSeverity.Error));
+        }
+
+        /// <summary>With the core attributes, as Charis' own entities have them (see its data objects).</summary>
+        private static Entity newEntity(string name)
+        {
+            var entity = Entity.NewObject();
+            entity.Name = name;
+            entity.TechnicalName = name;
+            entity.DatabaseTableName = name;
+            entity.WriteToDatabase();
+            foreach (var (core, type) in new[] { ("Id", AttributeTypeBase.IntegralNumber), ("Loid", AttributeTypeBase.GUID), ("CreatedOn", AttributeTypeBase.Instant), ("UpdatedOn", AttributeTypeBase.Instant), ("SortKey", AttributeTypeBase.IntegralNumber) })
+                newAttribute(entity, core, type);
+            return entity;
+        }
+
+        private static void newAttribute(Entity entity, string name, AttributeType type, Entity referenced = null)
+        {
+            var attribute = Attribute.NewObject();
+            attribute.Entity = entity;
+            attribute.Name = name;
+            attribute.TechnicalName = name;
+            attribute.AttributeType = type;
+            attribute.MaximumCardinality = 1;
+            attribute.IsReference = referenced != null;
+            attribute.ReferencedEntity = referenced;
+            attribute.WriteToDatabase();
         }
     }
 }

@@ -5,8 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using de.ixvivia.Charis.Interfaces;
-using de.ixvivia.Charis.Objects;
-using de.ixvivia.Charis.Objects.Objects;
 using File = System.IO.File;
 
 namespace de.ixvivia.Tests.CharisObjects
@@ -38,7 +36,7 @@ namespace de.ixvivia.Tests.CharisObjects
 
     /// <summary>
     /// The designer edits a solution's model as its user data: the user database is Charis' own
-    /// model, with (empty) tables for the model classes that the model database holds no table of.
+    /// model database, which holds the tables of all model classes.
     /// </summary>
     public static class DesignerDatabase
     {
@@ -46,15 +44,6 @@ namespace de.ixvivia.Tests.CharisObjects
         {
             var db = new CharisDatabase(false);
             File.WriteAllBytes(db.UserDatabaseFile, CharisDatabase.ModelDatabaseFile);
-            var tables = Database.ExistingTables(db.User);
-            foreach (var type in typeof(Entity).Assembly.GetTypes())
-            {
-                if (type.GetField("TableName")?.GetValue(null) is not string table || tables.Contains(table)) continue;
-                var columns = ((string[])type.GetField("AllColumnNames").GetValue(null)).Skip(1).Select(x => $"[{x}]");
-                Database.ExecuteNonQuery(db.User.ConnectionString(), $"create table [{table}] ([Id] integer primary key, {string.Join(", ", columns)})", null);
-                tables.Add(table);
-            }
-
             return db;
         }
     }

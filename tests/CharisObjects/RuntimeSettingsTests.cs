@@ -25,7 +25,7 @@ namespace de.ixvivia.Tests.CharisObjects
             Assert.Equal(CharisDatabase.ProductName, DatabaseSettings.ModelDatabase.Name);
             Assert.StartsWith(Path.GetTempPath(), DatabaseSettings.ModelDatabase.File);
             Assert.Equal(CharisDatabase.ModelDatabaseFile, File.ReadAllBytes(DatabaseSettings.ModelDatabase.File));
-            Assert.Equal(10, Bootstrapper.GetEntities(DatabaseSettings.ModelDatabase).Count);
+            Assert.Equal(54, Bootstrapper.GetEntities(DatabaseSettings.ModelDatabase).Count);
             Assert.Equal(db.UserDatabaseFile, DatabaseSettings.UserDatabase.File);
         }
 

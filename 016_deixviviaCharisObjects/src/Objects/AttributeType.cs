@@ -10,6 +10,15 @@ namespace de.ixvivia.Charis.Objects.Objects
         public bool IsReference => IsReferenceById || IsReferenceByLoid;
 
         /// <summary>
+        /// An attribute type is the same whichever database it was read from: the designer's
+        /// attributes hold those of the user database (copied there from the model), the
+        /// comparisons with ReferenceByID, String … those of the model database.
+        /// </summary>
+        public override bool Equals(object obj) => ReferenceEquals(this, obj) || obj is AttributeType other && Loid != null && Equals(Loid, other.Loid);
+
+        public override int GetHashCode() => Loid?.GetHashCode() ?? 0;
+
+        /// <summary>
         /// true, if the AttributeType represents a reference by ID (Integer) to another Object
         /// </summary>
         public bool IsReferenceById => Equals(this, ReferenceByID);

@@ -581,10 +581,12 @@ namespace de.ixvivia.Charis.Objects.Objects
             result.AppendLine("using System;");
             result.AppendLine("using System.Collections.Generic;");
             result.AppendLine("using System.Data.Common;");
+            result.AppendLine("using System.Diagnostics.CodeAnalysis;");
             result.AppendLine("using System.Globalization;");
             result.AppendLine("using System.Linq;");
             result.AppendLine("using System.Xml;");
             result.AppendLine("using de.ixvivia.Charis.Conf;");
+            result.AppendLine("using de.ixvivia.Charis.Objects;");
             result.AppendLine("using de.ixvivia.Charis.Objects.Objects;");
             result.AppendLine("using de.ixvivia.Charis.Objects.Values;");
             result.AppendLine("using de.ixvivia.Charis.Tools;");
