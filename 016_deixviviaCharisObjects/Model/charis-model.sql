@@ -25,7 +25,7 @@ create table [Attribute] ([Id] integer primary key, [Loid] uniqueidentifier not 
 -- TechnicalName decides the column type (BootstrapAttribute.getDatabaseType).
 insert into [AttributeType] ([Id], [SortKey], [Loid], [Name], [TechnicalName], [CodeType]) values
   (1, 1, '33590802-0ee4-4648-8846-2f09eba1d4f6', 'String', 'String', 'string'),
-  (2, 2, '9788660b-4842-4ae9-a07f-812cc805ab56', 'Memo', 'Memo', 'string'),
+  (2, 2, '252df966-2b8d-46c1-bcd1-952b38a2c3f7', 'Memo', 'Memo', 'string'),
   (3, 3, 'cb03d18f-2818-4583-8278-4bf4a1727f02', 'Boolean', 'Boolean', 'bool?'),
   (4, 4, '5d0c4864-3dcf-40ce-909f-74da678d55e8', 'Integral number', 'Integer', 'int?'),
   (5, 5, 'cdccb54c-a556-40af-a709-4e91fb6c0ad0', 'Real number', 'Real', 'decimal?'),
