@@ -35,7 +35,7 @@ insert into [AttributeType] ([Id], [SortKey], [Loid], [Name], [TechnicalName], [
   (9, 9, '621b05ae-1e14-4992-86f8-388b9f23ba3d', 'GUID', 'Guid', 'Guid?'),
   (10, 10, 'f85fd349-dc52-42f7-b5cf-7ce6bdadf807', 'Reference by ID', 'ReferenceById', null),
   (11, 11, '5681e2c9-c9f8-45ea-bd6a-ef59d77a823a', 'Reference by LOID', 'ReferenceByLoid', null),
-  (12, 12, '1f83bfc5-5e51-4c2e-8829-3a5da20ad51f', 'File', 'File', null),
+  (12, 12, '1f83bfc5-5e51-4c2e-8829-3a5da20ad51f', 'File', 'File', 'de.ixvivia.Charis.Objects.Objects.File?'),
   (13, 13, 'cb6517bf-1632-45a2-9352-00fc4bb90a9a', 'Email address', 'EmailAddress', 'string'),
   (14, 14, '05e7201b-bfb9-4a3c-8f41-f9516818228b', 'Phone number', 'PhoneNumber', 'string'),
   (15, 15, '6224216c-0655-42f4-a7f0-35af74b57ae1', 'Keyboard shortcut', 'KeyboardShortcut', 'string');

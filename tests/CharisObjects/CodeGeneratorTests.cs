@@ -20,8 +20,8 @@ namespace de.ixvivia.Tests.CharisObjects
     {
         /// <summary>
         /// A new solution "Demo", its model a user database that the bootstrap makes from Charis'
-        /// model: two entities, one referencing the other. The code generated for it compiles
-        /// against 016.
+        /// model: two entities, one referencing the other, one with a file. The code generated for it
+        /// compiles against 016.
         /// </summary>
         [Fact]
         public void CodeGeneratedForASmallModelCompiles()
@@ -35,6 +35,7 @@ namespace de.ixvivia.Tests.CharisObjects
             SourceCodeSettings.AssureFolders();
             var customer = newEntity("Customer");
             newAttribute(customer, "Name", AttributeTypeBase.String);
+            newAttribute(customer, "Photo", AttributeTypeBase.File);
             newAttribute(newEntity("Order"), "Customer", AttributeTypeBase.ReferenceByID, customer);
             var generator = new CodeGenerator(DesignerCaller.Create())
             {
