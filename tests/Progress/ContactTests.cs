@@ -43,6 +43,7 @@ namespace de.ixvivia.Tests.Progress
             Assert.Equal("Eva Roth", Assert.Single(Organisation.ObjectById(organisation.Id).Ansprechpersonen).Anzeige);
             ObjectService.RemoveObject(organisation);
             ObjectService.RemoveObject(person);
+            ObjectService.RemoveObject(adresse);
             var loaded = Organisation.ObjectById(organisation.Id);
             Assert.NotSame(organisation, loaded);
             loaded.DeepLoad();
@@ -71,7 +72,9 @@ namespace de.ixvivia.Tests.Progress
             Assert.Equal(organisation.Id, person.Organisation.Id);
             Assert.Equal("eva.roth@muster.example", Assert.Single(person.EMailAdressen).Adresse);
             Assert.Equal("+49 301234567", Assert.Single(person.Telefonnummern).Nummer);
-            var anschrift = Assert.Single(person.Adressen).Anschrift;
+            var adresse = Assert.Single(person.Adressen);
+            Assert.Equal("Hauptstr. 12, 10115 Berlin", adresse.Anzeige);
+            var anschrift = adresse.Anschrift;
             Assert.Equal(("Hauptstr. 12", "10115", "Berlin"), (anschrift.Straße, anschrift.Postleitzahl, anschrift.Ort));
         }
     }

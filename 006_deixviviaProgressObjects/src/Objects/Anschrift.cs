@@ -44,6 +44,7 @@ namespace de.ixvivia.Progress.Objects.Objects
             var ausland = !Equals(Land, FirstObject<KonfigurationProgress>()?.Standardland);
             EinzeiligerText = StraßeUndHausnummer + ", " + Postleitzahl + " " + Ort + (ausland ? ", " + Land?.Name : "");
             MehrzeiligerText = StraßeUndHausnummer + Environment.NewLine + Postleitzahl + " " + Ort + (ausland ? Environment.NewLine + Land?.Name : "");
+            Adresse?.UpdateAnzeige();
         }
     }
 }
