@@ -166,7 +166,7 @@ class Handler:
 
 def authenticate(server, session, envelope, mechanism, data):
     ok = isinstance(data, LoginPassword) and data.login == b"$USER_NAME" and data.password == b"$USER_PASS"
-    return AuthResult(success=ok)
+    return AuthResult(success=ok, handled=False)  # a failure not handled here: aiosmtpd answers 535
 
 tls = ssl.create_default_context(ssl.Purpose.CLIENT_AUTH)
 tls.load_cert_chain("$D/tls/server.crt", "$D/tls/server.key")

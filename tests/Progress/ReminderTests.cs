@@ -93,10 +93,11 @@ namespace de.ixvivia.Tests.Progress
             Assert.Empty(mail.Cc);
             Assert.Contains("ist heute fällig.", mail.HtmlBody);
 
-            // A failed send leaves the task unstamped, so the next run reminds again.
-            postfach.SmtpPortnummer = 1;
+            // A refused login is reported with the server's text and leaves the task unstamped, so the
+            // next run reminds again.
+            postfach.Passwort = "falsch";
             var gestern = aufgabe(anna, bert, 1);
-            Assert.NotNull(gestern.ErinnerungVersenden(postfach));
+            Assert.Equal("5.7.8 Authentication credentials invalid", gestern.ErinnerungVersenden(postfach));
             Assert.Null(Aufgabe.ObjectById(gestern.Id).ErinnerungGesendetAm);
         }
     }
