@@ -26,9 +26,9 @@ namespace de.ixvivia.Assist.Objects.Objects
         /// </summary>
         public void AnsprechpersonChanged(Charis.Objects.Abstract.Object previousValue, Charis.Objects.Abstract.Object newValue)
         {
-            // Ansprechperson is read without a null check, so clearing it throws here.
-            Name = Ansprechperson.Anzeige;
-            Organisation = Ansprechperson.Organisation?.ToString();
+            // Clearing Ansprechperson clears Name and Organisation as well.
+            Name = Ansprechperson?.Anzeige;
+            Organisation = Ansprechperson?.Organisation?.ToString();
         }
     }
 }
