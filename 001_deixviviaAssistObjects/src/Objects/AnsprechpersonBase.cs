@@ -456,7 +456,7 @@ public abstract class AnsprechpersonBase: Object
                             // Anzeige text. Only if both lookups fail is a new composition
                             // created, so re-importing the same XML updates rows in place rather
                             // than duplicating them.
-                            var composition = CompositionByValue<EMailAdresse>(nameof(Ansprechperson), nameof(Object.Loid), Guid.Parse(loid ?? "")) ??
+                            var composition = (string.IsNullOrEmpty(loid) ? null : CompositionByValue<EMailAdresse>(nameof(Ansprechperson), nameof(Object.Loid), Guid.Parse(loid!))) ??
                                               CompositionByValue<EMailAdresse>(nameof(Ansprechperson), nameof(Anzeige), anzeige) ??
                                               NewComposition<EMailAdresse>(nameof(Ansprechperson));
                             // If the composition is newly created it was never in the list, so
