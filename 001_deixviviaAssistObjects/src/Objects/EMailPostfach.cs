@@ -290,6 +290,7 @@ namespace de.ixvivia.Assist.Objects.Objects
                 zusammen.HatHandlungsbedarf = true;
                 // Clearing the urgency means it must be reassessed after new feedback.
                 zusammen.Dringlichkeit = null;
+                zusammen.WriteToDatabase(true);
             }
             else
             {
