@@ -149,7 +149,7 @@ namespace de.ixvivia.Assist.Objects.Objects {
         parameter.AnsprechpersonAuswahl.Add(ansprechperson);
       }
       if(EMailCC != null) {
-        string[] adressaten = EMailCC.Split(';');
+        string[] adressaten = EMailCC.Split(';').Select(x => x.Trim()).ToArray();
         foreach (string adresse in adressaten) {
           AnsprechpersonAuswahl? adressat = GetAnsprechpersonRückmeldung(adresse, parameter);
           if(adressat != null)
@@ -164,7 +164,7 @@ namespace de.ixvivia.Assist.Objects.Objects {
         parameter.AnsprechpersonAuswahl.Add(ansprechperson);
       }
       if(EMailCC != null) {
-        string[] adressaten = EMailCC.Split(';');
+        string[] adressaten = EMailCC.Split(';').Select(x => x.Trim()).ToArray();
         foreach (string adresse in adressaten) {
           AnsprechpersonAuswahl? adressat = GetAnsprechpersonRückmeldung(adresse, parameter);
           if (adressat != null)
