@@ -907,7 +907,7 @@ namespace de.ixvivia.Assist.Objects.Objects
                                 // Bezeichnung, and otherwise creates a new one. Two entries with
                                 // the same Bezeichnung and no matching Loid resolve to the same
                                 // attachment.
-                                var comp = CompositionByValue<Ereignisanhang>("Ereignis", "Loid", System.Guid.Parse(loidStr), null)
+                                var comp = (!string.IsNullOrEmpty(loidStr) ? CompositionByValue<Ereignisanhang>("Ereignis", "Loid", System.Guid.Parse(loidStr), null) : null)
                                                ?? CompositionByValue<Ereignisanhang>("Ereignis", "Bezeichnung", attrValue, null)
                                                ?? this.NewComposition<Ereignisanhang>("Ereignis");
                                 // Removing the match keeps it from being deleted below. Removing a
