@@ -260,9 +260,9 @@ namespace de.ixvivia.Assist.Objects.Objects
 								string compositionLoid = grandchild.GetChildNodeValue("Loid");
 								string compositionTitel = grandchild.GetChildNodeValue("Titel");
 								// A rule is matched by Loid first, then by Titel, and created if
-								// neither matches. Guid.Parse throws when an entry has no
-								// parseable Loid element.
-								FilterkriteriumFürEMails composition = CompositionByValue<FilterkriteriumFürEMails>("KonfigurationAssist", "Loid", Guid.Parse(compositionLoid)) ?? CompositionByValue<FilterkriteriumFürEMails>("KonfigurationAssist", "Titel", compositionTitel) ?? NewComposition<FilterkriteriumFürEMails>("KonfigurationAssist");
+								// neither matches. An entry without a Loid element skips the Loid
+								// match. Guid.Parse throws when its Loid cannot be parsed.
+								FilterkriteriumFürEMails composition = (string.IsNullOrEmpty(compositionLoid) ? null : CompositionByValue<FilterkriteriumFürEMails>("KonfigurationAssist", "Loid", Guid.Parse(compositionLoid))) ?? CompositionByValue<FilterkriteriumFürEMails>("KonfigurationAssist", "Titel", compositionTitel) ?? NewComposition<FilterkriteriumFürEMails>("KonfigurationAssist");
 								todeleteFilterkriteriumFürEMails.Remove(composition);
 								composition.UpdateFromXml(grandchild);
 								// The owner is set after UpdateFromXml, so whatever owner the XML
