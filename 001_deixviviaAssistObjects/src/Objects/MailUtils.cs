@@ -246,7 +246,7 @@ namespace de.ixvivia.Assist.Objects.Objects
             }
 
             css = css.ToSingleLine();
-            string? body = content?.ToHtmlLineBreaks();
+            string? body = System.Net.WebUtility.HtmlEncode(content)?.ToHtmlLineBreaks();
             return "<html><head><meta charset=\"utf-8\"><style type=\"text/css\">" + css + "</style></head><body>" + body + "</body></html>";
         }
 
