@@ -25,7 +25,7 @@ namespace de.ixvivia.Assist.Objects.Objects {
         EMailAdresse = null;
         return;
       }
-      v_EMailAdresse.AssignValueQuietly((Ansprechperson.EMailAdressen).First());
+      v_EMailAdresse.AssignValueQuietly((Ansprechperson.EMailAdressen).FirstOrDefault());
     }
 
     public void EMailAdresseChanged(Charis.Objects.Abstract.Object previousValue, Charis.Objects.Abstract.Object newValue) {
