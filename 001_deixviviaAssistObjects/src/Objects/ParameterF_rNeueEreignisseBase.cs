@@ -483,9 +483,10 @@ order by
 									string identifyingLoid = child.GetChildNodeValue("Loid");
 									string identifyingName = child.GetChildNodeValue("Bezeichnung");
 									// Matching tries the Loid first, then the Bezeichnung, and
-									// creates a new attachment only if both fail. Guid.Parse
-									// throws when a child has no Loid or an unparsable one.
-									Ereignisanhang dbObject = CompositionByValue<Ereignisanhang>("ParameterEreignis", "Loid", Guid.Parse(identifyingLoid)) ??
+									// creates a new attachment only if both fail. A child without
+									// a Loid skips the Loid match; Guid.Parse throws when the Loid
+									// is unparsable.
+									Ereignisanhang dbObject = (string.IsNullOrEmpty(identifyingLoid) ? null : CompositionByValue<Ereignisanhang>("ParameterEreignis", "Loid", Guid.Parse(identifyingLoid))) ??
 															  CompositionByValue<Ereignisanhang>("ParameterEreignis", "Bezeichnung", identifyingName) ??
 															  NewComposition<Ereignisanhang>("ParameterEreignis");
 									forDeletion.Remove(dbObject);
