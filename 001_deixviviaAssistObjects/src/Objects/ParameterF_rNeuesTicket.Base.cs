@@ -140,9 +140,10 @@ namespace de.ixvivia.Assist.Objects.Objects
 				Aufwand = source?.Aufwand;
 
 				// Existing attachments are deleted before copying, so the target ends with exactly
-				// the source's attachments, not a merge. The cached list is not reset here.
+				// the source's attachments, not a merge. The cached list is reset afterwards.
 				DeleteAllAnhänge();
 				CopyAnhängeFrom(source?.Anhänge, progressObserver);
+				anhänge = null;
 			}
 			finally
 			{
@@ -600,9 +601,9 @@ namespace de.ixvivia.Assist.Objects.Objects
 
 								// Matching order is Loid first, then Bezeichnung, and only then a
 								// fresh composition, so re-importing the same XML updates existing
-								// attachments instead of duplicating them. Guid.Parse throws if an
-								// attachment node has no usable Loid child.
-								var obj = CompositionByValue<Ereignisanhang>("ParameterTicketAnlegen", "Loid", Guid.Parse(loid))
+								// attachments instead of duplicating them. A node without a Loid
+								// child is matched by Bezeichnung only.
+								var obj = (string.IsNullOrEmpty(loid) ? null : CompositionByValue<Ereignisanhang>("ParameterTicketAnlegen", "Loid", Guid.Parse(loid)))
 									?? CompositionByValue<Ereignisanhang>("ParameterTicketAnlegen", "Bezeichnung", bezeichnung)
 									?? NewComposition<Ereignisanhang>("ParameterTicketAnlegen");
 
