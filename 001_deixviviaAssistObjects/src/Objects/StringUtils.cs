@@ -27,7 +27,7 @@ namespace de.ixvivia.Assist.Objects.Objects
                 throw new ArgumentException();
             }
 
-            string temp = Regex.Replace(value, " {2,}", " ");
+            string temp = Regex.Replace(value.Trim(), " {2,}", " ");
             string[] parts = temp.Split(' ');
             string condition = exactMatches ? "and" : "or";
             StringBuilder sb = new();
