@@ -56,7 +56,7 @@ public class Ticket: TicketBase, ITicket
     {
         foreach (var ereignis in Ereignisse)
         {
-            ereignis.OrganisationAnzeige = Organisation.ToString();
+            ereignis.OrganisationAnzeige = Organisation?.ToString();
         }
         
         // An event is logged only when the value changes from one organisation to another, not
@@ -71,7 +71,7 @@ public class Ticket: TicketBase, ITicket
     {
         foreach (var ereignis in Ereignisse)
         {
-            ereignis.LösungAnzeige = Lösung.ToString();
+            ereignis.LösungAnzeige = Lösung?.ToString();
         }
         
         if (previousValue is null || newValue is null)
