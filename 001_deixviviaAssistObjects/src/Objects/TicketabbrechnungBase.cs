@@ -386,10 +386,10 @@ namespace de.ixvivia.Assist.Objects.Objects
 								var v_Loid = c.GetChildNodeValue("Loid");
 								var v_Bezeichnung = c.GetChildNodeValue("Bezeichnung");
 								// Match order is Loid first, then Bezeichnung, then a new
-								// document. Guid.Parse throws when an entry has no Loid or a
-								// malformed one, so the name fallback is reached only for a
-								// well-formed Loid that finds no document.
-								var c2 = CompositionByValue<Dokument>("Ticketabrechnung", "Loid", Guid.Parse(v_Loid))
+								// document. An entry with no Loid skips the Loid match;
+								// Guid.Parse throws for a malformed one, so the name fallback is
+								// reached only for a missing Loid or one that finds no document.
+								var c2 = (!string.IsNullOrEmpty(v_Loid) ? CompositionByValue<Dokument>("Ticketabrechnung", "Loid", Guid.Parse(v_Loid)) : null)
 										?? CompositionByValue<Dokument>("Ticketabrechnung", "Bezeichnung", v_Bezeichnung)
 										?? NewComposition<Dokument>("Ticketabrechnung");
 								oldObjects_Dokument.Remove(c2);
