@@ -176,7 +176,7 @@ namespace de.ixvivia.Assist.Objects.Objects
 
         string? getMitHandlungsbedarf()
         {
-            return MitHandlungsbedarf is null ? null : $"and t.{Attributes.Ticket.HatHandlungsbedarf} = 1";
+            return MitHandlungsbedarf.IsTrue() ? $"and t.{Attributes.Ticket.HatHandlungsbedarf} = 1" : null;
         }
 
         string? getFilterOrganisation()
