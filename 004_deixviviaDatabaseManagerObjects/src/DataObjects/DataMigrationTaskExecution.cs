@@ -30,6 +30,7 @@ namespace de.ixvivia.DatabaseManager.Objects.DataObjects {
     public Guid? DataMigrationTask { get; set; }
 
     [Name("Datenmigrationsaufgabe")]
+    [NameIndex(1)]
     public Guid? DataMigrationTaskRef { get; set; }
 
     [Name("Ausführung gestartet um")]
