@@ -364,7 +364,7 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
                             // tried by the Loid attribute first and then by display text; if
                             // neither matches, the result is null. A non-empty Loid attribute that
                             // is not a GUID makes Guid.Parse throw.
-                            Organisation = string.IsNullOrEmpty(loidAttribute) ? null : ((ErlaubteOrgniasationen?.FirstOrDefault(x => object.Equals(Guid.Parse(loidAttribute), x.Loid)) ?? ErlaubteOrgniasationen?.FirstOrDefault(x => object.Equals(x.Anzeige, innerText))));
+                            Organisation = (!string.IsNullOrEmpty(loidAttribute) ? ErlaubteOrgniasationen?.FirstOrDefault(x => object.Equals(Guid.Parse(loidAttribute), x.Loid)) : null) ?? ErlaubteOrgniasationen?.FirstOrDefault(x => object.Equals(x.Anzeige, innerText));
                             break;
                         case nameof(Lösung):
                             // Looked up by the Loid attribute first, falling back to the full name
