@@ -30,13 +30,13 @@ public class Datenbankinstanz : DatenbankinstanzBase, IDatenbankinstanz
         if (string.IsNullOrWhiteSpace(Servername)) return;
         if (!Servername.Contains("\\")) return;
 
-        // With RemoveEmptyEntries, "srv\" yields one element, so values[1] throws; a value with
-        // more than one backslash keeps only the first two parts.
+        // With RemoveEmptyEntries, "srv\" yields one element and leaves no instance name; a value
+        // with more than one backslash keeps only the first two parts.
         var values = Servername.Split(new[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
         // Assigning Servername here raises this handler again, but the new value has no backslash,
         // so the second call returns early.
         Servername = values[0];
-        Instanzname = values[1];
+        Instanzname = values.Length > 1 ? values[1] : null;
     }
 
     public override bool AutomatischErkennen_PrepareParameter(IObjectAdministration admin, Datenbankzugangsdaten parameter)
