@@ -249,7 +249,7 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
                                 // A backup is matched first by Loid, then by its Anzeige text, and
                                 // only if neither finds one is a new composition created. Matching
                                 // by Loid first keeps a renamed backup as the same row.
-                                Datenbanksicherung comp = CompositionByValue<Datenbanksicherung>("OwnerDatenbankname", "Loid", new Guid(compLoid)) ?? CompositionByValue<Datenbanksicherung>("OwnerDatenbankname", "Anzeige", compName) ?? NewComposition<Datenbanksicherung>("OwnerDatenbankname");
+                                Datenbanksicherung comp = (string.IsNullOrEmpty(compLoid) ? null : CompositionByValue<Datenbanksicherung>("OwnerDatenbankname", "Loid", new Guid(compLoid))) ?? CompositionByValue<Datenbanksicherung>("OwnerDatenbankname", "Anzeige", compName) ?? NewComposition<Datenbanksicherung>("OwnerDatenbankname");
                                 // Every backup matched by the XML is taken off the delete list, so
                                 // after the loop the list holds only the backups absent from the
                                 // import.
