@@ -71,9 +71,9 @@ public class ParameterFürVonSicherungWiederherstellen : ParameterFürVonSicheru
         {
             return;
         }
-        // Takes the first database whose name is a prefix, so "Shop" can match
-        // "ShopArchiv_x.bacpac" before "ShopArchiv".
-        Datenbankname? dbn = Datenbankname?.Datenbankinstanz?.Datenbanknamen?.FirstOrDefault(x => Dateiname.StartsWith(x.Name!));
+        // Takes the longest database name that is a prefix, so "ShopArchiv" wins over "Shop"
+        // for "ShopArchiv_x.bacpac".
+        Datenbankname? dbn = Datenbankname?.Datenbankinstanz?.Datenbanknamen?.Where(x => Dateiname.StartsWith(x.Name!)).OrderByDescending(x => x.Name!.Length).FirstOrDefault();
         if (dbn is not null)
         {
             Zieldatenbankname = dbn.Name;
