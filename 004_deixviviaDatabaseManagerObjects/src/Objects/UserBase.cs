@@ -18,7 +18,7 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
         #region NonPublic Infrastructure
         #region Table and Column Names
         /// <summary>
-        /// The table name "User" is used unquoted in the paging query's from clause.
+        /// The table name "User" is bracketed in the paging query's from clause.
         /// </summary>
         public static readonly string TableName = "User";
         public static readonly string[] ColumnNames = new[] { "Id", "Loid", "CreatedOn", "UpdatedOn", "SortKey", "FirstName", "LastName", "Fullname", "UserName", "Comment", "PasswordHash", "PasswordSalt", "Hidden", "Language" };
@@ -352,7 +352,7 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
             return ObjectsUsingSql<User>($@"select top 10
     {GetColumnNamesAsString("x")} 
 from 
-    {TableName} x
+    [{TableName}] x
     {additionalJoins}
 where
     1=1
