@@ -155,9 +155,9 @@ namespace de.ixvivia.FirewallManager.Objects.Objects {
 		}
 
 		public override String Aktivieren(IObjectAdministration admin) {
-			// Checked before Aktivieren() so a rule without hosts is marked faulty and a message
-			// is returned instead of an exception.
-			if (String.IsNullOrWhiteSpace(getAllowedHosts())) {
+			// Checked before Aktivieren() so a rule without hosts that does not allow all hosts is
+			// marked faulty and a message is returned instead of an exception.
+			if (AlleHostsErlauben != true && String.IsNullOrWhiteSpace(getAllowedHosts())) {
 				Fehlerhaft = true;
 				WriteToDatabase(true);
 
