@@ -476,7 +476,7 @@ namespace de.ixvivia.Progress.Objects.Objects
         /// <summary>
         /// Zusammengesetzte Aufgaben
         /// </summary>
-        public IList<Aufgabe> Voraussetzungen => voraussetzungen ?? (voraussetzungen = ObjectsByValue<Aufgabe>(nameof(VoraussetzungFür), Id, DbSettings));
+        public IList<Aufgabe> Voraussetzungen => Id == null ? new List<Aufgabe>() : voraussetzungen ?? (voraussetzungen = ObjectsByValue<Aufgabe>(nameof(VoraussetzungFür), Id, DbSettings));
         private IList<Aufgabe> voraussetzungen;
 
         public DateTime? ZuErledigenBis
