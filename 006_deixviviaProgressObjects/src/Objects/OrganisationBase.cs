@@ -100,10 +100,11 @@ namespace de.ixvivia.Progress.Objects.Objects
                 Homepage = source?.Homepage;
                 Domäne = source?.Domäne;
                 // Existing contacts are deleted from the database before the copy. Without this
-                // step, copying twice would leave duplicate contacts. The cached list is not
-                // cleared here.
+                // step, copying twice would leave duplicate contacts. The cached list is cleared
+                // after the copy so the next access reloads it.
                 DeleteAllAnsprechpersonen();
                 CopyAnsprechpersonenFrom(source?.Ansprechpersonen, progressObserver);
+                ansprechpersonen = null;
             }
             finally
             {
