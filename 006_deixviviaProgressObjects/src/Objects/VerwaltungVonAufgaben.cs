@@ -323,7 +323,7 @@ namespace de.ixvivia.Progress.Objects.Objects
 				return null;
 
 			// ist nichts erlaubt
-			else if(Erledigt == false && NichtErledigt == false)
+			else if(Erledigt != true && NichtErledigt == false)
 				return "and 1=2 ";
 
 			// nur erledigt oder nur nicht erledigt gewünscht
