@@ -146,11 +146,12 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
                 NameDesWindowsService = source?.NameDesWindowsService;
                 PfadDerAnwendung = source?.PfadDerAnwendung;
                 // Existing parts are deleted before the copies are written, so the record ends up
-                // with exactly the source's parts and never with both sets. Note that the cached
-                // list is not reset, so Anwendungspaketteile may still list the deleted parts
-                // until a refresh.
+                // with exactly the source's parts and never with both sets. The cached list is
+                // reset before and after, so Anwendungspaketteile reflects the stored parts.
+                anwendungspaketteile = null;
                 DeleteAllAnwendungspaketteile();
                 CopyAnwendungspaketteileFrom(source?.Anwendungspaketteile, progressObserver);
+                anwendungspaketteile = null;
             }
             finally
             {
