@@ -583,10 +583,10 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
                                     string elementName = element.GetChildNodeValue("VollständigerName");
                                     // A solution is matched first by Loid, then by
                                     // VollständigerName, and only if both fail is a new one
-                                    // created. Guid.Parse throws when the element has no Loid
-                                    // child or its text is not a Guid, so every element must carry
-                                    // a readable Loid.
-                                    var comp = CompositionByValue<global::de.ixvivia.SolutionManager.Objects.Objects.Lösung>("Organisation", "Loid", (Guid?)Guid.Parse(elementLoid)) ?? CompositionByValue<global::de.ixvivia.SolutionManager.Objects.Objects.Lösung>("Organisation", "VollständigerName", elementName) ?? NewComposition<global::de.ixvivia.SolutionManager.Objects.Objects.Lösung>("Organisation");
+                                    // created. An element with no Loid child or an empty Loid
+                                    // skips the match by Loid. Guid.Parse throws when the text is
+                                    // present but not a Guid.
+                                    var comp = (string.IsNullOrEmpty(elementLoid) ? null : CompositionByValue<global::de.ixvivia.SolutionManager.Objects.Objects.Lösung>("Organisation", "Loid", (Guid?)Guid.Parse(elementLoid))) ?? CompositionByValue<global::de.ixvivia.SolutionManager.Objects.Objects.Lösung>("Organisation", "VollständigerName", elementName) ?? NewComposition<global::de.ixvivia.SolutionManager.Objects.Objects.Lösung>("Organisation");
                                     // A newly created composition is not in the list, so Remove
                                     // simply returns false for it.
                                     diff.Remove(comp);
