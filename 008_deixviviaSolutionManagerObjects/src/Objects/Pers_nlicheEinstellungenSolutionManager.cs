@@ -409,7 +409,7 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
 								string asString = childChildNode.GetChildNodeValue("AsString");
 
 								// find or create the element to be updated
-								HostAbhängigeEinstellungenSolutionManager comp = CompositionByValue<HostAbhängigeEinstellungenSolutionManager>("PersönlicheEinstellungenSolutionManager","Loid", System.Guid.Parse(loidValue), (DatabaseSettings) null) ?? NewComposition<HostAbhängigeEinstellungenSolutionManager>("PersönlicheEinstellungenSolutionManager");
+								HostAbhängigeEinstellungenSolutionManager comp = (String.IsNullOrEmpty(loidValue) ? null : CompositionByValue<HostAbhängigeEinstellungenSolutionManager>("PersönlicheEinstellungenSolutionManager","Loid", System.Guid.Parse(loidValue), (DatabaseSettings) null)) ?? NewComposition<HostAbhängigeEinstellungenSolutionManager>("PersönlicheEinstellungenSolutionManager");
 
 								removeList.Remove(comp);
 
