@@ -439,7 +439,7 @@ namespace de.ixvivia.Share.Objects.Objects {
         /// </summary>
         /// <returns>The SQL sentence which may be manipulated to add more tables or columns or throgh a programmer.</returns>
         public static string BuildSelectStatement(SqlCondition condition, OrderByColumn orderByColumns) {
-            return BuildSelectStatement(typeof(DataMigrationTask), condition, orderByColumns, null);
+            return BuildSelectStatement(typeof(DataMigrationTask), condition, orderByColumns == null ? null : new OrderByColumn[] { orderByColumns }, null);
         }
 
         /// <summary>
