@@ -78,14 +78,12 @@ namespace de.ixvivia.Share.Objects.Objects
                 StopQuietMode();
 
                 MethodBase methodBase = MethodBase.GetCurrentMethod();
-                if (methodBase == null)
+                if (methodBase != null)
                 {
-                    // Returning here only skips the duration log; quiet mode has already been
+                    // A null methodBase only skips the duration log; quiet mode has already been
                     // stopped.
-                    return;
+                    Log.LogDuration(methodBase, startTime, this.ToString());
                 }
-
-                Log.LogDuration(methodBase, startTime, this.ToString());
             }
         }
 
