@@ -107,9 +107,10 @@ namespace de.ixvivia.Share.Objects.Objects {
                         kommunikation.WriteToDatabase(true);
                         VerwaltungVonKommunikationen.AlleAktualisieren();
                     } catch (Exception e) {
-                        // A failed save is only logged. The maximum is still advanced below, so
-                        // this message is not fetched again.
+                        // A failed save is logged and the run stops before the maximum is
+                        // advanced, so this message is fetched again on the next run.
                         Log.Error(string.Format("{0}: Fehler beim Anlegen der Kommunikation {1}", logPrefix, kommunikation.Id), e);
+                        break;
                     }
                     updateHöchsteBereitsAbgefragteId(id);
                 }
