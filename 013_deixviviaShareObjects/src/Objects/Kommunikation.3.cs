@@ -244,7 +244,7 @@ namespace de.ixvivia.Share.Objects.Objects
         {
             if (string.IsNullOrEmpty(cc))
                 return;
-            string[] cs = cc.Split(new char[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] cs = InternetAddressList.TryParse(cc, out var ccListe) ? ccListe.Mailboxes.Select(x => x.ToString()).ToArray() : cc.Split(new char[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (var c in cs)
             {
                 var email = EMailAdresse.AssureByEMailAdresse(c);
@@ -261,7 +261,7 @@ namespace de.ixvivia.Share.Objects.Objects
         {
             if (string.IsNullOrEmpty(to))
                 return;
-            string[] tos = to.Split(new char[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] tos = InternetAddressList.TryParse(to, out var toListe) ? toListe.Mailboxes.Select(x => x.ToString()).ToArray() : to.Split(new char[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (var receiver in tos)
             {
                 var email = EMailAdresse.AssureByEMailAdresse(receiver);
