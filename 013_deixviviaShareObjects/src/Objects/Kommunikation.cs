@@ -318,7 +318,9 @@ namespace de.ixvivia.Share.Objects.Objects
             {
                 return;
             }
-            string[] ccs = cc.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);//[,;]
+            string[] ccs = MimeKit.InternetAddressList.TryParse(cc, out MimeKit.InternetAddressList ccList)
+                ? ccList.Mailboxes.Select(x => x.ToString()).ToArray()
+                : cc.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);//[,;]
             foreach (string c in ccs)
             {
                 EMailAdresse ea = EMailAdresse.AssureByEMailAdresse(c);
@@ -337,7 +339,9 @@ namespace de.ixvivia.Share.Objects.Objects
             {
                 return;
             }
-            string[] tos = to.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);//[,;]
+            string[] tos = MimeKit.InternetAddressList.TryParse(to, out MimeKit.InternetAddressList toList)
+                ? toList.Mailboxes.Select(x => x.ToString()).ToArray()
+                : to.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);//[,;]
             foreach (string t in tos)
             {
                 EMailAdresse ea = EMailAdresse.AssureByEMailAdresse(t);
