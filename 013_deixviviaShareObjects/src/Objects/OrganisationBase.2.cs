@@ -441,7 +441,7 @@ namespace de.ixvivia.Share.Objects.Objects
                         // A contact person in the XML is matched first by Loid, then by its
                         // Anzeige value, and only when neither matches is a new composition
                         // created.
-                        var comp = CompositionByValue<Ansprechperson>("Organisation", "Loid", Guid.Parse(cLoid))
+                        var comp = (string.IsNullOrEmpty(cLoid) ? null : CompositionByValue<Ansprechperson>("Organisation", "Loid", Guid.Parse(cLoid)))
                                  ?? CompositionByValue<Ansprechperson>("Organisation", "Anzeige", cValue_1)
                                  ?? NewComposition<Ansprechperson>("Organisation");
                         // Whatever is matched or created is kept; every existing contact person
