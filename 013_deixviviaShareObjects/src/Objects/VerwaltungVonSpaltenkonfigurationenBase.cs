@@ -80,7 +80,7 @@ public abstract class VerwaltungVonSpaltenkonfigurationenBase : Object
         // the selection.
         SelektierteSpaltenkonfigurationCore = newObject;
 
-        admin.ShowObject(newObject, "Spaltenkonfiguration (Core) => column configuration", new ObjectList<ColumnConfiguration>(admin, this,
+        admin.ShowObject(newObject, FormViews.ColumnConfiguration.SpaltenkonfigurationCoreColumnConfiguration, new ObjectList<ColumnConfiguration>(admin, this,
             Attributes.VerwaltungVonSpaltenkonfigurationen.ColumnConfigurations, 
             Attributes.VerwaltungVonSpaltenkonfigurationen.SelektierteSpaltenkonfigurationCore,
             FormViews.ColumnConfiguration.SpaltenkonfigurationCoreColumnConfiguration), null);
