@@ -384,8 +384,8 @@ namespace de.ixvivia.Charis.Conf
             // typical database user and password
             if (!string.IsNullOrEmpty(Username) && !string.IsNullOrEmpty(Password))
             {
-                append(builder, "User Id", Username);
-                append(builder, "Password", Password);
+                append(builder, "User Id", quoteIfNeeded(Username));
+                append(builder, "Password", quoteIfNeeded(Password));
             }
             else // windows authentication (current user); typically for user databases
             {
@@ -414,6 +414,13 @@ namespace de.ixvivia.Charis.Conf
             if (s.Length > 0)
                 s.Append(" ");
             s.Append($"{name}={value};");
+        }
+
+        private static string quoteIfNeeded(string value)
+        {
+            if (value.IndexOfAny(new[] { ';', '=', '"', '\'' }) < 0 && value.Trim() == value)
+                return value;
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
 
         private static DateTime? getFileTimestamp(string filePath)
