@@ -28,7 +28,7 @@ public class DatabaseSettings : IComparable
 
             // The file's parent folder is created up front so the database file can be created
             // there later.
-            var directory = Path.GetDirectoryName(nameHost);
+            var directory = Path.GetDirectoryName(name);
 
             if (!string.IsNullOrEmpty(directory))
             {
