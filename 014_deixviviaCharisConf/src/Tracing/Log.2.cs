@@ -63,6 +63,7 @@ namespace de.ixvivia.Charis.Conf.Tracing
         public static void LogApplicationStart()
         {
             Log.Information("application started", ApplicationStart);
+            _ = log(Log.CurrentUser, (int)LogLevel.Information, null, "application started", ApplicationStart);
         }
 
         public static Task LogApplicationStop()
