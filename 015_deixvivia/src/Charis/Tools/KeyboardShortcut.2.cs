@@ -51,7 +51,7 @@ public class KeyboardShortcut
 
    public override int GetHashCode()
    {
-      return this.ToString().GetHashCode();
+      return System.HashCode.Combine(this.ShiftKey, this.ControlKey, this.AltKey, this.KeyCode);
    }
 
    public KeyboardShortcut(int code, string name)
