@@ -76,8 +76,8 @@ namespace de.ixvivia.Charis.Tools
 
         public override int GetHashCode()
         {
-            // Every shortcut with KeyCode 0 gets the same hash, because its text is empty.
-            return ToString().GetHashCode();
+            // The hash uses the same fields as Equals: the modifiers and KeyCode.
+            return unchecked(KeyCode * 8 + (ShiftKey ? 4 : 0) + (ControlKey ? 2 : 0) + (AltKey ? 1 : 0));
         }
 
         private static void addKeyName(StringBuilder result, bool keyPressed, string name)
