@@ -90,6 +90,9 @@ public static class PathExtension
       // Without a directory part, the target is relative to the current directory.
       string targetFilePath = string.IsNullOrEmpty(directory) ? targetFilename : Path.Combine(directory, targetFilename);
 
+      // Renaming a file to its own name leaves it as it is.
+      if (string.Equals(Path.GetFullPath(sourceFilePath), Path.GetFullPath(targetFilePath), StringComparison.Ordinal)) { return targetFilePath; }
+
       // An existing target is deleted first, because File.Move without overwrite throws when the
       // target exists.
       if (File.Exists(targetFilePath)) { File.Delete(targetFilePath); }
