@@ -151,6 +151,8 @@ namespace de.ixvivia.Charis.Tools
             // A source without a folder part leaves the target relative to the current directory.
             var targetFilePath = string.IsNullOrEmpty(folderpath) ? targetFilename : Path.Combine(folderpath, targetFilename);
 
+            if (string.Equals(Path.GetFullPath(sourceFilePath), Path.GetFullPath(targetFilePath), StringComparison.Ordinal))
+                return targetFilePath;
             // An existing target is deleted first because File.Move without overwrite throws when
             // the destination exists.
             if (File.Exists(targetFilePath))
