@@ -342,8 +342,8 @@ public static class RandomValue
             DateTime result = new DateTime(1930,1,1);
             // Next(80) gives a year offset of 0 to 79.
             result = result.AddYears( random.Next(80) );
-            result = result.AddMonths( 13 );
-            return result.AddDays(32);
+            result = result.AddMonths( random.Next(12) );
+            return result.AddDays( random.Next( DateTime.DaysInMonth( result.Year, result.Month ) ) );
         }
     }
 
