@@ -23,6 +23,8 @@ public static class ObjectService
    private static bool refreshObjectsOngoing;
    private static int inBehaviorExecution;
    private static bool checkForUpdatesOngoing;
+   private static Timer checkForUpdatesTimer;
+   private static Timer refreshObjectsTimer;
 
    /// <summary>
    /// Database key, then type full name, then integer Id. Filled only by GetById, which puts the
@@ -61,11 +63,11 @@ public static class ObjectService
          return;
       }
 
-      // The timers live only in local variables. The first check runs after 4 s, then every 6.5 s.
-      var checkForUpdatesTimer = new Timer(checkForUpdates);
+      // The timers are held in static fields. The first check runs after 4 s, then every 6.5 s.
+      checkForUpdatesTimer = new Timer(checkForUpdates);
       checkForUpdatesTimer.Change(4000, 6500);
       // The first refresh runs after 20 minutes, then every hour (1000 * 60 * 60 ms).
-      var refreshObjectsTimer = new Timer(refreshObjects);
+      refreshObjectsTimer = new Timer(refreshObjects);
       refreshObjectsTimer.Change(1000 * 60 * 20, 1000 * 60 * 60);
    }
 
@@ -163,28 +165,26 @@ public static class ObjectService
          return;
       }
 
-      if (!dbObjectsById.TryGetValue(dbKey, out var objectsByType))
+      if (dbObjectsById.TryGetValue(dbKey, out var objectsByType))
       {
-         return;
-      }
+         var objectsByTypeKey = obj.GetType().FullName;
+         if (string.IsNullOrEmpty(objectsByTypeKey))
+         {
+            return;
+         }
 
-      var objectsByTypeKey = obj.GetType().FullName;
-      if (string.IsNullOrEmpty(objectsByTypeKey))
-      {
-         return;
-      }
+         if (!objectsByType.TryGetValue(objectsByTypeKey, out var objectsById))
+         {
+            return;
+         }
 
-      if (!objectsByType.TryGetValue(objectsByTypeKey, out var objectsById))
-      {
-         return;
-      }
+         if (obj.Id == null)
+         {
+            return;
+         }
 
-      if (obj.Id == null)
-      {
-         return;
+         objectsById.TryRemove(obj.Id.Value, out _);
       }
-
-      objectsById.TryRemove(obj.Id.Value, out _);
 
       dbKey = obj.DbSettings?.ToString();
 
@@ -542,9 +542,13 @@ public static class ObjectService
       }
 
       obj = new T { DbSettings = dbSettings };
-      // If the entry exists with a dead target, TryAdd fails and the new instance is returned
-      // uncached. The dead entry stays until checkTypeObjectsByLoid removes it.
-      objectsByLoid.TryAdd(loid, new WeakReference(obj));
+      // If the entry exists with a dead target, TryAdd fails and the dead entry is replaced by the
+      // new instance.
+      var newReference = new WeakReference(obj);
+      if (!objectsByLoid.TryAdd(loid, newReference) && weakReference != null)
+      {
+         objectsByLoid.TryUpdate(loid, newReference, weakReference);
+      }
 
       return obj;
    }
@@ -567,7 +571,7 @@ public static class ObjectService
          }
       }
 
-      // A dead entry under this Id is not replaced, because TryAdd keeps an existing key.
+      // A dead entry under this Id is replaced by the new instance.
       obj = new T { DbSettings = dbSettings };
       // When checking is off, instances are never cached, so every load builds a new object.
       if (!RuntimeSettings.CheckObjectsForUpdate)
@@ -575,9 +579,17 @@ public static class ObjectService
          return obj;
       }
 
+      var deadReference = weakReference;
       weakReference = new WeakReference(obj);
-      objectsById.TryAdd(id, weakReference);
-      objectsByLoid.TryAdd(loid, weakReference);
+      if (!objectsById.TryAdd(id, weakReference) && deadReference != null)
+      {
+         objectsById.TryUpdate(id, weakReference, deadReference);
+      }
+
+      if (!objectsByLoid.TryAdd(loid, weakReference) && deadReference != null)
+      {
+         objectsByLoid.TryUpdate(loid, weakReference, deadReference);
+      }
 
       return obj;
    }
