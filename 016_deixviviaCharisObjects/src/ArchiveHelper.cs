@@ -93,8 +93,13 @@ public static class ArchiveHelper
                 || pathInBase.StartsWith(".." + Path.AltDirectorySeparatorChar))
                 throw new IOException("archive entry \"" + entry.FullName + "\" is outside of the target folder");
 
-            // Directory entries are copied too. Creating the parent first lets nested files
-            // extract into folders not yet present.
+            if (string.IsNullOrEmpty(entry.Name))
+            {
+                Directory.CreateDirectory(fullPath);
+                continue;
+            }
+
+            // Creating the parent first lets nested files extract into folders not yet present.
             string? dir = Path.GetDirectoryName(fullPath);
             if (!string.IsNullOrEmpty(dir))
                 Directory.CreateDirectory(dir);
