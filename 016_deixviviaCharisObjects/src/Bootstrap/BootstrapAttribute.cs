@@ -136,8 +136,8 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
                 }
                 catch (Exception)
                 {
-                    Database.ExecuteNonQuery("delete from [DatabaseProperty]");
                     this.assureDatabaseColumn(settings, this.TechnicalName);
+                    throw;
                 }
             }
             catch (Exception e)
