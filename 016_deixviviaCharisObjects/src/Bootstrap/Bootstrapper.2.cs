@@ -809,6 +809,8 @@ public static class Bootstrapper
         }
     }
 
+    static IList<Assembly>? loadedObjectsAssemblies;
+
     /// <summary>
     /// Return the objects assembly. CAUTION: can be the projects itself or also a dll being referenced by a project.
     /// </summary>
@@ -817,6 +819,8 @@ public static class Bootstrapper
     /// </returns>
     static IList<Assembly> getObjectsAssemblies()
     {
+        // Shadow assemblies stay loaded for the process lifetime, so the list is reused.
+        if (loadedObjectsAssemblies is not null) return loadedObjectsAssemblies;
 
         Assembly? objectsAssembly;
 
@@ -849,6 +853,7 @@ public static class Bootstrapper
         // not locked by this process.
         assemblies.AddRange(files.Select(Assembly.LoadFile));
 
+        loadedObjectsAssemblies = assemblies;
         return assemblies;
 
     }
