@@ -28,6 +28,7 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
 	public static class Bootstrapper
 	{
 		public static bool LogSql = false;
+		private static IList<Assembly>? shadowCopyObjectsAssemblies;
 		/// <summary>
 		/// Assemblies whose names end in "-Dev", ".Service", ".Blazor", ".Test" or "-Test" start at
 		/// Debug, all others at Information. ConfigureLogger overwrites this level afterwards, so
@@ -561,6 +562,11 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
 				return assemblies;
 			}
 
+			if (shadowCopyObjectsAssemblies != null)
+			{
+				return shadowCopyObjectsAssemblies;
+			}
+
 			string projectFolder = SourceCodeSettings.ProjectFolder;
 			string shadowCopyProjectFolder = shadowCopySolutionAssemblies(projectFolder);
 			string[] objectAssemblyFilenames = Directory.GetFiles(shadowCopyProjectFolder, "*.Objects.dll", SearchOption.AllDirectories);
@@ -571,6 +577,7 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
 			}
 
 			assemblies.AddRange(objectAssemblyFilenames.Select(Assembly.LoadFile));
+			shadowCopyObjectsAssemblies = assemblies;
 
 			return assemblies;
 		}
