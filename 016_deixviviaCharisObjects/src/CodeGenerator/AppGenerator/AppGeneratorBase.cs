@@ -110,8 +110,9 @@ public abstract class AppGeneratorBase(int step, BackgroundWorker worker, Applic
 
         // Output is read before WaitForExit, because waiting first could block once the child
         // fills its output pipe.
+        var stdErrTask = process.StandardError.ReadToEndAsync();
         var stdOut = process.StandardOutput.ReadToEnd();
-        var stdErr = process.StandardError.ReadToEnd();
+        var stdErr = stdErrTask.Result;
 			
         process.WaitForExit();
 
@@ -154,8 +155,9 @@ public abstract class AppGeneratorBase(int step, BackgroundWorker worker, Applic
             throw new Exception("failed to start process");
         }
 
+        var stdErrTask = process.StandardError.ReadToEndAsync();
         var stdOut = process.StandardOutput.ReadToEnd();
-        var stdErr = process.StandardError.ReadToEnd();
+        var stdErr = stdErrTask.Result;
 			
         process.WaitForExit();
 
