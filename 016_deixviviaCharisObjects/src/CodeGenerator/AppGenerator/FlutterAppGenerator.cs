@@ -658,13 +658,13 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator.AppGenerator
       ShellExecute(ProjectFolderPath, "del", @"windows\runner\resources\app_icon.ico", 0);
       ShellExecute(ProjectFolderPath, "del", ".gitignore", 0);
 
-      ShellExecute(ProjectFolderPath, "robocopy", FlutterProjectLibraryPath + @"\assets .\assets /E", 1);
-      ShellExecute(ProjectFolderPath, "robocopy", FlutterProjectLibraryPath + @"\icon .\icon /E", 1);
-      ShellExecute(ProjectFolderPath, "robocopy", FlutterProjectLibraryPath + @"\lib .\lib /E", 1);
-      ShellExecute(ProjectFolderPath, "copy", FlutterProjectLibraryPath + @"\pubspec.yaml .", 0);
-      ShellExecute(ProjectFolderPath, "copy", FlutterProjectLibraryPath + @"\flutter_launcher_icons.yaml .", 0);
-      ShellExecute(ProjectFolderPath, "copy", FlutterProjectLibraryPath + @"\.gitignore .", 0);
-      ShellExecute(ProjectFolderPath, "copy", FlutterProjectLibraryPath + @"\icon\app_icon.ico windows\runner\resources\app_icon.ico", 0);
+      ShellExecute(ProjectFolderPath, "robocopy", "\"" + FlutterProjectLibraryPath + @"\assets"" .\assets /E", 1);
+      ShellExecute(ProjectFolderPath, "robocopy", "\"" + FlutterProjectLibraryPath + @"\icon"" .\icon /E", 1);
+      ShellExecute(ProjectFolderPath, "robocopy", "\"" + FlutterProjectLibraryPath + @"\lib"" .\lib /E", 1);
+      ShellExecute(ProjectFolderPath, "copy", "\"" + FlutterProjectLibraryPath + @"\pubspec.yaml"" .", 0);
+      ShellExecute(ProjectFolderPath, "copy", "\"" + FlutterProjectLibraryPath + @"\flutter_launcher_icons.yaml"" .", 0);
+      ShellExecute(ProjectFolderPath, "copy", "\"" + FlutterProjectLibraryPath + @"\.gitignore"" .", 0);
+      ShellExecute(ProjectFolderPath, "copy", "\"" + FlutterProjectLibraryPath + @"\icon\app_icon.ico"" windows\runner\resources\app_icon.ico", 0);
 
       adjustFileContents();
     }
@@ -705,7 +705,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator.AppGenerator
     private void resetFileFromLibrary(string folderPath, string relativeFilePath)
     {
       ShellExecute(folderPath, "del", relativeFilePath, 0);
-      ShellExecute(folderPath, "copy", $@"{FlutterProjectLibraryPath}\{relativeFilePath} {relativeFilePath}", 0);
+      ShellExecute(folderPath, "copy", $@"""{FlutterProjectLibraryPath}\{relativeFilePath}"" {relativeFilePath}", 0);
     }
 
     private string? flutterProjectLibraryPath;
@@ -737,7 +737,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator.AppGenerator
       Directory.CreateDirectory(result);
 
       // UNZIP
-      ShellExecute(result, "tar", $"-xf {zipFileName}", 0);
+      ShellExecute(result, "tar", $"-xf \"{zipFileName}\"", 0);
 
       System.IO.File.Delete(zipFileName);
 
