@@ -143,12 +143,12 @@ public class BlazorWebAppGenerator
     private void addWidget(string projectName, FormViewWidget widget)
     {
         // A widget joins the open row or tab group only when it is adjacent and there is something
-        // to join: a tab widget needs an open tab group, any other needs an open row. Otherwise it
+        // to join: a tab widget needs an open tab group or row, any other needs an open row. Otherwise it
         // starts a new row, even when flagged adjacent.
         if (widget.AdjacentToPredecessor.GetValueOrDefault())
         {
             // With an open tab group, an adjacent tab widget adds another tab page; an adjacent
-            // non-tab widget falls through to the row check, and the tab group stays open while it
+            // non-tab widget falls through to the row check, which closes the tab group before it
             // is added.
             if (insideTabGroup && widget.LabelAsTab.GetValueOrDefault())
             {
@@ -157,6 +157,8 @@ public class BlazorWebAppGenerator
             }
             if (insideWidgetRow)
             {
+                if (insideTabGroup) endTabGroup();
+                if (widget.LabelAsTab.GetValueOrDefault()) startTabGroup(widget);
                 addAdjacentWidget(projectName, widget);
                 return;
             }
@@ -682,8 +684,8 @@ public class BlazorWebAppGenerator
         copyImages(folderPath, formView.ViewBehaviors.Select(x => x.Behavior?.Image).ToList());
         // Widget behaviours are flattened over all widgets, so each image is copied once per
         // reference; the file name comes from the image Loid, so repeats overwrite the same file.
-        copyImages(folderPath, formView.Widgets.SelectMany(x => x.ViewBehaviors).Select(x => x.Image).ToList());
-        copyImages(folderPath, formView.Widgets.SelectMany(x => x.ViewBehaviors).Select(x => x.Behavior?.Image).ToList());
+        copyImages(folderPath, formView.Widgets?.SelectMany(x => x.ViewBehaviors).Select(x => x.Image).ToList());
+        copyImages(folderPath, formView.Widgets?.SelectMany(x => x.ViewBehaviors).Select(x => x.Behavior?.Image).ToList());
     }
     
     private static void copyImages(string folderPath, IList<Objects.File> images)
