@@ -216,7 +216,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
     private void addWidget(string? projectName, FormViewWidget widget)
     {
       // Adjacency is honoured only when there is something to join: a tab widget joins an open tab
-      // group, and any widget joins an open row. Otherwise, including for the first widget of a
+      // group, and any other widget joins an open row. Otherwise, including for the first widget of a
       // form, it starts a new row.
       if (widget.AdjacentToPredecessor == true)
       {
@@ -226,7 +226,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
           return;
         }
 
-        if (insideWidgetRow)
+        if (insideWidgetRow && widget.LabelAsTab != true)
         {
           addAdjacentWidget(projectName, widget);
           return;
@@ -803,8 +803,8 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
       // these lists are skipped by the overload below.
       copyImages(folderPath, formView.ViewBehaviors.Select(x => x.Image).ToList());
       copyImages(folderPath, formView.ViewBehaviors.Select(x => x.Behavior?.Image).ToList());
-      copyImages(folderPath, formView.Widgets.SelectMany(x => x.ViewBehaviors).Select(x => x.Image).ToList());
-      copyImages(folderPath, formView.Widgets.SelectMany(x => x.ViewBehaviors).Select(x => x.Behavior.Image).ToList());
+      copyImages(folderPath, formView.Widgets?.SelectMany(x => x.ViewBehaviors).Select(x => x.Image).ToList());
+      copyImages(folderPath, formView.Widgets?.SelectMany(x => x.ViewBehaviors).Select(x => x.Behavior?.Image).ToList());
     }
 
     private static void copyImages(string folderPath, IList<Objects.File>? images)
