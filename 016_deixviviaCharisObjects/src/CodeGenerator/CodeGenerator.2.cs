@@ -3,6 +3,7 @@ using System.Data.SqlTypes;
 using System.Diagnostics;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Conf.Tracing;
 using de.ixvivia.Charis.Interfaces;
@@ -587,11 +588,14 @@ public class CodeGenerator
                                                    newVersion);
         // In HintPath the version comes after the package id and a dot, and ends at the next
         // backslash, for example ".Tools.1.1.43\".
-        FileContentHelper.ReplaceContentInAllFiles(SourceCodeSettings.SolutionFolder,
-                                                   "*.csproj",
-                                                   $"<HintPath>..\\packages\\ixvivia.de.Charis{projectSuffix}.",
-                                                   "\\",
-                                                   newVersion);
+        if (projectSuffix.Length > 0)
+            FileContentHelper.ReplaceContentInAllFiles(SourceCodeSettings.SolutionFolder,
+                                                       "*.csproj",
+                                                       $"<HintPath>..\\packages\\ixvivia.de.Charis{projectSuffix}.",
+                                                       "\\",
+                                                       newVersion);
+        else
+            replaceBaseHintPathVersion(newVersion);
         
         // csproj PackageReference
         // <PackageReference Include="ixvivia.de.Charis.BlazorBase" Version="5.0.44.915">
@@ -600,6 +604,27 @@ public class CodeGenerator
                                                    $"<PackageReference Include=\"ixvivia.de.Charis{projectSuffix}\" Version=\"",
                                                    "\"",
                                                    newVersion);
+    }
+
+    private static void replaceBaseHintPathVersion(Version newVersion)
+    {
+        foreach (var file in Directory.GetFiles(SourceCodeSettings.SolutionFolder, "*.csproj", SearchOption.AllDirectories))
+        {
+            string   content;
+            Encoding encoding;
+            using (var reader = new StreamReader(file, true))
+            {
+                content  = reader.ReadToEnd();
+                encoding = reader.CurrentEncoding;
+            }
+
+            var updated = Regex.Replace(content,
+                                        @"(<HintPath>\.\.\\packages\\ixvivia\.de\.Charis\.)\d[^\\]*\\",
+                                        m => m.Groups[1].Value + newVersion + "\\");
+
+            if (updated != content)
+                File.WriteAllText(file, updated, encoding);
+        }
     }
 
     private void assureObjectsProjectPublished(BackgroundWorker? worker)
