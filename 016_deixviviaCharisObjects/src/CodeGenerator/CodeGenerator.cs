@@ -187,35 +187,29 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
             {
                 workerList.Add(assureApplicationProjects);
             }
-            // A worker is added for each matching application. Each generate method, however,
-            // looks up the first application of its type on its own.
+            // A worker is added for each matching application, and it generates that application.
             foreach (Application application in applications)
             {
                 if (Equals(application.Type, ApplicationTypeBase.FlutterApp) && GenerateApplicationProjectsFlutterApp)
                 {
-                    workerList.Add(generateFlutterApp);
+                    workerList.Add(w => generateFlutterApp(w, application));
                 }
                 if (Equals(application.Type, ApplicationTypeBase.WebAPI) && GenerateApplicationProjectsWebApi)
                 {
-                    workerList.Add(generateWebApi);
+                    workerList.Add(w => generateWebApi(w, application));
                 }
                 if (Equals(application.Type, ApplicationTypeBase.BlazorWebApp) && GenerateApplicationProjectsBlazorWebApp)
                 {
-                    workerList.Add(generateBlazorWebApp);
+                    workerList.Add(w => generateBlazorWebApp(w, application));
                 }
             }
         }
 
-        private void generateBlazorWebApp(BackgroundWorker worker)
+        private void generateBlazorWebApp(BackgroundWorker worker, Application blazorApp)
         {
             DateTime start = DateTime.Now;
             try
             {
-                Application blazorApp = ApplicationBase.AllObjects()?.FirstOrDefault(x => Equals(x.Type, ApplicationTypeBase.BlazorWebApp));
-                if (blazorApp == null)
-                {
-                    return;
-                }
                 // This application gets its own progress scale of one step. The shared counters
                 // are not touched.
                 ApplicationGenerator generator = new ApplicationGenerator(worker, 1, 0);
@@ -228,16 +222,11 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
             }
         }
 
-        private void generateWebApi(BackgroundWorker worker)
+        private void generateWebApi(BackgroundWorker worker, Application appApi)
         {
             DateTime start = DateTime.Now;
             try
             {
-                Application appApi = ApplicationBase.AllObjects()?.FirstOrDefault(x => Equals(x.Type, ApplicationTypeBase.WebAPI));
-                if (appApi == null)
-                {
-                    return;
-                }
                 ApplicationGenerator generator = new ApplicationGenerator(worker, 1, 0);
                 generator.Generate(appApi);
             }
@@ -247,17 +236,12 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
             }
         }
 
-        private void generateFlutterApp(BackgroundWorker worker)
+        private void generateFlutterApp(BackgroundWorker worker, Application appApi)
         {
             DateTime start = DateTime.Now;
             worker.ReportProgress(0, System.Reflection.MethodBase.GetCurrentMethod()?.Name.Humanize() ?? "");
             try
             {
-                Application appApi = ApplicationBase.AllObjects()?.FirstOrDefault(x => Equals(x.Type, ApplicationTypeBase.FlutterApp));
-                if (appApi == null)
-                {
-                    return;
-                }
                 StringBuilder sb = new StringBuilder();
                 // ReGenerateAll follows ReGenerateAllEntities, so this app is fully rebuilt
                 // exactly when the entities are.
@@ -270,11 +254,15 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
             }
             finally
             {
-                // 100 percent is reported even when no Flutter application exists or generation
-                // failed.
+                // 100 percent is reported even when generation failed.
                 worker.ReportProgress(100, System.Reflection.MethodBase.GetCurrentMethod()?.Name.Humanize() ?? "");
                 Log.LogDuration(System.Reflection.MethodBase.GetCurrentMethod(), start);
             }
+        }
+
+        private static string withoutBaseSuffix(string name)
+        {
+            return name.EndsWith("Base", StringComparison.Ordinal) ? name.Substring(0, name.Length - "Base".Length) : name;
         }
 
         private void assurePrerequisites(BackgroundWorker worker)
@@ -860,10 +848,10 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
             DirectoryInfo di = new DirectoryInfo(folder);
             foreach (FileInfo fi in di.GetFiles())
             {
-                // Replace removes every "Base" in the name, not only a trailing one. For example,
+                // Only a trailing "Base" is removed from the name. For example,
                 // CustomerBase.cs maps to Customer. A file is deleted when no entity has the
                 // resulting technical name.
-                if (!Entity.ExistsWithTechnicalName(Path.GetFileNameWithoutExtension(fi.FullName).Replace("Base", "")))
+                if (!Entity.ExistsWithTechnicalName(withoutBaseSuffix(Path.GetFileNameWithoutExtension(fi.FullName))))
                 {
                     File.Delete(fi.FullName);
                 }
@@ -885,7 +873,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
             DirectoryInfo di = new DirectoryInfo(folder);
             foreach (FileInfo fi in di.GetFiles())
             {
-                if (!Entity.ExistsWithTechnicalName(Path.GetFileNameWithoutExtension(fi.FullName).Replace("Base", "")))
+                if (!Entity.ExistsWithTechnicalName(withoutBaseSuffix(Path.GetFileNameWithoutExtension(fi.FullName))))
                 {
                     File.Delete(fi.FullName);
                 }
@@ -935,7 +923,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
             DirectoryInfo di = new DirectoryInfo(folder);
             foreach (FileInfo fi in di.GetFiles())
             {
-                if (!Entity.ExistsWithTechnicalName(Path.GetFileNameWithoutExtension(fi.FullName).Replace("Base", "")))
+                if (!Entity.ExistsWithTechnicalName(withoutBaseSuffix(Path.GetFileNameWithoutExtension(fi.FullName))))
                 {
                     File.Delete(fi.FullName);
                 }
