@@ -27,8 +27,7 @@ public static class FileContentHelper
 
     /// <summary>
     /// Puts newContent between the first stringBefore and the first stringAfter after it. The file
-    /// is rewritten even when nothing changed. If stringAfter is missing, the IndexOf result of -1
-    /// makes Substring throw.
+    /// is rewritten even when nothing changed. If stringAfter is missing, the file stays untouched.
     /// </summary>
     public static void ReplaceContent(this string filePath, string stringBefore, string stringAfter, string newContent)
     {
@@ -56,6 +55,11 @@ public static class FileContentHelper
                 string s = content.Substring(indexOfStart);
 
                 int indexOfEnd = s.IndexOf(stringAfter, StringComparison.Ordinal);
+                if (indexOfEnd < 0)
+                {
+                    Tracing.Log.Verbose(MethodBase.GetCurrentMethod()?.Fullname() + ": stringAfter not found after stringBefore");
+                    return;
+                }
                 sb.Append(s.Substring(indexOfEnd));
             }
             else
@@ -102,6 +106,11 @@ public static class FileContentHelper
                 }
 
                 int indexOfEnd = s.IndexOf(stringAfter, StringComparison.Ordinal);
+                if (indexOfEnd < 0)
+                {
+                    Tracing.Log.Verbose(MethodBase.GetCurrentMethod()?.Fullname() + ": stringAfter not found after stringBefore");
+                    return;
+                }
                 sb.Append(s.Substring(indexOfEnd));
             }
             else
