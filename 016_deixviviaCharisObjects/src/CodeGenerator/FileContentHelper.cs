@@ -48,6 +48,7 @@ public static class FileContentHelper
                     return;
                 }
                 index = otherContent.IndexOf(stringAfter, StringComparison.Ordinal);
+                if (index < 0) return;
                 buffer.Append(otherContent.Substring(index));
             } else
             {
@@ -80,6 +81,7 @@ public static class FileContentHelper
                 buffer.Append(newContent);
                 var otherContent = content.Substring(index);
                 index = otherContent.IndexOf(stringAfter, StringComparison.Ordinal);
+                if (index < 0) return;
                 buffer.Append(otherContent.Substring(index));
             } else
             {
