@@ -168,7 +168,7 @@ public abstract class ProjectGeneratorBase
             // renamed.
             if (!file.Name.Contains(from!)) continue;
             var existingFile = file.FullName;
-            var newFile = file.FullName.Replace(from!, to);
+            var newFile = Path.Combine(directory.FullName, file.Name.Replace(from!, to));
             File.Move(existingFile, newFile);
         }
 
