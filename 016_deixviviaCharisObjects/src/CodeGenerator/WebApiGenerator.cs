@@ -41,6 +41,10 @@ public class WebApiGenerator(Application application, BackgroundWorker worker, i
                         ?? new List<Entity>();
 			
         var di = new DirectoryInfo(Path.Combine(folderPath, "Controllers"));
+
+        if (!di.Exists) {
+            return;
+        }
 			
         foreach (var file in di.GetFiles("*.cs", SearchOption.TopDirectoryOnly)) {
             var name = file.Name.Replace("Controller.cs", "");
