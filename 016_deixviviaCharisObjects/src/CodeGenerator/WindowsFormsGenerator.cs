@@ -77,9 +77,12 @@ public class WindowsFormsGenerator(Application application,
 
         var currentName = csProjContent[startIndex..endIndex];
 
-        // Anything from the first dash on is kept as a suffix. With "Sales" as the new name,
+        // Anything from the first dash on (after the new name, if the current one already starts with it)
+        // is kept as a suffix. With "Sales" as the new name,
         // "Old-Test" becomes "Sales-Test" and "Old" becomes "Sales".
-        var dashIndex = currentName.IndexOf('-');
+        var dashIndex = currentName.StartsWith(assemblyName, StringComparison.Ordinal)
+                            ? currentName.IndexOf('-', assemblyName.Length)
+                            : currentName.IndexOf('-');
         var newName = dashIndex < 0 ? assemblyName : assemblyName + currentName[dashIndex..];
 
         // The file is left untouched when the name already matches.
