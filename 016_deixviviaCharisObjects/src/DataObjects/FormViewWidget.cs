@@ -54,6 +54,8 @@ public class FormViewWidget
     /// <summary>
     /// entity
     /// </summary>
+    [NameAttribute("entity")]
+    [JsonPropertyName("entity")]
     public Guid? Entity { get; set; }
 
     /// <summary>
