@@ -207,7 +207,7 @@ public static class Database
         /// </summary>
         public static string ToSqlLikeCondition(this string columnName, string value, DatabaseSettings settings = null) => value == null ? "[" + columnName + "] is null" : "[" + columnName + "] like " + value.toSqlStringValue(settings ?? DatabaseSettings.UserDatabase);
 
-        public static string ToSqlEqualCondition(this string columnName, string value, DatabaseSettings settings = null) => value == null ? "[" + columnName + "] is null" : "[" + columnName + "]=" + value.toSqlStringValue(settings ?? DatabaseSettings.UserDatabase);
+        public static string ToSqlEqualCondition(this string columnName, string value, DatabaseSettings settings = null) => string.IsNullOrEmpty(value) ? "[" + columnName + "] is null" : "[" + columnName + "]=" + value.toSqlStringValue(settings ?? DatabaseSettings.UserDatabase);
 
         public static string ToSqlIncludesCondition(this string columnName, string value, DatabaseSettings settings = null) => value == null ? "[" + columnName + "] is null" : "[" + columnName + "] like " + value.toSqlIncludesStringValue(settings ?? DatabaseSettings.UserDatabase);
 
@@ -908,9 +908,9 @@ public static class Database
                     // and tinyint.
                     case "bigint": return (int)reader.GetInt64(i);
                     case "decimal": return reader.GetDecimal(i);
-                    // A numeric column is read as a double and then converted, so it passes
-                    // through double precision before becoming a decimal.
-                    case "numeric": return Convert.ToDecimal(reader.GetDouble(i));
+                    // A numeric column is read as the provider's value and then converted to a
+                    // decimal.
+                    case "numeric": return Convert.ToDecimal(reader.GetValue(i), CultureInfo.InvariantCulture);
                     case "nvarchar":
                     case "varchar":
                     case "ntext":
