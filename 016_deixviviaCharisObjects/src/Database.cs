@@ -1303,7 +1303,7 @@ public static class Database
             // throws and is wrapped below.
             return result != DBNull.Value
                 ? Convert.ToInt32(result)
-                : default;
+                : (int?)null;
         }
         catch(Exception exception)
         {
@@ -1328,7 +1328,7 @@ public static class Database
             // 0.
             return result != DBNull.Value
                 ? Convert.ToDecimal(result)
-                : default;
+                : (decimal?)null;
         }
         catch(Exception exception)
         {
@@ -1353,7 +1353,7 @@ public static class Database
             // Convert.ToDateTime turns null into that value.
             return result != DBNull.Value
                 ? Convert.ToDateTime(result)
-                : default;
+                : (DateTime?)null;
         }
         catch(Exception exception)
         {
@@ -1438,13 +1438,12 @@ public static class Database
                 case "integer":
                     return reader.GetInt32(i);
                 case "bigint":
-                    return (int)reader.GetInt64(i);
+                    return checked((int)reader.GetInt64(i));
                 case "decimal":
                     return reader.GetDecimal(i);
                 case "numeric":
-                    // The value goes through double, so only about 15 significant digits survive
-                    // the conversion to decimal.
-                    return Convert.ToDecimal(reader.GetDouble(i));
+                    // The provider's value is converted to decimal as returned.
+                    return Convert.ToDecimal(reader.GetValue(i), CultureInfo.InvariantCulture);
                 case "varchar":
                 case "nvarchar":
                 case "text":
