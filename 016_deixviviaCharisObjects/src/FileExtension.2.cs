@@ -43,22 +43,36 @@ namespace de.ixvivia.Charis.Objects
             string fileName = Path.GetFileNameWithoutExtension(filePath);
             string fileExtension = Path.GetExtension(filePath);
             // The pattern fileName + "*" + extension catches "a.pdf", "a1.pdf" and "a2.pdf", but
-            // also any other name that starts with the same stem, such as "ab.pdf". Ordinal
-            // sorting puts "a.pdf" first, but puts "a10.pdf" before "a2.pdf".
-            List<string> similar = Directory.GetFiles(directory, fileName + "*" + fileExtension, SearchOption.TopDirectoryOnly).OrderBy(x => x).ToList();
+            // also any other name that starts with the same stem, such as "ab.pdf". Only the stem
+            // with an optional numeric suffix is kept, ordered by the suffix's numeric value.
+            List<string> similar = Directory.GetFiles(directory, fileName + "*" + fileExtension, SearchOption.TopDirectoryOnly)
+                .Where(x => partSuffix(x, fileName, fileExtension) != null)
+                .OrderBy(x => partSuffix(x, fileName, fileExtension).Length)
+                .ThenBy(x => partSuffix(x, fileName, fileExtension), StringComparer.Ordinal).ToList();
             // A single match is the target file itself, so there is nothing to merge.
             if (similar.Count <= 1)
                 return;
             mergeFiles(similar, filePath);
         }
 
+        private static string partSuffix(string path, string fileName, string fileExtension)
+        {
+            string name = Path.GetFileNameWithoutExtension(path);
+            if (!string.Equals(Path.GetExtension(path), fileExtension, StringComparison.OrdinalIgnoreCase)
+                || !name.StartsWith(fileName, StringComparison.OrdinalIgnoreCase))
+                return null;
+            string suffix = name.Substring(fileName.Length);
+            return suffix.All(c => c >= '0' && c <= '9') ? suffix : null;
+        }
+
         private static void mergeFiles(List<string> filePaths, string targetFilePath)
         {
             if (filePaths.Count == 0)
                 return;
-            // Create truncates the target, and the target is also one of the sources. Its earlier
-            // bytes are therefore lost before the copy loop reads it.
-            using (FileStream targetStream = System.IO.File.Create(targetFilePath))
+            // The target is also one of the sources, so the parts are written to a temporary
+            // file first and moved to the target path afterwards.
+            string tempFilePath = Path.GetTempFileName();
+            using (FileStream targetStream = System.IO.File.Create(tempFilePath))
             {
                 foreach (string filePath in filePaths)
                 {
@@ -72,6 +86,7 @@ namespace de.ixvivia.Charis.Objects
                     System.IO.File.Delete(file);
                 }
             }
+            System.IO.File.Move(tempFilePath, targetFilePath);
         }
     }
 }
