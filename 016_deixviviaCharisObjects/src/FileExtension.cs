@@ -62,12 +62,14 @@ public static class FileExtension
 			return;
 		}
 
-		using FileStream targetStream = File.Create(targetFilePath);
+		string tempFilePath = Path.GetTempFileName();
+		using FileStream targetStream = File.Create(tempFilePath);
 		foreach (string filePath in filePaths)
 		{
 			using FileStream fileStream = File.Open(filePath, FileMode.Open);
 			fileStream.CopyTo(targetStream);
 		}
+		targetStream.Dispose();
 
 		// Sources are deleted only after every copy finished; an exception while copying leaves
 		// them in place.
@@ -75,5 +77,7 @@ public static class FileExtension
 		{
 			File.Delete(filePath);
 		}
+		File.Delete(targetFilePath);
+		File.Move(tempFilePath, targetFilePath);
 	}
 }
