@@ -32,10 +32,10 @@ public class AlterBehaviorsDeletingModelData : IMigrationTask
 				continue;
 			}
 
-			// Every occurrence is replaced; the change is held in memory here, since no
-			// WriteToDatabase call follows.
+			// Every occurrence is replaced and the change is written back with WriteToDatabase.
 			behavior.Implementation = code.Replace("return null;",
 				"return \"Bitte verwenden Sie Datenmigrationsaufgaben um Modelldaten in den Zieldatenbanken zu löschen.\";");
+			behavior.WriteToDatabase();
 		}
 	}
 }
