@@ -13,7 +13,7 @@ public class CreateViewBehaviorsFromBehaviors : IMigrationTask
 {
 	public void Run()
 	{
-		var behaviors = Object.AllObjects<Behavior>();
+		var behaviors = de.ixvivia.Charis.Objects.Abstract.Object.AllObjects<Behavior>();
 		if (behaviors == null) return;
 		foreach (var behavior in behaviors)
 		{
