@@ -4,6 +4,7 @@ using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Objects;
 using Attribute = de.ixvivia.Charis.Objects.Objects.Attribute;
+using Object = de.ixvivia.Charis.Objects.Abstract.Object;
 
 namespace de.ixvivia.Charis.Objects.MigrationTasks;
 
@@ -31,6 +32,7 @@ public class DataMigrationTaskReferenceByLoid : IMigrationTask
 	public void Run()
 	{
 		init();
+		if (dataMigrationTaskExecutionEntity == null) return;
 		// The renumbering leaves SortKey 1 free, and that slot is then taken by the new attribute.
 		renumberAttributes(sortKey2);
 		createAttribute2(sortKey2);
@@ -120,8 +122,7 @@ public class DataMigrationTaskReferenceByLoid : IMigrationTask
 		// Core databases get the English caption, all others the German one.
 		english = Conf.DatabaseSettings.UserIsCore;
 
-		// Both lookups may return null, and the later steps dereference the execution entity
-		// without a null check.
+		// Both lookups may return null; Run stops early when the execution entity is missing.
 		dataMigrationTaskEntity =
 			Object.ObjectByValue<Entity>(Names.Attributes.Entity.TechnicalName, technicalName1);
 		dataMigrationTaskExecutionEntity =
