@@ -31,6 +31,7 @@ namespace de.ixvivia.Charis.Objects.MigrationTasks
         {
             // Must run first: every later step reads the two entities loaded here.
             init();
+            if (dataMigrationTaskExecutionEntity == null) return;
             // Renumbering runs before the attribute is created so that sort key 1 is free for it.
             renumberAttributes(sortKey2);
             createAttribute2(sortKey2);
