@@ -5,7 +5,7 @@ namespace de.ixvivia.Charis.Objects.Names.Attributes;
 /// <summary>
 /// Field names of a service record.
 /// </summary>
-public static class Service
+public static partial class Service
 {
     public static String Id { get { return "Id"; } }
     public static String Loid { get { return "Loid"; } }
