@@ -5,7 +5,7 @@ namespace de.ixvivia.Charis.Objects.Names.Attributes;
 /// attributes, and IsNameEnabled and IsEmbeddedTableViewEnabled are separate flags next to the
 /// values they belong to.
 /// </summary>
-public static class TableViewColumn
+public static partial class TableViewColumn
 {
 	public static string Id => "Id";
 	public static string Loid => "Loid";
