@@ -56,7 +56,7 @@ namespace de.ixvivia.Charis.Objects.Objects
             // Selecting the new object before showing it keeps the selection on the object being
             // edited.
             SelectedApplicationType = newObject;
-            admin.ShowObject(newObject, "application type", new ObjectList<ApplicationType>(admin, this, Attributes.AdministrationOfApplicationTypes.ApplicationTypes, Attributes.AdministrationOfApplicationTypes.SelectedApplicationType, FormViews.ApplicationType.ApplicationType_));
+            admin.ShowObject(newObject, FormViews.ApplicationType.ApplicationType_, new ObjectList<ApplicationType>(admin, this, Attributes.AdministrationOfApplicationTypes.ApplicationTypes, Attributes.AdministrationOfApplicationTypes.SelectedApplicationType, FormViews.ApplicationType.ApplicationType_));
             return null;
         }
         public virtual string DeleteApplicationTypeFromApplicationTypes(IObjectAdministration admin, ApplicationType targetObject)
