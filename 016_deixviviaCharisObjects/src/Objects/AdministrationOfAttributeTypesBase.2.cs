@@ -442,7 +442,7 @@ order by
         }
 
         public static string BuildSelectStatement(SqlCondition condition, OrderByColumn orderByColumns) {
-            return BuildSelectStatement(typeof(AdministrationOfAttributeTypes), condition, orderByColumns, null, false);
+            return BuildSelectStatement(typeof(AdministrationOfAttributeTypes), condition, orderByColumns == null ? null : new OrderByColumn[] { orderByColumns }, null, false);
         }
 
         public static string BuildSelectStatement(SqlCondition condition, OrderByColumn orderByColumns, string name) {
