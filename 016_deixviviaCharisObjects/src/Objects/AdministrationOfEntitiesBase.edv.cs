@@ -126,7 +126,7 @@ namespace de.ixvivia.Charis.Objects.Objects {
       // The new entity becomes the selection before the view opens, so the view starts with it
       // selected.
       this.SelectedEntity = entity;
-      admin.ShowObject(entity, "entity", new ObjectList<Entity>(admin, this, Names.Attributes.AdministrationOfEntities.Entities, Names.Attributes.AdministrationOfEntities.SelectedEntity, Names.FormViews.Entity.Entity_));
+      admin.ShowObject(entity, Names.FormViews.Entity.Entity_, new ObjectList<Entity>(admin, this, Names.Attributes.AdministrationOfEntities.Entities, Names.Attributes.AdministrationOfEntities.SelectedEntity, Names.FormViews.Entity.Entity_));
       return null;
     }
     /// <summary>
