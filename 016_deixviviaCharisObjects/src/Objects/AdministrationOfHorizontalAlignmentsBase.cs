@@ -56,7 +56,7 @@ public abstract class AdministrationOfHorizontalAlignmentsBase : de.ixvivia.Char
         var newObject = NewObject<HorizontalAlignment>();
         // The new object becomes the selection before it is shown.
         SelectedHorizontalAlignment = newObject;
-        admin.ShowObject(newObject, "horizontal alignment", new ObjectList<HorizontalAlignment>(admin, this, Attributes.AdministrationOfHorizontalAlignments.HorizontalAlignments, Attributes.AdministrationOfHorizontalAlignments.SelectedHorizontalAlignment, FormViews.HorizontalAlignment.HorizontalAlignment_), null);
+        admin.ShowObject(newObject, FormViews.HorizontalAlignment.HorizontalAlignment_, new ObjectList<HorizontalAlignment>(admin, this, Attributes.AdministrationOfHorizontalAlignments.HorizontalAlignments, Attributes.AdministrationOfHorizontalAlignments.SelectedHorizontalAlignment, FormViews.HorizontalAlignment.HorizontalAlignment_), null);
         return null;
     }
 
