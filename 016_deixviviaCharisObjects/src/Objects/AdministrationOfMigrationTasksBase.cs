@@ -50,7 +50,7 @@ public abstract class AdministrationOfMigrationTasksBase : Object
 		// Selected before the form is shown, so the list handed to the view already points at the
 		// new task.
 		SelectedMigrationTask = newObject;
-		admin.ShowObject(newObject, "migration task", new ObjectList<MigrationTask>(admin, this, Attributes.AdministrationOfMigrationTasks.MigrationTasks, Attributes.AdministrationOfMigrationTasks.SelectedMigrationTask, FormViews.MigrationTask.MigrationTask_));
+		admin.ShowObject(newObject, FormViews.MigrationTask.MigrationTask_, new ObjectList<MigrationTask>(admin, this, Attributes.AdministrationOfMigrationTasks.MigrationTasks, Attributes.AdministrationOfMigrationTasks.SelectedMigrationTask, FormViews.MigrationTask.MigrationTask_));
 		return null;
 	}
     public virtual string DeleteMigrationTask(IObjectAdministration admin, MigrationTask targetObject)
