@@ -55,7 +55,7 @@ public abstract class AdministrationOfSortingDirectionsBase : Abstract.Object
         // The new object becomes the selection before the view opens.
         SelectedSortingDirection = newObject;
 
-        admin.ShowObject(newObject, "sorting direction", new ObjectList<SortingDirection>(admin, this, Attributes.AdministrationOfSortingDirections.SortingDirections, Attributes.AdministrationOfSortingDirections.SelectedSortingDirection, FormViews.SortingDirection.SortingDirection_));
+        admin.ShowObject(newObject, FormViews.SortingDirection.SortingDirection_, new ObjectList<SortingDirection>(admin, this, Attributes.AdministrationOfSortingDirections.SortingDirections, Attributes.AdministrationOfSortingDirections.SelectedSortingDirection, FormViews.SortingDirection.SortingDirection_));
         return null;
     }
 
