@@ -77,7 +77,7 @@ namespace de.ixvivia.Charis.Objects.Objects
             // user. The new user is not added to the cached Users list here.
             SelectedUser = newObject;
          
-           admin.ShowObject(newObject, "user", new ObjectList<User>(admin, this, Attributes.AdministrationOfUsers.Users, Attributes.AdministrationOfUsers.SelectedUser, FormViews.User.User_));
+           admin.ShowObject(newObject, FormViews.User.User_, new ObjectList<User>(admin, this, Attributes.AdministrationOfUsers.Users, Attributes.AdministrationOfUsers.SelectedUser, FormViews.User.User_));
             return null;
         }
 
