@@ -1442,7 +1442,7 @@ namespace de.ixvivia.Charis.Objects.Objects
                 sb.AppendLine($"{indentationLevel2}{getObsoleteAnnotation()}");
             if (!object.Equals(Name, TechnicalName))
                 sb.AppendLine($"{indentationLevel2}{getNameAnnotation()}");
-            sb.AppendLine($"{indentationLevel2}{getJsonNameAnnotation()}");
+            sb.AppendLine($"{indentationLevel2}{getJsonNameLanguagaeAnnotation(language)}");
             sb.AppendLine(
                 $"{indentationLevel2}public System.Collections.Generic.IList<{pocoType}>? {attributeName} {{ get; set; }}");
             return sb.ToString();
@@ -1649,7 +1649,7 @@ namespace de.ixvivia.Charis.Objects.Objects
                 {
                     string suffix = language.IsoCodeSuffix;
                     sb.AppendLine(
-                        $"{getObsoleteAnnotation(indentationLevel2, Environment.NewLine)}{getNameAnnotation(indentationLevel2, Environment.NewLine)}{getJsonNameAnnotation(indentationLevel2, Environment.NewLine)}{indentationLevel2}public {pocoType} {attributeName}{suffix} {{ get; set; }}");
+                        $"{getObsoleteAnnotation(indentationLevel2, Environment.NewLine)}{getNameAnnotation(indentationLevel2, Environment.NewLine)}{getJsonNameLanguagaeAnnotation(language, indentationLevel2, Environment.NewLine)}{indentationLevel2}public {pocoType} {attributeName}{suffix} {{ get; set; }}");
                     if (object.Equals(AttributeType, AttributeTypeBase.File))
                         sb.AppendLine($"{indentationLevel2}public string? {attributeName}{suffix}_FileName {{ get; set; }}");
                 }
@@ -1719,7 +1719,7 @@ namespace de.ixvivia.Charis.Objects.Objects
             {
                 string suffix = language.IsoCodeSuffix;
                 sb.AppendLine(
-                    $"{getObsoleteAnnotation(indentationLevel2, Environment.NewLine)}{getNameAnnotation(indentationLevel2, Environment.NewLine)}{getJsonNameAnnotation(indentationLevel2, Environment.NewLine)}{indentationLevel2}public System.Collections.Generic.IList<{contentType}>? {attributeName}{suffix} {{ get; set; }}");
+                    $"{getObsoleteAnnotation(indentationLevel2, Environment.NewLine)}{getNameAnnotation(indentationLevel2, Environment.NewLine)}{getJsonNameLanguagaeAnnotation(language, indentationLevel2, Environment.NewLine)}{indentationLevel2}public System.Collections.Generic.IList<{contentType}>? {attributeName}{suffix} {{ get; set; }}");
             }
 
             return sb.ToString();
