@@ -321,7 +321,7 @@ state = AsyncData(stateObject);");
 		private string getFlutterNotifierClassBuild() {
 			var sb = new StringBuilder();
 			var flutterModelClassName = GetFlutterModelClassName();
-			// The ??= starts the periodic timer only once per notifier, and onDispose cancels it.
+			// The ??= starts the periodic timer only when none is held, and onDispose cancels and clears it.
 			sb.AppendLine($@"void _startPolling() {{
   _timer ??= Timer.periodic(objectRefreshInterval, (timer) async {{
     await getIfUpdated();
@@ -333,6 +333,7 @@ FutureOr<{flutterModelClassName}?> build() async {{
   _startPolling();
   ref.onDispose(() {{
     _timer?.cancel();
+    _timer = null;
   }});
   stateObject = null;
 ");
