@@ -120,8 +120,10 @@ public partial class Entity : EntityBase, IEntity
     if (flutterObjectClassGenericCopyWithCopyingParameters.Length > 0)
     {
       flutterModelClassGenericCopyWith.AppendLine($"    return {flutterModelClassName}(");
-      // Every copy is stamped with the current time, but only when the entity has copyable fields.
-      flutterModelClassGenericCopyWith.AppendLine("      copiedOn: DateTime.now(),");
+      // Every copy is stamped with the current time, but only when the entity has copyable fields
+      // and copiedOn is declared through a plain UpdatedOn attribute.
+      if (this.getAllAttributes()?.Any(a => a.AttributeType != null && !a.AttributeType.IsReference && !object.Equals(a.AttributeType, AttributeTypeBase.File) && object.Equals(a.TechnicalName, "UpdatedOn")) == true)
+        flutterModelClassGenericCopyWith.AppendLine("      copiedOn: DateTime.now(),");
       flutterModelClassGenericCopyWith.Append(flutterObjectClassGenericCopyWithCopyingParameters);
       flutterModelClassGenericCopyWith.AppendLine("    );");
     }
@@ -153,6 +155,7 @@ public partial class Entity : EntityBase, IEntity
       {
         // The naming rule must stay the same in every generator: a multi-value reference uses
         // {name}Loids, a single one {name}Loid, next to the object field {name}.
+        if (attribute.ReferencedEntity == null) continue;
         if (attribute.IsMultiValue())
         {
           flutterObjectClassGenericCopyWithCopyingParameters.AppendLine($"{name}Loids: {name}Loids ?? this.{name}Loids,");
@@ -304,7 +307,7 @@ public partial class Entity : EntityBase, IEntity
     }
     else
     {
-      flutterModelToJson.AppendLine($"    return {flutterModelClassName}();");
+      flutterModelToJson.AppendLine($"    return {{}};");
     }
     flutterModelToJson.AppendLine($"  }}");
     return flutterModelToJson.ToString();
@@ -441,7 +444,7 @@ public partial class Entity : EntityBase, IEntity
       {
         if (!attribute.IsMultiValue())
         {
-          flutterObjectClassFromJsonAssignments.AppendLine($"{name} = (json['{name}'] as String?)?.toDateTime();");
+          flutterObjectClassFromJsonAssignments.AppendLine($"{name} = (json['{technicalName}'] as String?)?.toDateTime();");
           if (object.Equals(attribute.TechnicalName, "UpdatedOn"))
           {
             // Loading UpdatedOn from JSON also restamps copiedOn, mirroring the stamp set by
@@ -463,7 +466,7 @@ public partial class Entity : EntityBase, IEntity
       {
         if (!attribute.IsMultiValue())
         {
-          flutterObjectClassFromJsonAssignments.AppendLine($"{name} = json['{technicalName}'];\r\n{name}_fileName = json['{name}_FileName'];");
+          flutterObjectClassFromJsonAssignments.AppendLine($"{name} = json['{technicalName}'];\r\n{name}_fileName = json['{technicalName}_FileName'];");
         }
       }
       else
