@@ -466,6 +466,7 @@ namespace de.ixvivia.Charis.Objects.Objects
       var sb = new StringBuilder();
       // Uses Attributes in their stored order, not by SortKey, so the declaration order follows
       // that list.
+      if (Attributes == null) return null;
       foreach (var attribute in Attributes)
       {
         if (attribute.Inherited.ValueAsBoolean()) continue;
@@ -481,8 +482,10 @@ namespace de.ixvivia.Charis.Objects.Objects
     private string? interfaceSourceCodeForActivated()
     {
       var sb = new StringBuilder();
+      if (FormViews == null) return null;
       foreach (var formView in FormViews)
       {
+        if (formView.Widgets == null) continue;
         foreach (var widget in formView.Widgets!)
         {
           if (!widget.RunCodeWhenActivated.GetValueOrDefault()) continue;
@@ -510,6 +513,7 @@ namespace de.ixvivia.Charis.Objects.Objects
     private string? interfaceSourceCodeForChanged()
     {
       var sb = new StringBuilder();
+      if (Attributes == null) return null;
       foreach (var attribute in Attributes)
       {
         if (attribute.Inherited.ValueAsBoolean()) continue;
