@@ -1156,6 +1156,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 
         private void deleteFormViewNamesFile()
         {
+            if (!System.IO.Directory.Exists(SourceCodeSettings.FormViewNamesFolder)) return;
             System.IO.File.Delete(sourceCodePathForFormViewNames());
         }
 
