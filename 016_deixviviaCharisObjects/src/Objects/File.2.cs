@@ -118,8 +118,8 @@ public class File : FileBase, IFile
                 using var icoStream = new MemoryStream(content);
                 return new Icon(icoStream, 512, 512).ToBitmap();
             }
-            // The stream is disposed on return although the Image is still in use.
-            using var stream = new MemoryStream(content);
+            // The stream stays open because the Image reads from it while it is in use.
+            var stream = new MemoryStream(content);
             return Image.FromStream(stream);
         }
         catch (Exception)
@@ -233,7 +233,7 @@ public class File : FileBase, IFile
     private void setTargetFilePath(string targetFolder = null)
     {
         var tempPath = PathExtension.GetTempFileName(Extension);
-        var fileName = $"{Name}{Extension}";
+        var fileName = System.IO.Path.GetFileName($"{Name}{Extension}");
         // Without a target folder the copy goes into the folder of a fresh temp path, using Name
         // plus Extension as file name.
         var folder = targetFolder ?? System.IO.Path.GetDirectoryName(tempPath);
