@@ -107,8 +107,8 @@ namespace de.ixvivia.Charis.Objects.Objects
                 }
                 using (var ms = new MemoryStream(content))
                 {
-                    var image = Image.FromStream(ms);
-                    return image;
+                    using var image = Image.FromStream(ms);
+                    return new Bitmap(image);
                 }
             }
             catch (Exception e)
