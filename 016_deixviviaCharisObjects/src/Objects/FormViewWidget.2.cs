@@ -800,7 +800,7 @@ public class FormViewWidget : FormViewWidgetBase, IFormViewWidget
         // gives "open Order from Items". The German form is "Order aus Items öffnen".
         var name = prefix + widgetName + of + attributeName + suffix;
         // Behaviors are matched by exact name, so running this again updates them rather than
-        // duplicating them. A new ViewBehavior composition is still created on every call.
+        // duplicating them. An existing ViewBehavior composition for the behavior is reused too.
         var behavior = Entity?.Behaviors.FirstOrDefault(x => name.Equals(x.Name)) ?? BehaviorBase.NewObject();
         behavior.Entity = Entity;
         behavior.Name = name;
@@ -811,7 +811,8 @@ public class FormViewWidget : FormViewWidgetBase, IFormViewWidget
         behavior.v_KeyboardShortcut._Value = keyboardShortcutString;
         behavior.AlignRight = alignRight;
         behavior.WriteToDatabase(true);
-        var result = NewComposition<ViewBehavior>(Attributes.ViewBehavior.FormViewWidget);
+        var result = ViewBehaviors?.FirstOrDefault(x => Equals(x.Behavior, behavior)) ??
+                     NewComposition<ViewBehavior>(Attributes.ViewBehavior.FormViewWidget);
         result.Behavior = behavior;
         result.WriteToDatabase(true);
         WriteToDatabase(true);
