@@ -608,8 +608,8 @@ class _{behaviorWidgetClassName}State
   crossAxisAlignment: CrossAxisAlignment.start,
   children: [
     SizedBox(
-      width: widget.getRow0Column0MinWidth(),
-      height: widget.getRow0Column0MinHeight(maxWidth),
+      width: widget.getRow{rowIndex}Column{columnIndex}MinWidth(),
+      height: widget.getRow{rowIndex}Column{columnIndex}MinHeight(maxWidth),
       child: ImageWidget(imageData: data?.{attributeName}),
     ),
   ],
@@ -946,9 +946,9 @@ final widget = GenericAutocompleteWidget(");
     final widget = LabeledCheckboxWidget(
       value: data?.{attributeName} == true,
       labelText: label,");
-            // Without onChanged the checkbox only displays its value. This path tests ReadOnly and
-            // RunCodeForValue directly rather than calling IsReadOnly().
-            if (ReadOnly != true && Attribute?.RunCodeForValue != true)
+            // Without onChanged the checkbox only displays its value. This path calls
+            // IsReadOnly(), like the other widgets.
+            if (!IsReadOnly())
             {
                 result.AppendLine(
                     $@"      onChanged: (value) async {{
@@ -2695,8 +2695,9 @@ return null;";
         }
 
         /// <summary>
-        /// Creates or updates a behavior on Entity and links it to this widget through a new
-        /// ViewBehavior. The behavior is saved before the view behavior that points to it.
+        /// Creates or updates a behavior on Entity and links it to this widget through a
+        /// ViewBehavior, reusing one that already links it. The behavior is saved before the view
+        /// behavior that points to it.
         /// </summary>
         private ViewBehavior assureBehavior(
             string prefix,
@@ -2725,7 +2726,8 @@ return null;";
             behavior.v_KeyboardShortcut._Value = keyboardShortcutString;
             behavior.AlignRight = alignRight;
             behavior.WriteToDatabase();
-            var viewBehavior = NewComposition<ViewBehavior>(Names.Attributes.ViewBehavior.FormViewWidget);
+            var viewBehavior = ViewBehaviors?.FirstOrDefault(x => Equals(x.Behavior, behavior)) ??
+                               NewComposition<ViewBehavior>(Names.Attributes.ViewBehavior.FormViewWidget);
             viewBehavior.Behavior = behavior;
             viewBehavior.WriteToDatabase();
             WriteToDatabase();
