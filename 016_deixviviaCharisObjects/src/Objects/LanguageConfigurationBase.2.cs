@@ -381,6 +381,8 @@ namespace de.ixvivia.Charis.Objects.Objects
                             comp.UpdateObjectInDatabase();
                         }
                         foreach (Object alreadyExistingComp in alreadyExisting) alreadyExistingComp.DeleteInDatabase();
+                        this.languages = null;
+                        this.allowedLanguages = null;
                         break;
                     case @"BaseLanguage":
                         // A missing or empty Loid attribute clears the base language, whatever the
