@@ -86,8 +86,8 @@ namespace de.ixvivia.Charis.Objects.Objects
 			}
 		}
 		/// <summary>
-		/// Deletes each selected reference in the database; the cached list still holds the deleted
-		/// objects until RefreshDynamicValues clears it.
+		/// Deletes each selected reference in the database and clears the cached list, so the next
+		/// read loads the current references.
 		/// </summary>
 		public void DeleteAllSelectedFormViewWidgets()
 		{
@@ -96,6 +96,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 			{
 				comp.DeleteInDatabase();
 			}
+			selectedFormViewWidgets = null;
 		}
 		/// <summary>
 		/// Each source reference becomes a new composition owned by this object and is written at
