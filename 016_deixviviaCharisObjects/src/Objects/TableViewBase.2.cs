@@ -467,7 +467,7 @@ namespace de.ixvivia.Charis.Objects.Objects
                                 // Loid first, then by Name, and only when neither is found is a
                                 // new composition created, so re-importing the same XML updates
                                 // columns in place instead of duplicating them.
-                                var compColumns = (CompositionByValue<TableViewColumn>("TableView", "Loid", Guid.Parse(loidGrandChild))
+                                var compColumns = ((string.IsNullOrEmpty(loidGrandChild) ? null : CompositionByValue<TableViewColumn>("TableView", "Loid", Guid.Parse(loidGrandChild)))
                                        ?? CompositionByValue<TableViewColumn>("TableView", "Name", nameGrandChild)
                                        ?? NewComposition<TableViewColumn>("TableView"));
                                 // Removing the matched column from the snapshot marks it as still
