@@ -64,7 +64,7 @@ public abstract class TableViewBase : Abstract.Object {
 		var newObject = NewComposition<TableViewColumn>("TableView");
 		// The new column is selected before the form opens.
 		SelectedTableViewColumn = newObject;
-		admin.ShowObject(newObject, "table view column", new ObjectList<TableViewColumn>(admin, this, Attributes.TableView.Columns, Attributes.TableView.SelectedTableViewColumn, FormViews.TableViewColumn.TableViewColumn_));
+		admin.ShowObject(newObject, FormViews.TableViewColumn.TableViewColumn_, new ObjectList<TableViewColumn>(admin, this, Attributes.TableView.Columns, Attributes.TableView.SelectedTableViewColumn, FormViews.TableViewColumn.TableViewColumn_));
 		return null;
 	}
 
