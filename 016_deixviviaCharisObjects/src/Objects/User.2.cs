@@ -146,7 +146,7 @@ namespace de.ixvivia.Charis.Objects.Objects
         public IList<UserEntryPoint> GetModelDataEntryPoints()
         {
             var condition = Database.ToSqlEqualCondition("ModelData", true);
-            return getUserEntryPoints(condition, DatabaseSettings.UserDatabase);
+            return getUserEntryPoints(condition, DatabaseSettings.ModelDatabase);
         }
 
         /// <summary>
