@@ -211,8 +211,8 @@ namespace de.ixvivia.Charis.Objects.Objects
 				// Duration logging runs in finally so a failing DeepLoad is still timed, after
 				// quiet mode has already been stopped.
 				var method = System.Reflection.MethodInfo.GetCurrentMethod();
-				if(method == null) return;
-				Conf.Tracing.Log.LogDuration(method, methodStarted, this.ToString());
+				if(method != null)
+					Conf.Tracing.Log.LogDuration(method, methodStarted, this.ToString());
 			}
 		}
     #endregion // Compositions
