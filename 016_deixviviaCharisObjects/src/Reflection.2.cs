@@ -405,7 +405,7 @@ namespace de.ixvivia.Charis.Objects
                 if (string.IsNullOrWhiteSpace(methodName)) return null;
                 MethodInfo methodInfo = type.getStaticMethodWithNoParameter(methodName);
                 if (methodInfo != null)
-                    return methodInfo.Invoke(null, null);
+                    return methodInfo.Invoke(null, methodInfo.withDefaults(new object[0]));
                 Type baseType = type.BaseType;
                 if (baseType == null) throw new MissingMethodException(type.FullName, methodName);
                 return baseType.InvokeStaticMethod(methodName);
@@ -424,7 +424,7 @@ namespace de.ixvivia.Charis.Objects
                 if (string.IsNullOrWhiteSpace(methodName)) return null;
                 MethodInfo methodInfo = type.getStaticMethodWithOneParameter(methodName);
                 if (methodInfo != null)
-                    return methodInfo.Invoke(null, new[] { param });
+                    return methodInfo.Invoke(null, methodInfo.withDefaults(new[] { param }));
                 Type baseType = type.BaseType;
                 if (baseType == null) throw new MissingMethodException(type.FullName, methodName);
                 return baseType.InvokeStaticMethod(methodName, param);
@@ -443,7 +443,7 @@ namespace de.ixvivia.Charis.Objects
                 if (string.IsNullOrWhiteSpace(methodName)) return null;
                 MethodInfo methodInfo = type.getStaticMethodWithTwoParameter(methodName);
                 if (methodInfo != null)
-                    return methodInfo.Invoke(null, new[] { param1, param2 });
+                    return methodInfo.Invoke(null, methodInfo.withDefaults(new[] { param1, param2 }));
                 Type baseType = type.BaseType;
                 if (baseType == null) throw new MissingMethodException(type.FullName, methodName);
                 return baseType.InvokeStaticMethod(methodName, param1, param2);
@@ -470,9 +470,9 @@ namespace de.ixvivia.Charis.Objects
                     if (methodInfo.IsGenericMethod)
                     {
                         MethodInfo method = methodInfo.MakeGenericMethod(typeof(T));
-                        return method.Invoke(null, null) as T;
+                        return method.Invoke(null, method.withDefaults(new object[0])) as T;
                     }
-                    return methodInfo.Invoke(null, null) as T;
+                    return methodInfo.Invoke(null, methodInfo.withDefaults(new object[0])) as T;
                 }
                 Type baseType = type.BaseType;
                 if (baseType == null) throw new MissingMethodException(type.FullName, methodName);
@@ -497,7 +497,7 @@ namespace de.ixvivia.Charis.Objects
                 if (methodInfo != null)
                 {
                     MethodInfo method = methodInfo.MakeGenericMethod(typeof(T));
-                    return method.Invoke(null, null) as IList<T>;
+                    return method.Invoke(null, method.withDefaults(new object[0])) as IList<T>;
                 }
                 Type baseType = type.BaseType;
                 if (baseType == null) throw new MissingMethodException(type.FullName, methodName);
@@ -507,6 +507,12 @@ namespace de.ixvivia.Charis.Objects
             {
                 throw new Exception($"error invoking static method \"{methodName}\" on class \"{type}\"", ex);
             }
+        }
+
+        private static object[] withDefaults(this MethodInfo methodInfo, object[] args)
+        {
+            int missing = methodInfo.GetParameters().Length - args.Length;
+            return missing > 0 ? args.Concat(Enumerable.Repeat(Type.Missing, missing)).ToArray() : args;
         }
 
         private static MethodInfo getStaticMethodWithNoParameter(this Type type, string methodName)
@@ -530,7 +536,7 @@ namespace de.ixvivia.Charis.Objects
                 if (methodInfo.GetParameters().Length == 0)
                     return methodInfo;
                 // A method with parameters is also accepted when its first parameter is optional,
-                // but the call still passes no arguments.
+                // and the call fills every parameter with its default value.
                 if (methodInfo.GetParameters()[0].HasDefaultValue)
                     return methodInfo;
             }
@@ -545,7 +551,7 @@ namespace de.ixvivia.Charis.Objects
                 if (string.IsNullOrWhiteSpace(methodName)) return null;
                 MethodInfo methodInfo = type.getStaticMethodWithOneParameter(methodName);
                 if (methodInfo != null)
-                    return methodInfo.Invoke(null, new[] { param }) as T;
+                    return methodInfo.Invoke(null, methodInfo.withDefaults(new[] { param })) as T;
                 Type baseType = type.BaseType;
                 if (baseType == null) throw new MissingMethodException(type.FullName, methodName);
                 return baseType.InvokeStaticMethod<T>(methodName, param);
@@ -574,8 +580,8 @@ namespace de.ixvivia.Charis.Objects
                     continue;
                 if (methodInfo.GetParameters().Length == 1)
                     return methodInfo;
-                // This also accepts a method of any length whose first parameter is optional, even
-                // when its parameter count does not fit the single argument.
+                // This also accepts a longer method whose first parameter is optional; the
+                // parameters after the single argument take their default values.
                 if (methodInfo.GetParameters().Length > 0 && methodInfo.GetParameters()[0].HasDefaultValue)
                     return methodInfo;
             }
@@ -600,7 +606,7 @@ namespace de.ixvivia.Charis.Objects
                     continue;
                 if (methodInfo.GetParameters().Length == 2)
                     return methodInfo;
-                if (methodInfo.GetParameters().Length > 0 && methodInfo.GetParameters()[0].HasDefaultValue)
+                if (methodInfo.GetParameters().Length > 2 && methodInfo.GetParameters()[0].HasDefaultValue)
                     return methodInfo;
             }
             return null;
@@ -612,12 +618,11 @@ namespace de.ixvivia.Charis.Objects
             {
                 if (type == null) return null;
                 if (string.IsNullOrWhiteSpace(methodName)) return null;
-                // Unlike the other overloads, this uses plain GetMethod. That call does include
-                // inherited public members and does not require the method to be static, and it
-                // throws AmbiguousMatchException on overloads.
-                MethodInfo methodInfo = type.GetMethod(methodName);
+                // Like the other overloads, this searches only static methods declared on this
+                // type and reaches inherited ones through the base-type recursion.
+                MethodInfo methodInfo = type.getStaticMethodWithTwoParameter(methodName);
                 if (methodInfo != null)
-                    return methodInfo.Invoke(null, new[] { param1, param2 }) as T;
+                    return methodInfo.Invoke(null, methodInfo.withDefaults(new[] { param1, param2 })) as T;
                 Type baseType = type.BaseType;
                 if (baseType == null) throw new MissingMethodException(type.FullName, methodName);
                 return baseType.InvokeStaticMethod<T>(methodName, param1, param2);
