@@ -1030,10 +1030,9 @@ public static class Reflection
                 return null;
             }
 
-            // Unlike the other static overloads, this is a plain GetMethod by name. It matches
-            // public instance or static methods, inherited ones included, with no parameter-count
-            // check. It throws AmbiguousMatchException if the name is overloaded.
-            var methodInfo = type.GetMethod(methodName);
+            // Same lookup as the other static overloads: a static method of that name declared on
+            // this type with two parameters. Inherited ones are reached by walking BaseType.
+            var methodInfo = type.getStaticMethodWithTwoParameter(methodName);
             if (methodInfo != null)
             {
                 return methodInfo.Invoke(null, [param1, param2]) as T;
