@@ -253,7 +253,7 @@ public static partial class RuntimeSettings {
 
     public static IList<string>? RetrieveUseCases(string appKey, string groupKey)
     {
-      var uri = $"{CredentialSettings.BaseUrl}/UseCase" + $"?applicationKey={appKey}&groupKey={groupKey}";
+      var uri = $"{CredentialSettings.BaseUrl}/UseCase" + $"?applicationKey={appKey}&groupKey={Uri.EscapeDataString(groupKey ?? "")}";
       try
       {
         return JsonConvert.DeserializeObject<IList<string>> ( httpClient.GetStringAsync ( uri ).Result ) ;
@@ -267,7 +267,7 @@ public static partial class RuntimeSettings {
     }
 
     public static Credentials? RetrieveCredentials ( string appKey, string groupKey, string instanceKey ) {
-      var uri = $"{CredentialSettings.BaseUrl}/Credentials" + $"?applicationKey={appKey}&groupKey={groupKey}&instanceKey={instanceKey}";
+      var uri = $"{CredentialSettings.BaseUrl}/Credentials" + $"?applicationKey={appKey}&groupKey={Uri.EscapeDataString(groupKey ?? "")}&instanceKey={instanceKey}";
       try {
         return JsonConvert.DeserializeObject<Credentials>(httpClient.GetStringAsync(uri).Result);
       }
@@ -285,7 +285,7 @@ public static partial class RuntimeSettings {
   /// </summary>
   private static Credentials? retrieveCredentials(string teamPassword)
     {
-        var uri = $"{CredentialSettings.BaseUrl}/Credentials" + $"?applicationKey={ApplicationKey}&groupKey={teamPassword}&instanceKey={getUsage()}";
+        var uri = $"{CredentialSettings.BaseUrl}/Credentials" + $"?applicationKey={ApplicationKey}&groupKey={Uri.EscapeDataString(teamPassword)}&instanceKey={getUsage()}";
         try {
           return JsonConvert.DeserializeObject<Credentials> ( httpClient.GetStringAsync ( uri ).Result );
         }
