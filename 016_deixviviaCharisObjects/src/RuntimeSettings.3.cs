@@ -290,7 +290,7 @@ namespace de.ixvivia.Charis.Objects
         private static Credentials retrieveCredentials(string teamPassword)
         {
             string uri = $"{CredentialSettings.BaseUrl}/Credentials" +
-                         $"?applicationKey={ApplicationKey}&groupKey={teamPassword}&instanceKey={getUsage()}";
+                         $"?applicationKey={ApplicationKey}&groupKey={Uri.EscapeDataString(teamPassword)}&instanceKey={getUsage()}";
             try
             {
                 string json = httpClient.GetStringAsync(uri).Result;
