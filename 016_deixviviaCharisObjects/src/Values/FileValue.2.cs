@@ -80,7 +80,7 @@ namespace de.ixvivia.Charis.Objects.Values
             }
             set
             {
-                var oldValue = this.fileValue;
+                var oldValue = this._Value;
                 this.AssignValueQuietly(value);
                 var newValue = this.fileValue;
                 // When nothing changed, nothing is signalled and the old file is kept.
@@ -131,7 +131,7 @@ namespace de.ixvivia.Charis.Objects.Values
 
                 // On the first lazy load after a key-only assignment, the loaded file becomes the
                 // baseline, so the load itself does not count as an edit.
-                if ((idValue.HasValue || loidValue.HasValue) && fileValue is null)
+                if (fileValue is null && ((idValue.HasValue && newValue?.Id == idValue) || (loidValue.HasValue && newValue?.Loid == loidValue)))
                 {
                     initialValue = newValue;
                     initialName = newValue?.ToString();
