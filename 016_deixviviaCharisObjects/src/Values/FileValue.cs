@@ -90,7 +90,7 @@ public class FileValue : Value
         }
         set
         {
-            var oldFileValue = fileValue;
+            var oldFileValue = _Value;
             AssignValueQuietly(value);
             var newFileValue = fileValue;
             if (oldFileValue.IsEqual(newFileValue))
@@ -110,8 +110,9 @@ public class FileValue : Value
         switch (newValue)
         {
             case null:
-                // Null clears the Id and any cached File.
+                // Null clears the Id, the Loid and any cached File.
                 AssignValueQuietly((int?)null);
+                AssignValueQuietly((Guid?)null);
                 break;
             case int intValue:
                 AssignValueQuietly(intValue);
