@@ -78,10 +78,7 @@ namespace de.ixvivia.Charis.Objects.Values
             set
             {
                 T oldValue = referencedObject;
-                while (!object.Equals(referencedObject, value))
-                {
-                    AssignValueQuietly(value);
-                }
+                AssignValueQuietly(value);
                 T newValue = referencedObject;
                 if (ObjectExtension.IsEqual(oldValue, newValue)) return;
                 OnValueAmended(oldValue, newValue);
@@ -115,10 +112,7 @@ namespace de.ixvivia.Charis.Objects.Values
             T t = newValue as T;
             if (t != null)
             {
-                while (!object.Equals(referencedObject, t))
-                {
-                    AssignValueQuietly(t);
-                }
+                AssignValueQuietly(t);
                 return;
             }
             if (newValue is int intValue)
