@@ -90,7 +90,7 @@ public class ReferenceByIdValue<T> : Value, // abstraction-subtype Value
         set {
             var oldValue =
                 referencedObject; // debug note: this call does not have the expected effect oldValue == newValue!?
-            while (!Equals(referencedObject, value)) // workaround for ^ but with potentially infinity loop
+            while (Owner != null && !Equals(referencedObject, value)) // workaround for ^; skipped without an owner, which assigns nothing
             {
                 AssignValueQuietly(value);
             }
@@ -144,7 +144,7 @@ public class ReferenceByIdValue<T> : Value, // abstraction-subtype Value
         if (typedValue != null)
         {
             // reference to object
-            while (!Equals(referencedObject, typedValue))
+            while (Owner != null && !Equals(referencedObject, typedValue))
             {
                 AssignValueQuietly(typedValue);
             }
