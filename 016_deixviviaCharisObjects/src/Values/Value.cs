@@ -165,7 +165,7 @@ namespace de.ixvivia.Charis.Objects.Values
     }
     public override bool Equals(object? otherObject)
     {
-      if (otherObject is not Abstract.Object otherObj)
+      if (otherObject is not Value otherObj)
         return false;
 
       if (this.GetType() != otherObj.GetType())
