@@ -667,10 +667,11 @@ foreach (XmlNode xmlRow in child.ChildNodes)
                             {
                                 // rowAsString is read here but is not used for
                                 // AnsprechpersonAuswahl rows; they are matched only by Loid.
-                                // Guid.Parse throws if a row has no Loid or has a malformed one.
+                                // A row without a Loid is created new; Guid.Parse throws for a
+                                // malformed one.
                                 var rowLoid = xmlRow.GetChildNodeValue("Loid");
                                 var rowAsString = xmlRow.GetChildNodeValue("AsString");
-                                var loidRow = CompositionByValue<AnsprechpersonAuswahl>("ParameterFürEMailVersand", "Loid", Guid.Parse(rowLoid))
+                                var loidRow = (string.IsNullOrEmpty(rowLoid) ? null : CompositionByValue<AnsprechpersonAuswahl>("ParameterFürEMailVersand", "Loid", Guid.Parse(rowLoid)))
                                      ?? NewComposition<AnsprechpersonAuswahl>("ParameterFürEMailVersand");
                                 rowsAnsprechpersonAuswahl.Remove(loidRow);
                                 loidRow.UpdateFromXml(xmlRow);
@@ -700,7 +701,7 @@ foreach (XmlNode xmlRow in child.ChildNodes)
                                 // Attachments are matched first by Loid, then by Bezeichnung, and
                                 // only then is a new one created. An import from another database
                                 // can therefore reuse an attachment that has the same name.
-                                var loidRow = CompositionByValue<Ereignisanhang>("ParameterFürEMailVersand", "Loid", Guid.Parse(rowLoid))
+                                var loidRow = (string.IsNullOrEmpty(rowLoid) ? null : CompositionByValue<Ereignisanhang>("ParameterFürEMailVersand", "Loid", Guid.Parse(rowLoid)))
                                      ?? CompositionByValue<Ereignisanhang>("ParameterFürEMailVersand", "Bezeichnung", rowAsString)
                                      ?? NewComposition<Ereignisanhang>("ParameterFürEMailVersand");
                                 rowsAnhänge.Remove(loidRow);
