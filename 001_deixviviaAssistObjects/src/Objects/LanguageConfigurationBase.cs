@@ -375,7 +375,7 @@ public abstract class LanguageConfigurationBase : Object
                                 // Guid.Parse throws on a Loid that is not a valid GUID, which
                                 // aborts the import. Quiet mode is still stopped by the finally
                                 // block.
-                                var comp = CompositionByValue<LanguageReference>("LanguageConfiguration", "Loid", Guid.Parse(loid)) ?? NewComposition<LanguageReference>("LanguageConfiguration");
+                                var comp = (string.IsNullOrEmpty(loid) ? null : CompositionByValue<LanguageReference>("LanguageConfiguration", "Loid", Guid.Parse(loid))) ?? NewComposition<LanguageReference>("LanguageConfiguration");
                                 // A newly created composition is not in the snapshot, so for it
                                 // this removal does nothing.
                                 oldValues.Remove(comp);
