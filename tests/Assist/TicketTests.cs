@@ -45,6 +45,23 @@ namespace de.ixvivia.Tests.Assist
         }
 
         [Fact]
+        public void ClearingOrganisationOrSolutionOfATicketWithEventsClearsTheirDisplay()
+        {
+            AssistDatabase.Use();
+            var organisation = Object.NewObject<Organisation>();
+            organisation.WriteToDatabase(true);
+            var lösung = Object.NewObject<Lösung>();
+            lösung.WriteToDatabase(true);
+            var ticket = Object.NewObject<Ticket>();
+            ticket.NewComposition<Ereignis>("Ticket").WriteToDatabase(true);
+            ticket.Organisation = organisation;
+            ticket.Lösung = lösung;
+            ticket.Organisation = null;
+            ticket.Lösung = null;
+            Assert.All(ticket.Ereignisse, x => Assert.Equal((null, null), (x.OrganisationAnzeige, x.LösungAnzeige)));
+        }
+
+        [Fact]
         public void MergedTicketHandsOnItsEventsAndSplitTicketTakesTheFocusedEvent()
         {
             AssistDatabase.Use();
