@@ -18,6 +18,9 @@ namespace de.ixvivia.Tests.Assist
             var adresse = anna.NewComposition<EMailAdresse>("Ansprechperson");
             adresse.Adresse = "anna.ack@kunde.example";
             adresse.WriteToDatabase(true);
+            var kopie = anna.NewComposition<EMailAdresse>("Ansprechperson");
+            kopie.Adresse = "anna.cc@kunde.example";
+            kopie.WriteToDatabase(true);
             var dringlichkeit = Object.NewObject<Dringlichkeit>();
             dringlichkeit.WriteToDatabase(true);
             var abrechenbarkeit = Object.NewObject<Abrechenbarkeit>();
@@ -30,6 +33,8 @@ namespace de.ixvivia.Tests.Assist
             var eingang = ticket.NewComposition<Ereignis>("Ticket");
             eingang.Typ = Ereignistyp.TicketEingegangen;
             eingang.EMailVon = "anna.ack@kunde.example";
+            // as stored from an incoming mail: joined by "; "
+            eingang.EMailCC = "chef@kunde.example; anna.cc@kunde.example";
             eingang.WriteToDatabase(true);
 
             var (admin, _) = Gui.Create();
@@ -41,6 +46,7 @@ namespace de.ixvivia.Tests.Assist
             var bestätigung = Object.ObjectsByValue<Ereignis>("Ticket", ticket.Id).Single(x => Equals(x.Typ, Ereignistyp.EmpfangsbestätigungVersendet));
             Assert.True(bestätigung.EMailZuVersenden);
             Assert.Equal("anna.ack@kunde.example", bestätigung.EMailAn);
+            Assert.Equal("anna.cc@kunde.example;", bestätigung.EMailCC);
         }
     }
 }
