@@ -23,6 +23,7 @@ namespace de.ixvivia.Tests.Assist
             var html = text.GetHtmlContent();
             Assert.Contains("<style type=\"text/css\">body { font-family: sans-serif; }</style>", html);
             Assert.Contains("<body>Zeile 1<br/>Zeile 2</body>", html);
+            Assert.Contains("<body>1 &lt; 2 &amp; 3</body>", "1 < 2 & 3".ToHtml());
             var nurHtml = new MimeMessage { Body = new TextPart("html") { Text = "<p>Hallo <b>Welt</b></p>" } };
             Assert.Contains("<b>Welt</b>", nurHtml.GetHtmlContent());
             Assert.Equal("Hallo Welt", nurHtml.ToPlainText().Trim());
@@ -30,6 +31,7 @@ namespace de.ixvivia.Tests.Assist
 
             Assert.Equal("(\n(A like '%o''k%' or B like '%o''k%')\nand (A like '%x%' or B like '%x%')\n)\n",
                 "o'k  x".ToSqlSearchStatement(new[] { "A", "B" }).Replace("\r", ""));
+            Assert.Equal("(\n(A like '%x%')\n)\n", " x ".ToSqlSearchStatement(new[] { "A" }, false).Replace("\r", ""));
         }
     }
 }
