@@ -45,6 +45,11 @@ namespace de.ixvivia.Tests.Assist
             tickets.MitHandlungsbedarf = true;
             // tickets needing action, and the target a merged one needing action points to
             Assert.Equal(new[] { "Offen", "Ziel" }, tickets.GetTickets().Select(x => x.Titel[..^33]).OrderBy(x => x));
+            // unchecked: no limit to tickets needing action
+            offen.HatHandlungsbedarf = false;
+            offen.WriteToDatabase(true);
+            tickets.MitHandlungsbedarf = false;
+            Assert.Equal(new[] { "Offen", "Ziel" }, tickets.GetTickets().Select(x => x.Titel[..^33]).OrderBy(x => x));
 
             var ereignisse = Object.OwnObject<VerwaltungVonEreignisse>();
             ereignisse.Suchbegriff = kennung;
