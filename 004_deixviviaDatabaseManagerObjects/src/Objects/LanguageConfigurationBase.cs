@@ -307,10 +307,9 @@ ReferenceByIdValue<Language>v_BaseLanguage {
                             foreach (XmlNode compChild in child.ChildNodes) {
                                 var compChildLoid = compChild.GetChildNodeValue("Loid");
                                 var compChildAsString = compChild.GetChildNodeValue("AsString");
-                                // Guid.Parse throws when a child has no readable Loid, and that
-                                // aborts the import part-way. A Loid with no stored match creates
-                                // a new reference.
-                                var comp = CompositionByValue<LanguageReference>("LanguageConfiguration", "Loid", Guid.Parse(compChildLoid)) ??
+                                // A child with no Loid, or a Loid with no stored match, creates a
+                                // new reference; a malformed Loid makes Guid.Parse throw.
+                                var comp = (string.IsNullOrEmpty(compChildLoid) ? null : CompositionByValue<LanguageReference>("LanguageConfiguration", "Loid", Guid.Parse(compChildLoid))) ??
                                            NewComposition<LanguageReference>("LanguageConfiguration");
                                 oldCollComps.Remove(comp);
                                 comp.UpdateFromXml(compChild);
