@@ -750,9 +750,8 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
                             string ipAdresse = member.GetChildNodeValue("IPAdresse");
                             // A host is matched first by Loid and then by IPAdresse within this
                             // rule, and a new composition is created only when neither matches.
-                            // Guid.Parse throws when the member has no usable Loid element, so
-                            // every exported host must carry one.
-                            EntfernterHost memberObject = CompositionByValue<EntfernterHost>("Regel", "Loid", Guid.Parse(loid)) ?? CompositionByValue<EntfernterHost>("Regel", "IPAdresse", ipAdresse) ?? NewComposition<EntfernterHost>("Regel");
+                            // A member without a Loid element skips the match by Loid.
+                            EntfernterHost memberObject = (string.IsNullOrEmpty(loid) ? null : CompositionByValue<EntfernterHost>("Regel", "Loid", Guid.Parse(loid))) ?? CompositionByValue<EntfernterHost>("Regel", "IPAdresse", ipAdresse) ?? NewComposition<EntfernterHost>("Regel");
                             // Remove compares by reference or by Equals. A freshly created host is
                             // not in the snapshot, so nothing is removed for it.
                             obsoleteErlaubteHostsMembers.Remove(memberObject);
