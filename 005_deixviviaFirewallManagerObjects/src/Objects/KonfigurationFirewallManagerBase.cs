@@ -251,14 +251,14 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
                         var permanentErlaubteHostsList = PermanentErlaubteHosts.Cast<Abstract.Object>().ToList();
                         foreach (System.Xml.XmlNode n_ in n.ChildNodes)
                         {
-                            // System.Guid.Parse below throws when an entry has no Loid or a
-                            // malformed one.
+                            // An entry without a Loid skips the match by Loid; a malformed one
+                            // makes System.Guid.Parse below throw.
                             var loid_ = n_.GetChildNodeValue(nameof(EntfernterHost.Loid));
                             var ipAdresse_ = n_.GetChildNodeValue(nameof(EntfernterHost.IPAdresse));
                             // Matching order: same Loid, then same IPAdresse, otherwise a new
                             // host; so a host whose Loid changed is still updated in place when
                             // its address matches.
-                            var comp = CompositionByValue<EntfernterHost>(nameof(EntfernterHost.Konfiguration), nameof(EntfernterHost.Loid), System.Guid.Parse(loid_)) ??
+                            var comp = (string.IsNullOrEmpty(loid_) ? null : CompositionByValue<EntfernterHost>(nameof(EntfernterHost.Konfiguration), nameof(EntfernterHost.Loid), System.Guid.Parse(loid_))) ??
                                        CompositionByValue<EntfernterHost>(nameof(EntfernterHost.Konfiguration), nameof(EntfernterHost.IPAdresse), ipAdresse_) ??
                                        NewComposition<EntfernterHost>(nameof(EntfernterHost.Konfiguration));
                             permanentErlaubteHostsList.Remove(comp);
