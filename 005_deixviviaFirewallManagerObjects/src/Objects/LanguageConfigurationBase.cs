@@ -267,9 +267,9 @@ public abstract class LanguageConfigurationBase: Object {
                         var loid = cnode.GetChildNodeValue("Loid");
                         var s = cnode.GetChildNodeValue("AsString");
 
-                        // Guid.Parse throws when the child Loid is missing or malformed. An
+                        // Guid.Parse throws when the child Loid is malformed. A missing or
                         // unknown Loid creates a new reference.
-                        var comp = CompositionByValue<LanguageReference>("LanguageConfiguration", "Loid", Guid.Parse(loid))
+                        var comp = (string.IsNullOrEmpty(loid) ? null : CompositionByValue<LanguageReference>("LanguageConfiguration", "Loid", Guid.Parse(loid)))
                                    ?? NewComposition<LanguageReference>("LanguageConfiguration");
                         oldComps.Remove(comp);
                         comp.UpdateFromXml(cnode);
