@@ -542,9 +542,8 @@ namespace de.ixvivia.Progress.Objects.Objects {
                     foreach (XmlNode node2 in childNode.ChildNodes) {
 	                    var loidString2 = node2.GetChildNodeValue("Loid");
 				        // Find the existing child by its Loid, and only then create a new one.
-				        // Guid.Parse throws if an item node has no Loid or an empty one, so
-				        // exported items must always carry one.
-				        var child = CompositionByValue<Adresse>("Ansprechperson", "Loid", Guid.Parse(loidString2)) ?? NewComposition<Adresse>("Ansprechperson");
+				        // An item node with no Loid or an empty one gets a new child.
+				        var child = (string.IsNullOrEmpty(loidString2) ? null : CompositionByValue<Adresse>("Ansprechperson", "Loid", Guid.Parse(loidString2))) ?? NewComposition<Adresse>("Ansprechperson");
 				        // Whatever child is matched here is kept. Every child still left in this
 				        // list after the loop no longer appears in the XML and is deleted in the
 				        // database, so the import replaces the whole set rather than merging into
@@ -562,7 +561,7 @@ namespace de.ixvivia.Progress.Objects.Objects {
                     childCompsToDelete = EMailAdressen.Cast<de.ixvivia.Charis.Objects.Abstract.Object>().ToList();
                     foreach (XmlNode node2 in childNode.ChildNodes) {
 	                    var loidString2 = node2.GetChildNodeValue("Loid");
-				        var child = CompositionByValue<EMailAdresse>("Ansprechperson", "Loid", Guid.Parse(loidString2)) ?? NewComposition<EMailAdresse>("Ansprechperson");
+				        var child = (string.IsNullOrEmpty(loidString2) ? null : CompositionByValue<EMailAdresse>("Ansprechperson", "Loid", Guid.Parse(loidString2))) ?? NewComposition<EMailAdresse>("Ansprechperson");
 				        childCompsToDelete.Remove(child);
                            child.UpdateFromXml(node2);
 						   child.Ansprechperson = this as Ansprechperson;
@@ -574,7 +573,7 @@ namespace de.ixvivia.Progress.Objects.Objects {
                     childCompsToDelete = Telefonnummern.Cast<de.ixvivia.Charis.Objects.Abstract.Object>().ToList();
                     foreach (XmlNode node2 in childNode.ChildNodes) {
 	                    var loidString2 = node2.GetChildNodeValue("Loid");
-				        var child = CompositionByValue<Telefonnummer>("Ansprechperson", "Loid", Guid.Parse(loidString2)) ?? NewComposition<Telefonnummer>("Ansprechperson");
+				        var child = (string.IsNullOrEmpty(loidString2) ? null : CompositionByValue<Telefonnummer>("Ansprechperson", "Loid", Guid.Parse(loidString2))) ?? NewComposition<Telefonnummer>("Ansprechperson");
 				        childCompsToDelete.Remove(child);
                            child.UpdateFromXml(node2);
 						   child.Ansprechperson = this as Ansprechperson;
