@@ -957,7 +957,7 @@ namespace de.ixvivia.Progress.Objects.Objects
                             // this task's own compositions, and only then a new composition. A
                             // renamed prerequisite with an unchanged Loid is therefore updated
                             // rather than duplicated.
-                            Aufgabe newComp = CompositionByValue<Aufgabe>("VoraussetzungFür", "Loid", Guid.Parse(compLoid))
+                            Aufgabe newComp = (string.IsNullOrEmpty(compLoid) ? null : CompositionByValue<Aufgabe>("VoraussetzungFür", "Loid", Guid.Parse(compLoid)))
                                 ?? CompositionByValue<Aufgabe>("VoraussetzungFür", "Titel", compVoraussetzungFür)
                                 ?? NewComposition<Aufgabe>("VoraussetzungFür");
                             // Removing a freshly created composition is harmless because it was
