@@ -470,9 +470,9 @@ namespace de.ixvivia.Progress.Objects.Objects
                             var loidComp = childComp.GetChildNodeValue("Loid");
                             var anzeige = childComp.GetChildNodeValue("Anzeige");
                             // Matches by Loid first, then by Anzeige, and otherwise creates a new
-                            // contact. A missing or malformed Loid element makes Guid.Parse throw
-                            // before the fallbacks run.
-                            var comp = CompositionByValue<Ansprechperson>("Organisation", "Loid", Guid.Parse(loidComp)) ??
+                            // contact. A missing Loid element skips the match by Loid; a malformed
+                            // one makes Guid.Parse throw before the fallbacks run.
+                            var comp = (string.IsNullOrEmpty(loidComp) ? null : CompositionByValue<Ansprechperson>("Organisation", "Loid", Guid.Parse(loidComp))) ??
                                        CompositionByValue<Ansprechperson>("Organisation", "Anzeige", anzeige) ??
                                        NewComposition<Ansprechperson>("Organisation");
                             // Anything matched is kept. A new composition is not in the list, so
