@@ -603,11 +603,11 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
                             {
                                 string compLoid = compNode.GetChildNodeValue("Loid");
                                 string compAsString = compNode.GetChildNodeValue("AsString");
-                                // Guid.Parse throws when a part node has no Loid child or a
-                                // malformed one, and the import then stops partway. Earlier
+                                // A part node with no Loid child is created anew; Guid.Parse
+                                // throws on a malformed one, and the import then stops partway. Earlier
                                 // elements are already applied and are not undone, because only
                                 // the quiet mode is ended in the finally block.
-                                Dokument comp = CompositionByValue<Dokument>(@"Anwendungsbereitstellung", @"Loid", Guid.Parse(compLoid));
+                                Dokument comp = (string.IsNullOrEmpty(compLoid) ? null : CompositionByValue<Dokument>(@"Anwendungsbereitstellung", @"Loid", Guid.Parse(compLoid)));
                                 if (comp == null)
                                 {
                                     // A Loid that does not match an existing part of this record
