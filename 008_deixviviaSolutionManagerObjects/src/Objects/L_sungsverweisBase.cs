@@ -450,10 +450,10 @@ public abstract class LösungsverweisBase : Object
                             {
                                 var childLoid = childNode2.GetChildNodeValue("Loid");
                                 var childValue = childNode2.GetChildNodeValue("Anzeige");
-                                // Lookup order is Loid, then Anzeige, then a new row. Guid.Parse
-                                // throws if a child has no Loid or an unreadable one, so every
-                                // child element must carry a valid Loid.
-                                var composition = CompositionByValue<Entitätenverweis>("Lösungsverweis", "Loid", Guid.Parse(childLoid))
+                                // Lookup order is Loid, then Anzeige, then a new row. A child
+                                // with no Loid skips the lookup by Loid; Guid.Parse throws on an
+                                // unreadable one.
+                                var composition = (string.IsNullOrEmpty(childLoid) ? null : CompositionByValue<Entitätenverweis>("Lösungsverweis", "Loid", Guid.Parse(childLoid)))
                                                   ?? CompositionByValue<Entitätenverweis>("Lösungsverweis", "Anzeige", childValue)
                                                   ?? NewComposition<Entitätenverweis>("Lösungsverweis");
                                 onesToDelete.Remove(composition);
