@@ -74,6 +74,19 @@ namespace de.ixvivia.Tests.FirewallManager
             Assert.Empty(db.NetshCalls);
         }
 
+        [Fact]
+        public void RuleAllowingAllHostsIsActivatedWithoutHosts()
+        {
+            using var db = new FirewallManagerDatabase();
+            Object.AssureObject<KonfigurationFirewallManager>();
+            var regel = Regel(db, "Web");
+            regel.AlleHostsErlauben = true;
+            regel.WriteToDatabase(true);
+
+            Assert.Equal("Regel aktiviert!", regel.Aktivieren(null));
+            Assert.EndsWith("localport=22", db.NetshCalls[^1]);
+        }
+
         // The stored value: the objects in memory may hold changes the GUI would save later.
         private static object stored(Firewallregel regel, string column) =>
             Database.Fetch1Row(DatabaseSettings.UserDatabase.ConnectionString(), $"select [{column}] from Firewallregel where Id={regel.Id}")[column];
