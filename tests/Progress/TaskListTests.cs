@@ -54,5 +54,33 @@ namespace de.ixvivia.Tests.Progress
             Assert.Null(verwaltung.AlsErledigtMarkieren(admin));
             Assert.True(Aufgabe.ObjectById(angebot.Id).Erledigt);
         }
+
+        [Fact]
+        public void UntickingNotDoneAfterClearingTheFiltersShowsNoTask()
+        {
+            using var db = new ProgressDatabase();
+            var (admin, _) = Gui.Create();
+            var offen = Aufgabe.NewObject();
+            offen.Titel = "Offen";
+            offen.WriteToDatabase(true);
+            var verwaltung = Object.OwnObject<VerwaltungVonAufgaben>();
+            Assert.Null(verwaltung.AlleFilterLöschen(admin));
+            verwaltung.AlleTrefferAnzeigen = true;
+
+            verwaltung.NichtErledigt = false;
+            Assert.Empty(verwaltung.GetAufgaben());
+        }
+
+        [Fact]
+        public void CopyingIntoANewTaskKeepsTheOtherTasks()
+        {
+            using var db = new ProgressDatabase();
+            var quelle = Aufgabe.NewObject();
+            quelle.Titel = "Quelle";
+            quelle.WriteToDatabase(true);
+
+            Aufgabe.NewObject().DeepCopyFrom(quelle);
+            Assert.Contains(Aufgabe.AllObjects(), x => x.Id == quelle.Id);
+        }
     }
 }
