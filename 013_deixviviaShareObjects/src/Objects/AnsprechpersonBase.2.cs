@@ -460,10 +460,9 @@ public static string BuildSelectStatement(SqlCondition condition, IList<OrderByC
 							var loid0 = x.GetChildNodeValue("Loid");
 							var asString0 = x.GetChildNodeValue("AsString");
 							// Matching goes by Loid, then by the AsString text, and otherwise
-							// creates a new entry. Guid.Parse throws on a missing or malformed
-							// Loid, so each child element must carry a valid one even when it is
-							// meant to be new.
-							var composition0 = CompositionByValue<Telefonnummer>(TableName, "Loid", Guid.Parse(loid0)) ?? CompositionByValue<Telefonnummer>(TableName, "AsString", asString0) ?? NewComposition<Telefonnummer>(TableName);
+							// creates a new entry. A child without a Loid skips the Loid match;
+							// Guid.Parse throws on a malformed one.
+							var composition0 = (string.IsNullOrEmpty(loid0) ? null : CompositionByValue<Telefonnummer>(TableName, "Loid", Guid.Parse(loid0))) ?? CompositionByValue<Telefonnummer>(TableName, "AsString", asString0) ?? NewComposition<Telefonnummer>(TableName);
 							x0.Remove(composition0);
 							composition0.UpdateFromXml(x);
 							// The owner is set after UpdateFromXml so that an Ansprechperson
@@ -487,7 +486,7 @@ public static string BuildSelectStatement(SqlCondition condition, IList<OrderByC
 						foreach (XmlNode x in childNode.ChildNodes) {
 							var loid0 = x.GetChildNodeValue("Loid");
 							var asString0 = x.GetChildNodeValue("AsString");
-							var composition0 = CompositionByValue<Adresse>(TableName, "Loid", Guid.Parse(loid0)) ?? CompositionByValue<Adresse>(TableName, "AsString", asString0) ?? NewComposition<Adresse>(TableName);
+							var composition0 = (string.IsNullOrEmpty(loid0) ? null : CompositionByValue<Adresse>(TableName, "Loid", Guid.Parse(loid0))) ?? CompositionByValue<Adresse>(TableName, "AsString", asString0) ?? NewComposition<Adresse>(TableName);
 							x1.Remove(composition0);
 							composition0.UpdateFromXml(x);
 							composition0.Ansprechperson=this as Ansprechperson;
@@ -502,7 +501,7 @@ public static string BuildSelectStatement(SqlCondition condition, IList<OrderByC
 						foreach (XmlNode x in childNode.ChildNodes) {
 							var loid0 = x.GetChildNodeValue("Loid");
 							var asString0 = x.GetChildNodeValue("AsString");
-							var composition0 = CompositionByValue<EMailAdresse>(TableName, "Loid", Guid.Parse(loid0)) ?? CompositionByValue<EMailAdresse>(TableName, "AsString", asString0) ?? NewComposition<EMailAdresse>(TableName);
+							var composition0 = (string.IsNullOrEmpty(loid0) ? null : CompositionByValue<EMailAdresse>(TableName, "Loid", Guid.Parse(loid0))) ?? CompositionByValue<EMailAdresse>(TableName, "AsString", asString0) ?? NewComposition<EMailAdresse>(TableName);
 							x2.Remove(composition0);
 							composition0.UpdateFromXml(x);
 							composition0.Ansprechperson=this as Ansprechperson;
