@@ -252,10 +252,10 @@ namespace de.ixvivia.Share.Objects.Objects
                             var sloid = childNode.GetChildNodeValue("Loid");
                             var sasString = childNode.GetChildNodeValue("AsString");
                             // Matches by Loid first, then by AsString, and creates a new entry
-                            // only when neither matches. Guid.Parse throws if the child has no
-                            // valid Loid.
+                            // only when neither matches. A child without a Loid skips the Loid
+                            // match; Guid.Parse throws on a malformed one.
                             var comp =
-                                CompositionByValue<LanguageReference>("LanguageConfiguration", "Loid", Guid.Parse(sloid), (DatabaseSettings)null)
+                                (string.IsNullOrEmpty(sloid) ? null : CompositionByValue<LanguageReference>("LanguageConfiguration", "Loid", Guid.Parse(sloid), (DatabaseSettings)null))
                                 ??
                                 CompositionByValue<LanguageReference>("LanguageConfiguration", "AsString", sasString, (DatabaseSettings)null)
                                 ??
