@@ -36,5 +36,16 @@ namespace de.ixvivia.Tests.CharisTools
             Assert.Equal(newer, root.GetMostRecentFileRecursive("*.log"));
             Directory.Delete(root, true);
         }
+
+        [Fact]
+        public void RenamingAFileToItsOwnNameKeepsIt()
+        {
+            var file = Path.Combine(Directory.CreateTempSubdirectory("charis-tools-").FullName, "a.txt");
+            File.WriteAllText(file, "data");
+
+            Assert.Equal(file, file.RenameFile("a.txt"));
+            Assert.Equal("data", File.ReadAllText(file));
+            Directory.Delete(Path.GetDirectoryName(file), true);
+        }
     }
 }
