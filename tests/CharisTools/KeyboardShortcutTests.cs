@@ -16,6 +16,14 @@ namespace de.ixvivia.Tests.CharisTools
             Assert.NotEqual(shortcut, "ctrl+q".ToKeyboardShortcut());
         }
 
+        [Fact]
+        public void ShortcutsEqualButForTheKeyNameFindEachOther()
+        {
+            var shortcuts = new System.Collections.Generic.HashSet<KeyboardShortcut> { new KeyboardShortcut(false, true, false, 90, "Z") };
+
+            Assert.Contains(new KeyboardShortcut(false, true, false, 90, "Y"), shortcuts);
+        }
+
         [Theory]
         [InlineData("Shift+Up", "Shift + Up", 38)]
         [InlineData("insert", "Insert", 45)]
