@@ -41,5 +41,14 @@ namespace de.ixvivia.Tests.Share
             Assert.Equal("Lieferung", verlauf.Betreff);
             Assert.Equal(new[] { ausgang.Id, antwort.Id, intern.Id }.OrderBy(x => x), verlauf.GetKommunikationen().Select(x => x.Id).OrderBy(x => x));
         }
+
+        [Fact]
+        public void RecipientWithACommaInTheNameIsOnePartner()
+        {
+            ShareDatabase.Use();
+            var kommunikation = Übernehmen("Rechnung", "ich@localhost", "\"Kern, Eva\" <eva.kern@kunde6.example>");
+
+            Assert.Equal("eva.kern@kunde6.example", kommunikation.Kommunikationspartner.Single().EMailAdresse.Adresse);
+        }
     }
 }
