@@ -146,27 +146,26 @@ namespace de.ixvivia.Charis.Objects.Abstract
                 return;
             }
 
-            if (!dbObjectsById.TryGetValue(dbKeyById, out ConcurrentDictionary<string, ConcurrentDictionary<int, WeakReference>> objectsByType))
+            // A database keyed by loid has no id map, so only the loid entry is removed.
+            if (dbObjectsById.TryGetValue(dbKeyById, out ConcurrentDictionary<string, ConcurrentDictionary<int, WeakReference>> objectsByType))
             {
-                return;
-            }
+                string keyById = obj.GetType().FullName;
+                if (string.IsNullOrEmpty(keyById))
+                {
+                    return;
+                }
 
-            string keyById = obj.GetType().FullName;
-            if (string.IsNullOrEmpty(keyById))
-            {
-                return;
+                if (!objectsByType.TryGetValue(keyById, out ConcurrentDictionary<int, WeakReference> objectsById))
+                {
+                    return;
+                }
+                // Without an Id the method stops here, so the loid entry is kept as well.
+                if (!obj.Id.HasValue)
+                {
+                    return;
+                }
+                objectsById.TryRemove(obj.Id.Value, out _);
             }
-
-            if (!objectsByType.TryGetValue(keyById, out ConcurrentDictionary<int, WeakReference> objectsById))
-            {
-                return;
-            }
-            // Without an Id the method stops here, so the loid entry is kept as well.
-            if (!obj.Id.HasValue)
-            {
-                return;
-            }
-            objectsById.TryRemove(obj.Id.Value, out _);
 
             string dbKeyByLoid = obj.DbSettings?.ToString();
             if (string.IsNullOrEmpty(dbKeyByLoid))
