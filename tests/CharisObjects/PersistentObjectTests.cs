@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects.Abstract;
 using de.ixvivia.Charis.Objects.Objects;
 using Xunit;
@@ -36,6 +39,20 @@ namespace de.ixvivia.Tests.CharisObjects
             user.DeleteInDatabase();
             Assert.Null(Object.ObjectByValue<User>("UserName", "ada"));
             Assert.Empty(Object.AllObjects<UserPrivilege>());
+        }
+
+        [Fact]
+        public void RecordOfADatabaseKeyedByLoidLeavesTheCacheWhenRemoved()
+        {
+            using var db = new CharisDatabase();
+            var settings = new DatabaseSettings(Path.Combine(db.Folder, "ByLoid.sqlite3")) { LoidAsPrimaryKey = true };
+            var values = new Dictionary<string, object> { ["Loid"] = System.Guid.NewGuid(), ["UpdatedOn"] = null };
+            var user = ObjectService.GetByLoid<User>(settings, values);
+            Assert.Same(user, ObjectService.GetByLoid<User>(settings, values));
+
+            ObjectService.RemoveObject(user);
+
+            Assert.NotSame(user, ObjectService.GetByLoid<User>(settings, values));
         }
     }
 }
