@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using de.ixvivia.Charis.Conf;
@@ -60,6 +61,32 @@ namespace de.ixvivia.Tests.CharisObjects
 
             Assert.Contains(files, x => x.EndsWith(Path.Combine("Model", "OrderBase.cs")));
             Assert.Empty(compilation.GetDiagnostics().Where(x => x.Severity == DiagnosticSeverity.Error));
+        }
+
+        /// <summary>A template folder as zip tools write it: an entry for the folder itself, then its file.</summary>
+        [Fact]
+        public void TemplateFolderWithFolderEntriesIsCopied()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "charis-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var zip = Path.Combine(folder, "template.zip");
+                using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+                {
+                    archive.CreateEntry("Template/");
+                    using var writer = new StreamWriter(archive.CreateEntry("Template/Program.cs").Open());
+                    writer.Write("class Program {}");
+                }
+
+                ArchiveHelper.CopyArchiveFolder(zip, "Template/", Path.Combine(folder, "copy"));
+
+                Assert.Equal("class Program {}", File.ReadAllText(Path.Combine(folder, "copy", "Program.cs")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
 
         /// <summary>With the core attributes, as Charis' own entities have them (see its data objects).</summary>
