@@ -228,6 +228,12 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
 
         if (insideWidgetRow && widget.LabelAsTab != true)
         {
+          // The tab group is closed first, so the widget's cells go into the row, not the tabs.
+          if (insideTabGroup)
+          {
+            endTabGroup();
+          }
+
           addAdjacentWidget(projectName, widget);
           return;
         }
