@@ -166,7 +166,7 @@ public abstract class ProjectGeneratorBase
             if (file.Name.Contains(from))
             {
                 var oldPath = file.FullName;
-                var newPath = file.FullName.Replace(from, to);
+                var newPath = Path.Combine(directory.FullName, file.Name.Replace(from, to));
                 File.Move(oldPath, newPath);
             }
         }
