@@ -89,6 +89,36 @@ namespace de.ixvivia.Tests.CharisObjects
             }
         }
 
+        /// <summary>
+        /// A multi-valued text per language, the model in German and English: each language's data
+        /// object property has a JSON name of its own (one name twice makes serializing fail).
+        /// </summary>
+        [Fact]
+        public void LanguagePropertiesOfADataObjectHaveJsonNamesOfTheirOwn()
+        {
+            using var db = DesignerDatabase.Open();
+            var configuration = LanguageConfiguration.NewObject();
+            configuration.BaseLanguage = Language.GetLanguage("de");
+            configuration.WriteToDatabase();
+            foreach (var isoCode in new[] { "de", "en" })
+            {
+                var reference = configuration.NewComposition<LanguageReference>("LanguageConfiguration");
+                reference.Language = Language.GetLanguage(isoCode);
+                reference.WriteToDatabase();
+            }
+            var notes = Attribute.NewObject();
+            notes.Entity = newEntity("Customer");
+            notes.Name = notes.TechnicalName = "Notes";
+            notes.AttributeType = AttributeTypeBase.String;
+            notes.MaximumCardinality = -1;
+            notes.LanguageSpecific = true;
+
+            var code = notes.SourceCodeForPocoProperty();
+
+            Assert.Contains("[JsonPropertyName(\"notes\")]", code);
+            Assert.Contains("[JsonPropertyName(\"notes_en\")]", code);
+        }
+
         /// <summary>With the core attributes, as Charis' own entities have them (see its data objects).</summary>
         private static Entity newEntity(string name)
         {
