@@ -253,6 +253,8 @@ public abstract class LanguageConfigurationBase : Object
                             {
                                 obsoleteLanguage.DeleteInDatabase();
                             }
+                            languages = null;
+                            allowedLanguages = null;
                             break;
                         case "BaseLanguage":
                             // Each child is handled in document order, and AllowedLanguages comes
