@@ -99,6 +99,7 @@ namespace de.ixvivia.Charis.Objects.Objects
             {
                 comp.DeleteInDatabase();
             }
+            selectedFormViewWidgets = null;
         }
 
         public void CopySelectedFormViewWidgetsFrom(IList<FormViewWidgetReference> sourceComps, de.ixvivia.Charis.Tools.ProgressObserver progressObserver = null)
