@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Xml;
 using de.ixvivia.Charis.Conf;
 using de.ixvivia.Charis.Objects.Objects;
 using Xunit;
@@ -53,6 +54,23 @@ namespace de.ixvivia.Tests.CharisObjects
             GC.WaitForPendingFinalizers();
 
             Assert.Same(Object.ObjectById<Language>(1), Object.ObjectById<Language>(1));
+        }
+
+        [Fact]
+        public void LanguageConfigurationImportFindsItsBaseLanguageAmongTheImportedLanguages()
+        {
+            using var db = new CharisDatabase();
+            var language = Object.ObjectById<Language>(1);
+            var configuration = Object.NewObject<LanguageConfiguration>();
+            configuration.WriteToDatabase();
+            var xml = new XmlDocument();
+            xml.LoadXml($"<LanguageConfiguration><Languages><LanguageReference><Loid>{Guid.NewGuid()}</Loid>" +
+                        $"<Language Loid=\"{language.Loid}\">{language.Name}</Language></LanguageReference></Languages>" +
+                        $"<BaseLanguage Loid=\"{language.Loid}\">{language.Name}</BaseLanguage></LanguageConfiguration>");
+
+            configuration.UpdateFromXml(xml.DocumentElement);
+
+            Assert.Equal(language.Loid, configuration.BaseLanguage?.Loid);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
