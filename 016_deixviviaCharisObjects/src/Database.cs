@@ -484,7 +484,7 @@ public static class Database
     /// <returns></returns>
     public static string ToSqlEqualCondition(this string columnName, string? value, DatabaseSettings? settings = null)
     {
-        if(value != null)
+        if(!string.IsNullOrEmpty(value))
         {
             return "[" + columnName + "]" + "=" + value.toSqlStringValue(settings ?? DatabaseSettings.UserDatabase);
         }
@@ -554,8 +554,7 @@ public static class Database
         settings ??= DatabaseSettings.UserDatabase;
             
         // An empty string becomes SQL null, so "" is never written or matched as text. An
-        // assignment stores null, and an equality gives [c]=null, which matches no row, unlike a
-        // null argument, which gives is null.
+        // assignment stores null, and an equality with "" gives is null, like a null argument.
         if(string.IsNullOrEmpty(value))
             return "null";
 
