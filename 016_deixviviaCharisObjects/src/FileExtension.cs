@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -39,11 +40,13 @@ public static class FileExtension
 		string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(filePath);
 		string fileExtension = Path.GetExtension(filePath);
 
-		// The pattern also matches the target path itself. The default string order puts "a10.bin"
-		// before "a2.bin".
+		// The pattern also matches the target path itself and other names with the same stem, such
+		// as "ab.bin". Only the stem with an optional numeric suffix is kept, ordered by its number.
 		var otherFilePaths = 
 			Directory.GetFiles(directoryPath, fileNameWithoutExtension + "*" + fileExtension, SearchOption.TopDirectoryOnly)
-			.OrderBy(x => x).ToList();
+			.Where(x => partSuffix(x, fileNameWithoutExtension, fileExtension) != null)
+			.OrderBy(x => partSuffix(x, fileNameWithoutExtension, fileExtension).Length)
+			.ThenBy(x => partSuffix(x, fileNameWithoutExtension, fileExtension), StringComparer.Ordinal).ToList();
 
 		// Zero or one match leaves nothing to join.
 		if (otherFilePaths.Count <= 1)
@@ -52,6 +55,19 @@ public static class FileExtension
 		}
 
 		otherFilePaths.mergeFiles(filePath);
+	}
+
+	private static string partSuffix(string path, string fileName, string fileExtension)
+	{
+		string name = Path.GetFileNameWithoutExtension(path);
+		if (!string.Equals(Path.GetExtension(path), fileExtension, StringComparison.OrdinalIgnoreCase)
+			|| !name.StartsWith(fileName, StringComparison.OrdinalIgnoreCase))
+		{
+			return null;
+		}
+
+		string suffix = name.Substring(fileName.Length);
+		return suffix.All(c => c >= '0' && c <= '9') ? suffix : null;
 	}
 
 	// Only with a list of sorted file paths is the order correct when stream-merging.
