@@ -30,6 +30,7 @@ namespace de.ixvivia.Charis.Objects.MigrationTasks
 					continue;
 
 				behavior.Implementation = implementation.Replace("return null;", "return \"Bitte verwenden Sie Datenmigrationsaufgaben um Modelldaten in den Zieldatenbanken zu löschen.\";");
+				behavior.WriteToDatabase();
 			}
 		}
 	}
