@@ -648,7 +648,7 @@ public static class Reflection
             var methodInfo = type.getStaticMethodWithNoParameter(methodName);
             if (methodInfo != null)
             {
-                return methodInfo.Invoke(null, null);
+                return methodInfo.Invoke(null, methodInfo.withDefaults([]));
             }
 
             var baseType = type.BaseType;
@@ -685,7 +685,7 @@ public static class Reflection
             var methodInfo = type.getStaticMethodWithOneParameter(methodName);
             if (methodInfo != null)
             {
-                return methodInfo.Invoke(null, [param]);
+                return methodInfo.Invoke(null, methodInfo.withDefaults([param]));
             }
 
             var baseType = type.BaseType;
@@ -719,7 +719,7 @@ public static class Reflection
             var methodInfo = type.getStaticMethodWithTwoParameter(methodName);
             if (methodInfo != null)
             {
-                return methodInfo.Invoke(null, [param1, param2]);
+                return methodInfo.Invoke(null, methodInfo.withDefaults([param1, param2]));
             }
 
             var baseType = type.BaseType;
@@ -757,11 +757,12 @@ public static class Reflection
                 // so a value of another type yields null.
                 if(methodInfo.IsGenericMethod)
                 {
-                    return methodInfo.MakeGenericMethod(typeof(T)).Invoke(null, null) as T;
+                    var method = methodInfo.MakeGenericMethod(typeof(T));
+                    return method.Invoke(null, method.withDefaults([])) as T;
                 }
                 else
                 {
-                    return methodInfo.Invoke(null, null) as T;
+                    return methodInfo.Invoke(null, methodInfo.withDefaults([])) as T;
                 }
             }
 
@@ -800,7 +801,8 @@ public static class Reflection
             {
                 // The found method is always closed over T, so it must be a generic definition
                 // with one type parameter. A result that is not an IList<T> yields null.
-                return methodInfo.MakeGenericMethod(typeof(T)).Invoke(null, null) as IList<T>;
+                var method = methodInfo.MakeGenericMethod(typeof(T));
+                return method.Invoke(null, method.withDefaults([])) as IList<T>;
             }
 
             var baseType = type.BaseType;
@@ -815,6 +817,12 @@ public static class Reflection
         {
             throw new Exception($"error invoking static method \"{methodName}\" on class \"{type}\"", exception);
         }
+    }
+
+    private static object[] withDefaults(this MethodInfo methodInfo, object[] args)
+    {
+        var missing = methodInfo.GetParameters().Length - args.Length;
+        return missing > 0 ? args.Concat(Enumerable.Repeat(Type.Missing, missing)).ToArray() : args;
     }
 
     private static MethodInfo getStaticMethodWithNoParameter(this Type type, string methodName)
@@ -862,8 +870,8 @@ public static class Reflection
             {
                 return methodInfo;
             }
-            // A method whose first parameter has a default value is accepted as well, even though
-            // it does take parameters.
+            // A method whose first parameter has a default value is accepted as well; the call
+            // fills its parameters with their default values.
             if (methodInfo.GetParameters()[0].HasDefaultValue)
             {
                 return methodInfo;
@@ -890,7 +898,7 @@ public static class Reflection
             var methodInfo = type.getStaticMethodWithOneParameter(methodName);
             if (methodInfo != null)
             {
-                return methodInfo.Invoke(null, [param]) as T;
+                return methodInfo.Invoke(null, methodInfo.withDefaults([param])) as T;
             }
 
             var baseType = type.BaseType;
@@ -952,7 +960,7 @@ public static class Reflection
             }
             // Accepts any overload whose first parameter has a default, whatever its parameter
             // count, so the first such match in GetMethods order may win over an exact
-            // one-parameter method.
+            // one-parameter method. The parameters after the argument take their default values.
             if (methodInfo.GetParameters().Length > 0 && methodInfo.GetParameters()[0].HasDefaultValue)
             {
                 return methodInfo;
@@ -1005,9 +1013,9 @@ public static class Reflection
             {
                 return methodInfo;
             }
-            // As in the one-parameter lookup, a first parameter with a default accepts the method
-            // regardless of its parameter count.
-            if (methodInfo.GetParameters().Length > 0 && methodInfo.GetParameters()[0].HasDefaultValue)
+            // As in the one-parameter lookup, a first parameter with a default accepts a longer
+            // method, whose further parameters take their default values.
+            if (methodInfo.GetParameters().Length > 2 && methodInfo.GetParameters()[0].HasDefaultValue)
             {
                 return methodInfo;
             }
@@ -1035,7 +1043,7 @@ public static class Reflection
             var methodInfo = type.getStaticMethodWithTwoParameter(methodName);
             if (methodInfo != null)
             {
-                return methodInfo.Invoke(null, [param1, param2]) as T;
+                return methodInfo.Invoke(null, methodInfo.withDefaults([param1, param2])) as T;
             }
 
             var baseType = type.BaseType;
