@@ -39,5 +39,26 @@ namespace de.ixvivia.Tests.CharisObjects
                 Serilog.Log.CloseAndFlush();
             }
         }
+
+        [Fact]
+        public void TeamPasswordWithCharactersReservedInUrlsUnlocksTheCredentials()
+        {
+            using var db = new CharisDatabase(bootstrap: false);
+            using var server = new CredentialServerProcess(db.Folder);
+            var settings = Path.Combine(db.Folder, "credentials.json");
+            File.WriteAllText(settings, File.ReadAllText(settings).Replace(CredentialServerProcess.TeamPassword, "team&pass+word#1"));
+            try
+            {
+                RuntimeSettings.ApplyModelDatabaseSettings(CharisDatabase.ModelDatabaseFile);
+                RuntimeSettings.SmartInit(CredentialServerProcess.ApplicationKey);
+
+                Assert.Equal(server.UserDatabaseFile, DatabaseSettings.UserDatabase.File);
+            }
+            finally
+            {
+                RuntimeSettings.ApplicationKey = null;
+                Serilog.Log.CloseAndFlush();
+            }
+        }
     }
 }
