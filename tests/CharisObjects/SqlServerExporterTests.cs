@@ -29,5 +29,26 @@ namespace de.ixvivia.Tests.CharisObjects
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void SplitExportIsJoinedInNumericOrderLeavingOtherFiles()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var path = Path.Combine(folder, "Shop.sql");
+            foreach (var part in new[] { "", "1", "2", "10", "ping" })
+                File.WriteAllText(Path.Combine(folder, "Shop" + part + ".sql"), part + ";");
+            try
+            {
+                path.MergeFiles();
+                Assert.Equal(";1;2;10;", File.ReadAllText(path));
+                Assert.Equal(2, Directory.GetFiles(folder).Length);
+                Assert.Equal("ping;", File.ReadAllText(Path.Combine(folder, "Shopping.sql")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
