@@ -139,18 +139,17 @@ namespace de.ixvivia.Assist.Objects.Objects
 			base.DeepLoad();
 			StartQuietMode();
 			// Each value is read once so its accessor runs and loads it while quiet mode is on.
-			// The locals are intentionally unused.
 			try{
-				var dummyId = Id;
-				var dummyLoid = Loid;
-				var dummyCreatedOn = CreatedOn;
-				var dummyUpdatedOn = UpdatedOn;
-				var dummySortKey = SortKey;
-				var dummyOwner = Owner;
-				var dummyDatumVon = DatumVon;
-				var dummyDatumBis = DatumBis;
-				var dummyAnzeige = Anzeige;
-				var dummyOrganisation = Organisation;
+				_ = Id;
+				_ = Loid;
+				_ = CreatedOn;
+				_ = UpdatedOn;
+				_ = SortKey;
+				_ = Owner;
+				_ = DatumVon;
+				_ = DatumBis;
+				_ = Anzeige;
+				_ = Organisation;
 			}
 			finally {
 				StopQuietMode();
