@@ -226,39 +226,38 @@ namespace de.ixvivia.Assist.Objects.Objects
             this.StartQuietMode();
             try
             {
-                // The locals s1 to s28 are never used. Reading each property is the point, because
-                // the getters load referenced objects and trigger the full-column read for Inhalt
-                // and HtmlInhalt.
-                var s1 = this.Id;
-                var s2 = this.Loid;
-                var s3 = this.CreatedOn;
-                var s4 = this.UpdatedOn;
-                var s5 = this.SortKey;
-                var s6 = this.Ticket;
-                var s7 = this.Typ;
-                var s8 = this.ErstelltVon;
-                var s9 = this.OrganisationAnzeige;
-                var s10 = this.LösungAnzeige;
+                // Reading each property is the point, because the getters load referenced objects
+                // and trigger the full-column read for Inhalt and HtmlInhalt.
+                _ = this.Id;
+                _ = this.Loid;
+                _ = this.CreatedOn;
+                _ = this.UpdatedOn;
+                _ = this.SortKey;
+                _ = this.Ticket;
+                _ = this.Typ;
+                _ = this.ErstelltVon;
+                _ = this.OrganisationAnzeige;
+                _ = this.LösungAnzeige;
                 // Reading Inhalt may reread the row with all columns, which is why this runs
                 // inside quiet mode.
-                var s11 = this.Inhalt;
-                var s12 = this.HtmlInhalt;
-                var s13 = this.NachrichtenId;
-                var s14 = this.Aufwand;
-                var s15 = this.EMailVon;
-                var s16 = this.EMailAn;
-                var s17 = this.EMailCC;
-                var s18 = this.EMailBetreff;
-                var s19 = this.EMailZuVersenden;
-                var s20 = this.EMailVersendetAm;
-                var s21 = this.EMailZuVersendenError;
-                var s22 = this.EMailMessageId;
-                var s23 = this.Hintergrundfarbe;
-                var s24 = this.Vordergrundfarbe;
-                var s25 = this.IstFakturiert;
-                var s26 = this.IstGutgeschrieben;
-                var s27 = this.IstBehandelt;
-                var s28 = this.Templateinhalt;
+                _ = this.Inhalt;
+                _ = this.HtmlInhalt;
+                _ = this.NachrichtenId;
+                _ = this.Aufwand;
+                _ = this.EMailVon;
+                _ = this.EMailAn;
+                _ = this.EMailCC;
+                _ = this.EMailBetreff;
+                _ = this.EMailZuVersenden;
+                _ = this.EMailVersendetAm;
+                _ = this.EMailZuVersendenError;
+                _ = this.EMailMessageId;
+                _ = this.Hintergrundfarbe;
+                _ = this.Vordergrundfarbe;
+                _ = this.IstFakturiert;
+                _ = this.IstGutgeschrieben;
+                _ = this.IstBehandelt;
+                _ = this.Templateinhalt;
 
                 foreach (var composition in this.Anhänge)
                 {

@@ -123,8 +123,8 @@ public abstract class VerwaltungVonAbrechenbarkeitenBase : Object
     public override void DeepLoad()
     {
         // Each attribute is read once, apparently so that lazily loaded values such as Owner get
-        // resolved inside quiet mode. The locals themselves are never used. The time taken is
-        // logged in finally, so it is recorded even when loading fails.
+        // resolved inside quiet mode. The time taken is logged in finally, so it is recorded even
+        // when loading fails.
         DateTime start = DateTime.Now;
 
         base.DeepLoad();
@@ -133,17 +133,17 @@ public abstract class VerwaltungVonAbrechenbarkeitenBase : Object
         try 
         {
     
-            var x_Id = Id;
+            _ = Id;
 
-            var x_Loid = Loid;
+            _ = Loid;
 
-            var x_CreatedOn = CreatedOn;
+            _ = CreatedOn;
 
-            var x_UpdatedOn = UpdatedOn;
+            _ = UpdatedOn;
 
-            var x_SortKey = SortKey;
+            _ = SortKey;
 
-            var x_Owner = Owner;
+            _ = Owner;
 
         }
         finally 
