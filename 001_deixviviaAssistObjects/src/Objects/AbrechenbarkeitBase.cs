@@ -281,8 +281,8 @@ namespace de.ixvivia.Assist.Objects.Objects
         {
             // A target that is not an Object gives a null id, and the lookup then runs against
             // null.
-            var ta = (inverseAttributeTarget as de.ixvivia.Charis.Objects.Abstract.Object)?.Id;
-            var result = string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue(inverseAttributeName, ta);
+            var inverseAttributeTargetId = (inverseAttributeTarget as de.ixvivia.Charis.Objects.Abstract.Object)?.Id;
+            var result = string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue(inverseAttributeName, inverseAttributeTargetId);
             // Records without an Id are skipped. Adding the technical id to the display text keeps
             // keys apart when two records share a Bezeichnung, since a repeated key would make
             // ToDictionary throw.

@@ -393,13 +393,13 @@ public abstract class DataMigrationTaskBase : de.ixvivia.Charis.Objects.Objects.
     {
         // If inverseAttributeTarget is null or not an Object, the value is null, and the lookup
         // filters on a null column value.
-        var ionore = (inverseAttributeTarget as de.ixvivia.Charis.Objects.Abstract.Object)?.Id;
+        var inverseAttributeTargetId = (inverseAttributeTarget as de.ixvivia.Charis.Objects.Abstract.Object)?.Id;
         // A null or empty inverseAttributeName loads every object. Otherwise only objects whose
         // inverseAttributeName column equals the target's Id are loaded. Objects without an Id are
         // dropped, because they cannot supply a value. The key joins the display text with the
         // technical id, so two tasks with the same Name still get different keys. ToDictionary
         // throws ArgumentException if two keys are still equal.
-        return (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue(inverseAttributeName, ionore))
+        return (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue(inverseAttributeName, inverseAttributeTargetId))
             .Where(x => x.Id.HasValue)
             .ToDictionary(x => x + " " + x.v_Id.ToTechnicalString(), x => x.Id.GetValueOrDefault());
     }

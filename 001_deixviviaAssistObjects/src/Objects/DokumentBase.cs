@@ -368,10 +368,10 @@ namespace de.ixvivia.Assist.Objects.Objects
 		
 		public static System.Collections.Generic.IDictionary<string, int> KeyIdMap(string inverseAttributeName = null, object inverseAttributeTarget = null)
 		{ 
-			var target = (inverseAttributeTarget as de.ixvivia.Charis.Objects.Abstract.Object)?.Id;
+			var inverseAttributeTargetId = (inverseAttributeTarget as de.ixvivia.Charis.Objects.Abstract.Object)?.Id;
 			// The key is the record's text followed by its technical id, so two records with the
 			// same Bezeichnung still get distinct keys. Records without an Id are skipped.
-			return (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue(inverseAttributeName, target)).Where(x => x.Id != null).ToDictionary(x => $"{x} {x.v_Id.ToTechnicalString()}", x => x.Id ?? 0);
+			return (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue(inverseAttributeName, inverseAttributeTargetId)).Where(x => x.Id != null).ToDictionary(x => $"{x} {x.v_Id.ToTechnicalString()}", x => x.Id ?? 0);
 		}
 
 		public static IList<Dokument> AllObjects(DatabaseSettings settings = null) { return de.ixvivia.Charis.Objects.Abstract.Object.AllObjects<Dokument>(settings); }

@@ -363,11 +363,11 @@ namespace de.ixvivia.Assist.Objects.Objects
         /// <returns>Erweiterte Liste der Schluessel</returns>
         public static IDictionary<string, int> KeyIdMap(string inverseAttributeName = null, object inverseAttributeTarget = null)
         {
-            int? inverseAttributeTargetTypeId = (inverseAttributeTarget as Object)?.Id;
+            int? inverseAttributeTargetId = (inverseAttributeTarget as Object)?.Id;
             // Without an inverse attribute name, all records are taken. Otherwise only records
             // whose column holds the target's Id are taken, and a target that is not an Object or
             // has no Id filters by null.
-            return (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue(inverseAttributeName, inverseAttributeTargetTypeId))
+            return (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue(inverseAttributeName, inverseAttributeTargetId))
                 .Where(x => x.Id.HasValue)
                 .ToDictionary(x => x + " " + x.v_Id.ToTechnicalString(), x => x.Id.GetValueOrDefault());
         }

@@ -445,14 +445,14 @@ namespace de.ixvivia.Assist.Objects.Objects
         {
             // Only an Abstract.Object target yields an owner id. Any other object, such as a raw
             // int, becomes null.
-            int? ownerId = (inverseAttributeTarget as Charis.Objects.Abstract.Object)?.Id;
+            int? inverseAttributeTargetId = (inverseAttributeTarget as Charis.Objects.Abstract.Object)?.Id;
             // Entries whose Id is null are skipped. Keys combine ToString (Name) with the
             // technical Id, so two records with the same name still get distinct keys. With no
             // attribute name, every Lösung is mapped and the target is ignored.
             var result =
                 (string.IsNullOrEmpty(inverseAttributeName) ?
                 AllObjects(null) :
-                ObjectsByValue(inverseAttributeName, ownerId))
+                ObjectsByValue(inverseAttributeName, inverseAttributeTargetId))
                 .Where(x => x.Id != null).ToDictionary(
                     x => (string)$"{x} {x.v_Id.ToTechnicalString()}", x => x.Id.GetValueOrDefault());
             return result;

@@ -358,10 +358,10 @@ namespace de.ixvivia.Assist.Objects.Objects
         {
             // A target that is not an Object gives a null id, so the lookup then filters by a null
             // value.
-            var inId = (inverseAttributeTarget as Object)?.Id;
+            var inverseAttributeTargetId = (inverseAttributeTarget as Object)?.Id;
             var objects = String.IsNullOrEmpty(inverseAttributeName)
                               ? AllObjects<ParameterFürTicketzusammenführung>()
-                              : ObjectsByValue<ParameterFürTicketzusammenführung>(inverseAttributeName, inId);
+                              : ObjectsByValue<ParameterFürTicketzusammenführung>(inverseAttributeName, inverseAttributeTargetId);
             // Objects without an Id are skipped. The key joins the display text and the technical
             // Id, so two objects with the same text still get distinct keys.
             return objects
