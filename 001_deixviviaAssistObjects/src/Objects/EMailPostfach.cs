@@ -87,15 +87,15 @@ namespace de.ixvivia.Assist.Objects.Objects
 
                 // Sending over SMTP does not store a copy, so the message is appended to the IMAP
                 // sent folder as a separate step.
-                using var siclient = new ImapClient();
-                siclient.Connect(Servername, Portnummer ?? 993, SslVerschlüsselung.IsTrue());
-                siclient.Authenticate(GetBenutzername(), Passwort);
+                using var imapClient = new ImapClient();
+                imapClient.Connect(Servername, Portnummer ?? 993, SslVerschlüsselung.IsTrue());
+                imapClient.Authenticate(GetBenutzername(), Passwort);
 
-                var folder = siclient.GetFolder(MailKit.SpecialFolder.Sent);
+                var folder = imapClient.GetFolder(MailKit.SpecialFolder.Sent);
                 folder.Open(FolderAccess.ReadWrite);
                 // Marked Seen so the copy does not show as unread.
                 folder.Append(message, MessageFlags.Seen);
-                siclient.Disconnect(true);
+                imapClient.Disconnect(true);
             }
             catch (Exception ex)
             {

@@ -158,7 +158,7 @@ namespace de.ixvivia.Assist.Objects.Objects {
       }
     }
 
-    private void RückmelungAnsprechpersonenVorbereiten(ParameterFürEMailVersand parameter) {
+    private void RückmeldungAnsprechpersonenVorbereiten(ParameterFürEMailVersand parameter) {
       AnsprechpersonAuswahl? ansprechperson = GetAnsprechpersonRückmeldung(EMailVon, parameter);
       if(ansprechperson != null) {
         parameter.AnsprechpersonAuswahl.Add(ansprechperson);
@@ -225,7 +225,7 @@ where e.Adresse = '{email.Replace("'", "''")}'";
     }
 
     public override bool RückmeldungVersenden_PrepareParameter(IObjectAdministration admin, ParameterFürEMailVersand parameter) {
-      RückmelungAnsprechpersonenVorbereiten(parameter);
+      RückmeldungAnsprechpersonenVorbereiten(parameter);
       parameter.Betreff = "Re: " + Ticket.GetMailSubject();
       parameter.Ticket = Ticket;
       parameter.EMailVerlaufAnhängen = true;
@@ -329,7 +329,7 @@ where e.Adresse = '{email.Replace("'", "''")}'";
     }
 
     private void empfangsbestätigungsereignisAnlegen(BackgroundWorker worker, object? obj) {
-      Ticket tickerowner = getTicketowner(Ticket);
+      Ticket ticketOwner = getTicketowner(Ticket);
 
       if(!KategorisierungErfolgreich.IsTrue()) {
         StringBuilder warnung = new();
@@ -345,7 +345,7 @@ where e.Adresse = '{email.Replace("'", "''")}'";
 
       worker.ReportProgress(-1, "Empfangsbestätigung wird vorbereitet...");
 
-      Ereignis neuesEreignis = tickerowner.NewComposition<Ereignis>(Attributes.Ereignis.Ticket);
+      Ereignis neuesEreignis = ticketOwner.NewComposition<Ereignis>(Attributes.Ereignis.Ticket);
       neuesEreignis.AddAttributeausEmpfangsbestätigungHinzu(parameter);
     }
 

@@ -53,7 +53,7 @@ public abstract class EreignisanhangBase :
     }
     public override void DeepLoad()
     {
-        var __start = System.DateTime.Now;
+        var start = System.DateTime.Now;
         base.DeepLoad();
         StartQuietMode();
         try
@@ -96,7 +96,7 @@ public abstract class EreignisanhangBase :
         {
             StopQuietMode();
             // Runs in the finally block, so the duration is logged even when loading throws.
-            Log.LogDuration(MethodBase.GetCurrentMethod(), __start, $"{this}");
+            Log.LogDuration(MethodBase.GetCurrentMethod(), start, $"{this}");
         }
     }	
     // attributes

@@ -194,11 +194,11 @@ namespace de.ixvivia.Assist.Objects.Objects
             {
                 foreach (var childNode in node.ChildNodes)
                 {
-                    var XmlNode = (XmlNode) childNode;
-                    var value = XmlNode.InnerText;
-                    var loid = XmlNode.Attributes?["Loid"]?.Value;
+                    var child = (XmlNode) childNode;
+                    var value = child.InnerText;
+                    var loid = child.Attributes?["Loid"]?.Value;
 
-                    switch (XmlNode.Name)
+                    switch (child.Name)
                     {
                         case "Loid":
                             // An empty or missing Loid text clears Loid to null. Text that is not

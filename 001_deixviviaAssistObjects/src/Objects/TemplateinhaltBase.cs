@@ -302,7 +302,7 @@ namespace de.ixvivia.Assist.Objects.Objects
                 foreach (XmlNode element in node.ChildNodes)
                 {
                     var value = element.InnerText;
-                    var value_Loid = element.Attributes?["Loid"]?.Value;
+                    var loidAttribute = element.Attributes?["Loid"]?.Value;
 
                     switch (element.Name)
                     {
@@ -311,7 +311,7 @@ namespace de.ixvivia.Assist.Objects.Objects
                         // A Loid attribute is tried first. If it is absent or matches nothing, the
                         // lookup falls back to the element text as Bezeichnung. If both fail,
                         // Template becomes null.
-                        case "Template": this.Template = (!string.IsNullOrEmpty(value_Loid) ? Template.ObjectByValue<Template>("Loid", Guid.Parse(value_Loid)) : null) ?? Template.ObjectByValue<Template>("Bezeichnung", value); break;
+                        case "Template": this.Template = (!string.IsNullOrEmpty(loidAttribute) ? Template.ObjectByValue<Template>("Loid", Guid.Parse(loidAttribute)) : null) ?? Template.ObjectByValue<Template>("Bezeichnung", value); break;
 
                     }
                 }

@@ -99,14 +99,14 @@ namespace de.ixvivia.Assist.Objects.Objects
 		{
 			if(sourceComps == null)
 				return;
-			foreach(var c in sourceComps)
+			foreach(var sourceComp in sourceComps)
 			{
 				// Each copy is a new composition linked back to this run and written at once, so
 				// copying also persists.
-				var c2 = NewComposition<Dokument>("Ticketabrechnung");
-				c2.DeepCopyFrom(c, progressObserver);
-				c2.Ticketabrechnung = this as Ticketabbrechnung;
-				c2.WriteToDatabase(true);
+				var destComp = NewComposition<Dokument>("Ticketabrechnung");
+				destComp.DeepCopyFrom(sourceComp, progressObserver);
+				destComp.Ticketabrechnung = this as Ticketabbrechnung;
+				destComp.WriteToDatabase(true);
 			}
 		}
 
@@ -349,14 +349,14 @@ namespace de.ixvivia.Assist.Objects.Objects
 				// element missing from the XML leaves its property unchanged.
 				foreach(XmlNode child in node.ChildNodes)
 				{
-					var v = child.InnerText;
+					var innerText = child.InnerText;
 					var loid = child.Attributes?["Loid"]?.Value;
 					switch(child.Name)
 					{
 						case "Loid":
 							// An empty Loid element clears the Loid rather than leaving the old
 							// one in place.
-							Loid = !string.IsNullOrEmpty(v) ? new Guid(v) : (Guid?) null;
+							Loid = !string.IsNullOrEmpty(innerText) ? new Guid(innerText) : (Guid?) null;
 							// Writes immediately after the Loid is set, before the other child
 							// elements are applied. If the Loid element comes before Dokument, the
 							// row already exists when documents are linked to this run.
@@ -367,13 +367,13 @@ namespace de.ixvivia.Assist.Objects.Objects
 							// how WriteXml is expected to emit them. Text that does not parse
 							// throws and aborts the rest of the import, but values already
 							// assigned are kept.
-							Nr = !string.IsNullOrEmpty(v) ? int.Parse(v, CultureInfo.InvariantCulture) : (int?) null;
+							Nr = !string.IsNullOrEmpty(innerText) ? int.Parse(innerText, CultureInfo.InvariantCulture) : (int?) null;
 							break;
 						case "DatumVon":
-							DatumVon = !string.IsNullOrEmpty(v) ? DateTime.Parse(v, CultureInfo.InvariantCulture) : (DateTime?) null;
+							DatumVon = !string.IsNullOrEmpty(innerText) ? DateTime.Parse(innerText, CultureInfo.InvariantCulture) : (DateTime?) null;
 							break;
 						case "DatumBis":
-							DatumBis = !string.IsNullOrEmpty(v) ? DateTime.Parse(v, CultureInfo.InvariantCulture) : (DateTime?) null;
+							DatumBis = !string.IsNullOrEmpty(innerText) ? DateTime.Parse(innerText, CultureInfo.InvariantCulture) : (DateTime?) null;
 							break;
 						case "Dokument":
 							// Snapshot of the documents before import; each one matched by an XML
@@ -381,21 +381,21 @@ namespace de.ixvivia.Assist.Objects.Objects
 							// An entry that matches nothing is never in the list and survives only
 							// as a new composition.
 							var oldObjects_Dokument = Dokument.Cast<Object>().ToList();
-							foreach(XmlNode c in child.ChildNodes)
+							foreach(XmlNode compositionNode in child.ChildNodes)
 							{
-								var v_Loid = c.GetChildNodeValue("Loid");
-								var v_Bezeichnung = c.GetChildNodeValue("Bezeichnung");
+								var compLoid = compositionNode.GetChildNodeValue("Loid");
+								var compName = compositionNode.GetChildNodeValue("Bezeichnung");
 								// Match order is Loid first, then Bezeichnung, then a new
 								// document. An entry with no Loid skips the Loid match;
 								// Guid.Parse throws for a malformed one, so the name fallback is
 								// reached only for a missing Loid or one that finds no document.
-								var c2 = (!string.IsNullOrEmpty(v_Loid) ? CompositionByValue<Dokument>("Ticketabrechnung", "Loid", Guid.Parse(v_Loid)) : null)
-										?? CompositionByValue<Dokument>("Ticketabrechnung", "Bezeichnung", v_Bezeichnung)
+								var composition = (!string.IsNullOrEmpty(compLoid) ? CompositionByValue<Dokument>("Ticketabrechnung", "Loid", Guid.Parse(compLoid)) : null)
+										?? CompositionByValue<Dokument>("Ticketabrechnung", "Bezeichnung", compName)
 										?? NewComposition<Dokument>("Ticketabrechnung");
-								oldObjects_Dokument.Remove(c2);
-								c2.UpdateFromXml(c);
-								c2.Ticketabrechnung = this as Ticketabbrechnung;
-								c2.WriteToDatabase(true);
+								oldObjects_Dokument.Remove(composition);
+								composition.UpdateFromXml(compositionNode);
+								composition.Ticketabrechnung = this as Ticketabbrechnung;
+								composition.WriteToDatabase(true);
 							}
 							foreach(var c in oldObjects_Dokument)
 								c.DeleteInDatabase();
@@ -403,10 +403,10 @@ namespace de.ixvivia.Assist.Objects.Objects
 						// Strings are taken verbatim, so an empty element becomes an empty string,
 						// not null.
 						case "ErstelltAmString":
-							ErstelltAmString = v;
+							ErstelltAmString = innerText;
 							break;
 						case "OrganisationAnzeige":
-							OrganisationAnzeige = v;
+							OrganisationAnzeige = innerText;
 							break;
 					}
 				}

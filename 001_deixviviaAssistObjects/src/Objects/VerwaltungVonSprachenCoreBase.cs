@@ -194,12 +194,12 @@ namespace de.ixvivia.Assist.Objects.Objects
       {
         foreach(XmlNode n in node.ChildNodes)
         {
-          var s = n.InnerText;
-          var p = n.Attributes?["Loid"]?.Value;
+          var innerText = n.InnerText;
+          var loidAttribute = n.Attributes?["Loid"]?.Value;
           switch(n.Name)
           {
-            case "Loid": Loid = string.IsNullOrEmpty(s)? null : new Guid?( new Guid(s) ); WriteToDatabase(); break;
-            case "Owner": Owner = string.IsNullOrEmpty(p)? null : User.ObjectByValue<User>("Loid", Guid.Parse(p)); break;
+            case "Loid": Loid = string.IsNullOrEmpty(innerText)? null : new Guid?( new Guid(innerText) ); WriteToDatabase(); break;
+            case "Owner": Owner = string.IsNullOrEmpty(loidAttribute)? null : User.ObjectByValue<User>("Loid", Guid.Parse(loidAttribute)); break;
           }
         }
       }
