@@ -192,7 +192,7 @@ namespace de.ixvivia.Assist.Objects.Objects
                             // elements that come after it are only set in memory by this loop. An
                             // empty Loid text gives a null Loid, and text that is not a Guid makes
                             // the Guid constructor throw.
-                            Loid = string.IsNullOrEmpty(value) ? (Guid?) null : new Guid((string) value);
+                            Loid = string.IsNullOrEmpty(value) ? (Guid?) null : new Guid(value);
                             WriteToDatabase();
                             break;
                         case "Bezeichnung": Bezeichnung = value; break;
