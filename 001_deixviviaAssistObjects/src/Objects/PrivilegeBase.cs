@@ -286,8 +286,7 @@ namespace de.ixvivia.Assist.Objects.Objects
         {
             // With prefix "x" this gives "x.[Id]", "x.[Loid]" and so on, one entry per ColumnNames
             // entry, joined into one comma-separated string.
-            var result = ColumnNames.Select(name => $"{prefix}.[{name}]").ToCommaSeparatedString();
-            return result;
+            return ColumnNames.Select(name => $"{prefix}.[{name}]").ToCommaSeparatedString();
         }
 
         /// <summary>

@@ -352,8 +352,7 @@ where
 order by
     x.UpdatedOn asc,
     x.Id asc";
-			var result = ObjectsUsingSql<User>(sql);
-			return result;
+			return ObjectsUsingSql<User>(sql);
 		}
 
 		public static User ObjectById(int? id, DatabaseSettings settings = null)

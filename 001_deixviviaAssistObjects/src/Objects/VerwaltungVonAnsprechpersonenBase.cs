@@ -389,19 +389,16 @@ order by
 
     public static VerwaltungVonAnsprechpersonen ObjectById(int? id, DatabaseSettings settings = null)
     {
-        var result = ObjectById<VerwaltungVonAnsprechpersonen>(id, settings);
-        return result;
+        return ObjectById<VerwaltungVonAnsprechpersonen>(id, settings);
     }
     public static VerwaltungVonAnsprechpersonen ObjectByLoid(Guid? loid, DatabaseSettings settings = null)
     {
-        var result = ObjectByLoid<VerwaltungVonAnsprechpersonen>(loid, settings);
-        return result;
+        return ObjectByLoid<VerwaltungVonAnsprechpersonen>(loid, settings);
     }
 
     public static VerwaltungVonAnsprechpersonen OwnObject()
     {
-        var result = OwnObject<VerwaltungVonAnsprechpersonen>();
-        return result;
+        return OwnObject<VerwaltungVonAnsprechpersonen>();
     }
 
     public static IList<VerwaltungVonAnsprechpersonen> ObjectsByValue(string columnName, bool? value)

@@ -425,8 +425,7 @@ namespace de.ixvivia.Assist.Objects.Objects
         {
             get
             {
-                var result = "Verwaltung von Organisationen";
-                return result;
+                return "Verwaltung von Organisationen";
             }
         }
 

@@ -122,8 +122,7 @@ namespace de.ixvivia.Assist.Objects.Objects
                 {getOrder()}
                 """;
 
-            IList<Ticket>? result = Ticket.ObjectsUsingSql<Ticket>(sql);
-            return result;
+            return Ticket.ObjectsUsingSql<Ticket>(sql);
         }
 
         /// <summary>
