@@ -193,15 +193,15 @@ namespace de.ixvivia.Assist.Objects.Objects
 					switch (xmlNode.Name)
 					{
 						case "Loid":
-							Guid? __value = null;
+							Guid? loidValue = null;
 							// An empty or missing Loid node leaves Loid null rather than failing;
 							// a non-empty value that is not a valid Guid throws.
-							if (!string.IsNullOrEmpty(nodeValue)) __value = new Guid(nodeValue);
+							if (!string.IsNullOrEmpty(nodeValue)) loidValue = new Guid(nodeValue);
 						
 							// Loid must be set before writing so that the row carries the imported
 							// identity; writing here lets later reference lookups by Loid find
 							// this object while the rest of the node is still being read.
-							Loid = __value;
+							Loid = loidValue;
 							// WriteToDatabase muss hier vorgenommen werden um eine Objektlookup (bereits erfolgt) für die FK-Referenz zu erhalten
 							// ValueLog wird hier nicht vorgelegt, weil das neue Importierte geschrieben wird
 							WriteToDatabase(true);
@@ -211,13 +211,13 @@ namespace de.ixvivia.Assist.Objects.Objects
 							break;
 						
 						case "KonfigurationAssist":
-							KonfigurationAssist __refobj = null;
+							KonfigurationAssist konfigurationAssist = null;
 							// The reference is resolved by the Loid attribute, not by inner text.
 							// With no attribute the reference is cleared to null, and an unknown
 							// Loid yields whatever ObjectByValue returns for no match.
-							if (!string.IsNullOrEmpty(refLoid)) __refobj = ObjectByValue<KonfigurationAssist>("Loid", System.Guid.Parse(refLoid));
+							if (!string.IsNullOrEmpty(refLoid)) konfigurationAssist = ObjectByValue<KonfigurationAssist>("Loid", System.Guid.Parse(refLoid));
 							
-							KonfigurationAssist = __refobj;
+							KonfigurationAssist = konfigurationAssist;
 						
 							break;
 					}

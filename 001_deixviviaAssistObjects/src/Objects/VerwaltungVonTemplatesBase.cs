@@ -239,15 +239,15 @@ namespace de.ixvivia.Assist.Objects.Objects
 				foreach (XmlNode childNode in node.ChildNodes)
 				{
 					string elementName = childNode.Name;
-					string s = childNode.InnerText;
+					string innerText = childNode.InnerText;
 					string loid = childNode.Attributes?["Loid"]?.Value; 
 	                switch (elementName) {
 	                case "Loid":
-	                    Guid? v_Loid1 = null;
+	                    Guid? loidValue = null;
 	                    // An empty Loid element sets Loid to null. A malformed value throws from
 	                    // the Guid constructor.
-	                    if (!string.IsNullOrEmpty(s)) v_Loid1 = new Guid(s);
-	                    Loid = v_Loid1;
+	                    if (!string.IsNullOrEmpty(innerText)) loidValue = new Guid(innerText);
+	                    Loid = loidValue;
 	                    // The object is written to the database immediately after its Loid is
 	                    // taken from the XML, while quiet mode is still on, before any later child
 	                    // elements are read.
