@@ -125,7 +125,7 @@ public abstract class DataMigrationTaskBase : de.ixvivia.Charis.Objects.Objects.
     {
         // The start time is taken before the base load, so the logged duration covers the whole
         // deep load. The finally block logs it even when loading fails.
-        var s = DateTime.Now;
+        var start = DateTime.Now;
 
         base.DeepLoad();
 
@@ -159,7 +159,7 @@ public abstract class DataMigrationTaskBase : de.ixvivia.Charis.Objects.Objects.
         {
             StopQuietMode();
 
-            Log.LogDuration(MethodBase.GetCurrentMethod(), s, ToString());
+            Log.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
         }
     }
 

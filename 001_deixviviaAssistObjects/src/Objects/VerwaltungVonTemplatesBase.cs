@@ -108,7 +108,7 @@ namespace de.ixvivia.Assist.Objects.Objects
 		
 		public override void DeepLoad()
 		{
-			DateTime t = DateTime.Now;
+			DateTime start = DateTime.Now;
 			// The base values are loaded before the checks below run in quiet mode.
 			base.DeepLoad();
 			
@@ -128,7 +128,7 @@ namespace de.ixvivia.Assist.Objects.Objects
 			
 				// The duration is logged in the finally block, so it is also recorded when loading
 				// throws.
-				Log.LogDuration(System.Reflection.MethodBase.GetCurrentMethod(), t, ToString());
+				Log.LogDuration(System.Reflection.MethodBase.GetCurrentMethod(), start, ToString());
 			}
 		}
         
