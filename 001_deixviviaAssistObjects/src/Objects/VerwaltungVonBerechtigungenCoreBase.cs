@@ -15,7 +15,6 @@ using de.ixvivia.Charis.Interfaces;
 using de.ixvivia.Charis.Tools;
 using de.ixvivia.Charis.Objects;
 
-using objects = de.ixvivia.Assist.Objects.Objects;
 
 namespace de.ixvivia.Assist.Objects.Objects
 {
