@@ -40,8 +40,8 @@ namespace de.ixvivia.Charis.ServiceBase {
             // Without a set initial delay, waits between one and two intervals, e.g. 60 gives 60
             // to 119 seconds. A WaitTimeInSeconds of zero gives no delay; a negative one makes
             // Random.Next throw.
-            var milliSeconds = InitialWaitTimeInSeconds ?? WaitTimeInSeconds+new Random().Next(WaitTimeInSeconds);
-            sleep(milliSeconds * 1000);
+            var initialWaitSeconds = InitialWaitTimeInSeconds ?? WaitTimeInSeconds+new Random().Next(WaitTimeInSeconds);
+            sleep(initialWaitSeconds * 1000);
             // Checks the stop event without blocking, so a stop during Run() takes effect only
             // after Run() returns.
             while (!stopEvent.WaitOne(0)) {
