@@ -159,12 +159,12 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
             try
             {
                // Reading each property forces it to load while quiet mode is active.
-               var id= Id;
-               var loid= Loid;
-               var createdOn= CreatedOn;
-               var updatedOn= UpdatedOn;
-               var sortKey= SortKey;
-               var owner = Owner;
+               _ = Id;
+               _ = Loid;
+               _ = CreatedOn;
+               _ = UpdatedOn;
+               _ = SortKey;
+               _ = Owner;
             
 
             }

@@ -187,21 +187,20 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects {
             StartQuietMode();
             try
             {
-                var preventCompilerWarningVariable = false;
-                if (Id.HasValue) {preventCompilerWarningVariable = true;}
-                if (Loid.HasValue) {preventCompilerWarningVariable = true;}
-                if (CreatedOn.HasValue) {preventCompilerWarningVariable = true;}
-                if (UpdatedOn.HasValue) {preventCompilerWarningVariable = true;}
-                if (SortKey.HasValue) {preventCompilerWarningVariable = true;}
-                if (Organisation != null) {preventCompilerWarningVariable = true;}
-                if (Server != null) {preventCompilerWarningVariable = true;}
-                if (Servername != null) {preventCompilerWarningVariable = true;}
-                if (Instanzname != null) {preventCompilerWarningVariable = true;}
-                if (IntegrierteSicherheit.HasValue) {preventCompilerWarningVariable = true;}
-                if (Benutzername != null) {preventCompilerWarningVariable = true;}
-                if (Passwort != null) {preventCompilerWarningVariable = true;}
-                if (DatenbanknamenSuchbegriff != null) {preventCompilerWarningVariable = true;}
-                if (AusgewählterDatenbankname != null) {preventCompilerWarningVariable = true;}
+                _ = Id.HasValue;
+                _ = Loid.HasValue;
+                _ = CreatedOn.HasValue;
+                _ = UpdatedOn.HasValue;
+                _ = SortKey.HasValue;
+                _ = Organisation;
+                _ = Server;
+                _ = Servername;
+                _ = Instanzname;
+                _ = IntegrierteSicherheit.HasValue;
+                _ = Benutzername;
+                _ = Passwort;
+                _ = DatenbanknamenSuchbegriff;
+                _ = AusgewählterDatenbankname;
             }
             finally
             {

@@ -110,20 +110,20 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects {
 				// Reading every property forces each value to load before quiet mode ends, so a
 				// deep-loaded object has all its fields in memory; the results are deliberately
 				// discarded.
-				var t0 = this.Id.HasValue;
-				var t1 = this.Loid.HasValue;
-				var t3 = this.CreatedOn.HasValue;
-				var t4 = this.UpdatedOn.HasValue;
-				var t5 = this.SortKey.HasValue;
-				var t6 = this.OwnerDatenbankname;
-				var t7 = this.Aktiv;
-				var t8 = this.AufServer;
-				var t9 = this.Nach;
-				var t10 = this.LetzteAutomatischeSicherungAm;
-				var t11 = this.Anzeige;
-				var t12 = this.Zielverzeichnis;
-				var t13 = this.MaximaleAnzahlDateienImZielverzeichnis;
-				var t14 = this.MaximaleAnzahlMegabytesImZielverzeichnis;
+				_ = this.Id.HasValue;
+				_ = this.Loid.HasValue;
+				_ = this.CreatedOn.HasValue;
+				_ = this.UpdatedOn.HasValue;
+				_ = this.SortKey.HasValue;
+				_ = this.OwnerDatenbankname;
+				_ = this.Aktiv;
+				_ = this.AufServer;
+				_ = this.Nach;
+				_ = this.LetzteAutomatischeSicherungAm;
+				_ = this.Anzeige;
+				_ = this.Zielverzeichnis;
+				_ = this.MaximaleAnzahlDateienImZielverzeichnis;
+				_ = this.MaximaleAnzahlMegabytesImZielverzeichnis;
 				Wiederholungsintervall.DeepLoad();
 				Zugangsdaten.DeepLoad();
 			} finally {

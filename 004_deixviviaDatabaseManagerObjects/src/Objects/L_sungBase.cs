@@ -181,15 +181,15 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
             try
             {
                 // access all values to trigger loading their contents...
-                var _1 = Id;
-                var _2 = Loid;
-                var _3 = CreatedOn;
-                var _4 = UpdatedOn;
-                var _5 = SortKey;
-                var _6 = Organisation;
-                var _7 = Name;
-                var _8 = Namensraum;
-                var _9 = VollständigerName;
+                _ = Id;
+                _ = Loid;
+                _ = CreatedOn;
+                _ = UpdatedOn;
+                _ = SortKey;
+                _ = Organisation;
+                _ = Name;
+                _ = Namensraum;
+                _ = VollständigerName;
 
             }
             finally

@@ -130,18 +130,18 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
 			StartQuietMode();
 			try
 			{
-				// Each property is read only for the side effect of its getter; the locals are
+				// Each property is read only for the side effect of its getter; the results are
 				// discarded. Removing a line leaves that value unresolved after DeepLoad.
-				var _0 = Id.HasValue;
-				var _1 = Loid.HasValue;
-				var _2 = CreatedOn.HasValue;
-				var _3 = UpdatedOn.HasValue;
-				var _4 = SortKey.HasValue;
-				var _5 = Kurzform;
-				var _6 = Name;
-				var _7 = Homepage;
-				var _8 = Domäne;
-				var _9 = Anzeige;
+				_ = Id.HasValue;
+				_ = Loid.HasValue;
+				_ = CreatedOn.HasValue;
+				_ = UpdatedOn.HasValue;
+				_ = SortKey.HasValue;
+				_ = Kurzform;
+				_ = Name;
+				_ = Homepage;
+				_ = Domäne;
+				_ = Anzeige;
 			}
 			finally
 			{

@@ -89,22 +89,17 @@ public abstract class ParameterFürDatenbanksicherungErstellenBase : Object
         StartQuietMode();
         try
         {
-            bool? vB;
             _ = this.Id.HasValue;
             _ = this.Loid.HasValue;
             _ = this.CreatedOn.HasValue;
             _ = this.UpdatedOn.HasValue;
             _ = this.SortKey.HasValue;
             _ = DatenbanknameQuelle;
-            vB = DatumAnhängen;
-            _ = vB.HasValue;
-            vB = UhrzeitAnhängen;
-            _ = vB.HasValue;
+            _ = DatumAnhängen.HasValue;
+            _ = UhrzeitAnhängen.HasValue;
             _ = Dateiname;
-            vB = NurSelektierteDatenbank;
-            _ = vB.HasValue;
-            vB = AlleDatenbanken;
-            _ = vB.HasValue;
+            _ = NurSelektierteDatenbank.HasValue;
+            _ = AlleDatenbanken.HasValue;
             _ = ImportierenIn;
             _ = DatenbanknameZiel;
             // Reading these properties creates a credential composition when none is stored, so a

@@ -69,11 +69,11 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
 			StartQuietMode();
 			try
 			{
-				var loaded = Id.HasValue;
-				loaded = Loid.HasValue;
-				loaded = CreatedOn.HasValue;
-				loaded = UpdatedOn.HasValue;
-				loaded = SortKey.HasValue;
+				_ = Id.HasValue;
+				_ = Loid.HasValue;
+				_ = CreatedOn.HasValue;
+				_ = UpdatedOn.HasValue;
+				_ = SortKey.HasValue;
 			}
 			finally
 			{

@@ -83,11 +83,11 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
             StartQuietMode();
             try
             {
-                var id = Id;
-                var tempLoid = Loid;
-                var createdOn = CreatedOn;
-                var updatedOn = UpdatedOn;
-                var tempSortKey = SortKey;
+                _ = Id;
+                _ = Loid;
+                _ = CreatedOn;
+                _ = UpdatedOn;
+                _ = SortKey;
             }
             finally
             {

@@ -137,15 +137,14 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
             StartQuietMode();
             try
             {
-                // These lines only read each value. The counter and the locals are discarded.
-                var ignored = 0;
-                if (Id.HasValue) ignored++;
-                if (Loid.HasValue) ignored++;
-                if (CreatedOn.HasValue) ignored++;
-                if (UpdatedOn.HasValue) ignored++;
-                if (SortKey.HasValue) ignored++;
-                var ignoredOwner = Owner;
-                var ignoredSuchbegriff = Suchbegriff;
+                // These lines only read each value; the results are discarded.
+                _ = Id.HasValue;
+                _ = Loid.HasValue;
+                _ = CreatedOn.HasValue;
+                _ = UpdatedOn.HasValue;
+                _ = SortKey.HasValue;
+                _ = Owner;
+                _ = Suchbegriff;
             }
             finally
             {

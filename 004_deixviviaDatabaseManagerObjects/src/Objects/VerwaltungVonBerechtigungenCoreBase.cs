@@ -196,13 +196,13 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
                 this.StartQuietMode();
 
                 // Each value is read while quiet mode is on, including the Owner reference.
-                var i0 = this.Id.HasValue;
-                var i1 = this.Loid.HasValue;
-                var i2 = this.CreatedOn.HasValue;
-                var i3 = this.UpdatedOn.HasValue;
-                var i4 = this.SortKey.HasValue;
+                _ = this.Id.HasValue;
+                _ = this.Loid.HasValue;
+                _ = this.CreatedOn.HasValue;
+                _ = this.UpdatedOn.HasValue;
+                _ = this.SortKey.HasValue;
 
-                var localOwner = this.Owner;
+                _ = this.Owner;
             }
             finally
             {

@@ -89,16 +89,16 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects {
 			base.DeepLoad();
 			this.StartQuietMode();
 			try {
-				var hasId = this.Id.HasValue;
-				var hasLoId = this.Loid.HasValue;
-				var hasCreatedOn = this.CreatedOn.HasValue;
-				var hasUpdatedOn = this.UpdatedOn.HasValue;
-				var hasSortKey = this.SortKey.HasValue;
-				var owner = this.Owner;
-				var suchbegriff = this.Suchbegriff;
-				var organisation = this.Organisation;
-				var lösung = this.Lösung;
-				var selektierteDatenbank = this.SelektierteDatenbank;
+				_ = this.Id.HasValue;
+				_ = this.Loid.HasValue;
+				_ = this.CreatedOn.HasValue;
+				_ = this.UpdatedOn.HasValue;
+				_ = this.SortKey.HasValue;
+				_ = this.Owner;
+				_ = this.Suchbegriff;
+				_ = this.Organisation;
+				_ = this.Lösung;
+				_ = this.SelektierteDatenbank;
 			} finally {
 				this.StopQuietMode();
 				Log.LogDuration(System.Reflection.MethodBase.GetCurrentMethod(), time, this.ToString());

@@ -114,15 +114,9 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects {
 				_ = CreatedOn.HasValue;
 				_ = UpdatedOn.HasValue;
 				_ = SortKey.HasValue;
-				{
-					var value = Owner;
-				}
-				{
-					var value = Suchbegriff;
-				}
-				{
-					var value = Organisation;
-				}
+				_ = Owner;
+				_ = Suchbegriff;
+				_ = Organisation;
 			} finally {
 				// Quiet mode is ended before the duration is logged, so a failure during logging
 				// cannot leave the object in quiet mode.

@@ -124,7 +124,7 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
                 _ = this.SortKey.HasValue;
                 // Reading Owner resolves the user reference during the deep load, so later access
                 // does not have to load it.
-                var dummyVerwaltungVonDatenmigrationsaufgabenausführungen = this.Owner;
+                _ = this.Owner;
             }
             finally
             {

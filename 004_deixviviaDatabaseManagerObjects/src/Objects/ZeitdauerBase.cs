@@ -87,7 +87,7 @@ public abstract class ZeitdauerBase : global::de.ixvivia.Charis.Objects.Abstract
 	}
 	
 	/// <summary>
-	/// Each property is read once to force its value to load; the locals themselves are never used.
+	/// Each property is read once to force its value to load; the results themselves are never used.
 	/// </summary>
 	public override void DeepLoad() {
 		var startTime = DateTime.Now;
@@ -96,19 +96,19 @@ public abstract class ZeitdauerBase : global::de.ixvivia.Charis.Objects.Abstract
 		// elapsed time.
 		StartQuietMode();
 		try {
-			var tmp = Id;
-			var tmp2 = Loid;
-			var tmp3 = CreatedOn;
-			var tmp4 = UpdatedOn;
-			var tmp5 = SortKey;
-			var tmp6 = Datenbanksicherung;
-			var tmp7 = Jahre;
-			var tmp8 = Monate;
-			var tmp9 = Tage;
-			var tmp10 = Stunden;
-			var tmp11 = Minuten;
-			var tmp12 = Sekunden;
-			var tmp13 = Anzeige;
+			_ = Id;
+			_ = Loid;
+			_ = CreatedOn;
+			_ = UpdatedOn;
+			_ = SortKey;
+			_ = Datenbanksicherung;
+			_ = Jahre;
+			_ = Monate;
+			_ = Tage;
+			_ = Stunden;
+			_ = Minuten;
+			_ = Sekunden;
+			_ = Anzeige;
 		} finally {
 			StopQuietMode();
 			Log.LogDuration(System.Reflection.MethodInfo.GetCurrentMethod(), startTime, this.ToString());
