@@ -388,7 +388,7 @@ return result;
 
             // A Loid that matches no user sets the owner to whatever the lookup returns for no
             // match.
-            Owner = (User)ObjectByLoid<User>(from.Owner);
+            Owner = ObjectByLoid<User>(from.Owner);
         }
 
 

@@ -318,7 +318,7 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects {
 				CreatedOn = CreatedOn,
 				UpdatedOn = UpdatedOn,
 				SortKey = SortKey,
-				Owner = ((Object)Owner)?.Loid,
+				Owner = Owner?.Loid,
 				Suchbegriff = Suchbegriff,
 				ErlaubteOrgniasationen = ErlaubteOrgniasationen?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList(),
 				Organisation = Organisation?.Loid,

@@ -425,7 +425,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
             // Counts this rule as 1 and adds the recursive counts of its hosts. For example, three
             // hosts that each report 1 give 1 + 3 = 4. This is the total a progress observer can
             // expect during a deep copy.
-            retValue = retValue + (int)(ErlaubteHosts?.Sum(x => x.GetCompositionObjectsCount()) ?? 0);
+            retValue = retValue + (ErlaubteHosts?.Sum(x => x.GetCompositionObjectsCount()) ?? 0);
             return retValue;
         }
 

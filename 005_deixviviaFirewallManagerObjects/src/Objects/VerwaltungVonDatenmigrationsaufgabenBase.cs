@@ -184,7 +184,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
                 if (!SortKey.HasValue)
                 {
                 }
-                if ((object)Owner == null)
+                if (Owner == null)
                 {
                 }
             }
@@ -386,7 +386,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
 
         public static new VerwaltungVonDatenmigrationsaufgaben ObjectById(int? id, DatabaseSettings settings = null)
         {
-            return de.ixvivia.Charis.Objects.Abstract.Object.ObjectById<VerwaltungVonDatenmigrationsaufgaben>((int?)id, settings);
+            return de.ixvivia.Charis.Objects.Abstract.Object.ObjectById<VerwaltungVonDatenmigrationsaufgaben>(id, settings);
         }
 
         public static new VerwaltungVonDatenmigrationsaufgaben ObjectByLoid(Guid? loid, DatabaseSettings settings = null)
