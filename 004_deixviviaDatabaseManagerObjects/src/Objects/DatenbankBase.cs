@@ -482,8 +482,7 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
         public static IDictionary<string, int> KeyIdMap(string inverseAttributeName = null, object inverseAttributeTarget = null)
         {
             int? inverseAttributeId = (inverseAttributeTarget as Object)?.Id;
-            var result = (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue<Datenbank>(inverseAttributeName, inverseAttributeId)).Where(x => x.Id.HasValue).ToDictionary(x => "" + x + " " + x.v_Id.ToTechnicalString(), x => x.Id ?? 0);
-            return result;
+            return (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue<Datenbank>(inverseAttributeName, inverseAttributeId)).Where(x => x.Id.HasValue).ToDictionary(x => "" + x + " " + x.v_Id.ToTechnicalString(), x => x.Id ?? 0);
         }
 
 		public static readonly string IdentifyingAttributeName = "";

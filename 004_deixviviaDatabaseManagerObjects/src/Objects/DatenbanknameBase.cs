@@ -521,11 +521,10 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
             var idQuery = (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects<Datenbankname>() : ObjectsByValue<Datenbankname>(inverseAttributeName, refId)).Where(x => x.Id.HasValue);
             // The key joins the display text with the technical Id, so two objects with the same
             // name still get distinct keys. ToDictionary throws if two keys are equal.
-            var keyMap = idQuery.ToDictionary(
+            return idQuery.ToDictionary(
                 x => $"{x} {x.v_Id.ToTechnicalString()}",
                 x => x.Id.GetValueOrDefault()
             );
-            return keyMap;
         }
 
         /// <summary>

@@ -97,8 +97,7 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
             // An empty or null search term lists every user; otherwise a user matches when the
             // term occurs anywhere in the first name, last name or user name. Both branches sort
             // by first name, then last name.
-            var refs = Object.ObjectsUsingSql<User>((string.IsNullOrEmpty(Suchbegriff) ? "select x.* from [User] x order by x.FirstName, x.LastName" : string.Concat("select x.* from [User] x where x.FirstName like '%", suchbegriffSql, "%' or x.LastName like '%", suchbegriffSql, "%' or x.UserName like '%", suchbegriffSql, "%'order by x.FirstName, x.LastName")), null);
-            return refs;
+            return Object.ObjectsUsingSql<User>((string.IsNullOrEmpty(Suchbegriff) ? "select x.* from [User] x order by x.FirstName, x.LastName" : string.Concat("select x.* from [User] x where x.FirstName like '%", suchbegriffSql, "%' or x.LastName like '%", suchbegriffSql, "%' or x.UserName like '%", suchbegriffSql, "%'order by x.FirstName, x.LastName")), null);
         }
 
         /// <inheritdoc/>
@@ -453,7 +452,7 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
             // This returns at most 10 rows, ordered by UpdatedOn and then Id, so the last row's
             // pair can serve as knownUpTo for the next call. additionalConditions follows "1=1"
             // and so has to begin with "and"; additionalJoins is inserted as given.
-            var result = Object.ObjectsUsingSql<VerwaltungVonBenutzerCore>(
+            return Object.ObjectsUsingSql<VerwaltungVonBenutzerCore>(
 $@"select top 10
     {GetColumnNamesAsString("x")} 
 from 
@@ -466,7 +465,6 @@ where
 order by
     x.UpdatedOn asc,
     x.Id asc");
-            return result;
         }
 
         /// <summary>Liefert das Objekt mit den angegebenen Werten oder null</summary>

@@ -106,8 +106,7 @@ from
 where
     x.[{Attributes.Server.Hostname}]='{computerName}'";
 			var result = ObjectsUsingSql<Server>(sql);
-			var result2 = result?.FirstOrDefault(x => Equals(x.Ipv4Adresse, MyIp)) ?? result?.FirstOrDefault(x => string.IsNullOrEmpty(x.Ipv4Adresse));
-			return result2;
+			return result?.FirstOrDefault(x => Equals(x.Ipv4Adresse, MyIp)) ?? result?.FirstOrDefault(x => string.IsNullOrEmpty(x.Ipv4Adresse));
 		}
 
 		public void HostnameChanged(string previousValue, string newValue)

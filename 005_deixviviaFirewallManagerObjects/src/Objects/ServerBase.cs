@@ -478,8 +478,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
 
 		public static Server NewObject()
 		{
-			var result = NewObject<Server>();
-			return result;
+			return NewObject<Server>();
 		}
 
 		/// <summary>
@@ -489,117 +488,98 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
 		public static IDictionary<string, int> KeyIdMap(string inverseAttributeName = null, object inverseAttributeTarget = null)
 		{
 			var id = (inverseAttributeTarget as Object)?.Id;
-			var result = (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects<Server>() : ObjectsByValue<Server>(inverseAttributeName, id)).Where(x => x.Id != null).ToDictionary(x => string.Format("{0} {1}", x, x.v_Id.ToTechnicalString()), x => x.Id ?? default);
-			return result;
+			return (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects<Server>() : ObjectsByValue<Server>(inverseAttributeName, id)).Where(x => x.Id != null).ToDictionary(x => string.Format("{0} {1}", x, x.v_Id.ToTechnicalString()), x => x.Id ?? default);
 		}
 
 		public static IList<Server> AllObjects(DatabaseSettings settings = null)
 		{
-			var result = AllObjects<Server>(settings);
-			return result;
+			return AllObjects<Server>(settings);
 		}
 
 		public static Server ObjectById(int? id, DatabaseSettings settings = null)
 		{
-			var result = ObjectById<Server>(id, settings);
-			return result;
+			return ObjectById<Server>(id, settings);
 		}
 
 		public static Server ObjectByLoid(Guid? loid, DatabaseSettings settings = null)
 		{
-			var result = ObjectByLoid<Server>(loid, settings);
-			return result;
+			return ObjectByLoid<Server>(loid, settings);
 		}
 
 		public static Server OwnObject()
 		{
-			var result = OwnObject<Server>();
-			return result;
+			return OwnObject<Server>();
 		}
 
 		public static IList<Server> ObjectsByValue(string columnName, bool? value)
 		{
-			var result = ObjectsByValue<Server>(columnName, value);
-			return result;
+			return ObjectsByValue<Server>(columnName, value);
 		}
 
 		public static IList<Server> ObjectsByValue(string columnName, Guid? value)
 		{
-			var result = ObjectsByValue<Server>(columnName, value);
-			return result;
+			return ObjectsByValue<Server>(columnName, value);
 		}
 
 		public static IList<Server> ObjectsByValue(string columnName, DateTime? value)
 		{
-			var result = ObjectsByValue<Server>(columnName, value);
-			return result;
+			return ObjectsByValue<Server>(columnName, value);
 		}
 
 		public static IList<Server> ObjectsByValue(string columnName, int? value)
 		{
-			var result = ObjectsByValue<Server>(columnName, value);
-			return result;
+			return ObjectsByValue<Server>(columnName, value);
 		}
 
 		public static IList<Server> ObjectsByValue(string columnName, decimal? value)
 		{
-			var result = ObjectsByValue<Server>(columnName, value);
-			return result;
+			return ObjectsByValue<Server>(columnName, value);
 		}
 
 		public static IList<Server> ObjectsByValue(string columnName, string value)
 		{
-			var result = ObjectsByValue<Server>(columnName, value);
-			return result;
+			return ObjectsByValue<Server>(columnName, value);
 		}
 
 		public static IList<Server> ObjectsUsingSql(string sql, DatabaseSettings settings = null)
 		{
-			var result = ObjectsUsingSql<Server>(sql, settings);
-			return result;
+			return ObjectsUsingSql<Server>(sql, settings);
 		}
 
 		public static string BuildSelectStatementUsingLike(string columnName, object value)
 		{
 			// A value that is not a string becomes null in the LIKE condition.
-			var result = BuildSelectStatement(typeof(Server), new SqlHelper.LikeCondition(columnName, value as string), false);
-			return result;
+			return BuildSelectStatement(typeof(Server), new SqlHelper.LikeCondition(columnName, value as string), false);
 		}
 
 		public static string BuildSelectStatement(string columnName, object value)
 		{
-			var result = BuildSelectStatement(typeof(Server), new SqlHelper.EqualCondition(new SqlHelper.EqualColumn(columnName), value), false);
-			return result;
+			return BuildSelectStatement(typeof(Server), new SqlHelper.EqualCondition(new SqlHelper.EqualColumn(columnName), value), false);
 		}
 
 		public static string BuildSelectStatement(SqlHelper.SqlCondition condition)
 		{
-			var result = BuildSelectStatement(typeof(Server), condition, (SqlHelper.OrderByColumn)null, false);
-			return result;
+			return BuildSelectStatement(typeof(Server), condition, (SqlHelper.OrderByColumn)null, false);
 		}
 
 		public static string BuildSelectStatement(SqlHelper.SqlCondition condition, SqlHelper.OrderByColumn orderByColumns)
 		{
-			var result = BuildSelectStatement(typeof(Server), condition, orderByColumns, null, false);
-			return result;
+			return BuildSelectStatement(typeof(Server), condition, orderByColumns, null, false);
 		}
 
 		public static string BuildSelectStatement(SqlHelper.SqlCondition condition, SqlHelper.OrderByColumn orderByColumns, string name)
 		{
-			var result = BuildSelectStatement(typeof(Server), condition, orderByColumns == null ? null : new[] { orderByColumns }, name, false);
-			return result;
+			return BuildSelectStatement(typeof(Server), condition, orderByColumns == null ? null : new[] { orderByColumns }, name, false);
 		}
 
 		public static string BuildSelectStatement(SqlHelper.SqlCondition condition, IList<SqlHelper.OrderByColumn> orderByColumns)
 		{
-			var result = BuildSelectStatement(typeof(Server), condition, orderByColumns, null, false);
-			return result;
+			return BuildSelectStatement(typeof(Server), condition, orderByColumns, null, false);
 		}
 
 		public static string BuildSelectStatement(SqlHelper.SqlCondition condition, IList<SqlHelper.OrderByColumn> orderByColumns, string tableNameInSql)
 		{
-			var result = BuildSelectStatement(typeof(Server), condition, orderByColumns, tableNameInSql, false);
-			return result;
+			return BuildSelectStatement(typeof(Server), condition, orderByColumns, tableNameInSql, false);
 		}
 	}
 }

@@ -338,8 +338,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
 			// For example, the prefix "v" yields "v.[Id]", "v.[Loid]" and so on for all six
 			// columns, joined by ToCommaSeparatedString. The bracket quoting applies to the column
 			// name only, not to the prefix.
-			string result = ColumnNames.Select(name => prefix + ".[" + name + "]").ToCommaSeparatedString();
-			return result;
+			return ColumnNames.Select(name => prefix + ".[" + name + "]").ToCommaSeparatedString();
 		}
 
 		/// <summary>Erzeugt ein neues VerwaltungVonSprachenCore-Objekt.</summary>
@@ -365,9 +364,8 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
 			// Objects without an Id are skipped. Each key is the object's ToString, a space and
 			// the technical string of its Id. ToDictionary throws ArgumentException if two objects
 			// produce the same key.
-			var result = (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue(inverseAttributeName, value))
+			return (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue(inverseAttributeName, value))
 				.Where(x => x.Id.HasValue).ToDictionary(x => x.ToString() + " " + x.v_Id.ToTechnicalString(), x => x.Id.GetValueOrDefault());
-			return result;
 		}
 
 		/// <summary>Liefert alle vorhandenen VerwaltungVonSprachenCore-Objekte.
