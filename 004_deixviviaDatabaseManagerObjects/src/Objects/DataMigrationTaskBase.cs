@@ -100,9 +100,9 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
         StopQuietMode();
         // The duration is logged from the finally block, so it is written even when reading a
         // property throws.
-        MethodBase log = MethodBase.GetCurrentMethod();
-        if(log != null)
-          Log.LogDuration(log, start, ToString());
+        MethodBase method = MethodBase.GetCurrentMethod();
+        if(method != null)
+          Log.LogDuration(method, start, ToString());
         }
     }
 

@@ -123,9 +123,9 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
         StopQuietMode();
         // Logging sits in the finally block, so a failing property read still produces a duration
         // entry.
-        MethodBase log = MethodBase.GetCurrentMethod();
-        if(log != null)
-          Log.LogDuration(log, start, ToString());
+        MethodBase method = MethodBase.GetCurrentMethod();
+        if(method != null)
+          Log.LogDuration(method, start, ToString());
         }
     }
 

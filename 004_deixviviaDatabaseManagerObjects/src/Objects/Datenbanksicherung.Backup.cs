@@ -44,10 +44,10 @@ public partial class Datenbanksicherung : DatenbanksicherungBase, IDatenbanksich
                 // Thinning runs before the backup to make room, and again after it so the new file
                 // also counts against the limits.
                 datenbanksicherung.VerzeichnisAufräumenNachAnzahlDateien();
-                datenbanksicherung.VerzeichnisAufräumenNachAnzahlBytes();
+                datenbanksicherung.VerzeichnisAufräumenNachAnzahlMegabytes();
                 datenbanksicherung.SicherungErstellen();
                 datenbanksicherung.VerzeichnisAufräumenNachAnzahlDateien();
-                datenbanksicherung.VerzeichnisAufräumenNachAnzahlBytes();
+                datenbanksicherung.VerzeichnisAufräumenNachAnzahlMegabytes();
                 // The timestamp is only set after the backup succeeded, so a failed run is retried
                 // on the next call.
                 datenbanksicherung.LetzteAutomatischeSicherungAm = DateTime.Now;
@@ -64,7 +64,7 @@ public partial class Datenbanksicherung : DatenbanksicherungBase, IDatenbanksich
     /// Deletes the oldest bacpac files until the folder total, in whole megabytes, is no larger
     /// than the limit. A null limit means no size limit.
     /// </summary>
-    private void VerzeichnisAufräumenNachAnzahlBytes()
+    private void VerzeichnisAufräumenNachAnzahlMegabytes()
     {
         if (MaximaleAnzahlMegabytesImZielverzeichnis is null)
         {
@@ -79,8 +79,8 @@ public partial class Datenbanksicherung : DatenbanksicherungBase, IDatenbanksich
         }
         DirectoryInfo directory = Directory.CreateDirectory(folderPath);
         // Integer division rounds down, so 1.9 MB of files counts as 1 MB.
-        long bytes = SumOfFileSizeInMegabytes(directory, "*.bacpac");
-        while (bytes > MaximaleAnzahlMegabytesImZielverzeichnis.Value)
+        long megabytes = SumOfFileSizeInMegabytes(directory, "*.bacpac");
+        while (megabytes > MaximaleAnzahlMegabytesImZielverzeichnis.Value)
         {
             // If no bacpac file is left while the sum still exceeds the limit, the loop deletes
             // nothing and repeats.
@@ -90,7 +90,7 @@ public partial class Datenbanksicherung : DatenbanksicherungBase, IDatenbanksich
                 .FirstOrDefault() is FileInfo file)
             {
                 File.Delete(file.FullName);
-                bytes = SumOfFileSizeInMegabytes(directory, "*.bacpac");
+                megabytes = SumOfFileSizeInMegabytes(directory, "*.bacpac");
             }
         }
     }

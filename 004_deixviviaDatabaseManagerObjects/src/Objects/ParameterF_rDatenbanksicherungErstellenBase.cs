@@ -289,7 +289,7 @@ public abstract class ParameterFürDatenbanksicherungErstellenBase : Object
         if (base.IsAmended())
             return true;
 
-        bool? vB;
+        bool? amended;
         if (v_DatenbanknameQuelle.IsAmended())
             return true;
         if (v_DatumAnhängen.IsAmended())
@@ -306,11 +306,11 @@ public abstract class ParameterFürDatenbanksicherungErstellenBase : Object
             return true;
         if (v_DatenbanknameZiel.IsAmended())
             return true;
-        vB = zugangsdatenQuelle?._Value?.IsAmended();
-        if (vB.GetValueOrDefault())
+        amended = zugangsdatenQuelle?._Value?.IsAmended();
+        if (amended.GetValueOrDefault())
             return true;
-        vB = zugangsdatenZiel?._Value?.IsAmended();
-        if (vB.GetValueOrDefault())
+        amended = zugangsdatenZiel?._Value?.IsAmended();
+        if (amended.GetValueOrDefault())
             return true;
         return false;
     }

@@ -60,10 +60,10 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
 
 		public override void DeepLoad()
 		{
-			var me = MethodInfo.GetCurrentMethod();
+			var method = MethodInfo.GetCurrentMethod();
 			// The start time is taken before base.DeepLoad, so the logged duration includes the
 			// base load.
-			var st = DateTime.Now;
+			var start = DateTime.Now;
 			base.DeepLoad();
 
 			StartQuietMode();
@@ -79,8 +79,8 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
 			{
 				StopQuietMode();
 				// The duration is logged in finally, so a failed load is timed as well.
-				if(me != null)
-					Log.LogDuration(me, st, ToString());
+				if(method != null)
+					Log.LogDuration(method, start, ToString());
 			}
 		}
 

@@ -208,7 +208,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
 			{
 				// The locals are read for every child node but are not used, because no element
 				// names are matched here.
-				var cn = childNode.InnerText;
+				var innerText = childNode.InnerText;
 				var loid = childNode.Attributes?["Loid"]?.Value;
 				switch (childNode.Name)
 				{

@@ -317,7 +317,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
 			base.UpdateFromXml(node);
 			foreach (XmlNode childNode in node.ChildNodes)
 			{
-				var cn = childNode.InnerText;
+				var innerText = childNode.InnerText;
 				// The Loid attribute is what identifies a referenced object in XML; the element
 				// text is only a fallback for the rule.
 				var loid = childNode.Attributes?["Loid"]?.Value;
@@ -327,7 +327,7 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
                         // A rule is looked up by Loid first and then by its display text; without
                         // a Loid the reference is cleared even if the element has text. A Loid
                         // that is not a GUID makes new Guid throw.
-                        Regel = !string.IsNullOrEmpty(loid) ? ObjectByValue<Firewallregel>("Loid", new Guid(loid)) ?? ObjectByValue<Firewallregel>("Anzeige", cn) : null;
+                        Regel = !string.IsNullOrEmpty(loid) ? ObjectByValue<Firewallregel>("Loid", new Guid(loid)) ?? ObjectByValue<Firewallregel>("Anzeige", innerText) : null;
 						break;
 					case "Konfiguration":
                         // The configuration has no text fallback, so an unknown Loid leaves the
@@ -335,10 +335,10 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
                         Konfiguration = !string.IsNullOrEmpty(loid) ? ObjectByValue<KonfigurationFirewallManager>("Loid", new Guid(loid)) : null;
 						break;
 					case "IPAdresse":
-                        IPAdresse = cn;
+                        IPAdresse = innerText;
 						break;
 					case "Bezeichnung":
-                        Bezeichnung = cn;
+                        Bezeichnung = innerText;
 						break;
 				}
 			}

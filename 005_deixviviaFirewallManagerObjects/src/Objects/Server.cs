@@ -105,8 +105,8 @@ from
     [{DatabaseTables.Server}] x
 where
     x.[{Attributes.Server.Hostname}]='{computerName}'";
-			var result = ObjectsUsingSql<Server>(sql);
-			return result?.FirstOrDefault(x => Equals(x.Ipv4Adresse, MyIp)) ?? result?.FirstOrDefault(x => string.IsNullOrEmpty(x.Ipv4Adresse));
+			var servers = ObjectsUsingSql<Server>(sql);
+			return servers?.FirstOrDefault(x => Equals(x.Ipv4Adresse, MyIp)) ?? servers?.FirstOrDefault(x => string.IsNullOrEmpty(x.Ipv4Adresse));
 		}
 
 		public void HostnameChanged(string previousValue, string newValue)

@@ -368,10 +368,10 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
 		public static new IDictionary<string, int> KeyIdMap(string inverseAttributeName = null, object inverseAttributeTarget = null)
 		{
 			// If inverseAttributeTarget is not an Object, the filter value is null.
-			var ret = (inverseAttributeTarget as de.ixvivia.Charis.Objects.Abstract.Object)?.Id;
+			var id = (inverseAttributeTarget as de.ixvivia.Charis.Objects.Abstract.Object)?.Id;
 			// Objects without an Id are skipped. Each key is the display text plus the technical
 			// Id. ToDictionary throws ArgumentException if two keys are equal.
-			return (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue(inverseAttributeName, ret)).Where(x => x.Id != null).ToDictionary(x => $"{x} {x.v_Id.ToTechnicalString()}", x => x.Id.GetValueOrDefault());
+			return (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue(inverseAttributeName, id)).Where(x => x.Id != null).ToDictionary(x => $"{x} {x.v_Id.ToTechnicalString()}", x => x.Id.GetValueOrDefault());
 		}
 		#endregion Schlüssel
 

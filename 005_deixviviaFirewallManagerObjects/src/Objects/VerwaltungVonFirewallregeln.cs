@@ -63,14 +63,14 @@ namespace de.ixvivia.FirewallManager.Objects.Objects
 
         public override string GetAnzeige()
         {
-            var s = Server.GetCurrentServer();
+            var server = Server.GetCurrentServer();
             // Only an explicit true shows the bare count; null or false falls through to the
             // per-server text, or to the message naming the machine when no current server is
             // known.
             return AuchRegelnAndererServerAnzeigen == true
                 ? Firewallregeln?.Count.ToDisplayStringDe()
-                : s != null
-                    ? string.Format("{0} (für {1})", Firewallregeln?.Count.ToDisplayStringDe(), s)
+                : server != null
+                    ? string.Format("{0} (für {1})", Firewallregeln?.Count.ToDisplayStringDe(), server)
                     : "Keine Regeln für diesen Server (" + System.Environment.MachineName + ") vorhanden";
         }
 
