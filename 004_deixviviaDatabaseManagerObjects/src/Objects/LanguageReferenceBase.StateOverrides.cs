@@ -4,7 +4,7 @@ using de.ixvivia.Charis.Objects.Abstract;
 
 namespace de.ixvivia.DatabaseManager.Objects.Objects
 {
-    #region OveridesGeneratedOverrides
+    #region StateOverrides
 
     public abstract partial class LanguageReferenceBase
     {
@@ -62,5 +62,5 @@ namespace de.ixvivia.DatabaseManager.Objects.Objects
         }
     }
 
-    #endregion OveridesGeneratedOverrides
+    #endregion StateOverrides
 }
