@@ -92,20 +92,20 @@ namespace de.ixvivia.Progress.Objects.Objects
 			StartQuietMode();
 
 			try {
-				var idVal = Id;
-				var loidVal = Loid;
-				var createdOnVal = CreatedOn;
-				var updatedOnVal = UpdatedOn;
-				var sortKeyVal = SortKey;
-				var anzeigeVal = Anzeige;
-				var personalnummerVal = Personalnummer;
-				var vornameVal = Vorname;
-				var nachnameVal = Nachname;
-				var fremdorganisationVal = Fremdorganisation;
-				var ausgetretenVal = Ausgetreten;
-				var eMailAdresseVal = EMailAdresse;
-				var foreColorVal = ForeColor;
-				var backColorVal = BackColor;
+				_ = Id;
+				_ = Loid;
+				_ = CreatedOn;
+				_ = UpdatedOn;
+				_ = SortKey;
+				_ = Anzeige;
+				_ = Personalnummer;
+				_ = Vorname;
+				_ = Nachname;
+				_ = Fremdorganisation;
+				_ = Ausgetreten;
+				_ = EMailAdresse;
+				_ = ForeColor;
+				_ = BackColor;
 
 			}
 			finally {

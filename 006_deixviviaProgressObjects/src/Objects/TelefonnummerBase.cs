@@ -153,17 +153,17 @@ public abstract class TelefonnummerBase : Object
         try
         { 
             // Each property is read only for its getter's side effect, which is assumed to be
-            // loading the value; the locals themselves are never used.
-            var dummyId = Id;
-            var dummyLoid = Loid;
-            var dummyCreatedOn = CreatedOn;
-            var dummyUpdatedOn = UpdatedOn;
-            var dummySortKey = SortKey;
-             var dummy2 = Ansprechperson;
-             var dummy3 = Nummer;
-            var dummy4 = NurImNotfallBenutzen;
-             var dummy5 = Bemerkung;
-             var dummy6 = Kategorie;
+            // loading the value; the values themselves are never used.
+            _ = Id;
+            _ = Loid;
+            _ = CreatedOn;
+            _ = UpdatedOn;
+            _ = SortKey;
+            _ = Ansprechperson;
+            _ = Nummer;
+            _ = NurImNotfallBenutzen;
+            _ = Bemerkung;
+            _ = Kategorie;
         }
         finally
         {
