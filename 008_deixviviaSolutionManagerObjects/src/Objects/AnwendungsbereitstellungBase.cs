@@ -191,24 +191,24 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
                 // Each property is read and the result thrown away. The reads alone force every
                 // value, and every referenced object, to load now while the record is still
                 // reachable, rather than later on first use.
-                bool x01 = Id.HasValue;
-                bool x02 = Loid.HasValue;
-                bool x03 = CreatedOn.HasValue;
-                bool x04 = UpdatedOn.HasValue;
-                bool x05 = SortKey.HasValue;
-                Lösung x11 = Lösung;
-                Organisation x12 = Organisation;
-                Server x13 = Server;
-                Anwendungstyp x14 = Anwendungstyp;
-                string x15 = Anzeige;
-                string x16 = Projektordner;
-                string x17 = GitDevZweig;
-                string x18 = GitZweig;
-                bool x19 = AnwendungspaketErstelltAm.HasValue;
-                bool x20 = AnwendungspaketInstalliertAm.HasValue;
-                string x21 = NameDesAnwendungspools;
-                string x22 = NameDesWindowsService;
-                string x23 = PfadDerAnwendung;
+                _ = Id.HasValue;
+                _ = Loid.HasValue;
+                _ = CreatedOn.HasValue;
+                _ = UpdatedOn.HasValue;
+                _ = SortKey.HasValue;
+                _ = Lösung;
+                _ = Organisation;
+                _ = Server;
+                _ = Anwendungstyp;
+                _ = Anzeige;
+                _ = Projektordner;
+                _ = GitDevZweig;
+                _ = GitZweig;
+                _ = AnwendungspaketErstelltAm.HasValue;
+                _ = AnwendungspaketInstalliertAm.HasValue;
+                _ = NameDesAnwendungspools;
+                _ = NameDesWindowsService;
+                _ = PfadDerAnwendung;
                 // Walks into every part so the whole composition tree is loaded. This throws if
                 // Anwendungspaketteile is null.
                 foreach (Dokument compAnwendungspaketteile in Anwendungspaketteile) compAnwendungspaketteile.DeepLoad();

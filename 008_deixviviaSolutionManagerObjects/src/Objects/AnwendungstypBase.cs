@@ -89,12 +89,12 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
 		  
 			try
 			{
-				{ var _ = this.Id; }
-				{ var _ = this.Loid; }
-				{ var _ = this.CreatedOn; }
-				{ var _ = this.UpdatedOn; }
-				{ var _ = this.SortKey; }
-				{ var _ = this.Bezeichnung; }
+				_ = this.Id;
+				_ = this.Loid;
+				_ = this.CreatedOn;
+				_ = this.UpdatedOn;
+				_ = this.SortKey;
+				_ = this.Bezeichnung;
 			}
 			finally
 			{

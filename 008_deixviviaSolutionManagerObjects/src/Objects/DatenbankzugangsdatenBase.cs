@@ -45,7 +45,7 @@ namespace de.ixvivia.SolutionManager.Objects.Objects {
          }
         /// <summary>
         /// Every getter is read once, inside quiet mode, so that reference and value holders load
-        /// their data now rather than lazily later. The dummy locals exist only to trigger those
+        /// their data now rather than lazily later. The discards exist only to trigger those
         /// reads. If you add a property, add a read here too, or it will stay unloaded. The finally
         /// block logs the duration even when a getter throws.
         /// </summary>
@@ -54,24 +54,24 @@ namespace de.ixvivia.SolutionManager.Objects.Objects {
             base.DeepLoad();
             StartQuietMode();
             try {
-                var dummy1 = Id;
-                var dummy2 = Loid;
-                var dummy3 = CreatedOn;
-                var dummy4 = UpdatedOn;
-                var dummy5 = SortKey;
-                var dummy10 = ModelldatenbankLösung;
-                var dummy11 = UserdatenbankLösung;
-                var dummy12 = Umzugsquelle;
-                var dummy13 = Umzugsziel;
-                var dummy14 = ModellInKonfigurationSolutionManager;
-                var dummy15 = UserInModellInKonfigurationSolutionManager;
-                var dummy16 = Datenbank;
-                var dummy61 = Servername;
-                var dummy71 = Instanzname;
-                var dummy81 = IntegrierteSicherheit;
-                var dummy91 = Benutzername;
-                var dummy101 = Passwort;
-                var dummy111 = Datenbankname;
+                _ = Id;
+                _ = Loid;
+                _ = CreatedOn;
+                _ = UpdatedOn;
+                _ = SortKey;
+                _ = ModelldatenbankLösung;
+                _ = UserdatenbankLösung;
+                _ = Umzugsquelle;
+                _ = Umzugsziel;
+                _ = ModellInKonfigurationSolutionManager;
+                _ = UserInModellInKonfigurationSolutionManager;
+                _ = Datenbank;
+                _ = Servername;
+                _ = Instanzname;
+                _ = IntegrierteSicherheit;
+                _ = Benutzername;
+                _ = Passwort;
+                _ = Datenbankname;
               } finally { StopQuietMode(); var method = System.Reflection.MethodBase.GetCurrentMethod(); if (method != null) de.ixvivia.Charis.Conf.Tracing.Log.LogDuration(method, StartTime, ToString()); }
          }
         #region attributes

@@ -145,21 +145,21 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
             StartQuietMode();
             try
             {
-                // Reading every property forces each value holder to fetch its data. The locals
+                // Reading every property forces each value holder to fetch its data. The values
                 // are otherwise unused; removing the reads would leave values unloaded.
-                var id = Id;
-                var loid = Loid;
-                var createdOn = CreatedOn;
-                var updatedOn = UpdatedOn;
-                var sortKey = SortKey;
-                var anzeige = Anzeige;
-                var lösung = Lösung;
-                var applicationKey = ApplicationKey;
-                var name = Name;
-                var verwendungszweck = Verwendungszweck;
-                var server = Server;
-                var ipAdresse = IpAdresse;
-                var hostname = Hostname;
+                _ = Id;
+                _ = Loid;
+                _ = CreatedOn;
+                _ = UpdatedOn;
+                _ = SortKey;
+                _ = Anzeige;
+                _ = Lösung;
+                _ = ApplicationKey;
+                _ = Name;
+                _ = Verwendungszweck;
+                _ = Server;
+                _ = IpAdresse;
+                _ = Hostname;
             }
             finally
             {

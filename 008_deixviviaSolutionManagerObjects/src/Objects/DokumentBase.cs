@@ -53,15 +53,15 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
             try
             {
                 // Each read touches a value so that lazy members, above all the file content, are
-                // loaded before the object is used detached; the locals themselves are never used.
-                var _1 = this.Id.HasValue;
-                var _2 = this.Loid.HasValue;
-                var _3 = this.CreatedOn.HasValue;
-                var _4 = this.UpdatedOn.HasValue;
-                var _5 = this.SortKey.HasValue;
-                var _6 = this.Anwendungsbereitstellung;
-                var _7 = this.Bezeichnung;
-                var _8 = Datei?.Content;
+                // loaded before the object is used detached; the values themselves are never used.
+                _ = this.Id.HasValue;
+                _ = this.Loid.HasValue;
+                _ = this.CreatedOn.HasValue;
+                _ = this.UpdatedOn.HasValue;
+                _ = this.SortKey.HasValue;
+                _ = this.Anwendungsbereitstellung;
+                _ = this.Bezeichnung;
+                _ = Datei?.Content;
             }
             finally
             {

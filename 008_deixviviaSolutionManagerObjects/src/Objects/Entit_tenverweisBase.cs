@@ -301,16 +301,16 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
             StartQuietMode();
             try
             {
-                // These locals are never used; reading each property only forces it to be loaded
+                // These values are never used; reading each property only forces it to be loaded
                 // while quiet mode is on.
-                var idForceLoad = Id == null;
-                var loidForceLoad = Loid == null;
-                var createdOnForceLoad = CreatedOn == null;
-                var updatedOnForceLoad = UpdatedOn == null;
-                var sortKeyForceLoad = SortKey == null;
-                var lösungsverweisForceLoad = Lösungsverweis;
-                var anzeigeForceLoad = Anzeige;
-                var entitätForceLoad = Entität;
+                _ = Id;
+                _ = Loid;
+                _ = CreatedOn;
+                _ = UpdatedOn;
+                _ = SortKey;
+                _ = Lösungsverweis;
+                _ = Anzeige;
+                _ = Entität;
             }
             finally
             {

@@ -82,14 +82,14 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
       StartQuietMode();
 
       try {
-        // The locals are never used; each read only forces the value to be loaded.
-        var ensureValue1 = Id;
-        var ensureValue2 = Loid;
-        var ensureValue3 = CreatedOn;
-        var ensureValue4 = UpdatedOn;
-        var ensureValue5 = SortKey;
-        var ensureValue6 = this.StandardIcon?.Content;
-        var ensureValue7 = EigeneOrganisation;
+        // The values are never used; each read only forces the value to be loaded.
+        _ = Id;
+        _ = Loid;
+        _ = CreatedOn;
+        _ = UpdatedOn;
+        _ = SortKey;
+        _ = this.StandardIcon?.Content;
+        _ = EigeneOrganisation;
         // Reading the property creates or fetches the composition before it is loaded.
         this.StandardwerteFürModelldatenbanken.DeepLoad();
         this.StandardwerteFürBenutzerdatenbanken.DeepLoad();

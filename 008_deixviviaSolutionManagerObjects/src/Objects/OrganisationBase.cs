@@ -180,20 +180,20 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
             this.StartQuietMode();
             try
             {
-                var id = this.Id;
-                var loid = this.Loid;
-                var createdOn = this.CreatedOn;
-                var updatedOn = this.UpdatedOn;
-                var sortKey = this.SortKey;
-                var anzeige = this.Anzeige;
-                var kurzform = this.Kurzform;
-                var name = this.Name;
-                var homepage = this.Homepage;
-                var domäne = this.Domäne;
-                var namensraum = this.Namensraum;
-                var anzahlLösungen = this.AnzahlLösungen;
-                var vordergrundfarbeInSolutionManager = this.VordergrundfarbeInSolutionManager;
-                var hintergrundfarbeInSolutionManager = this.HintergrundfarbeInSolutionManager;
+                _ = this.Id;
+                _ = this.Loid;
+                _ = this.CreatedOn;
+                _ = this.UpdatedOn;
+                _ = this.SortKey;
+                _ = this.Anzeige;
+                _ = this.Kurzform;
+                _ = this.Name;
+                _ = this.Homepage;
+                _ = this.Domäne;
+                _ = this.Namensraum;
+                _ = this.AnzahlLösungen;
+                _ = this.VordergrundfarbeInSolutionManager;
+                _ = this.HintergrundfarbeInSolutionManager;
                 // Solutions load lazily through the property. This forces each one and its own
                 // compositions to load too.
                 foreach (var comp in this.Lösungen)

@@ -238,7 +238,6 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
 			{
 
 				// Attribute in diesem Objekt holen
-				#pragma warning disable 168
 				_ = this.Id;
 				_ = this.Loid;
 				_ = this.CreatedOn;
@@ -253,7 +252,6 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
 				}
 
 
-				#pragma warning restore 168
 
 			}
 			finally

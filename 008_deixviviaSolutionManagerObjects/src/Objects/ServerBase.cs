@@ -275,17 +275,17 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
             try
             {
                 // deep load, so that when accessed later, it does not need to hit the DB anymore
-                var dontCare1 = Id;
-                var dontCare2 = Loid;
-                var dontCare3 = CreatedOn;
-                var dontCare4 = UpdatedOn;
-                var dontCare5 = SortKey;
-                var dontCare6 = Organisation;
-                var dontCare7 = Hostname;
-                var dontCare8 = DnsName;
-                var dontCare9 = Ipv4Adresse;
-                var dontCare10 = InterneBezeichnung;
-                var dontCare11 = Anzeige;
+                _ = Id;
+                _ = Loid;
+                _ = CreatedOn;
+                _ = UpdatedOn;
+                _ = SortKey;
+                _ = Organisation;
+                _ = Hostname;
+                _ = DnsName;
+                _ = Ipv4Adresse;
+                _ = InterneBezeichnung;
+                _ = Anzeige;
             }
             finally
             {

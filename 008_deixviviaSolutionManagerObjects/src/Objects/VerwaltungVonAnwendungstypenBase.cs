@@ -77,7 +77,7 @@ public abstract class VerwaltungVonAnwendungstypenBase:Object {
     try {
       // Touches every value while quiet mode is on so each one is loaded now rather than lazily
       // later; the results are deliberately discarded.
-      var _=base.Id; var _1=base.Loid; var _2=base.CreatedOn; var _3=base.UpdatedOn;var _4=base.SortKey;var _5=this.Owner;
+      _=base.Id; _=base.Loid; _=base.CreatedOn; _=base.UpdatedOn;_=base.SortKey;_=this.Owner;
     }
     finally {
       this.StopQuietMode();

@@ -151,13 +151,13 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
       {
         // Each value is read only to force it to load, so copies built afterwards share the same
         // state. Adding a persisted value to this class means adding a line here.
-        var a0 = Id.HasValue;
-        var a1 = Loid.HasValue;
-        var a2 = CreatedOn.HasValue;
-        var a3 = UpdatedOn.HasValue;
-        var a4 = SortKey.HasValue;
+        _ = Id.HasValue;
+        _ = Loid.HasValue;
+        _ = CreatedOn.HasValue;
+        _ = UpdatedOn.HasValue;
+        _ = SortKey.HasValue;
         // Reading Owner resolves the reference, so the referenced User is loaded as well.
-        var a5 = Owner;
+        _ = Owner;
       }
       finally
       {

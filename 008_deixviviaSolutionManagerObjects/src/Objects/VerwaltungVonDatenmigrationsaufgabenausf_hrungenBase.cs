@@ -126,7 +126,7 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
                 _ = this.SortKey.HasValue;
                 // Reading Owner resolves the user reference during the deep load, so later access
                 // does not have to load it.
-                var dummyVerwaltungVonDatenmigrationsaufgabenausführungen = this.Owner;
+                _ = this.Owner;
             }
             finally
             {
