@@ -18,7 +18,7 @@ namespace de.ixvivia.Progress.Objects.Objects
                                                     string to,
                                                     string cc)
         {
-            var doubleSendReroute = konf.AlleEMailVersendungenUmleitenNach;
+            var rerouteTo = konf.AlleEMailVersendungenUmleitenNach;
             var mailMessage = new MailMessage
                               {
                                   Subject = subject,
@@ -28,7 +28,7 @@ namespace de.ixvivia.Progress.Objects.Objects
 
             // Blank or whitespace-only reroute values count as unset, so normal recipients are
             // used.
-            if (string.IsNullOrWhiteSpace(doubleSendReroute))
+            if (string.IsNullOrWhiteSpace(rerouteTo))
             {
                 mailMessage.To.AddAddresses(to);
                 mailMessage.CC.AddAddresses(cc);
@@ -37,7 +37,7 @@ namespace de.ixvivia.Progress.Objects.Objects
             {
                 // No CC is added when rerouting, so test runs never reach the real copy
                 // recipients.
-                mailMessage.To.AddAddresses(doubleSendReroute);
+                mailMessage.To.AddAddresses(rerouteTo);
             }
             return mailMessage;
         }

@@ -256,7 +256,7 @@ namespace de.ixvivia.Progress.Objects.Objects
 		{
 			// The start time is taken before base.DeepLoad, so the logged duration includes the
 			// base load. It is logged in finally, even when loading throws.
-			var sysTime1 = DateTime.Now;
+			var start = DateTime.Now;
 			base.DeepLoad();
 			StartQuietMode();
 			try
@@ -281,7 +281,7 @@ namespace de.ixvivia.Progress.Objects.Objects
 			finally
 			{
 				StopQuietMode();
-				Charis.Conf.Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), sysTime1, ToString());
+				Charis.Conf.Tracing.Log.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
 			}
 		}
 

@@ -20,7 +20,7 @@ namespace de.ixvivia.Progress.Objects.Objects
 
         public override IList<Mitarbeiter> GetMitarbeiter()
         {
-            string ist = $@"select x.*
+            string sql = $@"select x.*
 from
     {MitarbeiterBase.TableName} x
 where
@@ -33,7 +33,7 @@ order by
     x.{Attributes.Mitarbeiter.Vorname},
     x.{Attributes.Mitarbeiter.Personalnummer}";
 
-            return de.ixvivia.Charis.Objects.Abstract.Object.ObjectsUsingSql<Mitarbeiter>(ist);
+            return de.ixvivia.Charis.Objects.Abstract.Object.ObjectsUsingSql<Mitarbeiter>(sql);
         }
 
         private string getAuchVonFremdorganisationenBedingung()

@@ -135,7 +135,7 @@ namespace de.ixvivia.Progress.Objects.Objects
 
         public override void DeepLoad()
         {
-            var watch = System.DateTime.Now;
+            var start = System.DateTime.Now;
 
             base.DeepLoad();
 
@@ -157,7 +157,7 @@ namespace de.ixvivia.Progress.Objects.Objects
             {
                 this.StopQuietMode();
 
-                de.ixvivia.Charis.Conf.Tracing.Log.LogDuration(System.Reflection.MethodInfo.GetCurrentMethod(), watch, this.ToString());
+                de.ixvivia.Charis.Conf.Tracing.Log.LogDuration(System.Reflection.MethodInfo.GetCurrentMethod(), start, this.ToString());
             }
         }
 
