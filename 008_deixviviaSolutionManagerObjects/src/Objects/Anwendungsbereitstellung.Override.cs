@@ -156,22 +156,22 @@ where
             copyAnwendungspaketteile(tempFolderPath);
             // The archive gets a fresh temporary name; an empty name aborts the install before
             // anything on the server is touched.
-            var zipFileFilePath = PathExtension.GetTempFileName(".zip");
-            if (string.IsNullOrEmpty(zipFileFilePath))
+            var zipFilePath = PathExtension.GetTempFileName(".zip");
+            if (string.IsNullOrEmpty(zipFilePath))
             {
-                Log.Error("zipFileFilePath is empty");
+                Log.Error("zipFilePath is empty");
                 return;
             }
             mergeChunksIntoFile(
                 targetFolderPath: tempFolderPath,
-                targetFilePath: zipFileFilePath);
+                targetFilePath: zipFilePath);
             deleteFolder(tempFolderPath);
 
             var tempZipFilesFolderPath = createTempFolder();
             unpackZipFile(
-                zipFileFilePath: zipFileFilePath,
+                zipFilePath: zipFilePath,
                 targetFolderPath: tempZipFilesFolderPath);
-            deleteFile(zipFileFilePath);
+            deleteFile(zipFilePath);
 
             // The application must be stopped before its folder is deleted, because a running pool
             // or service keeps files locked and "rd" would fail on them.
@@ -189,11 +189,11 @@ where
             Log.Information($"Anwendung \"{Anzeige}\" der Lösung \"{Lösung}\" installiert");
         }
 
-        private void unpackZipFile(string zipFileFilePath, string targetFolderPath)
+        private void unpackZipFile(string zipFilePath, string targetFolderPath)
         {
             Log.Debug($"{MethodBase.GetCurrentMethod()?.Fullname()} for {ToFullString()} started...");
             backgroundWorker?.ReportProgress((step++).PercentageFrom(maxSteps), MethodBase.GetCurrentMethod()?.Name.Humanize());
-            System.IO.Compression.ZipFile.ExtractToDirectory(zipFileFilePath, targetFolderPath);
+            System.IO.Compression.ZipFile.ExtractToDirectory(zipFilePath, targetFolderPath);
         }
 
         private void anwendungsdateienErsetzen(string sourceFolderPath)
@@ -484,11 +484,11 @@ where
             backgroundWorker?.ReportProgress((step++).PercentageFrom(maxSteps), action);
             try
             {
-                var pathToExecutingProgram = Path.GetDirectoryName(filePath);
+                var parentFolderPath = Path.GetDirectoryName(filePath);
                 var fileName = Path.GetFileName(filePath);
                 Shell.ExecuteCommand(
                     worker: backgroundWorker,
-                    pathToWorkDir: pathToExecutingProgram,
+                    pathToWorkDir: parentFolderPath,
                     command: "del " + fileName);
             }
             catch (Exception ex)
@@ -504,12 +504,12 @@ where
             backgroundWorker?.ReportProgress((step++).PercentageFrom(maxSteps), action);
             try
             {
-                var pathToExecutingProgram = Path.GetDirectoryName(folderPath);
-                var fileName = Path.GetFileName(folderPath);
+                var parentFolderPath = Path.GetDirectoryName(folderPath);
+                var folderName = Path.GetFileName(folderPath);
                 Shell.ExecuteCommand(
                     worker: backgroundWorker,
-                    pathToWorkDir: pathToExecutingProgram,
-                    command: "rd /s /q " + fileName);
+                    pathToWorkDir: parentFolderPath,
+                    command: "rd /s /q " + folderName);
             }
             catch (Exception ex)
             {

@@ -183,7 +183,7 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
         {
             // The start time is taken before base.DeepLoad so the logged duration covers the whole
             // load.
-            DateTime ___start = DateTime.Now;
+            DateTime start = DateTime.Now;
             base.DeepLoad();
             StartQuietMode();
             try
@@ -216,7 +216,7 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
             finally
             {
                 StopQuietMode();
-                Log.LogDuration(MethodInfo.GetCurrentMethod(), ___start, ToString());
+                Log.LogDuration(MethodInfo.GetCurrentMethod(), start, ToString());
             }
         }
 

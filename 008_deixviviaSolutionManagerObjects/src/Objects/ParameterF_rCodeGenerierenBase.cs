@@ -50,10 +50,10 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
         public int GetCompositionObjectsCount()
         {
             // Composition attribute count
-            var composition = 1;
+            var result = 1;
 
 
-            return composition;
+            return result;
         }
 
         // copy values

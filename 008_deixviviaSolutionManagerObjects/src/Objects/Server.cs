@@ -82,7 +82,7 @@ order by
         var hostname = Environment.MachineName.ToSqlString();
 
         // Only the host name is filtered in SQL; the choice by address is made in memory below.
-        var dbList = ObjectsUsingSql<Server>(
+        var servers = ObjectsUsingSql<Server>(
         $@"select
     {GetColumnNamesAsString("x")}
 from
@@ -90,8 +90,8 @@ from
 where
     x.[{Attributes.Server.Hostname}]='{hostname}'");
 
-        return dbList?.FirstOrDefault(x => Equals(x.Ipv4Adresse, MyIp)) ??
-               dbList?.FirstOrDefault(x => string.IsNullOrEmpty(x.Ipv4Adresse));
+        return servers?.FirstOrDefault(x => Equals(x.Ipv4Adresse, MyIp)) ??
+               servers?.FirstOrDefault(x => string.IsNullOrEmpty(x.Ipv4Adresse));
     }
 
     #region "virtuelle Attribute"

@@ -221,11 +221,11 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
         {
             // Always returns 1, since CompositionPropertyNames is empty and the count never
             // depends on the instance.
-            var erg_val = 0;
+            var result = 0;
 
-            erg_val += 1;
+            result += 1;
 
-            return erg_val;
+            return result;
         }
 
         /// <summary>

@@ -165,7 +165,7 @@ public abstract class VerwaltungVonAnwendungstypenBase:Object {
       foreach (XmlNode child in node.ChildNodes) {
         var txt=child.InnerText;
         // Read for every child even though only the Owner case uses it.
-        var ldid=child.Attributes?["Loid"]?.Value;
+        var loid=child.Attributes?["Loid"]?.Value;
         switch (child.Name) {
           // A non-empty Loid element replaces the record's Loid and writes it to the database at
           // once, before the remaining child elements are read. An empty element leaves the Loid
@@ -173,7 +173,7 @@ public abstract class VerwaltungVonAnwendungstypenBase:Object {
           case "Loid":if (!String.IsNullOrEmpty(txt)) { base.Loid=Guid.Parse(txt); base.UpdateObjectInDatabase(); } break;
           // Owner is resolved from the element's Loid attribute, not its text. A missing or empty
           // attribute sets Owner to null, and a malformed one makes Guid.Parse throw.
-          case "Owner":Owner=String.IsNullOrEmpty(ldid)?null:Object.ObjectByValue<User>("Loid",Guid.Parse(ldid),null); break;
+          case "Owner":Owner=String.IsNullOrEmpty(loid)?null:Object.ObjectByValue<User>("Loid",Guid.Parse(loid),null); break;
         }
       }
     }

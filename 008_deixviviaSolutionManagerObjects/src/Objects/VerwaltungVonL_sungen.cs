@@ -29,7 +29,7 @@ public class VerwaltungVonLösungen : VerwaltungVonLösungenBase, IVerwaltungVon
 
         if (!Guid.TryParse(userLoidString, out Guid userLoid)) return null;
 
-        var value =
+        var sql =
             $@"select top 1
    {VerwaltungVonLösungenBase.GetColumnNamesAsString("x")}
 from
@@ -42,19 +42,19 @@ order by
 
         // An existing object is reused, so at most this call creates a new one only when none is
         // found.
-        var sVonLösungen = ObjectUsingSql<VerwaltungVonLösungen>(value);
-        if (sVonLösungen != null) return sVonLösungen;
+        var verwaltungVonLösungen = ObjectUsingSql<VerwaltungVonLösungen>(sql);
+        if (verwaltungVonLösungen != null) return verwaltungVonLösungen;
 
         var user = User.ObjectByLoid(userLoid);
         // An unknown login returns null and nothing is written.
         if (user == null) return null;
 
-        sVonLösungen = NewObject<VerwaltungVonLösungen>();
-        sVonLösungen.Owner = user;
+        verwaltungVonLösungen = NewObject<VerwaltungVonLösungen>();
+        verwaltungVonLösungen.Owner = user;
         // Written at once so the next call finds it through the query above.
-        sVonLösungen.WriteToDatabase(true);
+        verwaltungVonLösungen.WriteToDatabase(true);
 
-        return sVonLösungen;
+        return verwaltungVonLösungen;
     }
 
     /// <inheritdoc />
