@@ -120,14 +120,12 @@ where
 
         public override IList<Organisation> GetErlaubteOrganisationen()
         {
-            var allObjects = Organisation.AllObjects();
-            return allObjects;
+            return Organisation.AllObjects();
         }
 
         public override IList<Server> GetErlaubteServer()
         {
-            var server = Server.AllObjects(Organisation);
-            return server;
+            return Server.AllObjects(Organisation);
         }
 
         private void updateOrganisationFromServer()

@@ -32,9 +32,8 @@ public class VerwaltungVonKunden : VerwaltungVonKundenBase, IVerwaltungVonKunden
     {
         // "1=1" lets the optional condition begin with "and"; a null condition interpolates as
         // empty text.
-        var results = Object.ObjectsUsingSql<Kunde>(
+        return Object.ObjectsUsingSql<Kunde>(
             $@"select x.* from {KundeBase.TableName} x where 1=1 {GetSuchbegriffBedingung()} order by x.Name");
-        return results;
     }
 
     private string GetSuchbegriffBedingung()

@@ -142,7 +142,7 @@ order by
     {
         // The left join keeps solutions without an organisation; rows are sorted by organisation
         // name, then solution name.
-        var results = ObjectsUsingSql<Lösung>(
+        return ObjectsUsingSql<Lösung>(
         $@"select
     {LösungBase.GetColumnNamesAsString("x")}
 from
@@ -157,8 +157,6 @@ where
 order by
     o.[{Attributes.Organisation.Name}],
     x.[{Attributes.Lösung.Name}]");
-
-        return results;
     }
 
     private string getAuchInaktiveAnzeigenBedingung()
