@@ -521,41 +521,41 @@ namespace de.ixvivia.Progress.Objects.Objects
                         // The text is parsed with the invariant culture, so the result does not
                         // depend on the machine's locale. Empty text clears the field, and
                         // unparseable text throws.
-                        BeginnDatum = (DateTime?) (!string.IsNullOrEmpty(value)
+                        BeginnDatum = (!string.IsNullOrEmpty(value)
                             ? DateTime.Parse(value, System.Globalization.CultureInfo.InvariantCulture)
                             : (DateTime?) null);
                         break;
                     case "BeginnUhrzeit":
                         // A TimeSpan in invariant format such as "08:30:00" is expected. Empty
                         // text clears the field.
-                        BeginnUhrzeit = (TimeSpan?) (!string.IsNullOrEmpty(value)
+                        BeginnUhrzeit = (!string.IsNullOrEmpty(value)
                             ? TimeSpan.Parse(value, System.Globalization.CultureInfo.InvariantCulture)
                             : (TimeSpan?) null);
                         break;
                     case "Beginn":
-                        Beginn = (DateTime?) (!string.IsNullOrEmpty(value)
+                        Beginn = (!string.IsNullOrEmpty(value)
                             ? DateTime.Parse(value, System.Globalization.CultureInfo.InvariantCulture)
                             : (DateTime?) null);
                         break;
                     case "EndeDatum":
-                        EndeDatum = (DateTime?) (!string.IsNullOrEmpty(value)
+                        EndeDatum = (!string.IsNullOrEmpty(value)
                             ? DateTime.Parse(value, System.Globalization.CultureInfo.InvariantCulture)
                             : (DateTime?) null);
                         break;
                     case "EndeUhrzeit":
-                        EndeUhrzeit = (TimeSpan?) (!string.IsNullOrEmpty(value)
+                        EndeUhrzeit = (!string.IsNullOrEmpty(value)
                             ? TimeSpan.Parse(value, System.Globalization.CultureInfo.InvariantCulture)
                             : (TimeSpan?) null);
                         break;
                     case "Ende":
-                        Ende = (DateTime?) (!string.IsNullOrEmpty(value)
+                        Ende = (!string.IsNullOrEmpty(value)
                             ? DateTime.Parse(value, System.Globalization.CultureInfo.InvariantCulture)
                             : (DateTime?) null);
                         break;
                     case "DauerInStunden":
                         // The invariant culture requires a dot as decimal separator, as in "1.5"
                         // for one and a half hours. Empty text clears the field.
-                        DauerInStunden = (decimal?) (!string.IsNullOrEmpty(value)
+                        DauerInStunden = (!string.IsNullOrEmpty(value)
                             ? decimal.Parse(value, System.Globalization.CultureInfo.InvariantCulture)
                             : (decimal?) null);
                         break;
