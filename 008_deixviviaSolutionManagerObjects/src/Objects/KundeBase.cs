@@ -401,7 +401,7 @@ public abstract class KundeBase : de.ixvivia.Charis.Objects.Abstract.Object
         // Objects without an Id are dropped, so the map holds persisted objects only. Each key is
         // the object's ToString text followed by its technical Id, which keeps keys distinct when
         // two customers share a Name; ToDictionary still throws on a duplicate key.
-        return (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue(inverseAttributeName, v)).Where(static x => x.Id != null).ToDictionary(static x => (string)$"{x} {x.v_Id.ToTechnicalString()}", static x => (int)x.Id);
+        return (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue(inverseAttributeName, v)).Where(static x => x.Id != null).ToDictionary(static x => $"{x} {x.v_Id.ToTechnicalString()}", static x => (int)x.Id);
     }
     /*--AllObjects--*/
     static new public IList<Kunde> AllObjects(DatabaseSettings settings = null) {

@@ -480,15 +480,15 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
 							}
 							break;
 
-						case "Owner": this.Owner = (string.IsNullOrEmpty(loidOfValue)) ? null : (User)ObjectByValue<User>("Loid", (Guid?)new Guid(loidOfValue)); break;
+						case "Owner": this.Owner = (string.IsNullOrEmpty(loidOfValue)) ? null : ObjectByValue<User>("Loid", (Guid?)new Guid(loidOfValue)); break;
 
 						case "Suchbegriff": this.Suchbegriff = (String.IsNullOrEmpty(value)) ? null : value; break;
 
 						// ?? binds tighter than ?:, so the lookup by Anzeige only runs when a Loid
 						// is given but finds no object. With an empty Loid the result is null
 						// whatever the text says.
-						case "Organisation": this.Organisation = (string.IsNullOrEmpty(loidOfValue)) ? null : (Organisation)ObjectByValue<Organisation>("Loid", (Guid?)new Guid(loidOfValue)) 
-                              ?? (Organisation)ObjectByValue<Organisation>("Anzeige", value); break;
+						case "Organisation": this.Organisation = (string.IsNullOrEmpty(loidOfValue)) ? null : ObjectByValue<Organisation>("Loid", (Guid?)new Guid(loidOfValue)) 
+                              ?? ObjectByValue<Organisation>("Anzeige", value); break;
 
 						// bool.Parse accepts only "True" or "False" in any case, ignoring
 						// surrounding whitespace; any other text throws FormatException.
@@ -496,8 +496,8 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
 
 						// The fallback lookup by VollständigerName follows the same rule as
 						// Organisation: it only runs when a Loid is given but finds no object.
-						case "SelektierteLösung": this.SelektierteLösung = (string.IsNullOrEmpty(loidOfValue)) ? null : (Lösung)ObjectByValue<Lösung>("Loid", (Guid?)new Guid(loidOfValue)) 
-                              ?? (Lösung)ObjectByValue<Lösung>("VollständigerName", value); break;
+						case "SelektierteLösung": this.SelektierteLösung = (string.IsNullOrEmpty(loidOfValue)) ? null : ObjectByValue<Lösung>("Loid", (Guid?)new Guid(loidOfValue)) 
+                              ?? ObjectByValue<Lösung>("VollständigerName", value); break;
 					}
 				}
 			}
