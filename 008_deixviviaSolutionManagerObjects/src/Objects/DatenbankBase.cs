@@ -508,8 +508,8 @@ namespace de.ixvivia.SolutionManager.Objects.Objects
 		{
 			// Without an attribute name all entries are mapped; with a target that is not an
 			// Object, the filter value is null.
-			var targId = (inverseAttributeTarget as Object)?.Id;
-			var query = string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue<Datenbank>(inverseAttributeName, targId);
+			var targetId = (inverseAttributeTarget as Object)?.Id;
+			var query = string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue<Datenbank>(inverseAttributeName, targetId);
 			// Keys combine the entry's text with its technical Id, so two entries with the same
 			// text still get distinct keys; entries without an Id are skipped.
 			return query.Where(x => x.Id != null).ToDictionary(x => x + " " + x.v_Id.ToTechnicalString(), x => x.Id.GetValueOrDefault());

@@ -394,14 +394,14 @@ public abstract class KundeBase : de.ixvivia.Charis.Objects.Abstract.Object
 
     /*--KeyIdMap--*/
     public static IDictionary<string, int> KeyIdMap(string inverseAttributeName = null, object inverseAttributeTarget = null) {
-        // When the target is not an Object or has no Id, v is null and the lookup searches for
-        // objects whose inverse attribute is null.
-        int? v = (inverseAttributeTarget as Object)?.Id;
+        // When the target is not an Object or has no Id, targetId is null and the lookup searches
+        // for objects whose inverse attribute is null.
+        int? targetId = (inverseAttributeTarget as Object)?.Id;
     #pragma warning restore CS0618
         // Objects without an Id are dropped, so the map holds persisted objects only. Each key is
         // the object's ToString text followed by its technical Id, which keeps keys distinct when
         // two customers share a Name; ToDictionary still throws on a duplicate key.
-        return (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue(inverseAttributeName, v)).Where(static x => x.Id != null).ToDictionary(static x => $"{x} {x.v_Id.ToTechnicalString()}", static x => (int)x.Id);
+        return (string.IsNullOrEmpty(inverseAttributeName) ? AllObjects() : ObjectsByValue(inverseAttributeName, targetId)).Where(static x => x.Id != null).ToDictionary(static x => $"{x} {x.v_Id.ToTechnicalString()}", static x => (int)x.Id);
     }
     /*--AllObjects--*/
     static new public IList<Kunde> AllObjects(DatabaseSettings settings = null) {
