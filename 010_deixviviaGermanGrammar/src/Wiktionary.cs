@@ -107,7 +107,7 @@ namespace de.ixvivia.GermanGrammar {
                     return this.content;
                 }
 
-                this.content = Wiktionary.getContent(this.guesSingular());
+                this.content = Wiktionary.getContent(this.guessSingular());
 
                 if (!string.IsNullOrEmpty(this.content)) {
                     this.Status = "Erst kein Ergebnis, auch kein Ergebnis ohne Großschreibung dann Ergebnis mit geratener Singularform";
@@ -123,7 +123,7 @@ namespace de.ixvivia.GermanGrammar {
         /// Strips one plural-looking ending. The two-letter endings are checked first, so "Frauen"
         /// gives "Frau" rather than "Fraue". Null means no ending matched.
         /// </summary>
-        private string guesSingular() {
+        private string guessSingular() {
             if (string.IsNullOrWhiteSpace(this.Word))
                 return null;
 
@@ -152,12 +152,12 @@ namespace de.ixvivia.GermanGrammar {
             // The capture cannot cross a line break because Singleline is not set. Only the first
             // match counts.
             var pattern = leftDelimiter + "(.*)" + rightDelimiter;
-            var matches = Regex.Match(this.Content, pattern, RegexOptions.Multiline);
+            var match = Regex.Match(this.Content, pattern, RegexOptions.Multiline);
 
-            if (!matches.Success)
+            if (!match.Success)
                 return null;
 
-            return matches.Groups[1].Value;
+            return match.Groups[1].Value;
         }
 
         private static string getContent(string word) {
@@ -167,8 +167,8 @@ namespace de.ixvivia.GermanGrammar {
             using var httpClient = new HttpClient();
             httpClient.DefaultRequestHeaders.UserAgent.ParseAdd("de.ixvivia.GermanGrammar/1.0 (https://grammar-tools.example)");
 
-            var enocedWord = HttpUtility.UrlEncode(word);
-            var url = $"https://de.wiktionary.org/w/api.php?action=query&prop=revisions&rvprop=content&format=json&titles={enocedWord}";
+            var encodedWord = HttpUtility.UrlEncode(word);
+            var url = $"https://de.wiktionary.org/w/api.php?action=query&prop=revisions&rvprop=content&format=json&titles={encodedWord}";
 
             var json = httpClient.GetStringAsync(url).Result;
             var result = JsonSerializer.Deserialize<WiktionaryPage>(json);
