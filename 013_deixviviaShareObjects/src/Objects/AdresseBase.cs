@@ -382,27 +382,27 @@ public abstract class AdresseBase: Object
                         UpdateObjectInDatabase();
                         break;
                     case "Ansprechperson":
-                        var elAnsprechperson0 = !string.IsNullOrEmpty(loid) ? ObjectByValue<Ansprechperson>(columnName: "Loid", value: Guid.Parse(loid)) : null;
+                        var ansprechpersonByLoid = !string.IsNullOrEmpty(loid) ? ObjectByValue<Ansprechperson>(columnName: "Loid", value: Guid.Parse(loid)) : null;
                         // The fallback lookup by the Anzeige column with the element text is tried
                         // only when a Loid attribute is present. Without the attribute, the
                         // reference is set to null. A malformed Loid attribute makes Guid.Parse
                         // throw.
-                        Ansprechperson = elAnsprechperson0 ?? (!string.IsNullOrEmpty(loid) ? ObjectByValue<Ansprechperson>(columnName: "Anzeige", value: innerText) : null);
+                        Ansprechperson = ansprechpersonByLoid ?? (!string.IsNullOrEmpty(loid) ? ObjectByValue<Ansprechperson>(columnName: "Anzeige", value: innerText) : null);
                         break;
                     case "Anschrift":
                         // The Anschrift is found through its Adresse column holding this record's
                         // Id, or created. After reading its element, it is linked back and
                         // written.
-                        var el0 = ObjectByValue<Anschrift>(columnName: "Adresse", value: Id) ?? NewComposition<Anschrift>("Adresse");
-                        el0.UpdateFromXml(child);
-                        el0.Adresse = this as Adresse;
-                        el0.UpdateObjectInDatabase();
+                        var anschriftOfAdresse = ObjectByValue<Anschrift>(columnName: "Adresse", value: Id) ?? NewComposition<Anschrift>("Adresse");
+                        anschriftOfAdresse.UpdateFromXml(child);
+                        anschriftOfAdresse.Adresse = this as Adresse;
+                        anschriftOfAdresse.UpdateObjectInDatabase();
                         break;
                     case "Kategorie":
-                        var elKategorie1 = !string.IsNullOrEmpty(loid) ? ObjectByValue<Verwendungskategorie>(columnName: "Loid", value: Guid.Parse(loid)) : null;
+                        var kategorieByLoid = !string.IsNullOrEmpty(loid) ? ObjectByValue<Verwendungskategorie>(columnName: "Loid", value: Guid.Parse(loid)) : null;
                         // Same rule as for Ansprechperson, with the fallback matching the
                         // Bezeichnung column.
-                        Kategorie = elKategorie1 ?? (!string.IsNullOrEmpty(loid) ? ObjectByValue<Verwendungskategorie>(columnName: "Bezeichnung", value: innerText) : null);
+                        Kategorie = kategorieByLoid ?? (!string.IsNullOrEmpty(loid) ? ObjectByValue<Verwendungskategorie>(columnName: "Bezeichnung", value: innerText) : null);
                         break;
                     case "Bemerkung":
                         Bemerkung = innerText;

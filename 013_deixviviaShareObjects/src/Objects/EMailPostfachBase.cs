@@ -216,7 +216,7 @@ public abstract partial class EMailPostfachBase : Object
     {
         // The start time is taken before base.DeepLoad, so the logged duration includes loading
         // the base attributes.
-        var ot = DateTime.Now;
+        var start = DateTime.Now;
 
         base.DeepLoad();
         StartQuietMode();
@@ -259,7 +259,7 @@ public abstract partial class EMailPostfachBase : Object
             // Logged in the finally block, so a failed load is still timed. If the method cannot
             // be resolved, nothing is logged.
             var method = MethodBase.GetCurrentMethod();
-            if (method != null) Tracing.Log.LogDuration(method, ot, ToString());
+            if (method != null) Tracing.Log.LogDuration(method, start, ToString());
         }
     }
 

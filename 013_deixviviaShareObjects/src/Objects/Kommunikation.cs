@@ -142,24 +142,24 @@ namespace de.ixvivia.Share.Objects.Objects
         /// <exception cref="Exception"></exception>
         public override string TicketÖffnen(IObjectAdministration admin)
         {
-            string tp = KonfigurationShare.Singleton.TicketverweisPräfix;
-            string ts = KonfigurationShare.Singleton.TicketverweisSuffix;
-            if (string.IsNullOrEmpty(tp))
+            string präfix = KonfigurationShare.Singleton.TicketverweisPräfix;
+            string suffix = KonfigurationShare.Singleton.TicketverweisSuffix;
+            if (string.IsNullOrEmpty(präfix))
             {
                 throw new Exception($"{nameof(KonfigurationShare.TicketverweisPräfix)} ist nicht konfiguriert.");
             }
-            if (string.IsNullOrEmpty(ts))
+            if (string.IsNullOrEmpty(suffix))
             {
                 throw new Exception($"{nameof(KonfigurationShare.TicketverweisSuffix)} ist nicht konfiguriert.");
             }
-            string inhalt = (findKommunikationByTicketnummerAndInhalt(tp) ?? findKommunikationByBetreffOhnePräfixAndInhalt(tp))?.Inhalt;
+            string inhalt = (findKommunikationByTicketnummerAndInhalt(präfix) ?? findKommunikationByBetreffOhnePräfixAndInhalt(präfix))?.Inhalt;
             if (string.IsNullOrEmpty(inhalt))
             {
                 return "Keinen passenden Kommunikationsinhalt gefunden.";
             }
-            int p = inhalt.IndexOf(tp, StringComparison.OrdinalIgnoreCase);
-            int s = inhalt.IndexOf(ts, p, StringComparison.OrdinalIgnoreCase);
-            Process.Start(inhalt.Substring(p, s - p));
+            int start = inhalt.IndexOf(präfix, StringComparison.OrdinalIgnoreCase);
+            int ende = inhalt.IndexOf(suffix, start, StringComparison.OrdinalIgnoreCase);
+            Process.Start(inhalt.Substring(start, ende - start));
             return null;
         }
 
@@ -598,32 +598,32 @@ namespace de.ixvivia.Share.Objects.Objects
                 return null;
             }
 
-            string tp = KonfigurationShare.Singleton.TicketnummerPräfix;
-            string ts = KonfigurationShare.Singleton.TicketnummerSuffix;
-            if (string.IsNullOrEmpty(tp))
+            string präfix = KonfigurationShare.Singleton.TicketnummerPräfix;
+            string suffix = KonfigurationShare.Singleton.TicketnummerSuffix;
+            if (string.IsNullOrEmpty(präfix))
             {
                 throw new Exception($"{nameof(KonfigurationShare.TicketnummerPräfix)} ist nicht konfiguriert.");
             }
-            if (string.IsNullOrEmpty(ts))
+            if (string.IsNullOrEmpty(suffix))
             {
                 throw new Exception($"{nameof(KonfigurationShare.TicketnummerSuffix)} ist nicht konfiguriert.");
             }
 
             // [Ticket -1007.3305 : aaaa bbbb cccc]
-            int p = betreff.IndexOf(tp, StringComparison.OrdinalIgnoreCase);
-            if (p < 0)
+            int start = betreff.IndexOf(präfix, StringComparison.OrdinalIgnoreCase);
+            if (start < 0)
             {
                 return null;
             }
             // [Ticket -1007.3305 : aaaa bbbb cccc]
-            int s = betreff.IndexOf(ts, p, StringComparison.OrdinalIgnoreCase);
-            if (s < 0)
+            int ende = betreff.IndexOf(suffix, start, StringComparison.OrdinalIgnoreCase);
+            if (ende < 0)
             {
                 return null;
             }
             // [Ticket -1007.3305 : aaaa bbbb cccc]
-            string inh = betreff.Substring(p, s - p).Replace(tp, "");
-            return "#" + inh;
+            string ticketnummer = betreff.Substring(start, ende - start).Replace(präfix, "");
+            return "#" + ticketnummer;
         }
 
         private string getRichtung() =>

@@ -399,20 +399,20 @@ public abstract class KommunikationBase : Charis.Objects.Abstract.Object
       Ersteller.DeepLoad ();
 
       if (Kommunikationspartner != null) {
-        foreach (var va in Kommunikationspartner) {
-          va.DeepLoad ();
+        foreach (var partner in Kommunikationspartner) {
+          partner.DeepLoad ();
         }
       }
 
       if (Beobachter != null) {
-        foreach (var va in Beobachter) {
-          va.DeepLoad ();
+        foreach (var observer in Beobachter) {
+          observer.DeepLoad ();
         }
       }
 
       if (Anhänge != null) {
-        foreach (var va in Anhänge) {
-          va.DeepLoad ();
+        foreach (var attachment in Anhänge) {
+          attachment.DeepLoad ();
         }
       }
 
@@ -801,20 +801,20 @@ public abstract class KommunikationBase : Charis.Objects.Abstract.Object
     base.DeleteCompositions ();
     Ersteller?.DeleteInDatabase ();
     if (Kommunikationspartner != null) {
-      foreach (var va in Kommunikationspartner) {
-        va.DeleteInDatabase ();
+      foreach (var partner in Kommunikationspartner) {
+        partner.DeleteInDatabase ();
       }
     }
 
     if (Beobachter != null) {
-      foreach (var va in Beobachter) {
-        va.DeleteInDatabase ();
+      foreach (var observer in Beobachter) {
+        observer.DeleteInDatabase ();
       }
     }
 
     if (Anhänge != null) {
-      foreach (var va in Anhänge) {
-        va.DeleteInDatabase ();
+      foreach (var attachment in Anhänge) {
+        attachment.DeleteInDatabase ();
       }
     }
   }

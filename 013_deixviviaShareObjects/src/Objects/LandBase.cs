@@ -90,7 +90,7 @@ public abstract class LandBase
 
 
     public override void DeepLoad() {
-        var t0 = DateTime.Now;
+        var start = DateTime.Now;
         base.DeepLoad();
         StartQuietMode();
         try {
@@ -112,7 +112,7 @@ public abstract class LandBase
         finally {
             StopQuietMode();
             // Logged in finally, so the duration is written even when loading fails.
-            Log.LogDuration(MethodBase.GetCurrentMethod(), t0, ToString());
+            Log.LogDuration(MethodBase.GetCurrentMethod(), start, ToString());
             }
         }
 

@@ -249,20 +249,20 @@ namespace de.ixvivia.Share.Objects.Objects
 			StartQuietMode();
 			try
 			{
-				foreach(XmlNode n in node.ChildNodes)
+				foreach(XmlNode child in node.ChildNodes)
 				{
-					var v = n.InnerText;
-					var l = n.Attributes?["Loid"]?.Value;
+					var innerText = child.InnerText;
+					var loid = child.Attributes?["Loid"]?.Value;
 					// Unknown element names are ignored, including the
 					// Datenmigrationsaufgabenausführungen list that WriteXml writes.
-					switch (n.Name)
+					switch (child.Name)
 					{
-						case "Loid": if (!string.IsNullOrEmpty(v)) Loid = new Guid(v); break;
+						case "Loid": if (!string.IsNullOrEmpty(innerText)) Loid = new Guid(innerText); break;
 						// References are read from the child element's Loid attribute, not its
 						// inner text. A missing or empty attribute gives null, and a malformed one
 						// makes Guid.Parse throw.
-						case "Owner": Owner = string.IsNullOrEmpty(l) ? null : Charis.Objects.Abstract.Object.ObjectByValue<User>("Loid", Guid.Parse(l)); break;
-						case "SelektiertesDatenmigrationsaufgabenausführung": SelektiertesDatenmigrationsaufgabenausführung = string.IsNullOrEmpty(l) ? null : Charis.Objects.Abstract.Object.ObjectByValue<DataMigrationTaskExecution>("Loid", Guid.Parse(l)); break;
+						case "Owner": Owner = string.IsNullOrEmpty(loid) ? null : Charis.Objects.Abstract.Object.ObjectByValue<User>("Loid", Guid.Parse(loid)); break;
+						case "SelektiertesDatenmigrationsaufgabenausführung": SelektiertesDatenmigrationsaufgabenausführung = string.IsNullOrEmpty(loid) ? null : Charis.Objects.Abstract.Object.ObjectByValue<DataMigrationTaskExecution>("Loid", Guid.Parse(loid)); break;
 					}
 				}
 				// Runs only after every child element has been assigned, still inside quiet mode.
@@ -398,15 +398,15 @@ namespace de.ixvivia.Share.Objects.Objects
 			try
 			{
 				using var doc = JsonDocument.Parse(json);
-				var jr = doc.RootElement;
+				var root = doc.RootElement;
 				var from = new DataObjects.VerwaltungVonDatenmigrationsaufgabenausführungen
 				{
-					Loid = jr.GetGuidValue("Loid"),
-					CreatedOn = jr.GetInstantValue("CreatedOn"),
-					UpdatedOn = jr.GetInstantValue("UpdatedOn"),
-					SortKey = jr.GetIntegerValue("SortKey"),
-					Owner = jr.GetGuidValue("OwnerLoid"),
-					SelektiertesDatenmigrationsaufgabenausführung = jr.GetGuidValue("SelektiertesDatenmigrationsaufgabenausfuehrungLoid"),
+					Loid = root.GetGuidValue("Loid"),
+					CreatedOn = root.GetInstantValue("CreatedOn"),
+					UpdatedOn = root.GetInstantValue("UpdatedOn"),
+					SortKey = root.GetIntegerValue("SortKey"),
+					Owner = root.GetGuidValue("OwnerLoid"),
+					SelektiertesDatenmigrationsaufgabenausführung = root.GetGuidValue("SelektiertesDatenmigrationsaufgabenausfuehrungLoid"),
 				};
 				return from;
 			}

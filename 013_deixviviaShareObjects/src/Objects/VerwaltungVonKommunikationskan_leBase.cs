@@ -410,8 +410,8 @@ namespace de.ixvivia.Share.Objects.Objects
                 // to null. A Loid with no matching object throws InvalidObjectChangeException. Any
                 // assignment already made in this method stays in place, and the finally block
                 // still ends batch mode.
-                Owner = ObjectByLoid<User>(from.Owner) is var x54 && (from.Owner == null || x54 != null) ? x54 : throw new InvalidObjectChangeException("from.Owner");
-                SelektierterKommunikationskanal = ObjectByLoid<Kommunikationskanal>(from.SelektierterKommunikationskanal) is var x55 && (from.SelektierterKommunikationskanal == null || x55 != null) ? x55 : throw new InvalidObjectChangeException("from.SelektierterKommunikationskanal");
+                Owner = ObjectByLoid<User>(from.Owner) is var owner && (from.Owner == null || owner != null) ? owner : throw new InvalidObjectChangeException("from.Owner");
+                SelektierterKommunikationskanal = ObjectByLoid<Kommunikationskanal>(from.SelektierterKommunikationskanal) is var kanal && (from.SelektierterKommunikationskanal == null || kanal != null) ? kanal : throw new InvalidObjectChangeException("from.SelektierterKommunikationskanal");
             }
             finally
             {
