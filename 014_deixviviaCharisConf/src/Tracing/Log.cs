@@ -178,12 +178,12 @@ public static class Log
 	{
 		// A null methodBase gives ".()" rather than throwing.
 		var method = $"{methodBase?.DeclaringType?.FullName}.{methodBase?.Name}()";
-		var c = string.IsNullOrEmpty(context) ? null : $" ({getOneLineString(context)})";
-		var lv = getLevelString(level);
+		var contextText = string.IsNullOrEmpty(context) ? null : $" ({getOneLineString(context)})";
+		var levelText = getLevelString(level);
 		// The duration is rounded to whole milliseconds, and the group separator follows the
 		// current culture. For example, 1234.6 ms becomes "gui performance warning: 1,235 ms for
 		// Ns.Type.Run()" under en-US.
-		return $"{lv}: {totalMilliseconds:#,##0} ms for {method}{c}";
+		return $"{levelText}: {totalMilliseconds:#,##0} ms for {method}{contextText}";
 	}
 
 	private static string? getOneLineString(string? s)

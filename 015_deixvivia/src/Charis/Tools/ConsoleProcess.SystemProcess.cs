@@ -184,8 +184,8 @@ public class ConsoleProcess
       StringBuilder builder = new StringBuilder();
       // If n exceeds the count, reading starts at 0. For example, 10 lines and n = 3 read indices
       // 7 to 9. Blank lines are skipped, so fewer than n lines may come back.
-      var k = Math.Max(0, this.ProcessData.Count - n);
-      for (int i = k; i < this.ProcessData.Count; i++)
+      var firstIndex = Math.Max(0, this.ProcessData.Count - n);
+      for (int i = firstIndex; i < this.ProcessData.Count; i++)
       {
          var data = this.ProcessData[i];
          if (string.IsNullOrWhiteSpace(data)) { continue; }
