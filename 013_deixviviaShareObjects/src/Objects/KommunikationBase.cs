@@ -369,32 +369,32 @@ public abstract class KommunikationBase : Charis.Objects.Abstract.Object
     StartQuietMode ();
     try {
 
-      { var _ = Id; }
-      { var _ = Loid; }
-      { var _ = CreatedOn; }
-      { var _ = UpdatedOn; }
-      { var _ = SortKey; }
+      _ = Id;
+      _ = Loid;
+      _ = CreatedOn;
+      _ = UpdatedOn;
+      _ = SortKey;
 
-      { var _ = Zeitpunkt; }
-      { var _ = Kanal; }
-      { var _ = Betreff; }
-      { var _ = BetreffOhnePräfix; }
-      { var _ = UrsprünglicherBetreff; }
-      { var _ = TicketnummerAusBetreff; }
-      { var _ = Inhalt; }
-      { var _ = EMailPostfach; }
-      { var _ = MessageId; }
-      { var _ = NachrichtenId; }
-      { var _ = Textinhalt; }
-      { var _ = ErstellerAnzeige; }
-      { var _ = KommunikationspartnerAnzeige; }
-      { var _ = BeobachterAnzeige; }
-      { var _ = BackColor; }
-      { var _ = ForeColor; }
-      { var _ = Ausgeblendet; }
-      { var _ = Richtung; }
-      { var _ = SelektierterKommunikationspartner; }
-      { var _ = SelektierterKommunikationsanhang; }
+      _ = Zeitpunkt;
+      _ = Kanal;
+      _ = Betreff;
+      _ = BetreffOhnePräfix;
+      _ = UrsprünglicherBetreff;
+      _ = TicketnummerAusBetreff;
+      _ = Inhalt;
+      _ = EMailPostfach;
+      _ = MessageId;
+      _ = NachrichtenId;
+      _ = Textinhalt;
+      _ = ErstellerAnzeige;
+      _ = KommunikationspartnerAnzeige;
+      _ = BeobachterAnzeige;
+      _ = BackColor;
+      _ = ForeColor;
+      _ = Ausgeblendet;
+      _ = Richtung;
+      _ = SelektierterKommunikationspartner;
+      _ = SelektierterKommunikationsanhang;
 
       Ersteller.DeepLoad ();
 
