@@ -337,9 +337,7 @@ public class DatabaseSettings : IComparable
     /// </summary>
     private static string quoteValue(string value)
     {
-        var result = "\"" + value.Replace("\"", "\"\"") + "\"";
-
-        return result;
+        return "\"" + value.Replace("\"", "\"\"") + "\"";
     }
 
     private void appendIfGiven(StringBuilder s, string name, string value)

@@ -84,9 +84,7 @@ public static class Product
             }
 
             var guidAttribute = (GuidAttribute) attributes[0];
-            var guid = guidAttribute.Value;
-
-            return guid;
+            return guidAttribute.Value;
         }
     }
 

@@ -48,14 +48,12 @@ public static class SourceCodeSettings
             }
 
             var pathElements = SolutionName.Split('.', StringSplitOptions.RemoveEmptyEntries);
-            string result = pathElements.Length switch
+            return pathElements.Length switch
             {
                 0 => "",
                 1 => pathElements[0],
                 _ => pathElements.Last().Titleize(),
             };
-
-            return result;
         }
     }
 

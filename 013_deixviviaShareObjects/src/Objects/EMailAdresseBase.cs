@@ -677,7 +677,7 @@ namespace de.ixvivia.Share.Objects.Objects
             {
                 using var document = JsonDocument.Parse(json);
                 var root = document.RootElement;
-                var result = new DataObjects.EMailAdresse()
+                return new DataObjects.EMailAdresse()
                 {
                     Loid = root.GetGuidValue("Loid"),
                     CreatedOn = root.GetInstantValue("CreatedOn"),
@@ -689,7 +689,6 @@ namespace de.ixvivia.Share.Objects.Objects
                     BeiEmpfangAusblenden =  root.GetBooleanValue("BeiEmpfangAusblenden"),
                     Bemerkung =  root.GetStringValue("Bemerkung")
                 };
-                return result;                
             }
             catch (Exception e)
             {
@@ -764,13 +763,11 @@ namespace de.ixvivia.Share.Objects.Objects
 
             // Objects without an Id are left out. The key combines ToString with the technical Id,
             // and ToDictionary throws ArgumentException if two objects produce the same key.
-            var result = (string.IsNullOrEmpty(inverseAttributeName) ? EMailAdresse.AllObjects() : EMailAdresse.ObjectsByValue(inverseAttributeName, inverseAttributeTargetId))
+            return (string.IsNullOrEmpty(inverseAttributeName) ? EMailAdresse.AllObjects() : EMailAdresse.ObjectsByValue(inverseAttributeName, inverseAttributeTargetId))
                 .Where(x=>x.Id.HasValue)
                 .ToDictionary(
                     x => $"{x} {x.v_Id.ToTechnicalString()}", 
                     x => x.Id.GetValueOrDefault());
-
-            return result;
         }
 
         /// <summary>

@@ -587,7 +587,7 @@ namespace de.ixvivia.Share.Objects.Objects
         {
             // Dokument is encoded in full. Dokument_FileName is an empty string when there is no
             // document.
-            var o = new de.ixvivia.Share.Objects.DataObjects.Kommunikationsanhang()
+            return new de.ixvivia.Share.Objects.DataObjects.Kommunikationsanhang()
             {
                 Id = Id, 
                 Loid = Loid, 
@@ -599,8 +599,6 @@ namespace de.ixvivia.Share.Objects.Objects
                 Dokument = Dokument?.ToBase64(),
                 Dokument_FileName = Dokument?.Name + Dokument?.Extension,
             };
-            
-            return o;
         }
 
         /// <summary>

@@ -403,7 +403,7 @@ namespace de.ixvivia.Share.Objects.Objects
         /// </summary>
         public DataObjects.Kommunikationsverlauf ToLightWeightDataObject()
         {
-            var result = new DataObjects.Kommunikationsverlauf
+            return new DataObjects.Kommunikationsverlauf
             {
                 Id = Id,
                 Loid = Loid,
@@ -411,14 +411,13 @@ namespace de.ixvivia.Share.Objects.Objects
                 UpdatedOn = UpdatedOn,
                 SortKey = SortKey
             };
-            return result;
         }
         /// <summary>
         /// Copies every value regardless of any view. Reading Kommunikationen and Anzeige here
         /// triggers their lazy getters.
         /// </summary>
         public DataObjects.Kommunikationsverlauf ToDataObject() {
-            var result = new DataObjects.Kommunikationsverlauf()
+            return new DataObjects.Kommunikationsverlauf()
             {
                 Id = Id,
                 Loid = Loid,
@@ -435,7 +434,6 @@ namespace de.ixvivia.Share.Objects.Objects
                 Anzeige = Anzeige,
                 SelektierteKommunikation = SelektierteKommunikation?.Loid
             };
-            return result;
         }
         public void UpdateFromDataObject(DataObjects.Kommunikationsverlauf from)
         {

@@ -622,8 +622,7 @@ namespace de.ixvivia.Share.Objects.Objects
 		{
 			get
 			{
-				var result = (bool)false;
-				return result;
+				return false;
 			}
 		}
 

@@ -318,7 +318,7 @@ namespace de.ixvivia.Share.Objects.Objects {
     /// Carries the identity fields plus Name, which is the identifying attribute.
     /// </summary>
     public DataObjects.Kunde ToLightWeightDataObject() {
-      var x=new DataObjects.Kunde() {
+      return new DataObjects.Kunde() {
         Id=Id,
         Loid=Loid,
         CreatedOn=CreatedOn,
@@ -326,12 +326,11 @@ namespace de.ixvivia.Share.Objects.Objects {
         SortKey=SortKey,
         Name=Name,
       };
-      return x;
     }
     #endregion
     #region DataObject
     public DataObjects.Kunde ToDataObject() {
-      var x=new DataObjects.Kunde() {
+      return new DataObjects.Kunde() {
         Id=Id,
         Loid=Loid,
         CreatedOn=CreatedOn,
@@ -345,7 +344,6 @@ namespace de.ixvivia.Share.Objects.Objects {
         Debitor=Debitor,
         Anschrift=Anschrift?.Loid,
       };
-      return x;
     }
     /// <summary>
     /// Loid and the dates keep their current values when the source has none. Every other field is

@@ -499,8 +499,7 @@ where
 order by
     x.UpdatedOn asc,
     x.Id asc";
-        var objects = Charis.Objects.Abstract.Object.ObjectsUsingSql<Land>(sql);
-        return objects;
+        return Charis.Objects.Abstract.Object.ObjectsUsingSql<Land>(sql);
         }
 
 

@@ -325,7 +325,7 @@ public abstract class ParameterFürKommunkationenAufräumenBase : Object
 
   public DataObjects.ParameterFürKommunkationenAufräumen ToDataObject()
   {
-    var result = new DataObjects.ParameterFürKommunkationenAufräumen
+    return new DataObjects.ParameterFürKommunkationenAufräumen
     {
       Id = Id,
       Loid = Loid,
@@ -338,7 +338,6 @@ public abstract class ParameterFürKommunkationenAufräumenBase : Object
       LöschungBestätigt = this.LöschungBestätigt,
       SelektierteKommunikation = this.SelektierteKommunikation?.Loid
     };
-    return result;
   }
 
   public void UpdateFromDataObject(DataObjects.ParameterFürKommunkationenAufräumen from)

@@ -333,7 +333,7 @@ namespace de.ixvivia.Share.Objects.Objects
 		}
 		public DataObjects.VerwaltungVonDatenmigrationsaufgabenausführungen ToLightWeightDataObject()
 		{
-			var target = new DataObjects.VerwaltungVonDatenmigrationsaufgabenausführungen
+			return new DataObjects.VerwaltungVonDatenmigrationsaufgabenausführungen
 			{
 					Id = Id,
 					Loid = Loid,
@@ -341,7 +341,6 @@ namespace de.ixvivia.Share.Objects.Objects
 					UpdatedOn = UpdatedOn,
 					SortKey = SortKey,
 			};
-			return target;
 		}
 		public DataObjects.VerwaltungVonDatenmigrationsaufgabenausführungen ToDataObject()
 		{
@@ -399,7 +398,7 @@ namespace de.ixvivia.Share.Objects.Objects
 			{
 				using var doc = JsonDocument.Parse(json);
 				var root = doc.RootElement;
-				var from = new DataObjects.VerwaltungVonDatenmigrationsaufgabenausführungen
+				return new DataObjects.VerwaltungVonDatenmigrationsaufgabenausführungen
 				{
 					Loid = root.GetGuidValue("Loid"),
 					CreatedOn = root.GetInstantValue("CreatedOn"),
@@ -408,7 +407,6 @@ namespace de.ixvivia.Share.Objects.Objects
 					Owner = root.GetGuidValue("OwnerLoid"),
 					SelektiertesDatenmigrationsaufgabenausführung = root.GetGuidValue("SelektiertesDatenmigrationsaufgabenausfuehrungLoid"),
 				};
-				return from;
 			}
 			catch (Exception e)
 			{

@@ -99,8 +99,7 @@ namespace de.ixvivia.Charis.Tools
             {
                 // The match whose folder holds the most files wins. On ties, MaxBy keeps the first
                 // match in enumeration order. Each match recounts its folder.
-                var file = files.MaxBy(x => GetNumberOfFiles(Path.GetDirectoryName(x)));
-                return file;
+                return files.MaxBy(x => GetNumberOfFiles(Path.GetDirectoryName(x)));
             }
             else
             {
@@ -130,8 +129,7 @@ namespace de.ixvivia.Charis.Tools
             {
                 // The newest local last-write time wins. On ties, the first match in enumeration
                 // order is kept.
-                var file = files.MaxBy(x => File.GetLastWriteTime(x));
-                return file;
+                return files.MaxBy(x => File.GetLastWriteTime(x));
             }
             else
             {

@@ -446,9 +446,7 @@ namespace de.ixvivia.Charis.Tools
             if (fileCount == 0) return null;
 
             int fileIndex = Integer(0, fileCount - 1);
-            string filePath = files[fileIndex];
-
-            return filePath;
+            return files[fileIndex];
         }
     }
     #endregion
