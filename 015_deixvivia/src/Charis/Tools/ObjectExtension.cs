@@ -57,7 +57,7 @@ namespace de.ixvivia.Charis.Tools
 
             var firstBytesCount = Math.Min(value.Count, 20);
             // The marker is added only above 20 bytes; exactly 20 bytes get no ellipsis.
-            var hasMoreThan20 = value.Count > 20 ? " ..." : null;
+            var ellipsis = value.Count > 20 ? " ..." : null;
 
             var bytesBuilder = new StringBuilder();
             for (var i = 0; i < firstBytesCount; i++)
@@ -73,7 +73,7 @@ namespace de.ixvivia.Charis.Tools
 
             var bytesString = bytesBuilder.ToString();
 
-            return $"[{bytesString}{hasMoreThan20}]";
+            return $"[{bytesString}{ellipsis}]";
         }
 
         /// <summary>
