@@ -461,7 +461,7 @@ namespace de.ixvivia.Share.Objects.Objects
         public de.ixvivia.Share.Objects.DataObjects.Kommunikationsanhang ToLightWeightDataObjectForFormView(Guid formViewLoid)
         {
             var formView = Charis.Objects.Objects.FormViewBase.ObjectByLoid(formViewLoid, DatabaseSettings.ModelDatabase);
-            var o = new de.ixvivia.Share.Objects.DataObjects.Kommunikationsanhang()
+            var result = new de.ixvivia.Share.Objects.DataObjects.Kommunikationsanhang()
             {
                 Id = Id, 
                 Loid = Loid, 
@@ -474,7 +474,7 @@ namespace de.ixvivia.Share.Objects.Objects
             // identity fields and SortKey.
             if (formView == null)
             {
-                return o;
+                return result;
             }
             
             var kommunikationsanhang_cEntityGuid = new Guid("82225875-71de-4067-ad80-77944568b863");
@@ -482,31 +482,31 @@ namespace de.ixvivia.Share.Objects.Objects
             
             if (attributes == null || !attributes.Any())
             {
-                return o;
+                return result;
             }
 
 			// Each block copies a value only when the view needs the attribute with the given
 			// Loid. Values the view does not need stay unset on the copy.
 			if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid == new Guid("c5e84c07-6407-4330-87f4-6be5e88dda9d"))))
             {
-                o.Kommunikation = Kommunikation?.Loid;
+                result.Kommunikation = Kommunikation?.Loid;
             }
 
 			if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid == new Guid("767300c3-a722-46f7-8212-1563386fd51d"))))
             {
-                o.Bezeichnung = Bezeichnung;
+                result.Bezeichnung = Bezeichnung;
             }
 
 			if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid == new Guid("d1eafff6-74c7-4e70-b774-b2b0a8634050"))))
             {
-                o.Dokument = Dokument?.ToBase64();
+                result.Dokument = Dokument?.ToBase64();
                 
 				// With no document, both operands are null and the concatenation gives an empty
 				// string, not null.
-				o.Dokument_FileName = Dokument?.Name + Dokument?.Extension;
+				result.Dokument_FileName = Dokument?.Name + Dokument?.Extension;
             }
 
-            return o;
+            return result;
         }
         
         /// <summary>
@@ -518,7 +518,7 @@ namespace de.ixvivia.Share.Objects.Objects
         public de.ixvivia.Share.Objects.DataObjects.Kommunikationsanhang ToLightWeightDataObjectForTableView(Guid tableViewLoid)
         {
             var tableView = Charis.Objects.Objects.TableViewBase.ObjectByLoid(tableViewLoid, DatabaseSettings.ModelDatabase);
-            var o = new de.ixvivia.Share.Objects.DataObjects.Kommunikationsanhang()
+            var result = new de.ixvivia.Share.Objects.DataObjects.Kommunikationsanhang()
             {
                 Id = Id, 
                 Loid = Loid, 
@@ -529,7 +529,7 @@ namespace de.ixvivia.Share.Objects.Objects
             
             if (tableView == null)
             {
-                return o;
+                return result;
             }
             
             var kommunikationsanhang_cEntityGuid = new Guid("82225875-71de-4067-ad80-77944568b863");
@@ -537,28 +537,28 @@ namespace de.ixvivia.Share.Objects.Objects
             
             if (attributes == null || !attributes.Any())
             {
-                return o;
+                return result;
             }
 
 			if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid == new Guid("c5e84c07-6407-4330-87f4-6be5e88dda9d"))))
             {
-                o.Kommunikation = Kommunikation?.Loid;
+                result.Kommunikation = Kommunikation?.Loid;
             }
 
 			if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid == new Guid("767300c3-a722-46f7-8212-1563386fd51d"))))
             {
-                o.Bezeichnung = Bezeichnung;
+                result.Bezeichnung = Bezeichnung;
             }
 
 			if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid == new Guid("d1eafff6-74c7-4e70-b774-b2b0a8634050"))))
             {
-                o.Dokument = Dokument?.ToBase64();
+                result.Dokument = Dokument?.ToBase64();
                 
-				o.Dokument_FileName = Dokument?.Name + Dokument?.Extension;
+				result.Dokument_FileName = Dokument?.Name + Dokument?.Extension;
             }
 
 
-            return o;
+            return result;
         }
 
         /// <summary>

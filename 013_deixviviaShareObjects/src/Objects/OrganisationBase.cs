@@ -586,7 +586,7 @@ public abstract class OrganisationBase: Object
     public DataObjects.Organisation ToLightWeightDataObjectForFormView(Guid formViewLoid)
     {
         var formView = FormViewBase.ObjectByLoid(formViewLoid, DatabaseSettings.ModelDatabase);
-        var r = new DataObjects.Organisation
+        var result = new DataObjects.Organisation
         {
             Id = Id,
             Loid = Loid,
@@ -597,52 +597,52 @@ public abstract class OrganisationBase: Object
         // Without the form view only identity, timestamp and sort fields are returned. The same
         // holds when the model entity cannot be found or has no attributes.
         if (formView == null) {
-            return r;
+            return result;
         }
         //  führt dazu, dass immer eine einzelne DB-Anfrage geschickt wird, wenn eine Form geöffnet wird
         //  das ist aber OK, da selbst bei 1000 geöffneten Forms nur 1000 Requests pro Sekunde erzeugt werden
         var modelAttributes = EntityBase.ObjectByLoid(new ("665588fd-f725-4f91-978a-560ee599adee"), DatabaseSettings.ModelDatabase)?.Attributes; 
         if (modelAttributes == null || !modelAttributes.Any()) { 
-            return r;
+            return result;
         }
         // Each property is copied only if the form view needs the model attribute with that fixed
         // Loid. All other properties stay at their defaults.
         if (formView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("7e197a08-0750-4197-b2d3-336a6a2b8117"))))) { // Namen
-            r.Anzeige = Anzeige;
+            result.Anzeige = Anzeige;
         }
         if (formView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("5358a39d-c7d2-4e02-8da4-7787d347e63f"))))) { // Name
-            r.Name = Name;
+            result.Name = Name;
         }
         if (formView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("d983bcdd-bc73-4b97-a4c2-888170ab6c5b"))))) { // Kurzform
-            r.Kurzform = Kurzform;
+            result.Kurzform = Kurzform;
         }
         if (formView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("e4044f07-4794-4155-870e-5832e70486d9"))))) { // E-Mail-Adresse
-            r.EMailAdresse = EMailAdresse;
+            result.EMailAdresse = EMailAdresse;
         }
         if (formView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("0a056f61-4422-4abd-8326-eafda434247e"))))) { // Telefonnummer
-            r.Telefonnummer = Telefonnummer;
+            result.Telefonnummer = Telefonnummer;
         }
         if (formView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("fd8f9281-dd16-41a3-bf90-43d265ba5116"))))) { // Homepage
-            r.Homepage = Homepage;
+            result.Homepage = Homepage;
         }
         if (formView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("685b6377-e726-4933-995b-1764df73527e"))))) { // Domäne
-            r.Domäne = Domäne;
+            result.Domäne = Domäne;
         }
         if (formView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("54e80ee1-738b-4a03-b0c2-e5cedd75a932"))))) { // Ansprechpersonen
             // Contacts without a Loid are left out, so this list can be shorter than
             // Ansprechpersonen.
-            r.Ansprechpersonen = Ansprechpersonen?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList();
+            result.Ansprechpersonen = Ansprechpersonen?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList();
         }
         if (formView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("dcc24ee3-298f-4f05-9626-a90f613a4586"))))) { // Anschrift
-            r.Anschrift = Anschrift?.Loid;
+            result.Anschrift = Anschrift?.Loid;
         }
         if (formView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("567eb6c4-0f21-4fd5-95c4-abca5dcff34c"))))) { // Kunde
-            r.Kunde = Kunde?.Loid;
+            result.Kunde = Kunde?.Loid;
         }
         if (formView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("39403b8e-20ed-4591-a26b-526212324709"))))) { // Selektiertes Ansprechperson
-            r.SelektiertesAnsprechperson = SelektiertesAnsprechperson?.Loid;
+            result.SelektiertesAnsprechperson = SelektiertesAnsprechperson?.Loid;
         }
-        return r;
+        return result;
     }
 
     /// <summary>
@@ -651,7 +651,7 @@ public abstract class OrganisationBase: Object
     public DataObjects.Organisation ToLightWeightDataObjectForTableView(Guid tableViewLoid)
     {
         var tableView = TableViewBase.ObjectByLoid(tableViewLoid, DatabaseSettings.ModelDatabase);
-        var r = new DataObjects.Organisation 
+        var result = new DataObjects.Organisation 
         {
             Id = Id,
             Loid = Loid,
@@ -662,48 +662,48 @@ public abstract class OrganisationBase: Object
         // Same fallbacks as for the form view: a missing table view, entity or attribute list
         // returns only identity, timestamp and sort fields.
         if (tableView == null) {
-            return r;
+            return result;
         }
         //  führt dazu, dass immer eine einzelne DB-Anfrage geschickt wird, wenn eine Table geöffnet wird
         //  das ist aber OK, da selbst bei 1000 geöffneten Tables nur 1000 Requests pro Sekunde erzeugt werden
         var modelAttributes = EntityBase.ObjectByLoid(new ("665588fd-f725-4f91-978a-560ee599adee"), DatabaseSettings.ModelDatabase)?.Attributes; 
         if (modelAttributes == null || !modelAttributes.Any()) { 
-            return r;
+            return result;
         }
         if (tableView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("7e197a08-0750-4197-b2d3-336a6a2b8117"))))) { // Namen
-            r.Anzeige = Anzeige;
+            result.Anzeige = Anzeige;
         }
         if (tableView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("5358a39d-c7d2-4e02-8da4-7787d347e63f"))))) { // Name
-            r.Name = Name;
+            result.Name = Name;
         }
         if (tableView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("d983bcdd-bc73-4b97-a4c2-888170ab6c5b"))))) { // Kurzform
-            r.Kurzform = Kurzform;
+            result.Kurzform = Kurzform;
         }
         if (tableView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("e4044f07-4794-4155-870e-5832e70486d9"))))) { // E-Mail-Adresse
-            r.EMailAdresse = EMailAdresse;
+            result.EMailAdresse = EMailAdresse;
         }
         if (tableView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("0a056f61-4422-4abd-8326-eafda434247e"))))) { // Telefonnummer
-            r.Telefonnummer = Telefonnummer;
+            result.Telefonnummer = Telefonnummer;
         }
         if (tableView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("fd8f9281-dd16-41a3-bf90-43d265ba5116"))))) { // Homepage
-            r.Homepage = Homepage;
+            result.Homepage = Homepage;
         }
         if (tableView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("685b6377-e726-4933-995b-1764df73527e"))))) { // Domäne
-            r.Domäne = Domäne;
+            result.Domäne = Domäne;
         }
         if (tableView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("54e80ee1-738b-4a03-b0c2-e5cedd75a932"))))) { // Ansprechpersonen
-            r.Ansprechpersonen = Ansprechpersonen?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList();
+            result.Ansprechpersonen = Ansprechpersonen?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList();
         }
         if (tableView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("dcc24ee3-298f-4f05-9626-a90f613a4586"))))) { // Anschrift
-            r.Anschrift = Anschrift?.Loid;
+            result.Anschrift = Anschrift?.Loid;
         }
         if (tableView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("567eb6c4-0f21-4fd5-95c4-abca5dcff34c"))))) { // Kunde
-            r.Kunde = Kunde?.Loid;
+            result.Kunde = Kunde?.Loid;
         }
         if (tableView.NeedsDataFor(modelAttributes.FirstOrDefault(x => x.Loid.Equals(new Guid("39403b8e-20ed-4591-a26b-526212324709"))))) { // Selektiertes Ansprechperson
-            r.SelektiertesAnsprechperson = SelektiertesAnsprechperson?.Loid;
+            result.SelektiertesAnsprechperson = SelektiertesAnsprechperson?.Loid;
         }
-        return r;
+        return result;
     }
 
     /// <summary>

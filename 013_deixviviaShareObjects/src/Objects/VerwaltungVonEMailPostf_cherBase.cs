@@ -344,7 +344,7 @@ namespace de.ixvivia.Share.Objects.Objects
         public  de.ixvivia.Share.Objects.DataObjects.VerwaltungVonEMailPostfächer ToLightWeightDataObjectForFormView(Guid formViewLoid)
         {
             var formView = de.ixvivia.Charis.Objects.Objects.FormViewBase.ObjectByLoid(formViewLoid, de.ixvivia.Charis.Conf.DatabaseSettings.ModelDatabase);
-            var o = new de.ixvivia.Share.Objects.DataObjects.VerwaltungVonEMailPostfächer
+            var result = new de.ixvivia.Share.Objects.DataObjects.VerwaltungVonEMailPostfächer
             {
                 Id = Id,
                 Loid = Loid,
@@ -356,30 +356,30 @@ namespace de.ixvivia.Share.Objects.Objects
             };
             // Without the view, only the base fields are returned. Owner, the mailbox list and the
             // selection stay unset.
-            if (formView == null) return o;
+            if (formView == null) return result;
             // The entity and attribute Loids are fixed keys in the model database. If the entity
             // is missing or has no attributes, only the base fields are filled.
             var dataObjectEntity = de.ixvivia.Charis.Objects.Objects.EntityBase.ObjectByLoid(new Guid("9eb12cc1-32d8-4764-9ab3-e55780fecdbd"), de.ixvivia.Charis.Conf.DatabaseSettings.ModelDatabase);
             var formFieldDecisives = dataObjectEntity?.Attributes;
-            if(formFieldDecisives == null || !formFieldDecisives.Any()) return o;
+            if(formFieldDecisives == null || !formFieldDecisives.Any()) return result;
             
             var formFieldDecisiveAttribute = formFieldDecisives.FirstOrDefault(x => Object.Equals(x.Loid, new Guid("8239cda8-a7e6-42e0-ae8a-7b967a52658b")));
-            if (formView.NeedsDataFor(formFieldDecisiveAttribute)) { o.Owner = Owner?.Loid; }
+            if (formView.NeedsDataFor(formFieldDecisiveAttribute)) { result.Owner = Owner?.Loid; }
             
             formFieldDecisiveAttribute = formFieldDecisives.FirstOrDefault(x => Object.Equals(x.Loid, new Guid("edb0737d-d169-443c-8d25-a7197a3789b9")));
             // Mailboxes without a Loid are skipped, so the transfer list can be shorter than
             // EMailPostfächer.
-            if (formView.NeedsDataFor(formFieldDecisiveAttribute)) { o.EMailPostfächer = EMailPostfächer?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList(); }
+            if (formView.NeedsDataFor(formFieldDecisiveAttribute)) { result.EMailPostfächer = EMailPostfächer?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList(); }
             
             formFieldDecisiveAttribute = formFieldDecisives.FirstOrDefault(x => Object.Equals(x.Loid, new Guid("cd3082d5-865d-4ed4-bb31-8855da34772c")));
-            if (formView.NeedsDataFor(formFieldDecisiveAttribute)) { o.SelektiertesEMailPostfach = SelektiertesEMailPostfach?.Loid; }
+            if (formView.NeedsDataFor(formFieldDecisiveAttribute)) { result.SelektiertesEMailPostfach = SelektiertesEMailPostfach?.Loid; }
             
-            return o;
+            return result;
         }
         public  de.ixvivia.Share.Objects.DataObjects.VerwaltungVonEMailPostfächer ToLightWeightDataObjectForTableView(Guid tableViewLoid)
         {
             var tableView = de.ixvivia.Charis.Objects.Objects.TableViewBase.ObjectByLoid(tableViewLoid, de.ixvivia.Charis.Conf.DatabaseSettings.ModelDatabase);
-            var o = new de.ixvivia.Share.Objects.DataObjects.VerwaltungVonEMailPostfächer
+            var result = new de.ixvivia.Share.Objects.DataObjects.VerwaltungVonEMailPostfächer
             {
                 Id = Id,
                 Loid = Loid,
@@ -390,21 +390,21 @@ namespace de.ixvivia.Share.Objects.Objects
                 
             };
             // Same rules as the form view variant, checked against the table view instead.
-            if (tableView == null) return o;
+            if (tableView == null) return result;
             var dataObjectEntity = de.ixvivia.Charis.Objects.Objects.EntityBase.ObjectByLoid(new Guid("9eb12cc1-32d8-4764-9ab3-e55780fecdbd"), de.ixvivia.Charis.Conf.DatabaseSettings.ModelDatabase);
             var formFieldDecisives = dataObjectEntity?.Attributes;
-            if(formFieldDecisives == null || !formFieldDecisives.Any()) return o;
+            if(formFieldDecisives == null || !formFieldDecisives.Any()) return result;
             
             var formFieldDecisiveAttribute = formFieldDecisives.FirstOrDefault(x => Object.Equals(x.Loid, new Guid("8239cda8-a7e6-42e0-ae8a-7b967a52658b")));
-            if (tableView.NeedsDataFor(formFieldDecisiveAttribute)) { o.Owner = Owner?.Loid; }
+            if (tableView.NeedsDataFor(formFieldDecisiveAttribute)) { result.Owner = Owner?.Loid; }
             
             formFieldDecisiveAttribute = formFieldDecisives.FirstOrDefault(x => Object.Equals(x.Loid, new Guid("edb0737d-d169-443c-8d25-a7197a3789b9")));
-            if (tableView.NeedsDataFor(formFieldDecisiveAttribute)) { o.EMailPostfächer = EMailPostfächer?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList(); }
+            if (tableView.NeedsDataFor(formFieldDecisiveAttribute)) { result.EMailPostfächer = EMailPostfächer?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList(); }
             
             formFieldDecisiveAttribute = formFieldDecisives.FirstOrDefault(x => Object.Equals(x.Loid, new Guid("cd3082d5-865d-4ed4-bb31-8855da34772c")));
-            if (tableView.NeedsDataFor(formFieldDecisiveAttribute)) { o.SelektiertesEMailPostfach = SelektiertesEMailPostfach?.Loid; }
+            if (tableView.NeedsDataFor(formFieldDecisiveAttribute)) { result.SelektiertesEMailPostfach = SelektiertesEMailPostfach?.Loid; }
             
-            return o;
+            return result;
         }
         
         public  de.ixvivia.Share.Objects.DataObjects.VerwaltungVonEMailPostfächer ToLightWeightDataObject()
@@ -425,7 +425,7 @@ namespace de.ixvivia.Share.Objects.Objects
         /// </summary>
         public de.ixvivia.Share.Objects.DataObjects.VerwaltungVonEMailPostfächer ToDataObject()
         {
-            var o = new de.ixvivia.Share.Objects.DataObjects.VerwaltungVonEMailPostfächer
+            var result = new de.ixvivia.Share.Objects.DataObjects.VerwaltungVonEMailPostfächer
             {
                 Id = Id,
                 Loid = Loid,
@@ -435,10 +435,10 @@ namespace de.ixvivia.Share.Objects.Objects
                 
                 
             };
-            o.Owner = Owner?.Loid;
-            o.EMailPostfächer = EMailPostfächer?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList();
-            o.SelektiertesEMailPostfach = SelektiertesEMailPostfach?.Loid;
-            return o;
+            result.Owner = Owner?.Loid;
+            result.EMailPostfächer = EMailPostfächer?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList();
+            result.SelektiertesEMailPostfach = SelektiertesEMailPostfach?.Loid;
+            return result;
         }
         
         public  void UpdateFromDataObject(de.ixvivia.Share.Objects.DataObjects.VerwaltungVonEMailPostfächer from)

@@ -312,7 +312,7 @@ namespace de.ixvivia.Share.Objects.Objects
     public DataObjects.VerwaltungVonSprachenCore ToLightWeightDataObjectForFormView(Guid formViewLoid)
     {
       var formView = FormViewBase.ObjectByLoid(formViewLoid, DatabaseSettings.ModelDatabase);
-      var dob = new DataObjects.VerwaltungVonSprachenCore
+      var result = new DataObjects.VerwaltungVonSprachenCore
       {
         Id = Id,
         Loid = Loid,
@@ -323,30 +323,30 @@ namespace de.ixvivia.Share.Objects.Objects
 
       // Without a matching view or entity attributes, only the base fields are filled.
       if (formView == null)
-        return dob;
+        return result;
 
       var attributes = EntityBase.ObjectByLoid(new Guid("21763242-fcc7-4f5b-a70c-a3e6ba4bf7e4"), DatabaseSettings.ModelDatabase)?.Attributes;
       if (attributes == null || !attributes.Any())
-        return dob;
+        return result;
 
       if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid == new Guid("1e816669-5b31-4c89-99cf-8a7bbeaa4133"))))
-        dob.Owner = Owner?.Loid;
+        result.Owner = Owner?.Loid;
 
       // Languages without a Loid are dropped. For example, three languages of which one has no
       // Loid give a list of two Guids.
       if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid == new Guid("dbc3582b-301a-463d-902b-73d9fefacb68"))))
-        dob.Sprachen = Sprachen?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList();
+        result.Sprachen = Sprachen?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList();
 
       if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid == new Guid("a8d5bcec-96b1-48b3-b227-f12ce684f93b"))))
-        dob.SelektierteSpracheCore = SelektierteSpracheCore?.Loid;
+        result.SelektierteSpracheCore = SelektierteSpracheCore?.Loid;
 
-      return dob;
+      return result;
     }
 
     public DataObjects.VerwaltungVonSprachenCore ToLightWeightDataObjectForTableView(Guid tableViewLoid)
     {
       var tableView = TableViewBase.ObjectByLoid(tableViewLoid, DatabaseSettings.ModelDatabase);
-      var dob = new DataObjects.VerwaltungVonSprachenCore
+      var result = new DataObjects.VerwaltungVonSprachenCore
       {
         Id = Id,
         Loid = Loid,
@@ -356,22 +356,22 @@ namespace de.ixvivia.Share.Objects.Objects
       };
 
       if (tableView == null)
-        return dob;
+        return result;
 
       var attributes = EntityBase.ObjectByLoid(new Guid("21763242-fcc7-4f5b-a70c-a3e6ba4bf7e4"), DatabaseSettings.ModelDatabase)?.Attributes;
       if (attributes == null || !attributes.Any())
-        return dob;
+        return result;
 
       if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid == new Guid("1e816669-5b31-4c89-99cf-8a7bbeaa4133"))))
-        dob.Owner = Owner?.Loid;
+        result.Owner = Owner?.Loid;
 
       if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid == new Guid("dbc3582b-301a-463d-902b-73d9fefacb68"))))
-        dob.Sprachen = Sprachen?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList();
+        result.Sprachen = Sprachen?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList();
 
       if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid == new Guid("a8d5bcec-96b1-48b3-b227-f12ce684f93b"))))
-        dob.SelektierteSpracheCore = SelektierteSpracheCore?.Loid;
+        result.SelektierteSpracheCore = SelektierteSpracheCore?.Loid;
 
-      return dob;
+      return result;
     }
 
     public DataObjects.VerwaltungVonSprachenCore ToLightWeightDataObject()
@@ -478,7 +478,7 @@ namespace de.ixvivia.Share.Objects.Objects
 
     public DataObjects.VerwaltungVonSprachenCore ToDataObject()
     {
-      var dob = new DataObjects.VerwaltungVonSprachenCore
+      var result = new DataObjects.VerwaltungVonSprachenCore
       {
         Id = Id,
         Loid = Loid,
@@ -487,11 +487,11 @@ namespace de.ixvivia.Share.Objects.Objects
         SortKey = SortKey
       };
 
-      dob.Owner = Owner?.Loid;
-      dob.Sprachen = Sprachen?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList();
-      dob.SelektierteSpracheCore = SelektierteSpracheCore?.Loid;
+      result.Owner = Owner?.Loid;
+      result.Sprachen = Sprachen?.Where(x => x.Loid.HasValue).Select(x => x.Loid.Value).ToList();
+      result.SelektierteSpracheCore = SelektierteSpracheCore?.Loid;
 
-      return dob;
+      return result;
     }
 
     #endregion
