@@ -24,7 +24,7 @@ public abstract class KommunikationspartnerBase: Object
     public override string DbTableName => "Kommunikationspartner";
 
 
-    protected IList<Ansprechperson> cm;
+    protected IList<Ansprechperson> cachedMöglicheAnsprechpersonen;
     public abstract IList<Ansprechperson> GetMöglicheAnsprechpersonen ();
 
     public override Object AddObjectFor(string attributeName)
@@ -235,7 +235,7 @@ public abstract class KommunikationspartnerBase: Object
     #region Ansprechperson
     
     public IList<Ansprechperson> MöglicheAnsprechpersonen => 
-        cm ?? (cm = GetMöglicheAnsprechpersonen ());
+        cachedMöglicheAnsprechpersonen ?? (cachedMöglicheAnsprechpersonen = GetMöglicheAnsprechpersonen ());
 
 
     public Ansprechperson Ansprechperson
@@ -359,7 +359,7 @@ public abstract class KommunikationspartnerBase: Object
     {
         base.RefreshDynamicValues ();
         
-        cm = null;
+        cachedMöglicheAnsprechpersonen = null;
         
         Gesprächspartner?.Refresh ();
         Beobachter?.Refresh ();
