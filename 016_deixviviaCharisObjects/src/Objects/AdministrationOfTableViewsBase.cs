@@ -201,15 +201,15 @@ public abstract class AdministrationOfTableViewsBase : Object
         {
             // Each value is read and discarded so that every getter runs once during the deep
             // load. Dropping a line skips that value.
-            var dm1 = Id;
-            var dm2 = Loid;
-            var dm3 = CreatedOn;
-            var dm4 = UpdatedOn;
-            var dm5 = SortKey;
-            var dm6 = Owner;
-            var dm7 = SearchString;
-            var dm8 = Entity;
-            var dm9 = SelectedTableView;
+            _ = Id;
+            _ = Loid;
+            _ = CreatedOn;
+            _ = UpdatedOn;
+            _ = SortKey;
+            _ = Owner;
+            _ = SearchString;
+            _ = Entity;
+            _ = SelectedTableView;
         }
         finally
         {
