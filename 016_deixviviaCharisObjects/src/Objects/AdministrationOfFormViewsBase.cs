@@ -28,7 +28,7 @@ namespace de.ixvivia.Charis.Objects.Objects {
 
 		protected IList<Privilege> allowedPrivileges = null;
 
-		protected string iv = null;
+		protected string cachedUserMessage = null;
 
 		protected IList<FormView> formViews = null;
 
@@ -206,11 +206,11 @@ namespace de.ixvivia.Charis.Objects.Objects {
 			get {
 				// A null message is not cached, so GetUserMessage is called again on each read
 				// until it returns a value.
-				if (iv != null) {
-					return iv;
+				if (cachedUserMessage != null) {
+					return cachedUserMessage;
 				}
-				iv = GetUserMessage();
-				return iv;
+				cachedUserMessage = GetUserMessage();
+				return cachedUserMessage;
 			}
 		}
 
@@ -278,7 +278,7 @@ namespace de.ixvivia.Charis.Objects.Objects {
 			// Clearing the three caches makes the next read of AllowedPrivileges, UserMessage or
 			// FormViews call the abstract getters again.
 			this.allowedPrivileges = null;
-			this.iv = null;
+			this.cachedUserMessage = null;
 			this.formViews = null;
 		}
 
