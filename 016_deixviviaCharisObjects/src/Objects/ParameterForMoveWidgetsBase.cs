@@ -481,7 +481,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 
         public de.ixvivia.Charis.Objects.DataObjects.ParameterForMoveWidgets ToLightWeightDataObjectForFormView(Guid formViewLoid)
         {
-            var tv = FormViewBase.ObjectByLoid(formViewLoid, DatabaseSettings.ModelDatabase);
+            var formView = FormViewBase.ObjectByLoid(formViewLoid, DatabaseSettings.ModelDatabase);
             var result = new de.ixvivia.Charis.Objects.DataObjects.ParameterForMoveWidgets
             { 
                 Id = Id,
@@ -492,39 +492,39 @@ namespace de.ixvivia.Charis.Objects.Objects
             };
             // With an unknown view, only the identity fields are returned. The same happens when
             // the entity's attributes cannot be found.
-            if (tv == null) return result;
+            if (formView == null) return result;
             var attributes = EntityBase.ObjectByLoid(new Guid("13fa5931-5e9e-41b2-b12a-e0e105977085"), DatabaseSettings.ModelDatabase)?.Attributes;
             if (attributes == null || !attributes.Any()) return result;
 
             // Each attribute is copied only when the view needs data for the attribute with this
             // Loid. The lookups use the model database, not this object's own settings.
-            if (tv.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("782358b8-b9d0-429d-b2fb-c88505e0b47e")))))        
+            if (formView.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("782358b8-b9d0-429d-b2fb-c88505e0b47e")))))        
             {
                 result.Entity = Entity?.Loid;
             }   
-            if (tv.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("f3c56d44-15b9-4a6a-81a8-110f0104d9d7")))))        
+            if (formView.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("f3c56d44-15b9-4a6a-81a8-110f0104d9d7")))))        
             {
                 // Entries without a Loid are skipped. Example: three form views, one of them
                 // without a Loid, give two Guids.
                 result.AvailableFormViews = AvailableFormViews?.Where(x => x.Loid != null).Select(x => x.Loid.Value).ToList();
             }   
-            if (tv.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("81470281-0154-4554-8011-4bf4f9f276de")))))        
+            if (formView.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("81470281-0154-4554-8011-4bf4f9f276de")))))        
             {
                 result.TargetFormView = TargetFormView?.Loid;
             }    
-            if (tv.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("a153896a-a667-42e5-9008-e0496b9d68ef")))))        
+            if (formView.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("a153896a-a667-42e5-9008-e0496b9d68ef")))))        
             {
                 result.SourceFormView = SourceFormView?.Loid;
             }   
-            if (tv.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("275686e2-88b4-409c-a779-329da4ca8dd6")))))        
+            if (formView.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("275686e2-88b4-409c-a779-329da4ca8dd6")))))        
             {
                 result.AvailableFormViewWidgets = AvailableFormViewWidgets?.Where(x => x.Loid != null).Select(x => x.Loid.Value).ToList();
             }   
-            if (tv.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("6004de62-3b8b-4fdf-b325-45ee5091688c")))))        
+            if (formView.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("6004de62-3b8b-4fdf-b325-45ee5091688c")))))        
             {
                 result.SelectedFormViewWidgets = SelectedFormViewWidgets?.Where(x => x.Loid != null).Select(x => x.Loid.Value).ToList();
             }   
-            if (tv.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("54cf2ffb-fd71-4349-9c51-3ff501c5cd3a")))))        
+            if (formView.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("54cf2ffb-fd71-4349-9c51-3ff501c5cd3a")))))        
             {
                 result.CopyWidgets = CopyWidgets;
             }  
@@ -532,7 +532,7 @@ namespace de.ixvivia.Charis.Objects.Objects
         }
         public de.ixvivia.Charis.Objects.DataObjects.ParameterForMoveWidgets ToLightWeightDataObjectForTableView(Guid tableViewLoid)
         {
-            var tv = TableViewBase.ObjectByLoid(tableViewLoid, DatabaseSettings.ModelDatabase);
+            var tableView = TableViewBase.ObjectByLoid(tableViewLoid, DatabaseSettings.ModelDatabase);
             var result = new de.ixvivia.Charis.Objects.DataObjects.ParameterForMoveWidgets
             { 
                 Id = Id,
@@ -541,35 +541,35 @@ namespace de.ixvivia.Charis.Objects.Objects
                 UpdatedOn = UpdatedOn,
                 SortKey = SortKey
             };
-            if (tv == null) return result;
+            if (tableView == null) return result;
             var attributes = EntityBase.ObjectByLoid(new Guid("13fa5931-5e9e-41b2-b12a-e0e105977085"), DatabaseSettings.ModelDatabase)?.Attributes;
             if (attributes == null || !attributes.Any()) return result;
 
-            if (tv.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("782358b8-b9d0-429d-b2fb-c88505e0b47e")))))        
+            if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("782358b8-b9d0-429d-b2fb-c88505e0b47e")))))        
             {
                 result.Entity = Entity?.Loid;
             }   
-            if (tv.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("f3c56d44-15b9-4a6a-81a8-110f0104d9d7")))))        
+            if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("f3c56d44-15b9-4a6a-81a8-110f0104d9d7")))))        
             {
                 result.AvailableFormViews = AvailableFormViews?.Where(x => x.Loid != null).Select(x => x.Loid.Value).ToList();
             }   
-            if (tv.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("81470281-0154-4554-8011-4bf4f9f276de")))))        
+            if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("81470281-0154-4554-8011-4bf4f9f276de")))))        
             {
                 result.TargetFormView = TargetFormView?.Loid;
             }    
-            if (tv.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("a153896a-a667-42e5-9008-e0496b9d68ef")))))        
+            if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("a153896a-a667-42e5-9008-e0496b9d68ef")))))        
             {
                 result.SourceFormView = SourceFormView?.Loid;
             }   
-            if (tv.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("275686e2-88b4-409c-a779-329da4ca8dd6")))))        
+            if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("275686e2-88b4-409c-a779-329da4ca8dd6")))))        
             {
                 result.AvailableFormViewWidgets = AvailableFormViewWidgets?.Where(x => x.Loid != null).Select(x => x.Loid.Value).ToList();
             }   
-            if (tv.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("6004de62-3b8b-4fdf-b325-45ee5091688c")))))        
+            if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("6004de62-3b8b-4fdf-b325-45ee5091688c")))))        
             {
                 result.SelectedFormViewWidgets = SelectedFormViewWidgets?.Where(x => x.Loid != null).Select(x => x.Loid.Value).ToList();
             }   
-            if (tv.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("54cf2ffb-fd71-4349-9c51-3ff501c5cd3a")))))        
+            if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => object.Equals(x.Loid, new Guid("54cf2ffb-fd71-4349-9c51-3ff501c5cd3a")))))        
             {
                 result.CopyWidgets = CopyWidgets;
             }   
