@@ -318,7 +318,7 @@ namespace de.ixvivia.Charis.Objects.Objects {
       try {
         foreach(XmlNode childNode in node.ChildNodes) {
           var inner = childNode.InnerText;
-          var lo = childNode.Attributes?["Loid"]?.Value;
+          var loidAttribute = childNode.Attributes?["Loid"]?.Value;
           switch(childNode.Name) {
           case "Loid":
             // The new Loid is written to the database at once, before the remaining child elements
@@ -331,7 +331,7 @@ namespace de.ixvivia.Charis.Objects.Objects {
             // has text. With one, the Loid lookup wins, and the Fullname match on the inner text
             // is used only when that lookup finds nothing. A malformed Loid attribute throws in
             // Guid.Parse.
-            Owner = String.IsNullOrEmpty(lo) ? null : ObjectByValue<User>("Loid", Guid.Parse(lo)) ?? ObjectByValue<User>("Fullname", inner);
+            Owner = String.IsNullOrEmpty(loidAttribute) ? null : ObjectByValue<User>("Loid", Guid.Parse(loidAttribute)) ?? ObjectByValue<User>("Fullname", inner);
             break;
           case "SearchString":
             SearchString = inner;
@@ -339,7 +339,7 @@ namespace de.ixvivia.Charis.Objects.Objects {
           case "SelectedEntity":
             // Same rule as Owner, but the fallback matches the inner text against the entity's
             // Name.
-            SelectedEntity = String.IsNullOrEmpty(lo) ? null : ObjectByValue<Entity>("Loid", Guid.Parse(lo)) ?? ObjectByValue<Entity>("Name", inner);
+            SelectedEntity = String.IsNullOrEmpty(loidAttribute) ? null : ObjectByValue<Entity>("Loid", Guid.Parse(loidAttribute)) ?? ObjectByValue<Entity>("Name", inner);
             break;
           }
         }

@@ -243,7 +243,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 				foreach (System.Xml.XmlNode childNode in node.ChildNodes)
 				{
 				    var childNodeValue = childNode.InnerText;
-				    var attribueLoidValue = childNode.Attributes?["Loid"]?.Value;
+				    var attributeLoidValue = childNode.Attributes?["Loid"]?.Value;
 				    
 				    switch (childNode.Name)
 					{
@@ -256,9 +256,9 @@ namespace de.ixvivia.Charis.Objects.Objects
 							break;
 					
 						case "CodeGeneratorSettingsOwner":
-						    if (!string.IsNullOrEmpty(attribueLoidValue))
+						    if (!string.IsNullOrEmpty(attributeLoidValue))
 						    {
-						        CodeGeneratorSettingsOwner = ObjectByValue<CodeGeneratorSettings>("Loid", Guid.Parse(attribueLoidValue));
+						        CodeGeneratorSettingsOwner = ObjectByValue<CodeGeneratorSettings>("Loid", Guid.Parse(attributeLoidValue));
 						    }
 						    else
 						    {
@@ -267,7 +267,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 							break;
 
 						case "ApplicationType":
-						    if (!string.IsNullOrEmpty(attribueLoidValue))
+						    if (!string.IsNullOrEmpty(attributeLoidValue))
 						    {
 						        // Unlike the owner, the application type falls back to a lookup by
 						        // Name, using the element text, when no object has the given Loid.
@@ -275,7 +275,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 						        // one, the reference is cleared. A malformed Loid attribute makes
 						        // Guid.Parse throw, and quiet mode is still stopped in the finally
 						        // block.
-						        ApplicationType = ObjectByValue<ApplicationType>("Loid", Guid.Parse(attribueLoidValue))
+						        ApplicationType = ObjectByValue<ApplicationType>("Loid", Guid.Parse(attributeLoidValue))
 						                          ?? ObjectByValue<ApplicationType>("Name", childNodeValue);
 							}
 							else

@@ -341,29 +341,29 @@ public abstract class FileBase : Abstract.Object
         StartQuietMode();
         try
         {
-            foreach (XmlNode n in node.ChildNodes)
+            foreach (XmlNode childNode in node.ChildNodes)
             {
-                var v = n.InnerText;
-                var att = n.Attributes?["Loid"]?.Value;
-                switch (n.Name)
+                var innerText = childNode.InnerText;
+                var loidAttribute = childNode.Attributes?["Loid"]?.Value;
+                switch (childNode.Name)
                 {
                     // An empty Loid element clears the Loid. The database update runs at once, in
                     // the middle of the element loop, and its result is not used.
                     case "Loid":
-                        Loid = String.IsNullOrEmpty(v) ? (Guid?)null : new Guid(v);
+                        Loid = String.IsNullOrEmpty(innerText) ? (Guid?)null : new Guid(innerText);
                         _ = UpdateObjectInDatabase();
                         break;
                     case "Name":
-                        Name = v;
+                        Name = innerText;
                         break;
                     case "Extension":
-                        Extension = v;
+                        Extension = innerText;
                         break;
                     case "Size":
-                        Size = v;
+                        Size = innerText;
                         break;
                     case "Fullname":
-                        Fullname = v;
+                        Fullname = innerText;
                         break;
                     // Content is written by WriteXml but ignored here, so an XML import keeps the
                     // content already stored.
