@@ -1094,7 +1094,7 @@ namespace de.ixvivia.Charis.Objects.Objects
             return prefix + result + suffix;
         }
 
-        private string getJsonNameLanguagaeAnnotation(Language language, string prefix = null, string suffix = null)
+        private string getJsonNameLanguageAnnotation(Language language, string prefix = null, string suffix = null)
         {
             string languageSuffix = language?.IsoCodeSuffix;
             string name = TechnicalName.StartLower() + languageSuffix;
@@ -1442,7 +1442,7 @@ namespace de.ixvivia.Charis.Objects.Objects
                 sb.AppendLine($"{indentationLevel2}{getObsoleteAnnotation()}");
             if (!object.Equals(Name, TechnicalName))
                 sb.AppendLine($"{indentationLevel2}{getNameAnnotation()}");
-            sb.AppendLine($"{indentationLevel2}{getJsonNameLanguagaeAnnotation(language)}");
+            sb.AppendLine($"{indentationLevel2}{getJsonNameLanguageAnnotation(language)}");
             sb.AppendLine(
                 $"{indentationLevel2}public System.Collections.Generic.IList<{pocoType}>? {attributeName} {{ get; set; }}");
             return sb.ToString();
@@ -1470,7 +1470,7 @@ namespace de.ixvivia.Charis.Objects.Objects
                 sb.AppendLine($"{indentationLevel2}{getObsoleteAnnotation()}");
             if (!object.Equals(Name, TechnicalName))
                 sb.AppendLine($"{indentationLevel2}{getNameLanguageAnnotation(language)}");
-            sb.AppendLine($"{indentationLevel2}{getJsonNameLanguagaeAnnotation(language)}");
+            sb.AppendLine($"{indentationLevel2}{getJsonNameLanguageAnnotation(language)}");
             // Time is declared as int milliseconds, matching the conversions in the data object
             // copy methods.
             if (object.Equals(AttributeType,AttributeTypeBase.Time))
@@ -1649,7 +1649,7 @@ namespace de.ixvivia.Charis.Objects.Objects
                 {
                     string suffix = language.IsoCodeSuffix;
                     sb.AppendLine(
-                        $"{getObsoleteAnnotation(indentationLevel2, Environment.NewLine)}{getNameAnnotation(indentationLevel2, Environment.NewLine)}{getJsonNameLanguagaeAnnotation(language, indentationLevel2, Environment.NewLine)}{indentationLevel2}public {pocoType} {attributeName}{suffix} {{ get; set; }}");
+                        $"{getObsoleteAnnotation(indentationLevel2, Environment.NewLine)}{getNameAnnotation(indentationLevel2, Environment.NewLine)}{getJsonNameLanguageAnnotation(language, indentationLevel2, Environment.NewLine)}{indentationLevel2}public {pocoType} {attributeName}{suffix} {{ get; set; }}");
                     if (object.Equals(AttributeType, AttributeTypeBase.File))
                         sb.AppendLine($"{indentationLevel2}public string? {attributeName}{suffix}_FileName {{ get; set; }}");
                 }
@@ -1719,7 +1719,7 @@ namespace de.ixvivia.Charis.Objects.Objects
             {
                 string suffix = language.IsoCodeSuffix;
                 sb.AppendLine(
-                    $"{getObsoleteAnnotation(indentationLevel2, Environment.NewLine)}{getNameAnnotation(indentationLevel2, Environment.NewLine)}{getJsonNameLanguagaeAnnotation(language, indentationLevel2, Environment.NewLine)}{indentationLevel2}public System.Collections.Generic.IList<{contentType}>? {attributeName}{suffix} {{ get; set; }}");
+                    $"{getObsoleteAnnotation(indentationLevel2, Environment.NewLine)}{getNameAnnotation(indentationLevel2, Environment.NewLine)}{getJsonNameLanguageAnnotation(language, indentationLevel2, Environment.NewLine)}{indentationLevel2}public System.Collections.Generic.IList<{contentType}>? {attributeName}{suffix} {{ get; set; }}");
             }
 
             return sb.ToString();
@@ -2603,10 +2603,10 @@ namespace de.ixvivia.Charis.Objects.Objects
         {
             // Candidates are attributes of this entity that reference the same entity and are
             // multi-valued. A null maximum counts as unbounded.
-            Entity referncedEntity = ReferencedEntity;
-            if (referncedEntity == null) return new List<Attribute>();
+            Entity referencedEntity = ReferencedEntity;
+            if (referencedEntity == null) return new List<Attribute>();
             return Entity?.Attributes?
-                .Where(x => object.Equals(referncedEntity, x.ReferencedEntity))
+                .Where(x => object.Equals(referencedEntity, x.ReferencedEntity))
                 .Where(x => x.MaximumCardinality == null || x.MaximumCardinality > 1).ToList();
         }
 
@@ -2618,9 +2618,9 @@ namespace de.ixvivia.Charis.Objects.Objects
 
         public override IList<Attribute> GetAllowedValuesForInverseAttributeTarget()
         {
-            Entity referncedEntity = ReferencedEntity;
+            Entity referencedEntity = ReferencedEntity;
             Entity inverseAttribute = InverseAttribute?.ReferencedEntity;
-            if (referncedEntity == null || InverseAttribute == null || inverseAttribute == null)
+            if (referencedEntity == null || InverseAttribute == null || inverseAttribute == null)
                 return new List<Attribute>();
             // Candidates are single-valued attributes of this entity that reference the inverse
             // attribute's entity. GetValueOrDefault makes a null maximum count as 0, so unbounded

@@ -37,7 +37,7 @@ namespace de.ixvivia.Charis.Objects.Objects
             // to @ids. "1=1" lets every optional condition start with "and" and turn into null
             // when it is not needed.
             var sql = $$"""
-            {{getIdsBaseOnPrivilege(privilege)}}
+            {{getIdsBasedOnPrivilege(privilege)}}
 
             select
                 {{FormViewBase.GetColumnNamesAsString("x")}}
@@ -45,7 +45,7 @@ namespace de.ixvivia.Charis.Objects.Objects
                 {{FormViewBase.TableName}} x
             where
                 1=1
-                {{getSeacrStringCondition(searchString)}}
+                {{getSearchStringCondition(searchString)}}
                 {{getEntityCondition(entity)}}
                 {{getPrivilegeCondition(privilege)}}
             order by
@@ -475,7 +475,7 @@ namespace de.ixvivia.Charis.Objects.Objects
             return null;
         }
 
-        private static string getIdsBaseOnPrivilege(PrivilegeBase privilege)
+        private static string getIdsBasedOnPrivilege(PrivilegeBase privilege)
         {
             if (privilege == null) return null;
             return $$"""
@@ -548,7 +548,7 @@ namespace de.ixvivia.Charis.Objects.Objects
             return entity == null ? null : $"and x.{Names.Attributes.FormView.Entity}={entity.Id}";
         }
 
-        private static string getSeacrStringCondition(string searchString)
+        private static string getSearchStringCondition(string searchString)
         {
             searchString = searchString?.ToSqlString();
             return string.IsNullOrWhiteSpace(searchString) ? null : $"and x.{Names.Attributes.FormView.Name} like '%{searchString}%'";

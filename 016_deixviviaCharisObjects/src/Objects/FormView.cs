@@ -199,7 +199,7 @@ class _{flutterFormWidgetClassName}State extends ConsumerState<{flutterFormWidge
 					// side-by-side height and no collapse test is emitted.
 					if (widgetRows[rowIndex].Count == 1)
 						{
-						sb.AppendLine($@"    return {getMinHeightCalculationWhenAdjecent(rowIndex, widgetRows[rowIndex])};");
+						sb.AppendLine($@"    return {getMinHeightCalculationWhenAdjacent(rowIndex, widgetRows[rowIndex])};");
 						}
 					else
 						{
@@ -210,7 +210,7 @@ class _{flutterFormWidgetClassName}State extends ConsumerState<{flutterFormWidge
 						sb.AppendLine($@"    final collapseToColumn = maxWidth.floor() < getRow{rowIndex}MinWidth();
     return collapseToColumn
         ? {getMinHeightCalculationWhenCollapsed(rowIndex, widgetRows[rowIndex])}
-        : {getMinHeightCalculationWhenAdjecent(rowIndex, widgetRows[rowIndex])};");
+        : {getMinHeightCalculationWhenAdjacent(rowIndex, widgetRows[rowIndex])};");
 						}
 					sb.AppendLine($@"  }}
 ");
@@ -297,7 +297,7 @@ class _{flutterFormWidgetClassName}State extends ConsumerState<{flutterFormWidge
 		/// <summary>
 		/// Side by side, the row is as tall as its tallest group.
 		/// </summary>
-		private string getMinHeightCalculationWhenAdjecent(int rowIndex, IList<IList<FormViewWidget>> rowWidgets)
+		private string getMinHeightCalculationWhenAdjacent(int rowIndex, IList<IList<FormViewWidget>> rowWidgets)
 			{
 			StringBuilder sb = new StringBuilder();
 			int columnIndex = 0;
@@ -792,7 +792,7 @@ SizedBox(height: hSizeMarginInterWidget)";
 			List<IList<IList<FormViewWidget>>> allWidgetRows = new List<IList<IList<FormViewWidget>>>();
 			foreach (FormViewWidget widget in Widgets)
 				{
-				addWidgt(allWidgetRows, widget);
+				addWidget(allWidgetRows, widget);
 				}
 			return allWidgetRows;
 			}
@@ -803,7 +803,7 @@ SizedBox(height: hSizeMarginInterWidget)";
 		/// C(adjacent, tab), D(adjacent, tab), E gives row 0 = [[A], [B], [C, D]] and row 1 =
 		/// [[E]].
 		/// </summary>
-		private void addWidgt(List<IList<IList<FormViewWidget>>> allWidgetRows, FormViewWidget widget)
+		private void addWidget(List<IList<IList<FormViewWidget>>> allWidgetRows, FormViewWidget widget)
 			{
 			if (widget.AdjacentToPredecessor == true)
 				{
@@ -1475,10 +1475,10 @@ SizedBox(height: hSizeMarginInterWidget)";
 			{
 			// "1=1" lets every optional condition start with "and". Each helper returns null when
 			// its filter is absent, and null adds nothing to the query. The privilege condition
-			// reads the @ids table declared by getIdsBaseOnPrivilege at the top, and both are null
+			// reads the @ids table declared by getIdsBasedOnPrivilege at the top, and both are null
 			// for the same input.
 			return ObjectsUsingSql<FormView>(
-@$"{getIdsBaseOnPrivilege(privilege)}
+@$"{getIdsBasedOnPrivilege(privilege)}
 
 select
     {GetColumnNamesAsString("x")}
@@ -1486,7 +1486,7 @@ from
     {TableName} x
 where
     1=1
-    {getSeacrStringCondition(searchString)}
+    {getSearchStringCondition(searchString)}
     {getEntityCondition(entity)}
     {getPrivilegeCondition(privilege)}
 order by
@@ -1948,7 +1948,7 @@ where
 			return null;
 			}
 
-		private static string getIdsBaseOnPrivilege(PrivilegeBase privilege)
+		private static string getIdsBasedOnPrivilege(PrivilegeBase privilege)
 			{
 			if(privilege == null) return null;
 			return
@@ -2021,7 +2021,7 @@ end";
 			return $"and x.{Names.Attributes.FormView.Entity}={entity.Id}";
 			}
 
-		private static string getSeacrStringCondition(string searchString)
+		private static string getSearchStringCondition(string searchString)
 			{
 			searchString = searchString?.ToSqlString();
 			return !string.IsNullOrWhiteSpace(searchString)

@@ -113,7 +113,7 @@ order by
 
         public override string DeleteAllColumns(IObjectAdministration admin)
         {
-            admin.Await(deleteAllComlumns);
+            admin.Await(deleteAllColumns);
             return null;
         }
 
@@ -138,7 +138,7 @@ order by
         #endregion
         #region Privates
 
-        private void deleteAllComlumns(System.ComponentModel.BackgroundWorker worker)
+        private void deleteAllColumns(System.ComponentModel.BackgroundWorker worker)
         {
             if (Columns == null)
                 return;

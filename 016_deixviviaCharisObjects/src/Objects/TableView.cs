@@ -456,7 +456,7 @@ order by
     
     public override string? DeleteAllColumns(IObjectAdministration admin)
     {
-        admin.Await(deleteAllComlumns);
+        admin.Await(deleteAllColumns);
         return null;
     }
     
@@ -484,7 +484,7 @@ order by
         return null;
     }
 
-    private void deleteAllComlumns(BackgroundWorker? worker)
+    private void deleteAllColumns(BackgroundWorker? worker)
     {
         if (Columns is null)
         {
@@ -508,7 +508,7 @@ order by
             return;
         }
         var total = attributes.Count;
-        // The counter starts at 1 here but at 0 in deleteAllComlumns.
+        // The counter starts at 1 here but at 0 in deleteAllColumns.
         var i = 1;
         foreach (var attribute in attributes)
         {

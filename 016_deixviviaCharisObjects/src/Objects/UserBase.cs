@@ -924,9 +924,9 @@ public abstract class UserBase: global::de.ixvivia.Charis.Objects.Abstract.Objec
 
   public static IList<User> AllObjects(string additionalJoins, string additionalConditions, DateTime? knownUpTo, int? knownUpToId)
   {
-    string knownUptToCondition = Abstract.Object.GetKnownUpToSqlCondition(knownUpTo, knownUpToId, "x");
+    string knownUpToCondition = Abstract.Object.GetKnownUpToSqlCondition(knownUpTo, knownUpToId, "x");
 
-    var sql = $"select top 10\r\n    {GetColumnNamesAsString("x")} \r\nfrom \r\n    {TableName} x\r\n    {additionalJoins}\r\nwhere\r\n    1=1\r\n    {additionalConditions}\r\n    {knownUptToCondition}\r\norder by\r\n    x.UpdatedOn asc,\r\n    x.Id asc";
+    var sql = $"select top 10\r\n    {GetColumnNamesAsString("x")} \r\nfrom \r\n    {TableName} x\r\n    {additionalJoins}\r\nwhere\r\n    1=1\r\n    {additionalConditions}\r\n    {knownUpToCondition}\r\norder by\r\n    x.UpdatedOn asc,\r\n    x.Id asc";
     return ObjectsUsingSql<User>(sql);
   }
 

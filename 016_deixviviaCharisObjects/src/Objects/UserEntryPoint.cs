@@ -104,14 +104,14 @@ public class UserEntryPoint : UserEntryPointBase, IUserEntryPoint
     {
         get
         {
-            IList<UserEntryPointPrivilege>? privleges = GrantingPrivileges;
+            IList<UserEntryPointPrivilege>? privileges = GrantingPrivileges;
 
-            if (privleges == null)
+            if (privileges == null)
             {
                 return default;
             }
 
-            UserEntryPointPrivilege? result = privleges.FirstOrDefault();
+            UserEntryPointPrivilege? result = privileges.FirstOrDefault();
 
             if (result == null)
             {
