@@ -630,22 +630,22 @@ public abstract class CodeGeneratorSettingsBase : Abstract.Object
                         break;
                     case "ApplicationTypes":
                         UpdateObjectInDatabase();
-                        var oldOnes1 = ApplicationTypes?.Cast<Abstract.Object>().ToList() ?? [];
-                        foreach (XmlNode z in x.ChildNodes)
+                        var unconfirmed = ApplicationTypes?.Cast<Abstract.Object>().ToList() ?? [];
+                        foreach (XmlNode compositionNode in x.ChildNodes)
                         {
-                            var childLoid = z.GetChildNodeValue("Loid");
+                            var childLoid = compositionNode.GetChildNodeValue("Loid");
                             // ReSharper disable once UnusedVariable
-                            var childDescription = z.GetChildNodeValue("AsString");
+                            var childDescription = compositionNode.GetChildNodeValue("AsString");
                             var child = !string.IsNullOrEmpty(childLoid) ? CompositionByValue<ApplicationTypeReference>("CodeGeneratorSettingsOwner","Loid", Guid.Parse(childLoid)) : null;
                             child ??= NewComposition<ApplicationTypeReference>("CodeGeneratorSettingsOwner");
-                            oldOnes1.Remove(child);
-                            child.UpdateFromXml(z);
+                            unconfirmed.Remove(child);
+                            child.UpdateFromXml(compositionNode);
                             child.CodeGeneratorSettingsOwner = this as CodeGeneratorSettings;
                             child.UpdateObjectInDatabase();
                         }
-                        foreach (var z in oldOnes1)
+                        foreach (var composition in unconfirmed)
                         {
-                            z.DeleteInDatabase();
+                            composition.DeleteInDatabase();
                         }
                         break;
                     case "GenerateServiceProjects":
