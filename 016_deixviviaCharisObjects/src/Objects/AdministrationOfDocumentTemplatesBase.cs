@@ -313,14 +313,14 @@ public abstract class AdministrationOfDocumentTemplatesBase: de.ixvivia.Charis.O
 						Owner = null;
 						break;
 					}
-					de.ixvivia.Charis.Objects.Objects.User? value2 = de.ixvivia.Charis.Objects.Abstract.Object.ObjectByValue<de.ixvivia.Charis.Objects.Objects.User>("Loid", global::System.Guid.Parse(loidValue));
-					if (value2 != null)
+					de.ixvivia.Charis.Objects.Objects.User? owner = de.ixvivia.Charis.Objects.Abstract.Object.ObjectByValue<de.ixvivia.Charis.Objects.Objects.User>("Loid", global::System.Guid.Parse(loidValue));
+					if (owner != null)
 					{
-						Owner = value2;
+						Owner = owner;
 						break;
 					}
-					value2 = de.ixvivia.Charis.Objects.Abstract.Object.ObjectByValue<de.ixvivia.Charis.Objects.Objects.User>("Fullname", innerText);
-					Owner = value2;
+					owner = de.ixvivia.Charis.Objects.Abstract.Object.ObjectByValue<de.ixvivia.Charis.Objects.Objects.User>("Fullname", innerText);
+					Owner = owner;
 					break;
 				}
 				case "SelectedDocumentTemplate":

@@ -313,23 +313,23 @@ namespace de.ixvivia.Charis.Objects.Objects
 			StartQuietMode();
 			try
 			{
-				foreach (XmlNode node1 in node.ChildNodes)
+				foreach (XmlNode childNode in node.ChildNodes)
 				{
-					string innerText = node1.InnerText;
+					string innerText = childNode.InnerText;
 					// References are resolved through the child's Loid attribute. A node without
 					// that attribute sets the reference to null even if it has inner text. A
 					// malformed attribute makes Guid.Parse throw.
-					string value = node1.Attributes?["Loid"]?.Value;
-					switch (node1.Name)
+					string value = childNode.Attributes?["Loid"]?.Value;
+					switch (childNode.Name)
 					{
 						case "Loid":
 						{
 							// An empty Loid element sets Loid to null. Malformed text makes the
 							// Guid constructor throw a FormatException, which leaves the loop with
 							// quiet mode still ended by the finally block.
-							Guid? loid1 = (!string.IsNullOrEmpty(innerText)) ? new Guid(innerText) : (Guid?)null;
+							Guid? loid = (!string.IsNullOrEmpty(innerText)) ? new Guid(innerText) : (Guid?)null;
 
-							Loid = loid1;
+							Loid = loid;
 							// Saving happens here, while the nodes are still being read. Owner and
 							// selection nodes that come after Loid are set on the object but not
 							// saved by this call.

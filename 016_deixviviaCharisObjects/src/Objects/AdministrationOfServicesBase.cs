@@ -574,18 +574,18 @@ public abstract class AdministrationOfServicesBase: Object
         try
         {
             using var document = JsonDocument.Parse(json);
-            var json1 = document.RootElement;
+            var root = document.RootElement;
             // The JSON keys are OwnerLoid and SelectedServiceLoid, not the property names. Id and
             // Services are not read.
             return new de.ixvivia.Charis.Objects.DataObjects.AdministrationOfServices
             {
 
-                Loid  = json1.GetGuidValue("Loid"), 
-                CreatedOn  = json1.GetInstantValue("CreatedOn"), 
-                UpdatedOn  = json1.GetInstantValue("UpdatedOn"), 
-                SortKey  = json1.GetIntegerValue("SortKey"), 
-                Owner = json1.GetGuidValue("OwnerLoid"),
-                SelectedService = json1.GetGuidValue("SelectedServiceLoid")
+                Loid  = root.GetGuidValue("Loid"), 
+                CreatedOn  = root.GetInstantValue("CreatedOn"), 
+                UpdatedOn  = root.GetInstantValue("UpdatedOn"), 
+                SortKey  = root.GetIntegerValue("SortKey"), 
+                Owner = root.GetGuidValue("OwnerLoid"),
+                SelectedService = root.GetGuidValue("SelectedServiceLoid")
             };
         }
         catch (Exception e)

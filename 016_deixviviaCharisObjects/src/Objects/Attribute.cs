@@ -1495,7 +1495,7 @@ namespace de.ixvivia.Charis.Objects.Objects
             {
                 // Strips a trailing '?' so the type can serve as a generic argument. Example:
                 // "File?" becomes "File", while a type without '?' passes through unchanged.
-                string tmp1 = string.IsNullOrEmpty(contentType) || !contentType.EndsWith('?')
+                string nonNullableContentType = string.IsNullOrEmpty(contentType) || !contentType.EndsWith('?')
                     ? contentType
                     : contentType[..^1];
                 if (IsObsolete == true)
@@ -1540,7 +1540,7 @@ namespace de.ixvivia.Charis.Objects.Objects
                 sb.AppendLine($"{indentationLevel4}{{");
                 sb.AppendLine($"{indentationLevel5}return;");
                 sb.AppendLine($"{indentationLevel4}}}");
-                sb.AppendLine($"{indentationLevel4}v_{attributeName}._Value ??= NewObject<{tmp1}>();");
+                sb.AppendLine($"{indentationLevel4}v_{attributeName}._Value ??= NewObject<{nonNullableContentType}>();");
                 sb.AppendLine($"{indentationLevel4}v_{attributeName}._Value.DeepCopyFrom(value);");
                 sb.AppendLine($"{indentationLevel4}v_{attributeName}._Value.WriteToDatabase();");
                 sb.AppendLine($"{indentationLevel3}}}");

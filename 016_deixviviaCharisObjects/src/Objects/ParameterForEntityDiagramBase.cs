@@ -489,8 +489,8 @@ namespace de.ixvivia.Charis.Objects.Objects {
                 return null;
             }
             try {
-                using JsonDocument json2 = JsonDocument.Parse(json);
-                JsonElement rootElement = json2.RootElement;
+                using JsonDocument document = JsonDocument.Parse(json);
+                JsonElement rootElement = document.RootElement;
                 return new de.ixvivia.Charis.Objects.DataObjects.ParameterForEntityDiagram {
                     Loid = rootElement.GetGuidValue(name: "Loid"),
                     CreatedOn = rootElement.GetInstantValue(name: "CreatedOn"),
