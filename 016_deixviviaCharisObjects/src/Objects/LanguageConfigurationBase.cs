@@ -183,7 +183,7 @@ public abstract class LanguageConfigurationBase : Object
         }
 
         /// <summary>
-        /// The reads below are kept only for what their getters do. The locals are never used.
+        /// The reads below are kept only for what their getters do.
         /// </summary>
         public override void DeepLoad()
         {
@@ -192,12 +192,12 @@ public abstract class LanguageConfigurationBase : Object
             StartQuietMode();
             try
             {
-                var test = Id;
-                var test2 = Loid;
-                var test3 = CreatedOn;
-                var test4 = UpdatedOn;
-                var test6 = SortKey;
-                var test7 = BaseLanguage;
+                _ = Id;
+                _ = Loid;
+                _ = CreatedOn;
+                _ = UpdatedOn;
+                _ = SortKey;
+                _ = BaseLanguage;
 
                 if (Languages != null) foreach (var comp in Languages) comp.DeepLoad();
             }
