@@ -558,7 +558,7 @@ public abstract class AdministrationOfDocumentTemplatesBase: de.ixvivia.Charis.O
 	}
 
     public static AdministrationOfDocumentTemplates NewObject() {
-        return (AdministrationOfDocumentTemplates)Object.NewObject<AdministrationOfDocumentTemplates>();
+        return Object.NewObject<AdministrationOfDocumentTemplates>();
     }    
 
 	/// <summary>

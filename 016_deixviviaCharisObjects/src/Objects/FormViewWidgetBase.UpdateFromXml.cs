@@ -57,13 +57,13 @@ namespace de.ixvivia.Charis.Objects.Objects
 							// Because ?: binds looser than ??, the name fallback is tried only
 							// when a Loid attribute is present. An element without that attribute
 							// clears the reference even if its text holds a name.
-							FormView = string.IsNullOrEmpty(v.loidAttribute) ? null : (FormView)ObjectByValue<FormView>("Loid", Guid.Parse(v.loidAttribute)) ?? ObjectByValue<FormView>("Fullname", v.innerText);
+							FormView = string.IsNullOrEmpty(v.loidAttribute) ? null : ObjectByValue<FormView>("Loid", Guid.Parse(v.loidAttribute)) ?? ObjectByValue<FormView>("Fullname", v.innerText);
 							break;
 						case "Attribute":
-							Attribute = string.IsNullOrEmpty(v.loidAttribute) ? null : (Attribute)ObjectByValue<Attribute>("Loid", Guid.Parse(v.loidAttribute)) ?? ObjectByValue<Attribute>("Name", v.innerText);
+							Attribute = string.IsNullOrEmpty(v.loidAttribute) ? null : ObjectByValue<Attribute>("Loid", Guid.Parse(v.loidAttribute)) ?? ObjectByValue<Attribute>("Name", v.innerText);
 							break;
 						case "AttributeType":
-							AttributeType = string.IsNullOrEmpty(v.loidAttribute) ? null : (AttributeType)ObjectByValue<AttributeType>("Loid", Guid.Parse(v.loidAttribute)) ?? ObjectByValue<AttributeType>("Name", v.innerText);
+							AttributeType = string.IsNullOrEmpty(v.loidAttribute) ? null : ObjectByValue<AttributeType>("Loid", Guid.Parse(v.loidAttribute)) ?? ObjectByValue<AttributeType>("Name", v.innerText);
 							break;
 						case "WidgetType":
 							// Compares against Guid.ToString(), which gives lowercase hyphenated
@@ -72,7 +72,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 							WidgetType = string.IsNullOrEmpty(v.loidAttribute) ? null : AllowedWidgetTypes?.FirstOrDefault(o => o.Loid?.ToString() == v.loidAttribute) ?? AllowedWidgetTypes?.FirstOrDefault(o => o.Name == v.innerText);
 							break;
 						case "ReferencedEntity":
-							ReferencedEntity = string.IsNullOrEmpty(v.loidAttribute) ? null : (Entity)ObjectByValue<Entity>("Loid", Guid.Parse(v.loidAttribute)) ?? ObjectByValue<Entity>("Name", v.innerText);
+							ReferencedEntity = string.IsNullOrEmpty(v.loidAttribute) ? null : ObjectByValue<Entity>("Loid", Guid.Parse(v.loidAttribute)) ?? ObjectByValue<Entity>("Name", v.innerText);
 							break;
 						case "FormatString":
 							FormatString = v.innerText;
@@ -166,7 +166,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 								// Match order is Loid, then Name, then a new composition. A
 								// non-empty Loid that is not a GUID makes Guid.Parse throw, which
 								// aborts the whole update.
-								var  obj = (string.IsNullOrEmpty(loid) ? null : (ViewBehavior)CompositionByValue<ViewBehavior>("FormViewWidget", "Loid", Guid.Parse(loid))) ?? (ViewBehavior)CompositionByValue<ViewBehavior>("FormViewWidget", "Name", name) ?? NewComposition<ViewBehavior>("FormViewWidget");
+								var  obj = (string.IsNullOrEmpty(loid) ? null : CompositionByValue<ViewBehavior>("FormViewWidget", "Loid", Guid.Parse(loid))) ?? CompositionByValue<ViewBehavior>("FormViewWidget", "Name", name) ?? NewComposition<ViewBehavior>("FormViewWidget");
 								// A newly created composition was never in the snapshot, so this
 								// removal does nothing for it.
 								toBeDeletedViewBehaviors.Remove(obj);
@@ -186,7 +186,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 							{
 								string loid = subSubNode.GetChildNodeValue("Loid");
 								string name = subSubNode.GetChildNodeValue("Name");
-								var  obj = (string.IsNullOrEmpty(loid) ? null : (Behavior)CompositionByValue<Behavior>("FormViewWidget", "Loid", Guid.Parse(loid))) ?? (Behavior)CompositionByValue<Behavior>("FormViewWidget", "Name", name) ?? NewComposition<Behavior>("FormViewWidget");
+								var  obj = (string.IsNullOrEmpty(loid) ? null : CompositionByValue<Behavior>("FormViewWidget", "Loid", Guid.Parse(loid))) ?? CompositionByValue<Behavior>("FormViewWidget", "Name", name) ?? NewComposition<Behavior>("FormViewWidget");
 								toBeDeletedBehaviors.Remove(obj);
 								obj.UpdateFromXml(subSubNode);
 								obj.FormViewWidget = this as FormViewWidget;
@@ -259,10 +259,10 @@ namespace de.ixvivia.Charis.Objects.Objects
 						case "SelectedBehavior":
 							// Looked up with ObjectByValue rather than from this widget's
 							// Behaviors, unlike DefaultBehavior.
-							SelectedBehavior = string.IsNullOrEmpty(v.loidAttribute) ? null : (Behavior)ObjectByValue<Behavior>("Loid", Guid.Parse(v.loidAttribute)) ?? ObjectByValue<Behavior>("Name", v.innerText);
+							SelectedBehavior = string.IsNullOrEmpty(v.loidAttribute) ? null : ObjectByValue<Behavior>("Loid", Guid.Parse(v.loidAttribute)) ?? ObjectByValue<Behavior>("Name", v.innerText);
 							break;
 						case "SelectedViewBehavior":
-							SelectedViewBehavior = string.IsNullOrEmpty(v.loidAttribute) ? null : (ViewBehavior)ObjectByValue<ViewBehavior>("Loid", Guid.Parse(v.loidAttribute)) ?? ObjectByValue<ViewBehavior>("Name", v.innerText);
+							SelectedViewBehavior = string.IsNullOrEmpty(v.loidAttribute) ? null : ObjectByValue<ViewBehavior>("Loid", Guid.Parse(v.loidAttribute)) ?? ObjectByValue<ViewBehavior>("Name", v.innerText);
 							break;
 					}
 				}

@@ -392,7 +392,7 @@ namespace de.ixvivia.Charis.Objects.Objects
                             // Matched by Loid, then by Name. Without a Loid attribute the
                             // reference is cleared whatever the element text says.
                             Entity = !String.IsNullOrEmpty(loidAttribute)
-                                ? (Entity) de.ixvivia.Charis.Objects.Abstract.Object.ObjectByValue<Entity>("Loid", Guid.Parse(loidAttribute)) ?? ObjectByValue<Entity>("Name", valueString)
+                                ? de.ixvivia.Charis.Objects.Abstract.Object.ObjectByValue<Entity>("Loid", Guid.Parse(loidAttribute)) ?? ObjectByValue<Entity>("Name", valueString)
                                 : null;
                             break;       
                         case "TargetFormView":
@@ -408,7 +408,7 @@ namespace de.ixvivia.Charis.Objects.Objects
                             // Fullname. Without a Loid attribute it becomes null even if the
                             // element has text.
                             SourceFormView = (!String.IsNullOrEmpty(loidAttribute)
-                                ? (FormView) de.ixvivia.Charis.Objects.Abstract.Object.ObjectByValue<FormView>("Loid", Guid.Parse(loidAttribute)) ?? ObjectByValue<FormView>("Fullname", valueString)
+                                ? de.ixvivia.Charis.Objects.Abstract.Object.ObjectByValue<FormView>("Loid", Guid.Parse(loidAttribute)) ?? ObjectByValue<FormView>("Fullname", valueString)
                                 : null);
                             break;
                         case "SelectedFormViewWidgets":
