@@ -2352,7 +2352,7 @@ public abstract class BehaviorBase : Object
     /// </summary>
     public static new string GetColumnNamesAsString(string prefix)
     {
-        return ColumnNames.AsQueryable().Select(name => (string)(prefix + ".[" + name + "]")).ToCommaSeparatedString();
+        return ColumnNames.AsQueryable().Select(name => prefix + ".[" + name + "]").ToCommaSeparatedString();
     }
     
     /// <summary>
