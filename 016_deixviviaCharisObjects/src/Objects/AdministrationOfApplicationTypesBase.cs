@@ -579,8 +579,7 @@ namespace de.ixvivia.Charis.Objects.Objects
         {
             // With prefix "x" this gives x.[Id], x.[Loid], x.[CreatedOn], x.[UpdatedOn],
             // x.[SortKey] and x.[Owner] as one comma separated string.
-            string result = ColumnNames.Select(name => prefix + ".[" + name + "]").ToCommaSeparatedString();
-            return result;
+            return ColumnNames.Select(name => prefix + ".[" + name + "]").ToCommaSeparatedString();
         }
 
         // factory method

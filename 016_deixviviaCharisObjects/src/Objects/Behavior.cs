@@ -473,12 +473,10 @@ public class Behavior : BehaviorBase, IBehavior
             // Except removes every occurrence of the excluded behavior and also drops duplicates.
             // The result is null when AllObjects returns null.
             var list = ViewBehavior.AllObjects(this);
-            var diff = list?.Except(new List<ViewBehavior> { exceptViewBehavior }).ToList();
-            return diff;
+            return list?.Except(new List<ViewBehavior> { exceptViewBehavior }).ToList();
         }
 
-        var all = ViewBehavior.AllObjects(this);
-        return all;
+        return ViewBehavior.AllObjects(this);
     }
 
     public string GetFlutterName()

@@ -275,8 +275,7 @@ namespace de.ixvivia.Charis.Objects.Objects
         }
         public Attribute CreateInheritedBooleanAttribute(string name, string technicalName)
         {
-            var attribute = CreateBooleanAttribute(name, technicalName, true);
-            return attribute;
+            return CreateBooleanAttribute(name, technicalName, true);
         }
         /// <summary>
         /// Boolean, Instant and String attributes are created single-valued and mandatory
@@ -299,8 +298,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 
         public Attribute CreateInheritedStringAttribute(string name, string technicalName)
         {
-            var attribute = CreateStringAttribute(name, technicalName, true);
-            return attribute;
+            return CreateStringAttribute(name, technicalName, true);
         }
         public Attribute CreateInstantAttribute(string name, string technicalName, bool? inherited = default)
         {

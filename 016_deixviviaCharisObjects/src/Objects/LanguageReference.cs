@@ -71,8 +71,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 			IEnumerable<LanguageReference> existingObjects = objects.Where(x => x.Id != null);
 			// The Id in the key keeps keys distinct when ToString results repeat. ToDictionary
 			// throws on a repeated key.
-			var result = existingObjects.ToDictionary(x => $"{x} {x.v_Id.ToTechnicalString()}", x => x.Id.GetValueOrDefault());
-			return result;
+			return existingObjects.ToDictionary(x => $"{x} {x.v_Id.ToTechnicalString()}", x => x.Id.GetValueOrDefault());
 		}
 		
 		public static IList<LanguageReference> AllObjects(DatabaseSettings settings = null)

@@ -402,14 +402,12 @@ namespace de.ixvivia.Charis.Objects.Objects
         {
             // With prefix "x", each column becomes "x.[Id]", "x.[Loid]" and so on, joined by
             // ToCommaSeparatedString.
-            var result = ColumnNames.Select(name => prefix + ".[" + name + "]").ToCommaSeparatedString();
-            return result;
+            return ColumnNames.Select(name => prefix + ".[" + name + "]").ToCommaSeparatedString();
         }
 
         public static Privilege NewObject()
         {
-            var result = NewObject<Privilege>();
-            return result;
+            return NewObject<Privilege>();
         }
 
         /// <summary>
@@ -429,8 +427,7 @@ namespace de.ixvivia.Charis.Objects.Objects
 
         public static IList<Privilege> AllObjects(DatabaseSettings? settings = null)
         {
-            var result = AllObjects<Privilege>(settings);
-            return result;
+            return AllObjects<Privilege>(settings);
         }
 
         public static IList<Privilege> AllObjects(string? additionalJoins, string? additionalConditions, DateTime? knownUpTo, int? knownUpToId)
@@ -445,62 +442,52 @@ $"select top 10\r\n    {Privilege.GetColumnNamesAsString("x")} \r\nfrom \r\n    
 
         public static Privilege? ObjectById(int? id, DatabaseSettings? settings = null)
         {
-            var result = ObjectById<Privilege>(id, settings);
-            return result;
+            return ObjectById<Privilege>(id, settings);
         }
 
         public static Privilege? ObjectByLoid(Guid? loid, DatabaseSettings? settings = null)
         {
-            var result = ObjectByLoid<Privilege>(loid, settings);
-            return result;
+            return ObjectByLoid<Privilege>(loid, settings);
         }
 
         public static Privilege? OwnObject()
         {
-            var result = OwnObject<Privilege>();
-            return result;
+            return OwnObject<Privilege>();
         }
 
         public static IList<Privilege> ObjectsByValue(string columnName, bool? value)
         {
-            var result = ObjectsByValue<Privilege>(columnName, value);
-            return result;
+            return ObjectsByValue<Privilege>(columnName, value);
         }
 
         public static IList<Privilege> ObjectsByValue(string columnName, Guid? value)
         {
-            var result = ObjectsByValue<Privilege>(columnName, value);
-            return result;
+            return ObjectsByValue<Privilege>(columnName, value);
         }
 
         public static IList<Privilege> ObjectsByValue(string columnName, DateTime? value)
         {
-            var result = ObjectsByValue<Privilege>(columnName, value);
-            return result;
+            return ObjectsByValue<Privilege>(columnName, value);
         }
 
         public static IList<Privilege> ObjectsByValue(string columnName, int? value)
         {
-            var result = ObjectsByValue<Privilege>(columnName, value);
-            return result;
+            return ObjectsByValue<Privilege>(columnName, value);
         }
 
         public static IList<Privilege> ObjectsByValue(string columnName, decimal? value)
         {
-            var result = ObjectsByValue<Privilege>(columnName, value);
-            return result;
+            return ObjectsByValue<Privilege>(columnName, value);
         }
 
         public static IList<Privilege> ObjectsByValue(string columnName, string? value)
         {
-            var result = ObjectsByValue<Privilege>(columnName, value);
-            return result;
+            return ObjectsByValue<Privilege>(columnName, value);
         }
 
         public static IList<Privilege> ObjectsUsingSql(string sql, DatabaseSettings? settings = null)
         {
-            var result = ObjectsUsingSql<Privilege>(sql, settings);
-            return result;
+            return ObjectsUsingSql<Privilege>(sql, settings);
         }
 
 

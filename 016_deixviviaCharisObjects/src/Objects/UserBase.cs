@@ -982,44 +982,37 @@ public abstract class UserBase: global::de.ixvivia.Charis.Objects.Abstract.Objec
 
   public static string BuildSelectStatementUsingLike(string columnName, object value)
   {
-    string result = Abstract.Object.BuildSelectStatement(typeof(User), new LikeCondition(columnName, value as string));
-    return result;
+    return Abstract.Object.BuildSelectStatement(typeof(User), new LikeCondition(columnName, value as string));
   }
 
   public static string BuildSelectStatement(string columnName, object value)
   {
-    string result = Abstract.Object.BuildSelectStatement(typeof(User), new EqualCondition(new EqualColumn(columnName), value));
-    return result;
+    return Abstract.Object.BuildSelectStatement(typeof(User), new EqualCondition(new EqualColumn(columnName), value));
   }
 
   public static string BuildSelectStatement(SqlCondition condition)
   {
-    string result = Abstract.Object.BuildSelectStatement(typeof(User), condition);
-    return result;
+    return Abstract.Object.BuildSelectStatement(typeof(User), condition);
   }
 
   public static string BuildSelectStatement(SqlCondition condition, OrderByColumn orderByColumns)
   {
-    string result = Abstract.Object.BuildSelectStatement(typeof(User), condition, orderByColumns: orderByColumns);
-    return result;
+    return Abstract.Object.BuildSelectStatement(typeof(User), condition, orderByColumns: orderByColumns);
   }
 
   public static string BuildSelectStatement(SqlCondition condition, OrderByColumn orderByColumns, string name)
   {
-    string result = Abstract.Object.BuildSelectStatement(typeof(User), condition, orderByColumns: orderByColumns == null ? null : new OrderByColumn[] { orderByColumns }, tableNameInSql: name);
-    return result;
+    return Abstract.Object.BuildSelectStatement(typeof(User), condition, orderByColumns: orderByColumns == null ? null : new OrderByColumn[] { orderByColumns }, tableNameInSql: name);
   }
 
   public static string BuildSelectStatement(SqlCondition condition, IList<OrderByColumn> orderByColumns)
   {
-    string result = Abstract.Object.BuildSelectStatement(typeof(User), condition, orderByColumns: orderByColumns);
-    return result;
+    return Abstract.Object.BuildSelectStatement(typeof(User), condition, orderByColumns: orderByColumns);
   }
 
   public static string BuildSelectStatement(SqlCondition condition, IList<OrderByColumn> orderByColumns, string tableNameInSql)
   {
-    string result = Abstract.Object.BuildSelectStatement(typeof(User), condition, orderByColumns: orderByColumns, tableNameInSql: tableNameInSql);
-    return result;
+    return Abstract.Object.BuildSelectStatement(typeof(User), condition, orderByColumns: orderByColumns, tableNameInSql: tableNameInSql);
   }
 
   #region GeneratePassword
