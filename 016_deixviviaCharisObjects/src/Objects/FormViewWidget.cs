@@ -1281,12 +1281,11 @@ final widget = GenericAutocompleteWidget(");
             
         /// <summary>
         /// Returns null for null, short or non-PNG content. Width and height are read as big-endian
-        /// 32-bit values from bytes 16 to 19 and 20 to 23. The length guard needs 24 bytes, and
-        /// flutterBehaviorIconSize equals 24.
+        /// 32-bit values from bytes 16 to 19 and 20 to 23. The length guard needs 24 bytes.
         /// </summary>
         private static (int, int)? getPngSize(byte[] content)
         {
-            if (content == null || content.Length < flutterBehaviorIconSize)
+            if (content == null || content.Length < 24)
             {
                 return null;
             }
