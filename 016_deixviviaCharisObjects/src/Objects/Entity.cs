@@ -219,10 +219,10 @@ namespace de.ixvivia.Charis.Objects.Objects
             foreach (var x in Attributes)
             {
                 if (x.Inherited.ValueAsBoolean()) continue;
-                var temp = x.SourceCodeForValueMethod();
-                if (string.IsNullOrEmpty(temp)) continue;
+                var code = x.SourceCodeForValueMethod();
+                if (string.IsNullOrEmpty(code)) continue;
                 if (result.Length > 0) result.AppendLine();
-                result.AppendLine(temp);
+                result.AppendLine(code);
             }
             return result.Length == 0 ? null : result.AppendLine().ToString();
         }
@@ -1187,9 +1187,9 @@ namespace de.ixvivia.Charis.Objects.Objects
                 result.AppendLine("    {");
                 foreach (var x in DocumentTemplates)
                 {
-                    var temp = x.SourceCodeForDocumentTemplateNames();
-                    if (string.IsNullOrEmpty(temp)) continue;
-                    result.AppendLine(temp);
+                    var code = x.SourceCodeForDocumentTemplateNames();
+                    if (string.IsNullOrEmpty(code)) continue;
+                    result.AppendLine(code);
                 }
                 result.AppendLine("    }");
                 result.AppendLine("}");
@@ -1222,9 +1222,9 @@ namespace de.ixvivia.Charis.Objects.Objects
                 result.AppendLine("    {");
                 foreach (var x in Attributes)
                 {
-                    var temp = x.SourceCodeForAttributeNames();
-                    if (string.IsNullOrEmpty(temp)) continue;
-                    result.AppendLine(temp);
+                    var code = x.SourceCodeForAttributeNames();
+                    if (string.IsNullOrEmpty(code)) continue;
+                    result.AppendLine(code);
                 }
                 result.AppendLine("    }");
                 result.AppendLine("}");
@@ -1250,9 +1250,9 @@ namespace de.ixvivia.Charis.Objects.Objects
             result.AppendLine("    {");
             foreach (var x in FormViews)
             {
-                var temp = x.SourceCodeForFormViewNames();
-                if (string.IsNullOrEmpty(temp)) continue;
-                result.AppendLine(temp);
+                var code = x.SourceCodeForFormViewNames();
+                if (string.IsNullOrEmpty(code)) continue;
+                result.AppendLine(code);
             }
             result.AppendLine("    }");
             result.AppendLine("}");
