@@ -106,15 +106,15 @@ namespace de.ixvivia.Charis.Objects.Objects
 
         private string? sourceCodeForToString()
         {
-            var ia = IdentifyingAttribute;
+            var identifyingAttribute = IdentifyingAttribute;
             // Without an identifying attribute, no ToString override is emitted.
-            if (ia == null) return null;
+            if (identifyingAttribute == null) return null;
             var result = new StringBuilder();
             result.AppendLine($"{indentationLevel2}public override string ToString()");
             result.AppendLine($"{indentationLevel2}{{");
             // The generated ToString falls back to the base text while the identifying value is
             // null.
-            result.AppendLine($"{indentationLevel3}return {ia.TechnicalName} == null ? base.ToString() : {ia.TechnicalName}.ToString();");
+            result.AppendLine($"{indentationLevel3}return {identifyingAttribute.TechnicalName} == null ? base.ToString() : {identifyingAttribute.TechnicalName}.ToString();");
             result.AppendLine($"{indentationLevel2}}}");
             return result.AppendLine().ToString();
         }
@@ -198,8 +198,8 @@ namespace de.ixvivia.Charis.Objects.Objects
             // A target attribute that references no entity adds no parameter.
             if (behavior.TargetObjectAttribute?.ReferencedEntity != null)
             {
-                var targetObjetType = behavior.TargetObjectAttribute.ReferencedEntity.TechnicalName;
-                result.Append($", {targetObjetType}? targetObject");
+                var targetObjectType = behavior.TargetObjectAttribute.ReferencedEntity.TechnicalName;
+                result.Append($", {targetObjectType}? targetObject");
             }
             if (behavior.ParameterEntity != null)
             {

@@ -272,11 +272,11 @@ namespace de.ixvivia.Charis.Objects.Objects
             {
                 return;
             }
-            var t = new SaltedHash(Password);
+            var saltedHash = new SaltedHash(Password);
             // Salt and hash come from the same SaltedHash instance, so they always belong
             // together.
-            PasswordSalt = t.Salt;
-            PasswordHash = t.Hash;
+            PasswordSalt = saltedHash.Salt;
+            PasswordHash = saltedHash.Hash;
         }
         #endregion internal methods
     }
