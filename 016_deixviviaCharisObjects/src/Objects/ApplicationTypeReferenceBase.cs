@@ -313,28 +313,28 @@ namespace de.ixvivia.Charis.Objects.Objects
 		{
 			var formView = FormViewBase.ObjectByLoid(formViewLoid, DatabaseSettings.ModelDatabase);
 			
-			var d = new de.ixvivia.Charis.Objects.DataObjects.ApplicationTypeReference
+			var result = new de.ixvivia.Charis.Objects.DataObjects.ApplicationTypeReference
 			{
 				Id = Id, Loid = Loid, CreatedOn = CreatedOn, UpdatedOn = UpdatedOn, SortKey = SortKey
 			};
 
 			if (formView == null)
-				return d;
+				return result;
 
 			// If the entity or its attribute list cannot be found, only the base fields are
 			// returned. An attribute that is missing from the list is passed on as null.
 			var attributes = EntityBase.ObjectByLoid(new Guid("dcb58195-4d79-4e5e-9275-56ea671b9c25"), DatabaseSettings.ModelDatabase)?.Attributes;
 
 			if (attributes == null || !attributes.Any())
-				return d;
+				return result;
 			
 			if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid == new Guid("d32ff2cd-0b93-4bd9-9332-f92264a2608a"))))
-				d.CodeGeneratorSettingsOwner = CodeGeneratorSettingsOwner?.Loid;
+				result.CodeGeneratorSettingsOwner = CodeGeneratorSettingsOwner?.Loid;
 
 			if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid == new Guid("13b0bf2a-7dda-4e6d-b4a6-fc64f77badfd"))))
-				d.ApplicationType = ApplicationType?.Loid;
+				result.ApplicationType = ApplicationType?.Loid;
 
-			return d;
+			return result;
 		}
 		#endregion
 
@@ -343,26 +343,26 @@ namespace de.ixvivia.Charis.Objects.Objects
 		{
 			var tableView = TableViewBase.ObjectByLoid(tableViewLoid, DatabaseSettings.ModelDatabase);
 			
-			var d = new de.ixvivia.Charis.Objects.DataObjects.ApplicationTypeReference
+			var result = new de.ixvivia.Charis.Objects.DataObjects.ApplicationTypeReference
 			{
 				Id = Id, Loid = Loid, CreatedOn = CreatedOn, UpdatedOn = UpdatedOn, SortKey = SortKey
 			};
 
 			if (tableView == null)
-				return d;
+				return result;
 
 			var attributes = EntityBase.ObjectByLoid(new Guid("dcb58195-4d79-4e5e-9275-56ea671b9c25"), DatabaseSettings.ModelDatabase)?.Attributes;
 
 			if (attributes == null || !attributes.Any())
-				return d;
+				return result;
 
 			if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid == new Guid("d32ff2cd-0b93-4bd9-9332-f92264a2608a"))))
-				d.CodeGeneratorSettingsOwner = CodeGeneratorSettingsOwner?.Loid;
+				result.CodeGeneratorSettingsOwner = CodeGeneratorSettingsOwner?.Loid;
 
 			if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid == new Guid("13b0bf2a-7dda-4e6d-b4a6-fc64f77badfd"))))
-				d.ApplicationType = ApplicationType?.Loid;
+				result.ApplicationType = ApplicationType?.Loid;
 
-			return d;
+			return result;
 		}
 		#endregion
 

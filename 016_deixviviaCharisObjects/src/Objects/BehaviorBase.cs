@@ -1440,7 +1440,7 @@ public abstract class BehaviorBase : Object
 
     public DataObjects.Behavior ToLightWeightDataObjectForFormView(Guid formViewLoid)
     {
-        var dVFormView = FormView.ObjectByLoid(formViewLoid, DatabaseSettings.ModelDatabase);
+        var formView = FormView.ObjectByLoid(formViewLoid, DatabaseSettings.ModelDatabase);
         
         DataObjects.Behavior result = new()
         {
@@ -1454,95 +1454,95 @@ public abstract class BehaviorBase : Object
         
         // Id, Loid, CreatedOn, UpdatedOn and SortKey are always filled. If the view or the
         // attribute descriptions cannot be found in the model database, nothing else is copied.
-        if (dVFormView==null) return result;
+        if (formView==null) return result;
         // The attribute descriptions always come from the model database, whatever database this
         // record was loaded from.
-        var dVEntity = Entity.ObjectByLoid(new Guid("5a5b5575-7172-4f77-9895-ba4d179dca12"), DatabaseSettings.ModelDatabase);
-        if (dVEntity?.Attributes==null || !dVEntity.Attributes.Any()) return result;
+        var modelEntity = Entity.ObjectByLoid(new Guid("5a5b5575-7172-4f77-9895-ba4d179dca12"), DatabaseSettings.ModelDatabase);
+        if (modelEntity?.Attributes==null || !modelEntity.Attributes.Any()) return result;
         
         
         
         // Each GUID names the attribute description whose value is copied inside the block. Keep
         // every GUID with its own property when moving or adding blocks. If no attribute has that
         // GUID, FirstOrDefault gives null and NeedsDataFor receives null.
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("3a914e14-6c96-48d7-82ae-178a9b1f9bea")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("3a914e14-6c96-48d7-82ae-178a9b1f9bea")))))
         {
             result.Entity = Entity?.Loid;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("d83f24ab-8c28-46b3-92aa-082314466ee1")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("d83f24ab-8c28-46b3-92aa-082314466ee1")))))
         {
             result.FormView = FormView?.Loid;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("0e399c42-36b9-491b-9e69-57ad3c97d2c2")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("0e399c42-36b9-491b-9e69-57ad3c97d2c2")))))
         {
             result.AdditionalFormView = AdditionalFormView?.Loid;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("50ce0c07-57b4-4cb2-8ef8-401a92c6d36c")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("50ce0c07-57b4-4cb2-8ef8-401a92c6d36c")))))
         {
             result.AutoStartFormView = AutoStartFormView?.Loid;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("18a4a246-b8d6-4156-bf41-da5254b9a640")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("18a4a246-b8d6-4156-bf41-da5254b9a640")))))
         {
             result.FormViewWidget = FormViewWidget?.Loid;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("ec274aea-809c-4dc6-b93a-3af8c2fa27b6")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("ec274aea-809c-4dc6-b93a-3af8c2fa27b6")))))
         {
             result.Name = Name;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("2cbb1f64-0606-4c85-a162-a8497e050863")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("2cbb1f64-0606-4c85-a162-a8497e050863")))))
         {
             result.TechnicalName = TechnicalName;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("53fb8306-b5cf-4344-b7da-8f87f9c8e9c5")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("53fb8306-b5cf-4344-b7da-8f87f9c8e9c5")))))
         {
             result.ConfirmationQuestion = ConfirmationQuestion;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("dc48e0ce-3ca3-4f4f-9664-c041eb38196a")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("dc48e0ce-3ca3-4f4f-9664-c041eb38196a")))))
         {
             result.Comment = Comment;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("58c98571-28db-4d99-8ccb-a12bb699cc41")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("58c98571-28db-4d99-8ccb-a12bb699cc41")))))
         {
             result.KeyboardShortcut = KeyboardShortcut;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("f7e398a6-8a49-4c64-bdb0-fc1e803fe037")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("f7e398a6-8a49-4c64-bdb0-fc1e803fe037")))))
         {
             result.ImageIndex = ImageIndex;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("5b25f2f7-adce-423a-8bec-d80e59d2471c")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("5b25f2f7-adce-423a-8bec-d80e59d2471c")))))
         {
             // Image_FileName joins Name and Extension. With Name "save" and Extension ".png" it is
             // "save.png". When Image is null, concatenating two nulls gives "", not null.
@@ -1552,126 +1552,126 @@ public abstract class BehaviorBase : Object
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("31d2fe5b-9678-4768-8969-717b94b98693")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("31d2fe5b-9678-4768-8969-717b94b98693")))))
         {
             result.Implementation = Implementation;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("4bda15b0-b841-49f0-bce9-091598f32bce")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("4bda15b0-b841-49f0-bce9-091598f32bce")))))
         {
             result.RequiresValidity = RequiresValidity;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("afe898f1-b626-44c3-9d91-4ce2eb9fb78d")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("afe898f1-b626-44c3-9d91-4ce2eb9fb78d")))))
         {
             result.AlignRight = AlignRight;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("718a5aba-25e8-416f-8790-5e1ece5527db")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("718a5aba-25e8-416f-8790-5e1ece5527db")))))
         {
             result.ParameterEntity = ParameterEntity?.Loid;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("c96f3636-9cf2-4d26-923a-425d57ab2dbc")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("c96f3636-9cf2-4d26-923a-425d57ab2dbc")))))
         {
             result.RunCodeForInitParameter = RunCodeForInitParameter;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("d00c4b92-ce8d-443a-930e-e27cb213e209")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("d00c4b92-ce8d-443a-930e-e27cb213e209")))))
         {
             result.ParameterFormView = ParameterFormView?.Loid;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("c18d40b7-ad51-4870-b188-8b0b2e6df723")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("c18d40b7-ad51-4870-b188-8b0b2e6df723")))))
         {
             result.Inherited = Inherited;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("36034c59-834d-4e9b-959f-a7911255e1f9")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("36034c59-834d-4e9b-959f-a7911255e1f9")))))
         {
             result.PreferredCaption = PreferredCaption;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("69a612c5-0fe2-41f0-bce6-e7572f2e7c7b")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("69a612c5-0fe2-41f0-bce6-e7572f2e7c7b")))))
         {
             result.ShowCaption = ShowCaption;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("3424f016-d3dc-427a-8f5f-aac88ca3ecf9")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("3424f016-d3dc-427a-8f5f-aac88ca3ecf9")))))
         {
             result.VisibilityCondition = VisibilityCondition?.Loid;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("0914c4a2-4480-484f-a4c9-d35ce472b3b4")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("0914c4a2-4480-484f-a4c9-d35ce472b3b4")))))
         {
             result.EnablingCondition = EnablingCondition?.Loid;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("7250d702-03c3-498f-ba22-cb1c906dfec7")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("7250d702-03c3-498f-ba22-cb1c906dfec7")))))
         {
             result.AllowedValuesForBooleanAttributes = AllowedValuesForBooleanAttributes?.Where(x => x.Loid!=null).Select(x => x.Loid!.Value).ToList();
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("62b6fa7d-2780-4264-87fc-abe8bba3a6cf")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("62b6fa7d-2780-4264-87fc-abe8bba3a6cf")))))
         {
             result.ParameterFormViewEnabled = ParameterFormViewEnabled;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("45e4b9ab-54b6-46b7-b5e6-6e763fa5ef79")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("45e4b9ab-54b6-46b7-b5e6-6e763fa5ef79")))))
         {
             result.RunCodeForInitParameterEnabled = RunCodeForInitParameterEnabled;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("12d6b3cc-7d0c-450f-9939-407ce59c71d3")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("12d6b3cc-7d0c-450f-9939-407ce59c71d3")))))
         {
             result.AllowedTargetObjectAttributes = AllowedTargetObjectAttributes?.Where(x => x.Loid!=null).Select(x => x.Loid!.Value).ToList();
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("7848966d-a4a8-4590-b8ff-539024eb1454")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("7848966d-a4a8-4590-b8ff-539024eb1454")))))
         {
             result.TargetObjectAttribute = TargetObjectAttribute?.Loid;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("11d3afc2-f1a8-4352-b3ca-edf3b6310768")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("11d3afc2-f1a8-4352-b3ca-edf3b6310768")))))
         {
             result.AutomaticallyGenerateImplementation = AutomaticallyGenerateImplementation;
         }
         
         
         
-        if (dVFormView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("f3116816-ee55-4479-a65f-0263d0865618")))))
+        if (formView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("f3116816-ee55-4479-a65f-0263d0865618")))))
         {
             result.CustomImplementation = CustomImplementation;
         }
@@ -1687,7 +1687,7 @@ public abstract class BehaviorBase : Object
     /// </summary>
     public DataObjects.Behavior ToLightWeightDataObjectForTableView(Guid tableViewLoid)
     {
-        var dVTableView = TableView.ObjectByLoid(tableViewLoid, DatabaseSettings.ModelDatabase);
+        var tableView = TableView.ObjectByLoid(tableViewLoid, DatabaseSettings.ModelDatabase);
         
         DataObjects.Behavior result = new()
         {
@@ -1699,90 +1699,90 @@ public abstract class BehaviorBase : Object
             
         };
         
-        if (dVTableView==null) return result;
-        var dVEntity = Entity.ObjectByLoid(new Guid("5a5b5575-7172-4f77-9895-ba4d179dca12"), DatabaseSettings.ModelDatabase);
-        if (dVEntity?.Attributes==null || !dVEntity.Attributes.Any()) return result;
+        if (tableView==null) return result;
+        var modelEntity = Entity.ObjectByLoid(new Guid("5a5b5575-7172-4f77-9895-ba4d179dca12"), DatabaseSettings.ModelDatabase);
+        if (modelEntity?.Attributes==null || !modelEntity.Attributes.Any()) return result;
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("3a914e14-6c96-48d7-82ae-178a9b1f9bea")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("3a914e14-6c96-48d7-82ae-178a9b1f9bea")))))
         {
             result.Entity = Entity?.Loid;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("d83f24ab-8c28-46b3-92aa-082314466ee1")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("d83f24ab-8c28-46b3-92aa-082314466ee1")))))
         {
             result.FormView = FormView?.Loid;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("0e399c42-36b9-491b-9e69-57ad3c97d2c2")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("0e399c42-36b9-491b-9e69-57ad3c97d2c2")))))
         {
             result.AdditionalFormView = AdditionalFormView?.Loid;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("50ce0c07-57b4-4cb2-8ef8-401a92c6d36c")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("50ce0c07-57b4-4cb2-8ef8-401a92c6d36c")))))
         {
             result.AutoStartFormView = AutoStartFormView?.Loid;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("18a4a246-b8d6-4156-bf41-da5254b9a640")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("18a4a246-b8d6-4156-bf41-da5254b9a640")))))
         {
             result.FormViewWidget = FormViewWidget?.Loid;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("ec274aea-809c-4dc6-b93a-3af8c2fa27b6")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("ec274aea-809c-4dc6-b93a-3af8c2fa27b6")))))
         {
             result.Name = Name;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("2cbb1f64-0606-4c85-a162-a8497e050863")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("2cbb1f64-0606-4c85-a162-a8497e050863")))))
         {
             result.TechnicalName = TechnicalName;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("53fb8306-b5cf-4344-b7da-8f87f9c8e9c5")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("53fb8306-b5cf-4344-b7da-8f87f9c8e9c5")))))
         {
             result.ConfirmationQuestion = ConfirmationQuestion;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("dc48e0ce-3ca3-4f4f-9664-c041eb38196a")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("dc48e0ce-3ca3-4f4f-9664-c041eb38196a")))))
         {
             result.Comment = Comment;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("58c98571-28db-4d99-8ccb-a12bb699cc41")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("58c98571-28db-4d99-8ccb-a12bb699cc41")))))
         {
             result.KeyboardShortcut = KeyboardShortcut;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("f7e398a6-8a49-4c64-bdb0-fc1e803fe037")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("f7e398a6-8a49-4c64-bdb0-fc1e803fe037")))))
         {
             result.ImageIndex = ImageIndex;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("5b25f2f7-adce-423a-8bec-d80e59d2471c")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("5b25f2f7-adce-423a-8bec-d80e59d2471c")))))
         {
             result.Image = Image?.ToBase64();
             result.Image_FileName = Image?.Name + Image?.Extension;
@@ -1790,126 +1790,126 @@ public abstract class BehaviorBase : Object
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("31d2fe5b-9678-4768-8969-717b94b98693")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("31d2fe5b-9678-4768-8969-717b94b98693")))))
         {
             result.Implementation = Implementation;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("4bda15b0-b841-49f0-bce9-091598f32bce")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("4bda15b0-b841-49f0-bce9-091598f32bce")))))
         {
             result.RequiresValidity = RequiresValidity;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("afe898f1-b626-44c3-9d91-4ce2eb9fb78d")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("afe898f1-b626-44c3-9d91-4ce2eb9fb78d")))))
         {
             result.AlignRight = AlignRight;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("718a5aba-25e8-416f-8790-5e1ece5527db")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("718a5aba-25e8-416f-8790-5e1ece5527db")))))
         {
             result.ParameterEntity = ParameterEntity?.Loid;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("c96f3636-9cf2-4d26-923a-425d57ab2dbc")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("c96f3636-9cf2-4d26-923a-425d57ab2dbc")))))
         {
             result.RunCodeForInitParameter = RunCodeForInitParameter;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("d00c4b92-ce8d-443a-930e-e27cb213e209")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("d00c4b92-ce8d-443a-930e-e27cb213e209")))))
         {
             result.ParameterFormView = ParameterFormView?.Loid;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("c18d40b7-ad51-4870-b188-8b0b2e6df723")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("c18d40b7-ad51-4870-b188-8b0b2e6df723")))))
         {
             result.Inherited = Inherited;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("36034c59-834d-4e9b-959f-a7911255e1f9")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("36034c59-834d-4e9b-959f-a7911255e1f9")))))
         {
             result.PreferredCaption = PreferredCaption;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("69a612c5-0fe2-41f0-bce6-e7572f2e7c7b")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("69a612c5-0fe2-41f0-bce6-e7572f2e7c7b")))))
         {
             result.ShowCaption = ShowCaption;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("3424f016-d3dc-427a-8f5f-aac88ca3ecf9")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("3424f016-d3dc-427a-8f5f-aac88ca3ecf9")))))
         {
             result.VisibilityCondition = VisibilityCondition?.Loid;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("0914c4a2-4480-484f-a4c9-d35ce472b3b4")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("0914c4a2-4480-484f-a4c9-d35ce472b3b4")))))
         {
             result.EnablingCondition = EnablingCondition?.Loid;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("7250d702-03c3-498f-ba22-cb1c906dfec7")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("7250d702-03c3-498f-ba22-cb1c906dfec7")))))
         {
             result.AllowedValuesForBooleanAttributes = AllowedValuesForBooleanAttributes?.Where(x => x.Loid!=null).Select(x => x.Loid!.Value).ToList();
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("62b6fa7d-2780-4264-87fc-abe8bba3a6cf")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("62b6fa7d-2780-4264-87fc-abe8bba3a6cf")))))
         {
             result.ParameterFormViewEnabled = ParameterFormViewEnabled;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("45e4b9ab-54b6-46b7-b5e6-6e763fa5ef79")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("45e4b9ab-54b6-46b7-b5e6-6e763fa5ef79")))))
         {
             result.RunCodeForInitParameterEnabled = RunCodeForInitParameterEnabled;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("12d6b3cc-7d0c-450f-9939-407ce59c71d3")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("12d6b3cc-7d0c-450f-9939-407ce59c71d3")))))
         {
             result.AllowedTargetObjectAttributes = AllowedTargetObjectAttributes?.Where(x => x.Loid!=null).Select(x => x.Loid!.Value).ToList();
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("7848966d-a4a8-4590-b8ff-539024eb1454")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("7848966d-a4a8-4590-b8ff-539024eb1454")))))
         {
             result.TargetObjectAttribute = TargetObjectAttribute?.Loid;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("11d3afc2-f1a8-4352-b3ca-edf3b6310768")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("11d3afc2-f1a8-4352-b3ca-edf3b6310768")))))
         {
             result.AutomaticallyGenerateImplementation = AutomaticallyGenerateImplementation;
         }
         
         
         
-        if (dVTableView.NeedsDataFor(dVEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("f3116816-ee55-4479-a65f-0263d0865618")))))
+        if (tableView.NeedsDataFor(modelEntity.Attributes.FirstOrDefault(x => Equals(x.Loid, new Guid("f3116816-ee55-4479-a65f-0263d0865618")))))
         {
             result.CustomImplementation = CustomImplementation;
         }

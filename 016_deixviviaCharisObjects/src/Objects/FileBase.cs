@@ -401,7 +401,7 @@ public abstract class FileBase : Abstract.Object
     public DataObjects.File ToLightWeightDataObjectForFormView(Guid formViewLoid)
     {
         var formView = FormView.ObjectByLoid(formViewLoid, DatabaseSettings.ModelDatabase);
-        var d = new DataObjects.File()
+        var result = new DataObjects.File()
         {
             Id = this.Id,
             Loid = this.Loid,
@@ -410,21 +410,21 @@ public abstract class FileBase : Abstract.Object
             SortKey = this.SortKey,
         };
 
-        if (formView == null) return d;
+        if (formView == null) return result;
 
         var attributes = EntityBase.ObjectByLoid(new Guid("5bfbd03d-9d7e-43b1-9baf-6dcdbb9c39b8")
             , DatabaseSettings.ModelDatabase)?.Attributes;
 
-        if (attributes == null || !attributes.Any()) return d;
+        if (attributes == null || !attributes.Any()) return result;
 
-        if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("d5645ba6-3e51-4b23-b321-1a7c186a12f3"))))) d.Name = Name;
-        if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("7e5a9179-2357-404d-b180-a81511c22534"))))) d.Extension = Extension;
-        if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("621c058b-d9b4-428b-9fad-7e4dd200f60f"))))) d.Size = Size;
-        if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("c196a5eb-f30c-43d4-a403-34a3c39117e6"))))) d.Fullname = Fullname;
+        if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("d5645ba6-3e51-4b23-b321-1a7c186a12f3"))))) result.Name = Name;
+        if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("7e5a9179-2357-404d-b180-a81511c22534"))))) result.Extension = Extension;
+        if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("621c058b-d9b4-428b-9fad-7e4dd200f60f"))))) result.Size = Size;
+        if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("c196a5eb-f30c-43d4-a403-34a3c39117e6"))))) result.Fullname = Fullname;
         // Reading Content here can trigger the lazy database read.
-        if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("52c2978a-5a75-4836-936d-fa895bd063e1"))))) d.Content = Content;
+        if (formView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("52c2978a-5a75-4836-936d-fa895bd063e1"))))) result.Content = Content;
 
-        return d;
+        return result;
     }
     /// <summary>
     /// Same rules as the form view variant, applied to a table view.
@@ -432,7 +432,7 @@ public abstract class FileBase : Abstract.Object
     public DataObjects.File ToLightWeightDataObjectForTableView(Guid tableViewLoid)
     {
         var tableView = TableView.ObjectByLoid(tableViewLoid, DatabaseSettings.ModelDatabase);
-        var d = new DataObjects.File()
+        var result = new DataObjects.File()
         {
             Id = this.Id,
             Loid = this.Loid,
@@ -441,27 +441,27 @@ public abstract class FileBase : Abstract.Object
             SortKey = this.SortKey,
         };
 
-        if (tableView == null) return d;
+        if (tableView == null) return result;
 
         var attributes = EntityBase.ObjectByLoid(new Guid("5bfbd03d-9d7e-43b1-9baf-6dcdbb9c39b8")
             , DatabaseSettings.ModelDatabase)?.Attributes;
 
-        if (attributes == null || !attributes.Any()) return d;
+        if (attributes == null || !attributes.Any()) return result;
 
-        if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("d5645ba6-3e51-4b23-b321-1a7c186a12f3"))))) d.Name = Name;
-        if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("7e5a9179-2357-404d-b180-a81511c22534"))))) d.Extension = Extension;
-        if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("621c058b-d9b4-428b-9fad-7e4dd200f60f"))))) d.Size = Size;
-        if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("c196a5eb-f30c-43d4-a403-34a3c39117e6"))))) d.Fullname = Fullname;
-        if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("52c2978a-5a75-4836-936d-fa895bd063e1"))))) d.Content = Content;
+        if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("d5645ba6-3e51-4b23-b321-1a7c186a12f3"))))) result.Name = Name;
+        if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("7e5a9179-2357-404d-b180-a81511c22534"))))) result.Extension = Extension;
+        if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("621c058b-d9b4-428b-9fad-7e4dd200f60f"))))) result.Size = Size;
+        if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("c196a5eb-f30c-43d4-a403-34a3c39117e6"))))) result.Fullname = Fullname;
+        if (tableView.NeedsDataFor(attributes.FirstOrDefault(x => x.Loid.Equals(new Guid("52c2978a-5a75-4836-936d-fa895bd063e1"))))) result.Content = Content;
 
-        return d;
+        return result;
     }
     /// <summary>
     /// Carries only the base fields and Fullname, the identifying attribute.
     /// </summary>
     public DataObjects.File ToLightWeightDataObject()
     {
-        var d = new DataObjects.File()
+        var result = new DataObjects.File()
         {
             Id = this.Id,
             Loid = this.Loid,
@@ -470,7 +470,7 @@ public abstract class FileBase : Abstract.Object
             SortKey = this.SortKey,
             Fullname = this.Fullname,
         };
-        return d;
+        return result;
     }
     public DataObjects.File ToDataObject()
     {

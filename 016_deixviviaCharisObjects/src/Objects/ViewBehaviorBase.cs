@@ -722,9 +722,9 @@ public abstract class ViewBehaviorBase : Abstract.Object
         // The form view is looked up in the model database. If it is not found, or the entity with
         // the fixed Loid below has no attributes, only Id, Loid, CreatedOn, UpdatedOn and SortKey
         // are filled.
-        var entity = FormViewBase.ObjectByLoid(formViewLoid, DatabaseSettings.ModelDatabase);
+        var formView = FormViewBase.ObjectByLoid(formViewLoid, DatabaseSettings.ModelDatabase);
 
-        var object_data = new DataObjects.ViewBehavior
+        var result = new DataObjects.ViewBehavior
         {
             Id = Id,
             Loid = Loid,
@@ -733,49 +733,49 @@ public abstract class ViewBehaviorBase : Abstract.Object
             SortKey = SortKey,
         };
 
-		if (entity == null)
-			return object_data;
+		if (formView == null)
+			return result;
 
 		var attributes = EntityBase.ObjectByLoid(new Guid("F216D750-B674-4AE8-BA07-AD02A1F17185"), DatabaseSettings.ModelDatabase)?.Attributes;
 
 		if (attributes == null || !attributes.Any())
-			return object_data;
+			return result;
 
         // Each field is copied only when the form view needs data for the attribute with that
         // Loid; all other fields keep their default. These Loids match the ones in
         // ToLightWeightDataObjectForTableView.
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("D83F24AB-8C28-46B3-92AA-082314466EE1"))))) object_data.FormView = FormView?.Loid;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("0E399C42-36B9-491B-9E69-57AD3C97D2C2"))))) object_data.AdditionalFormView = AdditionalFormView?.Loid;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("50CE0C07-57B4-4CB2-8EF8-401A92C6D36C"))))) object_data.AutoStartFormView = AutoStartFormView?.Loid;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("18A4A246-B8D6-4156-BF41-DA5254B9A640"))))) object_data.FormViewWidget = FormViewWidget?.Loid;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("A956A01C-1DD6-4FFD-8C80-999AADBA1102"))))) object_data.AllowedBehaviors = AllowedBehaviors?.Where(x=>x.Loid != null).Select(x => x.Loid!.Value).ToList();
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("0AB19461-6A30-4E1E-97F7-DC14E93AD6D3"))))) object_data.Behavior = Behavior?.Loid;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("53FB8306-B5CF-4344-B7DA-8F87F9C8E9C5"))))) object_data.ConfirmationQuestion = ConfirmationQuestion;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("DC48E0CE-3CA3-4F4F-9664-C041EB38196A"))))) object_data.Comment = Comment;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("58C98571-28DB-4D99-8CCB-A12BB699CC41"))))) object_data.KeyboardShortcut = KeyboardShortcut;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("F7E398A6-8A49-4C64-BDB0-FC1E803FE037"))))) object_data.ImageIndex = ImageIndex;
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("D83F24AB-8C28-46B3-92AA-082314466EE1"))))) result.FormView = FormView?.Loid;
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("0E399C42-36B9-491B-9E69-57AD3C97D2C2"))))) result.AdditionalFormView = AdditionalFormView?.Loid;
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("50CE0C07-57B4-4CB2-8EF8-401A92C6D36C"))))) result.AutoStartFormView = AutoStartFormView?.Loid;
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("18A4A246-B8D6-4156-BF41-DA5254B9A640"))))) result.FormViewWidget = FormViewWidget?.Loid;
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("A956A01C-1DD6-4FFD-8C80-999AADBA1102"))))) result.AllowedBehaviors = AllowedBehaviors?.Where(x=>x.Loid != null).Select(x => x.Loid!.Value).ToList();
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("0AB19461-6A30-4E1E-97F7-DC14E93AD6D3"))))) result.Behavior = Behavior?.Loid;
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("53FB8306-B5CF-4344-B7DA-8F87F9C8E9C5"))))) result.ConfirmationQuestion = ConfirmationQuestion;
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("DC48E0CE-3CA3-4F4F-9664-C041EB38196A"))))) result.Comment = Comment;
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("58C98571-28DB-4D99-8CCB-A12BB699CC41"))))) result.KeyboardShortcut = KeyboardShortcut;
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("F7E398A6-8A49-4C64-BDB0-FC1E803FE037"))))) result.ImageIndex = ImageIndex;
         // Image_FileName is Name followed by Extension; for example, "logo" and ".png" give
         // "logo.png". With no Image both parts are null and the concatenation yields "", not null.
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("5B25F2F7-ADCE-423A-8BEC-D80E59D2471C"))))) {object_data.Image = Image?.ToBase64(); object_data.Image_FileName = Image?.Name + Image?.Extension;}
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("4BDA15B0-B841-49F0-BCE9-091598F32BCE"))))) object_data.RequiresValidity = RequiresValidity;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("AFE898F1-B626-44C3-9D91-4CE2EB9FB78D"))))) object_data.AlignRight = AlignRight;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("36034C59-834D-4E9B-959F-A7911255E1F9"))))) object_data.PreferredCaption = PreferredCaption;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("69A612C5-0FE2-41F0-BCE6-E7572F2E7C7B"))))) object_data.ShowCaption = ShowCaption;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("7250D702-03C3-498F-BA22-CB1C906DFEC7"))))) object_data.AllowedValuesForBooleanAttributes = AllowedValuesForBooleanAttributes?.Where(x=>x.Loid != null).Select(x => x.Loid!.Value).ToList();
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("BFCB4DC9-9EC1-4268-B5E2-800ABDF596D8"))))) object_data.VisibilityCondition = VisibilityCondition?.Loid;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("0914C4A2-4480-484F-A4C9-D35CE472B3B4"))))) object_data.EnablingCondition = EnablingCondition?.Loid;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("BEA43449-9600-4FFF-8386-527809515298"))))) object_data.Name = Name;
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("5B25F2F7-ADCE-423A-8BEC-D80E59D2471C"))))) {result.Image = Image?.ToBase64(); result.Image_FileName = Image?.Name + Image?.Extension;}
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("4BDA15B0-B841-49F0-BCE9-091598F32BCE"))))) result.RequiresValidity = RequiresValidity;
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("AFE898F1-B626-44C3-9D91-4CE2EB9FB78D"))))) result.AlignRight = AlignRight;
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("36034C59-834D-4E9B-959F-A7911255E1F9"))))) result.PreferredCaption = PreferredCaption;
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("69A612C5-0FE2-41F0-BCE6-E7572F2E7C7B"))))) result.ShowCaption = ShowCaption;
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("7250D702-03C3-498F-BA22-CB1C906DFEC7"))))) result.AllowedValuesForBooleanAttributes = AllowedValuesForBooleanAttributes?.Where(x=>x.Loid != null).Select(x => x.Loid!.Value).ToList();
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("BFCB4DC9-9EC1-4268-B5E2-800ABDF596D8"))))) result.VisibilityCondition = VisibilityCondition?.Loid;
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("0914C4A2-4480-484F-A4C9-D35CE472B3B4"))))) result.EnablingCondition = EnablingCondition?.Loid;
+        if (formView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("BEA43449-9600-4FFF-8386-527809515298"))))) result.Name = Name;
 
-        return object_data;
+        return result;
     }
 
     public DataObjects.ViewBehavior ToLightWeightDataObjectForTableView(Guid tableViewLoid)
     {
         // Same steps and attribute Loids as ToLightWeightDataObjectForFormView; only the table
         // view decides which fields are filled.
-        var entity = TableViewBase.ObjectByLoid(tableViewLoid, DatabaseSettings.ModelDatabase);
+        var tableView = TableViewBase.ObjectByLoid(tableViewLoid, DatabaseSettings.ModelDatabase);
 
-        var object_data = new DataObjects.ViewBehavior
+        var result = new DataObjects.ViewBehavior
         {
             Id = Id,
             Loid = Loid,
@@ -784,35 +784,35 @@ public abstract class ViewBehaviorBase : Abstract.Object
             SortKey = SortKey,
         };
 
-		if (entity == null)
-			return object_data;
+		if (tableView == null)
+			return result;
 
 		var attributes = EntityBase.ObjectByLoid(new Guid("F216D750-B674-4AE8-BA07-AD02A1F17185"), DatabaseSettings.ModelDatabase)?.Attributes;
 
 		if (attributes == null || !attributes.Any())
-			return object_data;
+			return result;
 
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("D83F24AB-8C28-46B3-92AA-082314466EE1"))))) object_data.FormView = FormView?.Loid;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("0E399C42-36B9-491B-9E69-57AD3C97D2C2"))))) object_data.AdditionalFormView = AdditionalFormView?.Loid;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("50CE0C07-57B4-4CB2-8EF8-401A92C6D36C"))))) object_data.AutoStartFormView = AutoStartFormView?.Loid;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("18A4A246-B8D6-4156-BF41-DA5254B9A640"))))) object_data.FormViewWidget = FormViewWidget?.Loid;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("A956A01C-1DD6-4FFD-8C80-999AADBA1102"))))) object_data.AllowedBehaviors = AllowedBehaviors?.Where(x=>x.Loid != null).Select(x => x.Loid!.Value).ToList();
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("0AB19461-6A30-4E1E-97F7-DC14E93AD6D3"))))) object_data.Behavior = Behavior?.Loid;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("53FB8306-B5CF-4344-B7DA-8F87F9C8E9C5"))))) object_data.ConfirmationQuestion = ConfirmationQuestion;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("DC48E0CE-3CA3-4F4F-9664-C041EB38196A"))))) object_data.Comment = Comment;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("58C98571-28DB-4D99-8CCB-A12BB699CC41"))))) object_data.KeyboardShortcut = KeyboardShortcut;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("F7E398A6-8A49-4C64-BDB0-FC1E803FE037"))))) object_data.ImageIndex = ImageIndex;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("5B25F2F7-ADCE-423A-8BEC-D80E59D2471C"))))) {object_data.Image = Image?.ToBase64(); object_data.Image_FileName = Image?.Name + Image?.Extension;}
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("4BDA15B0-B841-49F0-BCE9-091598F32BCE"))))) object_data.RequiresValidity = RequiresValidity;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("AFE898F1-B626-44C3-9D91-4CE2EB9FB78D"))))) object_data.AlignRight = AlignRight;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("36034C59-834D-4E9B-959F-A7911255E1F9"))))) object_data.PreferredCaption = PreferredCaption;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("69A612C5-0FE2-41F0-BCE6-E7572F2E7C7B"))))) object_data.ShowCaption = ShowCaption;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("7250D702-03C3-498F-BA22-CB1C906DFEC7"))))) object_data.AllowedValuesForBooleanAttributes = AllowedValuesForBooleanAttributes?.Where(x=>x.Loid != null).Select(x => x.Loid!.Value).ToList();
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("BFCB4DC9-9EC1-4268-B5E2-800ABDF596D8"))))) object_data.VisibilityCondition = VisibilityCondition?.Loid;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("0914C4A2-4480-484F-A4C9-D35CE472B3B4"))))) object_data.EnablingCondition = EnablingCondition?.Loid;
-        if (entity.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("BEA43449-9600-4FFF-8386-527809515298"))))) object_data.Name = Name;
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("D83F24AB-8C28-46B3-92AA-082314466EE1"))))) result.FormView = FormView?.Loid;
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("0E399C42-36B9-491B-9E69-57AD3C97D2C2"))))) result.AdditionalFormView = AdditionalFormView?.Loid;
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("50CE0C07-57B4-4CB2-8EF8-401A92C6D36C"))))) result.AutoStartFormView = AutoStartFormView?.Loid;
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("18A4A246-B8D6-4156-BF41-DA5254B9A640"))))) result.FormViewWidget = FormViewWidget?.Loid;
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("A956A01C-1DD6-4FFD-8C80-999AADBA1102"))))) result.AllowedBehaviors = AllowedBehaviors?.Where(x=>x.Loid != null).Select(x => x.Loid!.Value).ToList();
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("0AB19461-6A30-4E1E-97F7-DC14E93AD6D3"))))) result.Behavior = Behavior?.Loid;
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("53FB8306-B5CF-4344-B7DA-8F87F9C8E9C5"))))) result.ConfirmationQuestion = ConfirmationQuestion;
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("DC48E0CE-3CA3-4F4F-9664-C041EB38196A"))))) result.Comment = Comment;
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("58C98571-28DB-4D99-8CCB-A12BB699CC41"))))) result.KeyboardShortcut = KeyboardShortcut;
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("F7E398A6-8A49-4C64-BDB0-FC1E803FE037"))))) result.ImageIndex = ImageIndex;
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("5B25F2F7-ADCE-423A-8BEC-D80E59D2471C"))))) {result.Image = Image?.ToBase64(); result.Image_FileName = Image?.Name + Image?.Extension;}
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("4BDA15B0-B841-49F0-BCE9-091598F32BCE"))))) result.RequiresValidity = RequiresValidity;
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("AFE898F1-B626-44C3-9D91-4CE2EB9FB78D"))))) result.AlignRight = AlignRight;
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("36034C59-834D-4E9B-959F-A7911255E1F9"))))) result.PreferredCaption = PreferredCaption;
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("69A612C5-0FE2-41F0-BCE6-E7572F2E7C7B"))))) result.ShowCaption = ShowCaption;
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("7250D702-03C3-498F-BA22-CB1C906DFEC7"))))) result.AllowedValuesForBooleanAttributes = AllowedValuesForBooleanAttributes?.Where(x=>x.Loid != null).Select(x => x.Loid!.Value).ToList();
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("BFCB4DC9-9EC1-4268-B5E2-800ABDF596D8"))))) result.VisibilityCondition = VisibilityCondition?.Loid;
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("0914C4A2-4480-484F-A4C9-D35CE472B3B4"))))) result.EnablingCondition = EnablingCondition?.Loid;
+        if (tableView.NeedsDataFor(attributes .FirstOrDefault(x=>Equals(x.Loid, new Guid ("BEA43449-9600-4FFF-8386-527809515298"))))) result.Name = Name;
 
-        return object_data;
+        return result;
     }
 
 	/// <summary>
