@@ -479,8 +479,8 @@ public abstract class AdministrationOfSortingDirectionsBase : Abstract.Object
         // the dto properties lack. Id is not read.
         if(string.IsNullOrEmpty(json)) return null;
         try{
-            using var r = System.Text.Json.JsonDocument.Parse(json);
-            var item = r.RootElement;
+            using var document = System.Text.Json.JsonDocument.Parse(json);
+            var item = document.RootElement;
 
             return new DataObjects.AdministrationOfSortingDirections
             {

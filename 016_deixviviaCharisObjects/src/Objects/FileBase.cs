@@ -525,18 +525,18 @@ public abstract class FileBase : Abstract.Object
         try
         {
             using var doc = JsonDocument.Parse(json);
-            var el = doc.RootElement;
+            var root = doc.RootElement;
 
             return new()
             {
-                Loid = el.GetGuidValue(nameof(Loid)),
-                CreatedOn = el.GetInstantValue(nameof(CreatedOn)),
-                UpdatedOn = el.GetInstantValue(nameof(UpdatedOn)),
-                SortKey = el.GetIntegerValue(nameof(SortKey)),
-                Name = el.GetStringValue(nameof(Name)),
-                Extension = el.GetStringValue(nameof(Extension)),
-                Size = el.GetStringValue(nameof(Size)),
-                Fullname = el.GetStringValue(nameof(Fullname)),
+                Loid = root.GetGuidValue(nameof(Loid)),
+                CreatedOn = root.GetInstantValue(nameof(CreatedOn)),
+                UpdatedOn = root.GetInstantValue(nameof(UpdatedOn)),
+                SortKey = root.GetIntegerValue(nameof(SortKey)),
+                Name = root.GetStringValue(nameof(Name)),
+                Extension = root.GetStringValue(nameof(Extension)),
+                Size = root.GetStringValue(nameof(Size)),
+                Fullname = root.GetStringValue(nameof(Fullname)),
             };
         }
         catch (Exception e)

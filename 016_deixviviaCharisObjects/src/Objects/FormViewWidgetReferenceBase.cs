@@ -472,8 +472,8 @@ public abstract class FormViewWidgetReferenceBase: Abstract.Object
 
         try
         {
-            using var json_document = System.Text.Json.JsonDocument.Parse(json);
-            var root = json_document.RootElement;
+            using var document = System.Text.Json.JsonDocument.Parse(json);
+            var root = document.RootElement;
 
             return new DataObject {
                 Loid = root.GetGuidValue("Loid"),

@@ -460,8 +460,8 @@ public abstract class TableViewBase : Abstract.Object {
 							comp.TableView = this as TableView;
 							comp.UpdateObjectInDatabase();
 						}
-						foreach (var object1 in deletionCandidates) {
-							object1.DeleteInDatabase();
+						foreach (var candidate in deletionCandidates) {
+							candidate.DeleteInDatabase();
 						}
 						break;
 					}

@@ -921,30 +921,30 @@ public abstract class ViewBehaviorBase : Abstract.Object
 		try
 		{
 			using var doc = JsonDocument.Parse(json);
-			var el = doc.RootElement;
+			var root = doc.RootElement;
 
 			return new DataObjects.ViewBehavior
 			{
-				Loid = el.GetGuidValue("Loid"),
-				CreatedOn = el.GetInstantValue("CreatedOn"),
-				UpdatedOn = el.GetInstantValue("UpdatedOn"),
-				SortKey = el.GetIntegerValue("SortKey"),
-				FormView = el.GetGuidValue("FormViewLoid"),
-				AdditionalFormView = el.GetGuidValue("AdditionalFormViewLoid"),
-				AutoStartFormView = el.GetGuidValue("AutoStartFormViewLoid"),
-				FormViewWidget = el.GetGuidValue("FormViewWidgetLoid"),
-				Behavior = el.GetGuidValue("BehaviorLoid"),
-				ConfirmationQuestion = el.GetStringValue("ConfirmationQuestion"),
-				Comment = el.GetStringValue("Comment"),
-				KeyboardShortcut = el.GetKeyboardShortcutValue("KeyboardShortcut"),
-				ImageIndex = el.GetIntegerValue("ImageIndex"),
-				RequiresValidity = el.GetBooleanValue("RequiresValidity"),
-				AlignRight = el.GetBooleanValue("AlignRight"),
-				PreferredCaption = el.GetStringValue("PreferredCaption"),
-				ShowCaption = el.GetBooleanValue("ShowCaption"),
-				VisibilityCondition = el.GetGuidValue("VisibilityConditionLoid"),
-				EnablingCondition = el.GetGuidValue("EnablingConditionLoid"),
-				Name = el.GetStringValue("Name"),
+				Loid = root.GetGuidValue("Loid"),
+				CreatedOn = root.GetInstantValue("CreatedOn"),
+				UpdatedOn = root.GetInstantValue("UpdatedOn"),
+				SortKey = root.GetIntegerValue("SortKey"),
+				FormView = root.GetGuidValue("FormViewLoid"),
+				AdditionalFormView = root.GetGuidValue("AdditionalFormViewLoid"),
+				AutoStartFormView = root.GetGuidValue("AutoStartFormViewLoid"),
+				FormViewWidget = root.GetGuidValue("FormViewWidgetLoid"),
+				Behavior = root.GetGuidValue("BehaviorLoid"),
+				ConfirmationQuestion = root.GetStringValue("ConfirmationQuestion"),
+				Comment = root.GetStringValue("Comment"),
+				KeyboardShortcut = root.GetKeyboardShortcutValue("KeyboardShortcut"),
+				ImageIndex = root.GetIntegerValue("ImageIndex"),
+				RequiresValidity = root.GetBooleanValue("RequiresValidity"),
+				AlignRight = root.GetBooleanValue("AlignRight"),
+				PreferredCaption = root.GetStringValue("PreferredCaption"),
+				ShowCaption = root.GetBooleanValue("ShowCaption"),
+				VisibilityCondition = root.GetGuidValue("VisibilityConditionLoid"),
+				EnablingCondition = root.GetGuidValue("EnablingConditionLoid"),
+				Name = root.GetStringValue("Name"),
 			};
 		}
 		catch (Exception ex)

@@ -687,23 +687,23 @@ public abstract class WidgetTypeBase : Abstract.Object
         try
         {
             using var document = System.Text.Json.JsonDocument.Parse(json);
-            var v = document.RootElement;
+            var root = document.RootElement;
             return new de.ixvivia.Charis.Objects.DataObjects.WidgetType
             {
                 // Entity
-                Loid                       = v.GetGuidValue      ("Loid"),
-                CreatedOn                  = v.GetInstantValue   ("CreatedOn"),
-                UpdatedOn                  = v.GetInstantValue   ("UpdatedOn"),
-                SortKey                    = v.GetIntegerValue   ("SortKey"),
+                Loid                       = root.GetGuidValue      ("Loid"),
+                CreatedOn                  = root.GetInstantValue   ("CreatedOn"),
+                UpdatedOn                  = root.GetInstantValue   ("UpdatedOn"),
+                SortKey                    = root.GetIntegerValue   ("SortKey"),
                 // WidgetType
-                AttributeType              = v.GetGuidValue      ("AttributeTypeLoid"),
-                Name                       = v.GetStringValue    ("Name"),
-                TechnicalName              = v.GetStringValue    ("TechnicalName"),
-                MinimumCardinality         = v.GetIntegerValue   ("MinimumCardinality"),
-                MaximumCardinality         = v.GetIntegerValue   ("MaximumCardinality"),
-                SuggestUseAdditionalWidth  = v.GetBooleanValue   ("SuggestUseAdditionalWidth"),
-                SuggestUseAdditionalHeight = v.GetBooleanValue   ("SuggestUseAdditionalHeight"),
-                Fullname                   = v.GetStringValue    ("Fullname"),
+                AttributeType              = root.GetGuidValue      ("AttributeTypeLoid"),
+                Name                       = root.GetStringValue    ("Name"),
+                TechnicalName              = root.GetStringValue    ("TechnicalName"),
+                MinimumCardinality         = root.GetIntegerValue   ("MinimumCardinality"),
+                MaximumCardinality         = root.GetIntegerValue   ("MaximumCardinality"),
+                SuggestUseAdditionalWidth  = root.GetBooleanValue   ("SuggestUseAdditionalWidth"),
+                SuggestUseAdditionalHeight = root.GetBooleanValue   ("SuggestUseAdditionalHeight"),
+                Fullname                   = root.GetStringValue    ("Fullname"),
             };
         }
         catch (Exception error)
