@@ -267,8 +267,7 @@ public abstract class ViewBehaviorBase : Abstract.Object
 			// stored itself.
 			if (v_Image._Value != null && Equals(v_Image._Value, value))
 				return;
-			var object_value = v_Image;
-			object_value._Value ??= NewObject< File>();
+			v_Image._Value ??= NewObject<File>();
 			v_Image._Value.DeepCopyFrom(value);
 			// The File row is written to the database right here, inside the setter.
 			v_Image._Value.WriteToDatabase(true);
