@@ -71,7 +71,6 @@ namespace de.ixvivia.Charis.Objects.Abstract
                 }
 
                 amendedObjects.Add(obj);
-                int count = amendedObjects.Count;
             }
         }
 
@@ -85,7 +84,6 @@ namespace de.ixvivia.Charis.Objects.Abstract
                 }
 
                 amendedObjects.Remove(obj);
-                int count = amendedObjects.Count;
             }
         }
 
