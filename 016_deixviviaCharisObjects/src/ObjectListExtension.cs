@@ -31,7 +31,7 @@ public static class ObjectListExtension
 		if (RuntimeSettings.ControlKeyPressed) // Move to first
 		{
 			// Set the item sort key below the first item sort key
-			((Abstract.Object)item).SortKey = list[0].SortKey - 1;
+			item.SortKey = list[0].SortKey - 1;
 
 			// Save the item
 			item.WriteToDatabase(true);
@@ -44,7 +44,7 @@ public static class ObjectListExtension
 		{
 			int last = list.Count - 1;
 
-			((Abstract.Object)item).SortKey = list[last].SortKey + 1;
+			item.SortKey = list[last].SortKey + 1;
 
 			// Save the item
 			item.WriteToDatabase(true);
@@ -79,7 +79,7 @@ public static class ObjectListExtension
 		if (RuntimeSettings.ControlKeyPressed) // Move to last
 		{
 			// Set the item sort key above the last item sort key
-			((Abstract.Object)item).SortKey = list[last].SortKey + 1;
+			item.SortKey = list[last].SortKey + 1;
 
 			// Save the item
 			item.WriteToDatabase(true);
@@ -90,7 +90,7 @@ public static class ObjectListExtension
 		// Index of last item in list?
 		if (index == last)
 		{
-			((Abstract.Object)item).SortKey = list[0].SortKey - 1;
+			item.SortKey = list[0].SortKey - 1;
 
 			// Save the item
 			item.WriteToDatabase(true);

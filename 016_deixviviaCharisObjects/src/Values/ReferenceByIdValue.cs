@@ -123,7 +123,7 @@ public class ReferenceByIdValue<T> : Value, // abstraction-subtype Value
         var obj = ObjectService.GetFromCache(DatabaseSettings.UserDatabase, typeof(T), id);
         if (obj == null)
         {
-            obj = (Object)Reflection.InvokeStaticMethod<T>(typeof(T), "ObjectById", id, Owner?.DbSettings);
+            obj = Reflection.InvokeStaticMethod<T>(typeof(T), "ObjectById", id, Owner?.DbSettings);
         }
 
         return obj;

@@ -114,7 +114,7 @@ public class ReferenceByLoidValue<T> : Value, // abstraction-subtype Value
         }
 
         var obj = ObjectService.GetFromCache(DatabaseSettings.UserDatabase, typeof(T), loid);
-        obj ??= (Object)Reflection.InvokeStaticMethod<T>(typeof(T), "ObjectByLoid", loid, Owner?.DbSettings);
+        obj ??= Reflection.InvokeStaticMethod<T>(typeof(T), "ObjectByLoid", loid, Owner?.DbSettings);
 
         return obj;
     }
