@@ -57,7 +57,7 @@ public class ServiceGenerator(BackgroundWorker? worker, int maxGenerateSteps, in
                 // wait time defaults to 30 and the initial wait time to 0.
                 foreach (var line in File.ReadAllLines(filePath, Encoding.UTF8))
                     if(line is {} && line is {} && line.Contains("private const int waitTimeInSeconds"))
-                        buffer.Add($"        {"private const int waitTimeInSeconds"} = {service.WaitTimeInSeconds.GetValueOrDefault(30):0};");
+                        buffer.Add($"        {"private const int waitTimeInSeconds"} = {service.WaitTimeInSeconds.GetValueOrDefault(Service.DefaultWaitTimeInSeconds):0};");
                     else if (line is {} && line.Contains("private const int initialWaitTimeInSeconds"))
                         buffer.Add($"        {"private const int initialWaitTimeInSeconds"} = {service.InitialWaitTimeInSeconds.GetValueOrDefault():0};");
                     else
