@@ -48,10 +48,10 @@ namespace de.ixvivia.Charis.Objects.Abstract
             }
 
             timerCheckForUpdates = new(checkForUpdates);
-            const int renerateReferenceIntervalStart = 4000;
-            const int renerateReferenceInterval = 6500;
+            const int checkForUpdatesIntervalStart = 4000;
+            const int checkForUpdatesInterval = 6500;
             // The first check runs after 4 s, then every 6.5 s.
-            timerCheckForUpdates.Change(renerateReferenceIntervalStart, renerateReferenceInterval);
+            timerCheckForUpdates.Change(checkForUpdatesIntervalStart, checkForUpdatesInterval);
 
             timerRefreshObjects = new(refreshObjects);
             const int refreshIntervalStart = 20 * 60 * 1000;

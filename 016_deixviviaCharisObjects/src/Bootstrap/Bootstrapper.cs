@@ -311,14 +311,14 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
 			DateTime beforeStartTime = DateTime.Now;
 			try
 			{
-				IList<BootstrapEntity>? entites = GetEntities(modelDatabaseSettings, modelData: true, copyModelData: true);
+				IList<BootstrapEntity>? entities = GetEntities(modelDatabaseSettings, modelData: true, copyModelData: true);
 
-				if (entites == null || !entites.Any())
+				if (entities == null || !entities.Any())
 				{
 					return;
 				}
 
-				foreach (BootstrapEntity entity in entites)
+				foreach (BootstrapEntity entity in entities)
 				{
 					if (entity.ReferencedByLOID == true)
 					{

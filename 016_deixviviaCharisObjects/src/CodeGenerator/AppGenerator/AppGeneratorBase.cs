@@ -101,8 +101,8 @@ public abstract class AppGeneratorBase(int step, BackgroundWorker worker, Applic
     /// Like ShellExecute, but returns null on success and the failure message instead of throwing.
     /// Only a failed start throws.
     /// </summary>
-    protected string TryShellExecute(string workkingDirectory, string command, string arguments, int expectedExitCode = 0) {
-        using var process = shellExecuteCore(workkingDirectory, command, arguments);
+    protected string TryShellExecute(string workingDirectory, string command, string arguments, int expectedExitCode = 0) {
+        using var process = shellExecuteCore(workingDirectory, command, arguments);
         
         if (process == null) {
             throw new Exception("failed to start process");
@@ -148,8 +148,8 @@ public abstract class AppGeneratorBase(int step, BackgroundWorker worker, Applic
         return failMessage;
     }
 
-    protected void ShellExecute(string workkingDirectory, string command, string arguments, int expectedExitCode = 0) {
-        using var process = shellExecuteCore(workkingDirectory, command, arguments);
+    protected void ShellExecute(string workingDirectory, string command, string arguments, int expectedExitCode = 0) {
+        using var process = shellExecuteCore(workingDirectory, command, arguments);
 
         if (process == null) {
             throw new Exception("failed to start process");
@@ -196,14 +196,14 @@ public abstract class AppGeneratorBase(int step, BackgroundWorker worker, Applic
     /// command regardless. Command and arguments are joined with one space, unquoted, so callers
     /// must quote paths with spaces. The exit code is the command's own, since it runs last.
     /// </summary>
-    private static Process shellExecuteCore(string workkingDirectory, string command, string arguments) {
+    private static Process shellExecuteCore(string workingDirectory, string command, string arguments) {
         var encoding = Encoding.UTF8;
 
         var psi = new ProcessStartInfo {
                 WindowStyle                 =   ProcessWindowStyle.Hidden,
                 FileName                    =   "cmd.exe",
                 Arguments                   =   "/c chcp 65001 > nul & " + command + " " + arguments,
-                WorkingDirectory            =   workkingDirectory,
+                WorkingDirectory            =   workingDirectory,
                 RedirectStandardInput       =   true,
                 RedirectStandardOutput      =   true,
                 RedirectStandardError       =   true,

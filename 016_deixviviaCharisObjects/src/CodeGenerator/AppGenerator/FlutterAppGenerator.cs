@@ -726,7 +726,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator.AppGenerator
 
     private string getFlutterProjectLibrary()
     {
-      string zipFileName = downloadFlutterProjectLibraray();
+      string zipFileName = downloadFlutterProjectLibrary();
       string result = Path.Combine(Path.GetTempPath(), "FlutterProjectLibrary");
 
       if (Directory.Exists(result))
@@ -744,7 +744,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator.AppGenerator
       return result;
     }
 
-    private static string downloadFlutterProjectLibraray()
+    private static string downloadFlutterProjectLibrary()
     {
       string url = @"https://downloads.example/SolutionManager/Prod/FlutterProjectLibrary.zip";
 
