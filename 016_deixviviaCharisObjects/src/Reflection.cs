@@ -557,8 +557,8 @@ public static class Reflection
         // The found method must be a generic definition with one type parameter. Invoke is called
         // directly, so failures arrive as the plain TargetInvocationException without the
         // "Type.Method" message.
-        var gfc = method.MakeGenericMethod(genericType);
-        return gfc.Invoke(obj, null);
+        var genericMethod = method.MakeGenericMethod(genericType);
+        return genericMethod.Invoke(obj, null);
     }
 
     public static object InvokeGenericMethod(this Abstract.Object obj, string methodName, Type genericType, object param)
@@ -584,8 +584,8 @@ public static class Reflection
             throw new MissingMethodException(obj?.GetType().FullName, methodName);
         }
 
-        var gfc = method.MakeGenericMethod(genericType);
-        return gfc.Invoke(obj, [param]);
+        var genericMethod = method.MakeGenericMethod(genericType);
+        return genericMethod.Invoke(obj, [param]);
     }
 
     public static object GetStaticStringProperty(this Type type, string propertyName)

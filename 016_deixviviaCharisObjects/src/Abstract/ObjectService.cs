@@ -681,17 +681,17 @@ namespace de.ixvivia.Charis.Objects.Abstract
                 DateTime start = DateTime.Now;
                 try
                 {
-                    ConcurrentDictionary<Guid, WeakReference> objectsByLoId = getTypeObjectsByLoid(objectsByType, key);
-                    checkTypeObjectsByLoid(objectsByLoId);
+                    ConcurrentDictionary<Guid, WeakReference> objectsByLoid = getTypeObjectsByLoid(objectsByType, key);
+                    checkTypeObjectsByLoid(objectsByLoid);
 
                     // If checking one type took more than three seconds, that type's whole loid
                     // map is emptied. Its objects are then no longer found by loid and are left
                     // out of later checks until they are loaded again. The id map is not touched.
                     if ((DateTime.Now - start).TotalSeconds > 3)
                     {
-                        Log.Verbose(MethodBase.GetCurrentMethod()?.Fullname() + ", " + key + ": " + objectsByLoId?.Count + " entries");
+                        Log.Verbose(MethodBase.GetCurrentMethod()?.Fullname() + ", " + key + ": " + objectsByLoid?.Count + " entries");
 
-                        objectsByLoId?.Clear();
+                        objectsByLoid?.Clear();
                         Log.Verbose(MethodBase.GetCurrentMethod()?.Fullname() + ", " + key + ": cleared");
                     }
                 }
@@ -717,8 +717,8 @@ namespace de.ixvivia.Charis.Objects.Abstract
             {
                 try
                 {
-                    ConcurrentDictionary<int, WeakReference> objectsByLoId = getTypeObjectsById(objectsByType, key);
-                    checkTypeObjectsById(objectsByLoId);
+                    ConcurrentDictionary<int, WeakReference> objectsById = getTypeObjectsById(objectsByType, key);
+                    checkTypeObjectsById(objectsById);
                 }
                 catch (Exception)
                 {

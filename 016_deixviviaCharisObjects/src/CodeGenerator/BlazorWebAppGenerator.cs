@@ -647,36 +647,36 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
         return null;
       }
 
-      var environment = Environment.NewLine;
+      var newLine = Environment.NewLine;
       var indentation = SourceCodeSettings.GetIndetation(indentationLevel);
       var nextIndentation = SourceCodeSettings.GetIndetation(indentationLevel + 1);
       var componentName = widget.WidgetType?.GetRazorComponentName();
       var variableName = widget.Attribute?.TechnicalName;
       // Each optional parameter string begins with its own newline and indentation, and is null
       // when it does not apply, so the parameters can simply be concatenated.
-      var ownerForm = $"{environment}{nextIndentation}OwnerForm=\"@this\"";
-      var formViewLoid = $"{environment}{nextIndentation}FormViewWidgetLoid=\"@(new Guid(\"{widget.Loid:D}\"))\"";
-      var fixedSize = widget.UseAdditionalHeight == true ? $"{environment}{nextIndentation}AdditionalClasses=\"fullHeightWidget\"" : $"{environment}{nextIndentation}AdditionalClasses=\"fixedHeightWidget\"";
-      var adjacent = widget.AdjacentToPredecessor == true ? $"{environment}{nextIndentation}Adjacent=\"true\"" : null;
+      var ownerForm = $"{newLine}{nextIndentation}OwnerForm=\"@this\"";
+      var formViewLoid = $"{newLine}{nextIndentation}FormViewWidgetLoid=\"@(new Guid(\"{widget.Loid:D}\"))\"";
+      var fixedSize = widget.UseAdditionalHeight == true ? $"{newLine}{nextIndentation}AdditionalClasses=\"fullHeightWidget\"" : $"{newLine}{nextIndentation}AdditionalClasses=\"fixedHeightWidget\"";
+      var adjacent = widget.AdjacentToPredecessor == true ? $"{newLine}{nextIndentation}Adjacent=\"true\"" : null;
       // An unnamed widget gets "\x00a0", a no-break space, as its label instead of an empty one.
-      var label = string.IsNullOrEmpty(widget.Name) ? $"{environment}{nextIndentation}Label=\"@(\"\\x00a0\")\""  : $"{environment}{nextIndentation}Label=\"{HttpUtility.HtmlEncode(widget.Name)}\"";
+      var label = string.IsNullOrEmpty(widget.Name) ? $"{newLine}{nextIndentation}Label=\"@(\"\\x00a0\")\""  : $"{newLine}{nextIndentation}Label=\"{HttpUtility.HtmlEncode(widget.Name)}\"";
       // Tab widgets show their name as the tab title, so the component gets no Label of its own.
       var labelString = !string.IsNullOrEmpty(widget.Name) && widget.LabelAsTab != true ? label : null;
-      var border = widget.LabelAsTab != true && widget.NoBorder != true ? $"{environment}{nextIndentation}Border=\"true\"" : null;
-      var width = !widget.Width.HasValue ? null : $"{environment}{nextIndentation}Width=\"{widget.Width}\"";
-      var height = !widget.Height.HasValue ? null : $"{environment}{nextIndentation}Height=\"{widget.Height}\"";
-      var rows = !widget.Rows.HasValue ? null : $"{environment}{nextIndentation}Rows=\"{widget.Rows}\"";
-      var formatString = string.IsNullOrEmpty(widget.FormatString) ? null : $"{environment}{nextIndentation}FormatString=\"{HttpUtility.HtmlEncode(widget.FormatString)}\"";
+      var border = widget.LabelAsTab != true && widget.NoBorder != true ? $"{newLine}{nextIndentation}Border=\"true\"" : null;
+      var width = !widget.Width.HasValue ? null : $"{newLine}{nextIndentation}Width=\"{widget.Width}\"";
+      var height = !widget.Height.HasValue ? null : $"{newLine}{nextIndentation}Height=\"{widget.Height}\"";
+      var rows = !widget.Rows.HasValue ? null : $"{newLine}{nextIndentation}Rows=\"{widget.Rows}\"";
+      var formatString = string.IsNullOrEmpty(widget.FormatString) ? null : $"{newLine}{nextIndentation}FormatString=\"{HttpUtility.HtmlEncode(widget.FormatString)}\"";
 
-      var referenceOptions = !Equals(WidgetTypeBase.ReferenceForReferenceByID, widget.WidgetType) || widget.Attribute?.AllowedValuesAttribute == null ? null : $"{environment}{nextIndentation}Options=\"@Data.{widget.Attribute.AllowedValuesAttribute.TechnicalName}\"";
+      var referenceOptions = !Equals(WidgetTypeBase.ReferenceForReferenceByID, widget.WidgetType) || widget.Attribute?.AllowedValuesAttribute == null ? null : $"{newLine}{nextIndentation}Options=\"@Data.{widget.Attribute.AllowedValuesAttribute.TechnicalName}\"";
 
       // Computed attributes and read-only widgets bind one-way through Value to the attribute
       // property. Editable widgets get the v_ property through Data.
       var dataBinding = widget.Attribute is { RunCodeForValue: true } || widget.IsReadOnly()
-        ? $"{environment}{nextIndentation}Value=\"@Data.{widget.Attribute?.TechnicalName}\""
-        : $"{environment}{nextIndentation}Data=\"@Data.v_{widget.Attribute?.TechnicalName}\"";
+        ? $"{newLine}{nextIndentation}Value=\"@Data.{widget.Attribute?.TechnicalName}\""
+        : $"{newLine}{nextIndentation}Data=\"@Data.v_{widget.Attribute?.TechnicalName}\"";
 
-      var contextReadOnly = $"{environment}{nextIndentation}ContextReadOnly=\"@IsReadOnly()\"";
+      var contextReadOnly = $"{newLine}{nextIndentation}ContextReadOnly=\"@IsReadOnly()\"";
 
       // The specific widget types are tested before the generic componentName branch at the end,
       // which would otherwise match them too.
@@ -692,7 +692,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
         // user's language, not the attribute value.
         var languageSpecific = $"Data=\"@Data.GetLanguageString(\"{variableName}\", LoginState?.GetLanguage())\"";
         var parameters = $"{ownerForm}{formViewLoid}{fixedSize}{adjacent}{width}{height}{contextReadOnly}";
-        return $"{indentation}<{componentName}{parameters}{environment}{nextIndentation}{languageSpecific}" + "/>";
+        return $"{indentation}<{componentName}{parameters}{newLine}{nextIndentation}{languageSpecific}" + "/>";
       }
       
       if (Equals(WidgetTypeBase.ReferenceForReferenceByID, widget.WidgetType))
@@ -700,8 +700,8 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
         // For reference widgets only RunCodeForValue selects Value. The widget's read-only state
         // does not switch the binding.
         dataBinding = widget.Attribute is { RunCodeForValue: true }
-          ? $"{environment}{nextIndentation}Value=\"@Data.{widget.Attribute?.TechnicalName}\""
-          : $"{environment}{nextIndentation}Data=\"@Data.v_{widget.Attribute?.TechnicalName}\"";
+          ? $"{newLine}{nextIndentation}Value=\"@Data.{widget.Attribute?.TechnicalName}\""
+          : $"{newLine}{nextIndentation}Data=\"@Data.v_{widget.Attribute?.TechnicalName}\"";
 
         var parameters = $"{ownerForm}{formViewLoid}{fixedSize}{adjacent}{label}{width}{height}{rows}{formatString}{referenceOptions}{dataBinding}{contextReadOnly}";
         return indentation + "<" + componentName + parameters + "/>";
@@ -710,7 +710,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
       if (Equals(WidgetTypeBase.ReferencesForReferenceByID, widget.WidgetType))
       {
         var parameters = $"{ownerForm}{formViewLoid}{adjacent}{labelString}{contextReadOnly}";
-        var code = $"<{componentName}{parameters}{environment}{nextIndentation}Data=\"Data.{variableName}\"" + "/>";
+        var code = $"<{componentName}{parameters}{newLine}{nextIndentation}Data=\"Data.{variableName}\"" + "/>";
         // Both branches emit the same component. Razor gives each branch its own sequence
         // position, so when the count changes between even and odd, Blazor drops and recreates the
         // component instead of updating it. A null list gives null % 2, which is not 0, so it uses
@@ -732,9 +732,9 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
       {
         var parameters = $"{ownerForm}{formViewLoid}{adjacent}{labelString}{contextReadOnly}";
         var code = $"<{componentName}" +
-                   $"{environment}{nextIndentation}T1=\"@{widget.Attribute?.ReferencedEntity?.CodeType}\"" +
-                   $"{environment}{nextIndentation}T2=\"@{widget.TargetAttribute?.ReferencedEntity?.CodeType}\"" +
-                   $"{parameters}{environment}{nextIndentation}Data=\"Data.{variableName}\"" + "/>";
+                   $"{newLine}{nextIndentation}T1=\"@{widget.Attribute?.ReferencedEntity?.CodeType}\"" +
+                   $"{newLine}{nextIndentation}T2=\"@{widget.TargetAttribute?.ReferencedEntity?.CodeType}\"" +
+                   $"{parameters}{newLine}{nextIndentation}Data=\"Data.{variableName}\"" + "/>";
         return 
           $$"""
             {{indentation}}@if (Data.{{variableName}}?.Count % 2 == 0)
@@ -754,9 +754,9 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
       {
         var parameters = $"{ownerForm}{formViewLoid}{adjacent}{labelString}{border}{contextReadOnly}";
         var ns = projectName + ".Forms";
-        return $"{indentation}<{ns}.EmbeddedFormViewWidget{parameters}{environment}{nextIndentation}" +
-               $"CurrentFormViewLoid=\"{widget.DetailsFormView?.Loid:D}\"{environment}{nextIndentation}" +
-               $"CurrentObject=\"@Data.{widget.Attribute?.TechnicalName}\"{environment}{nextIndentation}" +
+        return $"{indentation}<{ns}.EmbeddedFormViewWidget{parameters}{newLine}{nextIndentation}" +
+               $"CurrentFormViewLoid=\"{widget.DetailsFormView?.Loid:D}\"{newLine}{nextIndentation}" +
+               $"CurrentObject=\"@Data.{widget.Attribute?.TechnicalName}\"{newLine}{nextIndentation}" +
                $"IsEmbedded=\"true\"" + "/>";
       }
 
@@ -766,8 +766,8 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
       {
         var parameters = $"{ownerForm}{formViewLoid}{adjacent}{labelString}{border}{contextReadOnly}";
         var ns = projectName + ".Forms";
-        return $"{indentation}<{ns}.EmbeddedFormViewWidget{parameters}{environment}{nextIndentation}" +
-               $"CurrentFormViewLoid=\"{widget.EmbeddedFormView?.Loid:D}\"{environment}{nextIndentation}" +
+        return $"{indentation}<{ns}.EmbeddedFormViewWidget{parameters}{newLine}{nextIndentation}" +
+               $"CurrentFormViewLoid=\"{widget.EmbeddedFormView?.Loid:D}\"{newLine}{nextIndentation}" +
                $"CurrentObject=\"@Data\"" + "/>";
       }
 
@@ -785,7 +785,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
         return indentation + "<" + componentName + parameters + "/>";
       }
 
-      return $"{indentation}<p class=\"widgetLabel\">{widget.Name}</p>{environment}{indentation}<p class=\"missingWidget\">[{widget.WidgetType}]</p>";
+      return $"{indentation}<p class=\"widgetLabel\">{widget.Name}</p>{newLine}{indentation}<p class=\"missingWidget\">[{widget.WidgetType}]</p>";
     }
 
     private static void copyUserEntryPointImages(string folderPath)

@@ -24,7 +24,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
     /// </summary>
     public class CodeGenerator
     {
-        private IObjectAdministration jm;
+        private IObjectAdministration administration;
         private int maxGenerateSteps;
         private int currentGenerateStep;
         private int maxGenerateSqliteFile;
@@ -37,7 +37,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
 
         public CodeGenerator(IObjectAdministration admin)
         {
-            jm = admin;
+            administration = admin;
             // Every option starts on, so a new instance does a full regeneration unless the caller
             // turns parts off.
             ValidateModel = true;
@@ -103,7 +103,7 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
             {
                 try
                 {
-                    jm.Await(assurePrerequisites);
+                    administration.Await(assurePrerequisites);
                 }
                 catch (Exception ex)
                 {
@@ -124,8 +124,8 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
             // Failing workers store their exception in currentException before rethrowing. The two
             // database workers only store it and log it. Generate throws the last stored exception
             // once both Await calls have returned and the messages are built.
-            jm.Await(workerList);
-            jm.Await(updateProjectFiles);
+            administration.Await(workerList);
+            administration.Await(updateProjectFiles);
             messages.Add($"code generated in {(DateTime.Now - start).TotalSeconds:#,##0.00} seconds");
             // Empty and whitespace-only messages are dropped before joining.
             string result = messages.Where(x => !string.IsNullOrWhiteSpace(x)).Select(x => x).ToSeparatedString(Environment.NewLine);
@@ -1084,18 +1084,18 @@ namespace de.ixvivia.Charis.Objects.CodeGenerator
         private int getAllObjectsCount()
         {
             IList<Entity> entities = ReGenerateAllEntities ? EntityBase.AllObjects() : touchedEntities();
-            IList<MigrationTask> tasks1 = MigrationTaskBase.AllObjects();
-            IList<DataMigrationTask> tasks2 = DataMigrationTaskBase.AllObjects();
+            IList<MigrationTask> migrationTasks = MigrationTaskBase.AllObjects();
+            IList<DataMigrationTask> dataMigrationTasks = DataMigrationTaskBase.AllObjects();
             IList<Application> apps1 = ApplicationBase.AllObjects();
-            IList<Service> apps2 = ServiceBase.AllObjects();
+            IList<Service> services = ServiceBase.AllObjects();
             IList<Application> apps3 = ApplicationBase.AllObjects();
             // A null list counts as zero. The entity part depends on ReGenerateAllEntities in the
             // same way as generateEntityFiles.
             return (entities?.Count ?? 0) +
-                (tasks1?.Count ?? 0) +
-                (tasks2?.Count ?? 0) +
+                (migrationTasks?.Count ?? 0) +
+                (dataMigrationTasks?.Count ?? 0) +
                 (apps1?.Count ?? 0) +
-                (apps2?.Count ?? 0) +
+                (services?.Count ?? 0) +
                 (apps3?.Count ?? 0);
         }
 

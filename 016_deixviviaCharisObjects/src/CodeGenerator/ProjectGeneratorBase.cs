@@ -72,14 +72,14 @@ public abstract class ProjectGeneratorBase
     private void adjustProjectContent(string folder, string applicationTypeTechnicalName, Guid templateProjectGuid,
         string applicationName, string templateNamespace, string templateApplicationName)
     {
-        var v = templateProjectGuid.ToString("D");
+        var templateGuid = templateProjectGuid.ToString("D");
         var projectFolderName = $"{SourceCodeSettings.SolutionName}.{applicationTypeTechnicalName}.{applicationName}";
         this.AdjustContentInFolder(folder, $"{templateNamespace}.{applicationTypeTechnicalName}.{templateApplicationName}", projectFolderName);
         this.AdjustContentInFolder(folder, templateNamespace, SourceCodeSettings.SolutionName);
         // Each call draws a fresh GUID, so every occurrence replaced in one call gets the same new
         // value.
-        this.AdjustContentInFolder(folder, v.ToLower(), Guid.NewGuid().ToString("D"), true);
-        this.AdjustContentInFolder(folder, v.ToUpper(), Guid.NewGuid().ToString("D"), true);
+        this.AdjustContentInFolder(folder, templateGuid.ToLower(), Guid.NewGuid().ToString("D"), true);
+        this.AdjustContentInFolder(folder, templateGuid.ToUpper(), Guid.NewGuid().ToString("D"), true);
         this.AdjustContentInFolder(folder, "C538C138-EA38-4210-B339-51180372C485", Guid.NewGuid().ToString("D"), true);
         this.AdjustContentInFolder(folder, templateApplicationName, applicationName);
         this.AdjustContentInFolder(folder, this.getName(templateNamespace), this.getName(SourceCodeSettings.SolutionName));

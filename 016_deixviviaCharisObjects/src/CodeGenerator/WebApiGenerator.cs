@@ -37,7 +37,7 @@ public class WebApiGenerator(Application application, BackgroundWorker worker, i
     /// pattern. With no entities, every .cs file there goes.
     /// </summary>
     private void deleteObsoleteControllers(string folderPath) {
-        var oEntities = EntityBase.AllObjects() 
+        var entities = EntityBase.AllObjects() 
                         ?? new List<Entity>();
 			
         var di = new DirectoryInfo(Path.Combine(folderPath, "Controllers"));
@@ -49,7 +49,7 @@ public class WebApiGenerator(Application application, BackgroundWorker worker, i
         foreach (var file in di.GetFiles("*.cs", SearchOption.TopDirectoryOnly)) {
             var name = file.Name.Replace("Controller.cs", "");
 
-            if (!oEntities.Any(x => Equals(x.TechnicalName, name))) {
+            if (!entities.Any(x => Equals(x.TechnicalName, name))) {
                 File.Delete(file.FullName);
             }
         }

@@ -17,7 +17,7 @@ namespace de.ixvivia.Charis.Objects.MigrationTasks
             {
                 // Selects built-in widget classes without widget type; the inner join also drops
                 // widgets that have no attribute type.
-                var defaultAinsForViewWidgetsWithoutWidgetType = FormViewWidgetBase.ObjectsUsingSql($@"select
+                var formViewWidgetsWithoutWidgetType = FormViewWidgetBase.ObjectsUsingSql($@"select
 	{FormViewWidgetBase.GetColumnNamesAsString("fvw")}
 from
 	{FormViewWidgetBase.TableName} fvw
@@ -26,9 +26,9 @@ where
 	fvw.{Attributes.FormViewWidget.WidgetType} is null
 	and fvw.{Attributes.FormViewWidget.WidgetClass} like 'de.ixvivia.Charis.Widgets.%'");
 
-                if (defaultAinsForViewWidgetsWithoutWidgetType != null)
+                if (formViewWidgetsWithoutWidgetType != null)
 				{
-	                foreach (var fvw in defaultAinsForViewWidgetsWithoutWidgetType)
+	                foreach (var fvw in formViewWidgetsWithoutWidgetType)
 	                {
 		                fvw.AssureWidgetType();
 						fvw.WriteToDatabase(true);

@@ -89,18 +89,18 @@ namespace de.ixvivia.Charis.Objects.MigrationTasks
         {
             var attributes = dataMigrationTaskExecutionEntity.Attributes;
 
-            var attributes1 = attributes.Where(x => x.Hidden.GetValueOrDefault()).OrderBy(x => x.SortKey).ToList();
+            var hiddenAttributes = attributes.Where(x => x.Hidden.GetValueOrDefault()).OrderBy(x => x.SortKey).ToList();
             var sortKey = int.MinValue;
-            foreach (var attribute in attributes1)
+            foreach (var attribute in hiddenAttributes)
             {
                 if (sortKey == skip) sortKey++;
                 attribute.SortKey = sortKey++;
                 attribute.WriteToDatabase();
             }
 
-            var attributes2 = attributes.Where(x => !x.Hidden.GetValueOrDefault()).OrderBy(x => x.SortKey).ToList();
+            var visibleAttributes = attributes.Where(x => !x.Hidden.GetValueOrDefault()).OrderBy(x => x.SortKey).ToList();
             sortKey = 0;
-            foreach (var attribute in attributes2)
+            foreach (var attribute in visibleAttributes)
             {
                 // Example with skip 1: visible attributes A, B, C get 0, 2, 3.
                 if (sortKey == skip) sortKey++;
