@@ -65,7 +65,7 @@ namespace de.ixvivia.Tests.CharisObjects
 
             Assert.Equal("next", Object.AllObjects<DataMigrationTaskExecution>().Single().DataMigrationTaskRef.Name);
             // the database now holds the version the Objects project file gives (the one CsProjFile stamps)
-            var projectFile = Path.Combine(System.AppContext.BaseDirectory, "../../../../016_deixviviaCharisObjects/de.ixvivia.Charis.Objects.csproj");
+            var projectFile = Path.Combine(System.AppContext.BaseDirectory, "../../../../de.ixvivia.Charis.Objects/de.ixvivia.Charis.Objects.csproj");
             Assert.Equal(new CsProjFile(projectFile).GetVersion(), Database.Fetch1Row(db.User.ConnectionString(), "select [Value] from [DatabaseProperty]")["Value"]);
         }
     }
