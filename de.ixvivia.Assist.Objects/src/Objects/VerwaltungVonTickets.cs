@@ -154,12 +154,12 @@ namespace de.ixvivia.Assist.Objects.Objects
         }
 
         /// <summary>
-        /// Null hides tickets that were merged into another one. Their merge targets stay in the
-        /// list.
+        /// Unless ticked, tickets that were merged into another one are hidden. Their merge targets
+        /// stay in the list.
         /// </summary>
         string? getAuchZusammengeführte()
         {
-            return AuchZusammengeführte is null ? $"and tt.{Attributes.Ticket.ZusammengeführtMit} is null" : null;
+            return AuchZusammengeführte.IsTrue() ? null : $"and tt.{Attributes.Ticket.ZusammengeführtMit} is null";
         }
 
         string? getSuchbedingung()
