@@ -58,6 +58,7 @@ namespace de.ixvivia.Tests.Assist
 
             var antwort = Object.ObjectsByValue<Ereignis>("Ticket", ticket.Id).Single(x => Equals(x.Typ, Ereignistyp.RückmeldungVersendet));
             Assert.True(antwort.EMailZuVersenden);
+            Assert.Equal("DarkSalmon", antwort.Hintergrundfarbe);
             Assert.Equal("anna.reply@kunde.example", antwort.EMailAn);
             Assert.Equal(AssistDatabase.Address, antwort.EMailVon);
             Assert.Equal("Re: " + ticket.GetMailSubject(), antwort.EMailBetreff);

@@ -288,7 +288,7 @@ where e.Adresse = '{email.Replace("'", "''")}'";
 
       neuesEreignis.ErstelleRückmeldungEreignis(parameter);
 
-      updateHintergrundfarbe();
+      neuesEreignis.updateHintergrundfarbe();
       neuesEreignis.WriteToDatabase();
     }
 
