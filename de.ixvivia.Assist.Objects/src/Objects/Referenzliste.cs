@@ -223,9 +223,9 @@ public class Referenzliste(): ReferenzlisteBase, IReferenzliste
         }
         else
         {
-            // With no organisation set, only a null flag excludes those tickets; false and true
-            // both keep them.
-            if (ProluxEinbeziehen is null)
+            // With no organisation set, only a true flag keeps those tickets; null and false
+            // exclude them.
+            if (ProluxEinbeziehen != true)
             {
                 sb.Append($" and (t.{Attributes.Ticket.Organisation} != {melbetroId} or t.{Attributes.Ticket.Organisation} is null)");
             }
