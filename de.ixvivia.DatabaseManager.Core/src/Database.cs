@@ -102,7 +102,7 @@ namespace de.ixvivia.DatabaseManager.Core
             }
 
             // With no backup history the default is the instance folder, the part of any file path
-            // before \DATA\, plus \Backup.
+            // before \DATA\ (else the file's folder), plus \Backup.
             return getInstancePath(databaseConnection) + "\\Backup";
         }
 
@@ -179,7 +179,7 @@ namespace de.ixvivia.DatabaseManager.Core
 
         /// <summary>
         /// Takes the first file path from sys.master_files and cuts it before \DATA\; a path
-        /// without that segment makes IndexOf return -1 and Substring throw.
+        /// without that segment gives the folder holding the file.
         /// </summary>
         private static string? getInstancePath(Connection databaseConnection, string? database = null)
         {
@@ -207,7 +207,7 @@ namespace de.ixvivia.DatabaseManager.Core
             }
 
             var i = path.IndexOf("\\DATA\\", StringComparison.Ordinal);
-            return path.Substring(0, i);
+            return i < 0 ? Path.GetDirectoryName(path) : path.Substring(0, i);
         }
 
         private static string? convertToUnc(string? databaseHost, string? instancePath)
