@@ -101,6 +101,17 @@ namespace de.ixvivia.Charis.Objects
 
         private static void setValue(string path, string valueName, object value)
         {
+            // Registry.SetValue throws on null, so null removes the entry instead; a missing key or
+            // value is ignored.
+            if (value == null)
+            {
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(path.Replace("HKEY_CURRENT_USER\\", ""), true))
+                {
+                    key?.DeleteValue(valueName, false);
+                }
+                return;
+            }
+
             // Registry.SetValue creates the key if it does not exist yet.
             Registry.SetValue(path, valueName, value);
         }
