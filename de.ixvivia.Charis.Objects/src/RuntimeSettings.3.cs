@@ -181,7 +181,7 @@ namespace de.ixvivia.Charis.Objects
             if (string.IsNullOrEmpty(ApplicationKey)) return null;
 
             uri = $"{CredentialSettings.BaseUrl}/ConfigValue" +
-                  $"?applicationKey={ApplicationKey}&name={Product.AssemblyName}&instanceKey={getUsage()}&hostName={hostName}&confKey={confKey}";
+                  $"?applicationKey={Uri.EscapeDataString(ApplicationKey)}&name={Uri.EscapeDataString(Product.AssemblyName ?? "")}&instanceKey={Uri.EscapeDataString(getUsage() ?? "")}&hostName={Uri.EscapeDataString(hostName ?? "")}&confKey={Uri.EscapeDataString(confKey ?? "")}";
             try
             {
                 string s = httpClient.GetStringAsync(uri).Result;
@@ -227,7 +227,7 @@ namespace de.ixvivia.Charis.Objects
         {
             string uri;
 
-            uri = CredentialSettings.BaseUrl + "/Solution?name=" + name;
+            uri = CredentialSettings.BaseUrl + "/Solution?name=" + Uri.EscapeDataString(name ?? "");
             try
             {
                 string s = httpClient.GetStringAsync(uri).Result;
@@ -254,7 +254,7 @@ namespace de.ixvivia.Charis.Objects
         public static IList<string> RetrieveUseCases(string appKey, string groupKey)
         {
             string uri = $"{CredentialSettings.BaseUrl}/UseCase" +
-                         $"?applicationKey={appKey}&groupKey={groupKey}";
+                         $"?applicationKey={Uri.EscapeDataString(appKey ?? "")}&groupKey={Uri.EscapeDataString(groupKey ?? "")}";
             try
             {
                 string json = httpClient.GetStringAsync(uri).Result;
@@ -272,7 +272,7 @@ namespace de.ixvivia.Charis.Objects
         public static Credentials RetrieveCredentials(string appKey, string groupKey, string instanceKey)
         {
             string uri = $"{CredentialSettings.BaseUrl}/Credentials" +
-                         $"?applicationKey={appKey}&groupKey={groupKey}&instanceKey={instanceKey}";
+                         $"?applicationKey={Uri.EscapeDataString(appKey ?? "")}&groupKey={Uri.EscapeDataString(groupKey ?? "")}&instanceKey={Uri.EscapeDataString(instanceKey ?? "")}";
             try
             {
                 string json = httpClient.GetStringAsync(uri).Result;
@@ -290,7 +290,7 @@ namespace de.ixvivia.Charis.Objects
         private static Credentials retrieveCredentials(string teamPassword)
         {
             string uri = $"{CredentialSettings.BaseUrl}/Credentials" +
-                         $"?applicationKey={ApplicationKey}&groupKey={Uri.EscapeDataString(teamPassword)}&instanceKey={getUsage()}";
+                         $"?applicationKey={Uri.EscapeDataString(ApplicationKey ?? "")}&groupKey={Uri.EscapeDataString(teamPassword)}&instanceKey={Uri.EscapeDataString(getUsage() ?? "")}";
             try
             {
                 string json = httpClient.GetStringAsync(uri).Result;

@@ -149,12 +149,12 @@ public static partial class RuntimeSettings {
         }
 
         var uri = $"{CredentialSettings.BaseUrl}/ConfigValue" +
-                  $"?applicationKey={ApplicationKey}&name={Product.AssemblyName}&instanceKey={getUsage()}" +
-                  $"&hostName={hostName}&confKey={confKey}";
+                  $"?applicationKey={Uri.EscapeDataString(ApplicationKey)}&name={Uri.EscapeDataString(Product.AssemblyName ?? "")}&instanceKey={Uri.EscapeDataString(getUsage() ?? "")}" +
+                  $"&hostName={Uri.EscapeDataString(hostName ?? "")}&confKey={Uri.EscapeDataString(confKey ?? "")}";
 
         var serverLoid = GetServerLoid();
         if(!string.IsNullOrWhiteSpace(serverLoid)){
-            uri += "&serverLoid=" + serverLoid;
+            uri += "&serverLoid=" + Uri.EscapeDataString(serverLoid);
         }
         try
         {
@@ -222,7 +222,7 @@ public static partial class RuntimeSettings {
 
     public static string? GetSolutionLoid(string name)
     {
-        var uri = $"{CredentialSettings.BaseUrl}/Solution?name=" + name;
+        var uri = $"{CredentialSettings.BaseUrl}/Solution?name=" + Uri.EscapeDataString(name ?? "");
         try
         {
             return httpClient.GetStringAsync(uri).Result;
@@ -253,7 +253,7 @@ public static partial class RuntimeSettings {
 
     public static IList<string>? RetrieveUseCases(string appKey, string groupKey)
     {
-      var uri = $"{CredentialSettings.BaseUrl}/UseCase" + $"?applicationKey={appKey}&groupKey={Uri.EscapeDataString(groupKey ?? "")}";
+      var uri = $"{CredentialSettings.BaseUrl}/UseCase" + $"?applicationKey={Uri.EscapeDataString(appKey ?? "")}&groupKey={Uri.EscapeDataString(groupKey ?? "")}";
       try
       {
         return JsonConvert.DeserializeObject<IList<string>> ( httpClient.GetStringAsync ( uri ).Result ) ;
@@ -267,7 +267,7 @@ public static partial class RuntimeSettings {
     }
 
     public static Credentials? RetrieveCredentials ( string appKey, string groupKey, string instanceKey ) {
-      var uri = $"{CredentialSettings.BaseUrl}/Credentials" + $"?applicationKey={appKey}&groupKey={Uri.EscapeDataString(groupKey ?? "")}&instanceKey={instanceKey}";
+      var uri = $"{CredentialSettings.BaseUrl}/Credentials" + $"?applicationKey={Uri.EscapeDataString(appKey ?? "")}&groupKey={Uri.EscapeDataString(groupKey ?? "")}&instanceKey={Uri.EscapeDataString(instanceKey ?? "")}";
       try {
         return JsonConvert.DeserializeObject<Credentials>(httpClient.GetStringAsync(uri).Result);
       }
@@ -285,7 +285,7 @@ public static partial class RuntimeSettings {
   /// </summary>
   private static Credentials? retrieveCredentials(string teamPassword)
     {
-        var uri = $"{CredentialSettings.BaseUrl}/Credentials" + $"?applicationKey={ApplicationKey}&groupKey={Uri.EscapeDataString(teamPassword)}&instanceKey={getUsage()}";
+        var uri = $"{CredentialSettings.BaseUrl}/Credentials" + $"?applicationKey={Uri.EscapeDataString(ApplicationKey ?? "")}&groupKey={Uri.EscapeDataString(teamPassword)}&instanceKey={Uri.EscapeDataString(getUsage() ?? "")}";
         try {
           return JsonConvert.DeserializeObject<Credentials> ( httpClient.GetStringAsync ( uri ).Result );
         }
