@@ -26,8 +26,15 @@ namespace de.ixvivia.Tests.CharisObjects
                 task.ForceCoreInsertIntoDatabase(db.Model);
             }
 
+            // a user table of an earlier release, without the standard columns
+            Database.ExecuteTextCommandNonQuery(db.User.ConnectionString(), "create table [User] ([Id] integer primary key, [UserName] nvarchar(4000))", null, "earlier table");
+            Database.ExecuteTextCommandNonQuery(db.User.ConnectionString(), "insert into [User] ([UserName]) values ('ada')", null, "earlier user");
+
             Bootstrapper.CheckUserDatabase();
 
+            var ada = User.AllObjects(db.User).Single(x => x.UserName == "ada");
+            Assert.NotNull(ada.Loid);
+            Assert.NotNull(ada.CreatedOn);
             var tables = Database.ExistingTables(db.User);
             Assert.Subset(tables.ToHashSet(), new[] { "File", "DatabaseProperty", "Language", "LanguageConfiguration", "LanguageReference", "User", "Privilege", "UserPrivilege", "DataMigrationTask", "DataMigrationTaskExecution", "MigrationTask" }.ToHashSet());
             var userColumns = Database.ExistingColumns("User", db.User);

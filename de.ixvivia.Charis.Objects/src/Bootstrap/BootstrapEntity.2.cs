@@ -88,8 +88,10 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
             var loidExists = existingColumns.Any(x => "loid".Equals(x.ToLower()));
             if (!loidExists)
             {
-                var sql = "alter table [" + DatabaseTableName + "] add [Loid] uniqueidentifier not null default newid()";
+                var sql = "alter table [" + DatabaseTableName + "] add [Loid] uniqueidentifier not null default " + (settings.IsSqlite ? "''" : "newid()");
                 Database.ExecuteScalar(connectionString, sql, "create column Loid in table " + DatabaseTableName);
+                if (settings.IsSqlite)
+                    Database.ExecuteScalar(connectionString, "update [" + DatabaseTableName + "] set [Loid] = lower(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(6)))", "fill column Loid in table " + DatabaseTableName);
                 existingColumns.Add("loid");
             }
 
@@ -97,8 +99,10 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
             var createdOnExists = existingColumns.Any(x => "createdon".Equals(x.ToLower()));
             if (!createdOnExists)
             {
-                var sql = "alter table [" + DatabaseTableName + "] add [CreatedOn] datetime not null default getdate()";
+                var sql = "alter table [" + DatabaseTableName + "] add [CreatedOn] datetime not null default " + (settings.IsSqlite ? "''" : "getdate()");
                 Database.ExecuteScalar(connectionString, sql, "create column CreatedOn in table " + DatabaseTableName);
+                if (settings.IsSqlite)
+                    Database.ExecuteScalar(connectionString, "update [" + DatabaseTableName + "] set [CreatedOn] = strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime')", "fill column CreatedOn in table " + DatabaseTableName);
                 existingColumns.Add("createdon");
             }
 
@@ -106,8 +110,10 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
             var updatedOnExists = existingColumns.Any(x => "updatedon".Equals(x.ToLower()));
             if (!updatedOnExists)
             {
-                var sql = "alter table [" + DatabaseTableName + "] add [UpdatedOn] datetime not null default getdate()";
+                var sql = "alter table [" + DatabaseTableName + "] add [UpdatedOn] datetime not null default " + (settings.IsSqlite ? "''" : "getdate()");
                 Database.ExecuteScalar(connectionString, sql, "create column UpdatedOn in table " + DatabaseTableName);
+                if (settings.IsSqlite)
+                    Database.ExecuteScalar(connectionString, "update [" + DatabaseTableName + "] set [UpdatedOn] = strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime')", "fill column UpdatedOn in table " + DatabaseTableName);
                 existingColumns.Add("updatedon");
             }
 

@@ -110,24 +110,30 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
             if (!existingColumns.Any(x => "loid".Equals(x.ToLower())))
             {
                 // The default lets SQL Server fill the new not-null column for rows that already
-                // exist.
-                var statement = "alter table [" + this.DatabaseTableName + "] add [Loid] uniqueidentifier not null default newid()";
+                // exist; SQLite takes no function as default there, so its rows are filled after.
+                var statement = "alter table [" + this.DatabaseTableName + "] add [Loid] uniqueidentifier not null default " + (settings.IsSqlite ? "''" : "newid()");
                 Database.ExecuteScalar(connectionString, statement, "create column Loid in table " + this.DatabaseTableName);
+                if (settings.IsSqlite)
+                    Database.ExecuteScalar(connectionString, "update [" + this.DatabaseTableName + "] set [Loid] = lower(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(6)))", "fill column Loid in table " + this.DatabaseTableName);
                 existingColumns.Add("loid");
             }
             
 
             if (!existingColumns.Any(x => "createdon".Equals(x.ToLower())))
             {
-                var statement = "alter table [" + this.DatabaseTableName + "] add [CreatedOn] datetime not null default getdate()";
+                var statement = "alter table [" + this.DatabaseTableName + "] add [CreatedOn] datetime not null default " + (settings.IsSqlite ? "''" : "getdate()");
                 Database.ExecuteScalar(connectionString, statement, "create column CreatedOn in table " + this.DatabaseTableName);
+                if (settings.IsSqlite)
+                    Database.ExecuteScalar(connectionString, "update [" + this.DatabaseTableName + "] set [CreatedOn] = strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime')", "fill column CreatedOn in table " + this.DatabaseTableName);
                 existingColumns.Add("createdon");
             }
 
             if (!existingColumns.Any(x => "updatedon".Equals(x.ToLower())))
             {
-                var statement = "alter table [" + this.DatabaseTableName + "] add [UpdatedOn] datetime not null default getdate()";
+                var statement = "alter table [" + this.DatabaseTableName + "] add [UpdatedOn] datetime not null default " + (settings.IsSqlite ? "''" : "getdate()");
                 Database.ExecuteScalar(connectionString, statement, "create column UpdatedOn in table " + this.DatabaseTableName);
+                if (settings.IsSqlite)
+                    Database.ExecuteScalar(connectionString, "update [" + this.DatabaseTableName + "] set [UpdatedOn] = strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime')", "fill column UpdatedOn in table " + this.DatabaseTableName);
                 existingColumns.Add("updatedon");
             }
 
