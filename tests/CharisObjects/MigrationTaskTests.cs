@@ -1,5 +1,7 @@
 using System.Linq;
+using de.ixvivia.Charis.Objects;
 using de.ixvivia.Charis.Objects.Abstract;
+using de.ixvivia.Charis.Objects.MigrationTasks;
 using de.ixvivia.Charis.Objects.Objects;
 using Xunit;
 
@@ -21,6 +23,30 @@ namespace de.ixvivia.Tests.CharisObjects
             var configuration = Object.AllObjects<LanguageConfiguration>().Single();
             Assert.Equal(LanguageBase.German.Loid, configuration.BaseLanguage.Loid);
             Assert.Equal(LanguageBase.German.Loid, configuration.Languages.Single().Language.Loid);
+        }
+
+        /// <summary>
+        /// A user form showing the user's privileges: the widget's new target, the privilege
+        /// reference, is stored.
+        /// </summary>
+        [Fact]
+        public void PrivilegeWidgetOfAUserFormStoresThePrivilegeReferenceAsTarget()
+        {
+            using var db = DesignerDatabase.Open();
+            var user = Object.ObjectByValue<Entity>("TechnicalName", "User");
+            var formView = Object.NewObject<FormView>();
+            formView.Entity = user;
+            // inserted alone: the tasks after writing a form view run T-SQL (SQL Server only)
+            formView.ForceCoreInsertIntoDatabase(db.User);
+            var widget = Object.NewObject<FormViewWidget>();
+            widget.FormView = formView;
+            widget.Attribute = user.Attributes.Single(x => x.TechnicalName == "Privileges");
+            widget.WriteToDatabase();
+
+            new ChangeTargetAttributeInFormViewWidgetPrivileges().Run();
+
+            var privilegeRef = Object.ObjectByValue<Entity>("TechnicalName", "UserPrivilege").Attributes.Single(x => x.TechnicalName == "PrivilegeRef");
+            Assert.Equal(privilegeRef.Id, Database.Fetch1Row(db.User.ConnectionString(), "select [TargetAttribute] from [FormViewWidget]")["TargetAttribute"]);
         }
     }
 }

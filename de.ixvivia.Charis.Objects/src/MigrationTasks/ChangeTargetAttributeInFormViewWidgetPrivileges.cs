@@ -58,6 +58,7 @@ namespace de.ixvivia.Charis.Objects.MigrationTasks
 					// Widgets showing the user's privileges get the privilege-reference attribute
 					// as target, or null when the user-privilege entity lacks it.
 					widget.TargetAttribute = entityUserPrivilege.Attributes?.FirstOrDefault(x => Equals(x.TechnicalName, Attributes.UserPrivilege.PrivilegeRef));
+					widget.WriteToDatabase();
 				}
             }
         }
