@@ -113,6 +113,7 @@ namespace de.ixvivia.Charis.Objects.Objects
                 formViewWidget.Name = subFormView.Name;
                 formViewWidget.LabelAsTab = true;
                 formViewWidget.AdjacentToPredecessor = !adjacentToPredecessor;
+                formViewWidget.WriteToDatabase();
                 adjacentToPredecessor = false;
             }
         }
