@@ -102,7 +102,7 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
                 var sql = "alter table [" + DatabaseTableName + "] add [CreatedOn] datetime not null default " + (settings.IsSqlite ? "''" : "getdate()");
                 Database.ExecuteScalar(connectionString, sql, "create column CreatedOn in table " + DatabaseTableName);
                 if (settings.IsSqlite)
-                    Database.ExecuteScalar(connectionString, "update [" + DatabaseTableName + "] set [CreatedOn] = strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime')", "fill column CreatedOn in table " + DatabaseTableName);
+                    Database.ExecuteScalar(connectionString, "update [" + DatabaseTableName + "] set [CreatedOn] = datetime('now', 'localtime')", "fill column CreatedOn in table " + DatabaseTableName);
                 existingColumns.Add("createdon");
             }
 
@@ -113,7 +113,7 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
                 var sql = "alter table [" + DatabaseTableName + "] add [UpdatedOn] datetime not null default " + (settings.IsSqlite ? "''" : "getdate()");
                 Database.ExecuteScalar(connectionString, sql, "create column UpdatedOn in table " + DatabaseTableName);
                 if (settings.IsSqlite)
-                    Database.ExecuteScalar(connectionString, "update [" + DatabaseTableName + "] set [UpdatedOn] = strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime')", "fill column UpdatedOn in table " + DatabaseTableName);
+                    Database.ExecuteScalar(connectionString, "update [" + DatabaseTableName + "] set [UpdatedOn] = datetime('now', 'localtime')", "fill column UpdatedOn in table " + DatabaseTableName);
                 existingColumns.Add("updatedon");
             }
 

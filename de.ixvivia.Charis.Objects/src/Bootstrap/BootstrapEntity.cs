@@ -124,7 +124,7 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
                 var statement = "alter table [" + this.DatabaseTableName + "] add [CreatedOn] datetime not null default " + (settings.IsSqlite ? "''" : "getdate()");
                 Database.ExecuteScalar(connectionString, statement, "create column CreatedOn in table " + this.DatabaseTableName);
                 if (settings.IsSqlite)
-                    Database.ExecuteScalar(connectionString, "update [" + this.DatabaseTableName + "] set [CreatedOn] = strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime')", "fill column CreatedOn in table " + this.DatabaseTableName);
+                    Database.ExecuteScalar(connectionString, "update [" + this.DatabaseTableName + "] set [CreatedOn] = datetime('now', 'localtime')", "fill column CreatedOn in table " + this.DatabaseTableName);
                 existingColumns.Add("createdon");
             }
 
@@ -133,7 +133,7 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
                 var statement = "alter table [" + this.DatabaseTableName + "] add [UpdatedOn] datetime not null default " + (settings.IsSqlite ? "''" : "getdate()");
                 Database.ExecuteScalar(connectionString, statement, "create column UpdatedOn in table " + this.DatabaseTableName);
                 if (settings.IsSqlite)
-                    Database.ExecuteScalar(connectionString, "update [" + this.DatabaseTableName + "] set [UpdatedOn] = strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime')", "fill column UpdatedOn in table " + this.DatabaseTableName);
+                    Database.ExecuteScalar(connectionString, "update [" + this.DatabaseTableName + "] set [UpdatedOn] = datetime('now', 'localtime')", "fill column UpdatedOn in table " + this.DatabaseTableName);
                 existingColumns.Add("updatedon");
             }
 
