@@ -33,7 +33,8 @@ public static class FileManager
          {
             // The subfolder is emptied first, since Directory.Delete without recursion fails on a
             // non-empty folder.
-            DeleteAllContent(info.FullName);
+            // A linked folder is removed as a link; what it points to stays.
+            if (info.LinkTarget == null) { DeleteAllContent(info.FullName); }
             Directory.Delete(info.FullName);
          }
          catch (Exception)
@@ -48,9 +49,9 @@ public static class FileManager
       //Now Create all of the directories
       foreach (string dirPath in Directory.GetDirectories(sourceDirectory, "*", SearchOption.AllDirectories))
       {
-         // Target paths come from a plain string replace of the source path. Folders are created
+         // Target paths come from the path relative to the source folder. Folders are created
          // before files, so File.Copy finds its target folder.
-         Directory.CreateDirectory(dirPath.Replace(sourceDirectory, targetDirectory));
+         Directory.CreateDirectory(Path.Combine(targetDirectory, Path.GetRelativePath(sourceDirectory, dirPath)));
       }
 
       //Copy all the files
@@ -59,7 +60,7 @@ public static class FileManager
          try
          {
             // File.Copy without overwrite throws when the target exists.
-            File.Copy(newPath, newPath.Replace(sourceDirectory, targetDirectory));
+            File.Copy(newPath, Path.Combine(targetDirectory, Path.GetRelativePath(sourceDirectory, newPath)));
          }
          catch (Exception)
          {

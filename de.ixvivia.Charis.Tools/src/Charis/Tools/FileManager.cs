@@ -39,7 +39,11 @@ namespace de.ixvivia.Charis.Tools
                     // The recursive call uses the default continueOnError of false. The first
                     // failure inside a subfolder therefore aborts that subfolder, which is then
                     // skipped as a whole when this call continues on error.
-                    DeleteAllContent(subDirectory.FullName);
+                    // A linked folder is removed as a link; what it points to stays.
+                    if (subDirectory.LinkTarget == null)
+                    {
+                        DeleteAllContent(subDirectory.FullName);
+                    }
                     // Non-recursive Directory.Delete requires an empty folder, which is why its
                     // content is cleared first.
                     Directory.Delete(subDirectory.FullName);
@@ -57,7 +61,7 @@ namespace de.ixvivia.Charis.Tools
         /// <summary>
         /// Creates the folder tree first so that File.Copy finds its target folders. Only
         /// subfolders are created, so targetDirectory itself must already exist for top-level
-        /// files. Paths are mapped by replacing every occurrence of sourceDirectory. Existing
+        /// files. Paths are mapped by their part relative to sourceDirectory. Existing
         /// target files make File.Copy throw, or are skipped when continueOnError is set.
         /// </summary>
         public static void CopyAllContent(string sourceDirectory, string targetDirectory, bool continueOnError = false)
@@ -66,7 +70,7 @@ namespace de.ixvivia.Charis.Tools
             var directories = Directory.GetDirectories(sourceDirectory, "*", SearchOption.AllDirectories);
             foreach (var directory in directories)
             {
-                Directory.CreateDirectory(directory.Replace(sourceDirectory, targetDirectory));
+                Directory.CreateDirectory(Path.Combine(targetDirectory, Path.GetRelativePath(sourceDirectory, directory)));
             }
 
             // copy files
@@ -75,7 +79,7 @@ namespace de.ixvivia.Charis.Tools
             {
                 try
                 {
-                    File.Copy(file, file.Replace(sourceDirectory, targetDirectory));
+                    File.Copy(file, Path.Combine(targetDirectory, Path.GetRelativePath(sourceDirectory, file)));
                 }
                 catch (Exception)
                 {
