@@ -57,6 +57,9 @@ namespace de.ixvivia.Tests.Share
             rundschreiben.Einblenden(admin);
             Assert.Equal("Gold", rundschreiben.BackColor);
 
+            var ohneSuchbegriff = Object.NewObject<ParameterFürKommunkationenAufräumen>();
+            ohneSuchbegriff.LöschungBestätigt = true;
+            Assert.Equal("Kein Suchbegriff angegeben!", view.EMailsAufräumen(admin, ohneSuchbegriff));
             var parameter = Object.NewObject<ParameterFürKommunkationenAufräumen>();
             parameter.Suchbegriff = "Rechnung 3-";
             Assert.Equal("Löschung wurde nicht bestätigt!", view.EMailsAufräumen(admin, parameter));

@@ -63,6 +63,7 @@ public class VerwaltungVonKommunikationen : VerwaltungVonKommunikationenBase, IV
     public override string EMailsAufräumen(IObjectAdministration admin, ParameterFürKommunkationenAufräumen parameter)
     {
         if (parameter.LöschungBestätigt != true) return "Löschung wurde nicht bestätigt!";
+        if (parameter.ZuLöschendeKommunikationen == null) return "Kein Suchbegriff angegeben!";
         var anzahl = parameter.ZuLöschendeKommunikationen.Count;
         admin.Await(emailsAufräumen, parameter);
         return $"Es wurden {anzahl} Kommunikationen gelöscht";

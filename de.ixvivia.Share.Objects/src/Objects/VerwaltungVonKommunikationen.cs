@@ -95,6 +95,12 @@ namespace de.ixvivia.Share.Objects.Objects
                 return "Löschung wurde nicht bestätigt!";
             }
 
+            // A blank term selects nothing (the list is null) rather than every communication.
+            if (parameter.ZuLöschendeKommunikationen == null)
+            {
+                return "Kein Suchbegriff angegeben!";
+            }
+
             var anzahl = parameter.ZuLöschendeKommunikationen.Count;
             admin.Await(emailsAufräumen, parameter);
             return $"Es wurden {anzahl} Kommunikationen gelöscht";
