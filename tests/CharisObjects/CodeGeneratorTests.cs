@@ -38,6 +38,14 @@ namespace de.ixvivia.Tests.CharisObjects
             newAttribute(customer, "Name", AttributeTypeBase.String);
             newAttribute(customer, "Photo", AttributeTypeBase.File);
             newAttribute(newEntity("Order"), "Customer", AttributeTypeBase.ReferenceByID, customer);
+            // a service whose project a former run made: its wait time is written into the project
+            var service = Service.NewObject();
+            service.Name = service.TechnicalName = "Mailer";
+            service.WaitTimeInSeconds = 120;
+            service.WriteToDatabase();
+            var worker = Path.Combine(SourceCodeSettings.SolutionFolder, "Demo.Service.Mailer", "Worker.cs");
+            Directory.CreateDirectory(Path.GetDirectoryName(worker));
+            File.WriteAllText(worker, "        private const int waitTimeInSeconds = 30;");
             var generator = new CodeGenerator(DesignerCaller.Create())
             {
                 ValidateModel = false,
@@ -48,6 +56,7 @@ namespace de.ixvivia.Tests.CharisObjects
 
             Assert.StartsWith("code generated", generator.Generate());
             Assert.True(File.Exists(Path.Combine(SourceCodeSettings.SolutionFolder, "Demo.sqlite3")));
+            Assert.Contains("private const int waitTimeInSeconds = 120;", File.ReadAllText(worker));
             // The objects project of a solution builds against 016 with the SDK's implicit usings, as 016 does.
             var files = Directory.GetFiles(SourceCodeSettings.ProjectFolder, "*.cs", SearchOption.AllDirectories);
             var implicitUsings = "global using System; global using System.Collections.Generic; global using System.IO; global using System.Linq; global using System.Net.Http; global using System.Threading; global using System.Threading.Tasks;";

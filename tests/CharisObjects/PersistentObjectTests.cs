@@ -39,6 +39,12 @@ namespace de.ixvivia.Tests.CharisObjects
             user.DeleteInDatabase();
             Assert.Null(Object.ObjectByValue<User>("UserName", "ada"));
             Assert.Empty(Object.AllObjects<UserPrivilege>());
+
+            // the deleted user's Id is not handed to the next user
+            var next = User.NewObject();
+            next.UserName = "bob";
+            next.WriteToDatabase();
+            Assert.True(next.Id > user.Id);
         }
 
         [Fact]

@@ -140,8 +140,8 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
         private string getPrimaryKeyColumnsForSqlite(DatabaseSettings settings)
         {
             // With Loid as the key, the SQLite table has no Id column and no declared primary key.
-            // Otherwise Id is an integer primary key.
-            return settings.LoidAsPrimaryKey ? "[Loid] uniqueidentifier not null, " : "[Id] integer primary key, " + "[Loid] uniqueidentifier not null, ";
+            // Otherwise Id is an integer primary key that never hands out a deleted row's Id again.
+            return settings.LoidAsPrimaryKey ? "[Loid] uniqueidentifier not null, " : "[Id] integer primary key autoincrement, " + "[Loid] uniqueidentifier not null, ";
         }
 
         private string getPrimaryKeyColumnsForSqlServer(DatabaseSettings settings)

@@ -163,8 +163,9 @@ namespace de.ixvivia.Charis.Objects.Bootstrap
         private string getPrimaryKeyColumnsForSqlite(DatabaseSettings settings)
         {
             // In SQLite an "integer primary key" column aliases the rowid, so Id values are
-            // assigned automatically.
-            return settings.LoidAsPrimaryKey ? "[Loid] uniqueidentifier not null, " : "[Id] integer primary key, [Loid] uniqueidentifier not null, ";
+            // assigned automatically; autoincrement keeps the Id of a deleted row from being
+            // handed out again, as SQL Server's identity does.
+            return settings.LoidAsPrimaryKey ? "[Loid] uniqueidentifier not null, " : "[Id] integer primary key autoincrement, [Loid] uniqueidentifier not null, ";
         }
 
         private string getPrimaryKeyColumnsForSqlServer(DatabaseSettings settings)

@@ -56,7 +56,7 @@ public class ServiceGenerator(BackgroundWorker? worker, int maxGenerateSteps, in
     {
         var serviceName = service.TechnicalName;
         var projectName = SourceCodeSettings.SolutionName + ".Service." + serviceName;
-        var projectFolder = SourceCodeSettings.SolutionFolder + "\\" + projectName;
+        var projectFolder = Path.Combine(SourceCodeSettings.SolutionFolder!, projectName);
         var directory = new DirectoryInfo(projectFolder);
         var files = directory.GetFiles("*.cs", SearchOption.TopDirectoryOnly);
 

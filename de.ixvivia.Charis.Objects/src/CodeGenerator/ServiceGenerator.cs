@@ -45,7 +45,7 @@ public class ServiceGenerator(BackgroundWorker? worker, int maxGenerateSteps, in
     {
         var name = service.TechnicalName;
         var dll = SourceCodeSettings.SolutionName + ".Service." + name;
-        var directory = new DirectoryInfo(SourceCodeSettings.SolutionFolder + "\\" + dll);
+        var directory = new DirectoryInfo(Path.Combine(SourceCodeSettings.SolutionFolder!, dll));
         var files = directory.GetFiles("*.cs", SearchOption.TopDirectoryOnly);
         foreach (var file in files)
         {
