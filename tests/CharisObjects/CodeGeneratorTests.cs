@@ -37,6 +37,11 @@ namespace de.ixvivia.Tests.CharisObjects
             var customer = newEntity("Customer");
             newAttribute(customer, "Name", AttributeTypeBase.String);
             newAttribute(customer, "Photo", AttributeTypeBase.File);
+            // a document template whose name holds quotes and a backslash
+            var template = DocumentTemplate.NewObject();
+            template.Entity = customer;
+            template.Name = "Offer \"Standard\" A\\B";
+            template.WriteToDatabase();
             newAttribute(newEntity("Order"), "Customer", AttributeTypeBase.ReferenceByID, customer);
             // a service whose project a former run made: its wait time is written into the project
             var service = Service.NewObject();
@@ -69,7 +74,25 @@ namespace de.ixvivia.Tests.CharisObjects
                 new CSharpCompilationOptions(OutputKind.DynamicallyLinkedLibrary, nullableContextOptions: NullableContextOptions.Enable));
 
             Assert.Contains(files, x => x.EndsWith(Path.Combine("Model", "OrderBase.cs")));
+            Assert.Contains(files, x => x.EndsWith(Path.Combine("DocumentTemplates", "Customer.cs")));
             Assert.Empty(compilation.GetDiagnostics().Where(x => x.Severity == DiagnosticSeverity.Error));
+        }
+
+        /// <summary>Application projects switched off and on again in the settings select the application types again.</summary>
+        [Fact]
+        public void ApplicationTypesAreSelectedAgainWhenApplicationProjectsAreSwitchedOnAgain()
+        {
+            using var db = DesignerDatabase.Open();
+            var type = ApplicationType.NewObject();
+            type.Name = type.TechnicalName = "WebAPI";
+            type.WriteToDatabase();
+            var settings = CodeGeneratorSettings.NewObject();
+            settings.WriteToDatabase();
+
+            foreach (var on in new bool?[] { false, true, false, true })
+                settings.GenerateApplicationProjects = on;
+
+            Assert.Single(ApplicationTypeReference.ObjectsByValue<ApplicationTypeReference>("CodeGeneratorSettingsOwner", settings.Id));
         }
 
         /// <summary>A template folder as zip tools write it: an entry for the folder itself, then its file.</summary>

@@ -23,12 +23,16 @@ namespace de.ixvivia.Tests.CharisObjects
             var caller = DesignerCaller.Create();
             var administration = Object.NewObject<AdministrationOfEntities>();
             var attributes = Object.AllObjects<Attribute>().Count;
+            // a template that came as bare base64, without a name or an extension
+            var language = Object.ObjectByValue<Entity>("TechnicalName", "Language");
+            language.HtmlTemplate = de.ixvivia.Charis.Objects.Objects.File.FromBase64String(Convert.ToBase64String("<p/>"u8.ToArray()));
+            language.WriteToDatabase();
+            Assert.StartsWith(Path.GetTempPath(), language.HtmlTemplate.GetLocalCopySync());
 
             Assert.EndsWith("entities exported to " + SourceCodeSettings.ModelFolder, administration.ExportAsXml(caller));
             var xml = File.ReadAllText(Path.Combine(SourceCodeSettings.ModelFolder, "Language.xml"));
             Assert.Contains("<TechnicalName>IsoCode</TechnicalName>", xml);
 
-            var language = Object.ObjectByValue<Entity>("TechnicalName", "Language");
             var isoCode = language.Attributes.Single(x => x.TechnicalName == "IsoCode");
             isoCode.DeleteInDatabase();
             language.Name = "changed";

@@ -79,6 +79,7 @@ public class CodeGeneratorSettings : CodeGeneratorSettingsBase, ICodeGeneratorSe
   {
     foreach (var reference in ApplicationTypes ?? new List<ApplicationTypeReference>())
       reference.DeleteInDatabase();
+    RefreshDynamicValues();
   }
   #endregion
   #endregion

@@ -24,8 +24,7 @@ public class DocumentTemplate : DocumentTemplateBase, IDocumentTemplate
             // A trailing underscore is added when the name equals the entity's technical name,
             // e.g. "Order" gives the property Order_.
             var prop = Equals(templateName, Entity?.TechnicalName) ? templateName + "_" : templateName;
-            // The display name is put between quotes as it stands, without escaping.
-            return $"         public static string {prop} => \"{name}\";";
+            return $"         public static string {prop} => {name.ToCodeStringEnclosedInQuotes()};";
         }
         finally
         {

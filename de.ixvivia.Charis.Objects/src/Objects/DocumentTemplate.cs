@@ -30,7 +30,7 @@ public class DocumentTemplate : DocumentTemplateBase, IDocumentTemplate
         : technicalName;
 
       // The leading spaces set the indentation of the line in the generated file.
-      return $$"""         public static string {{sourceCodeName}} => "{{firstUpperCaseName}}";""";
+      return $$"""         public static string {{sourceCodeName}} => {{firstUpperCaseName.ToCodeStringEnclosedInQuotes()}};""";
     }
     finally
     {

@@ -234,9 +234,10 @@ public class File : FileBase, IFile
     {
         var tempPath = PathExtension.GetTempFileName(Extension);
         var fileName = System.IO.Path.GetFileName($"{Name}{Extension}");
-        // Without a target folder the copy goes into the folder of a fresh temp path, using Name
-        // plus Extension as file name.
-        var folder = targetFolder ?? System.IO.Path.GetDirectoryName(tempPath);
+        if (string.IsNullOrEmpty(fileName)) fileName = System.IO.Path.GetRandomFileName();
+        // Without a target folder the copy goes into the folder of a fresh temp path (the temp
+        // folder when there is no Extension), using Name plus Extension as file name.
+        var folder = targetFolder ?? System.IO.Path.GetDirectoryName(tempPath) ?? System.IO.Path.GetTempPath();
         if (!string.IsNullOrEmpty(folder))
             Directory.CreateDirectory(folder);
         targetFilePath = string.IsNullOrEmpty(folder) ? fileName : System.IO.Path.Combine(folder,fileName);
