@@ -254,8 +254,8 @@ namespace de.ixvivia.Charis.Objects.Objects
         {
             var tempFilePath = Extension == null ? null : PathExtension.GetTempFileName(Extension);
             // GetFileName drops any directory part, so Name "a/b" with ".txt" gives "b.txt".
-            // Without Name and Extension a random file name is used.
             var filename = Path.GetFileName(Name + Extension);
+            // Without Name and Extension a random file name is used.
             if (string.IsNullOrEmpty(filename)) filename = Path.GetRandomFileName();
             // Without an Extension there is no temp path, so the temp folder itself is used.
             var folder = targetFolder ?? Path.GetDirectoryName(tempFilePath) ?? Path.GetTempPath();
